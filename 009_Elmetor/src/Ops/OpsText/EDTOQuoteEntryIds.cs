@@ -1,0 +1,12 @@
+namespace Elmetor.Ops.OpsText;
+
+/// <summary>
+/// The values run from 0 in declaration order. Appending keeps existing numbers unchanged.
+/// </summary>
+public enum EDTOQuoteEntryIds
+{
+    ManualEntryHeader,
+    ManualEntryPrompt,
+    CheckOverrideEntryHeader,
+    DailyOverrideEntryHeader,
+}

@@ -1,0 +1,15 @@
+namespace Elmetor.Ops.OpsText;
+
+/// <summary>
+/// The values run from 0 in declaration order. Appending keeps existing numbers unchanged.
+/// </summary>
+public enum EDTOTransactionDashboardIds
+{
+    GuestNameRequired,
+    GuestPhoneNumberRequired,
+    GuestVehicleRequired,
+    GuestAddressRequired,
+    OrderType,
+    OrderPayment,
+    OrderStatus,
+}

@@ -1,0 +1,31 @@
+namespace Elmetor.Ops.PosCoreText
+{
+    public enum EECMCountSheetPrintingIds
+    {
+        /// <summary>
+        /// The member name is used as written; renaming it changes source references but not its
+        /// numeric value.
+        /// </summary>
+        RefenceHeader,
+        AmountHeader,
+        GroupTotalLabel,
+        ClassTotalsHeader,
+        ClassNameHeader,
+        TotalHeader,
+        OverShortHeader,
+        CountedLabel,
+        ExpectedAmountLabel,
+        VarianceLabel,
+        UnitsHeader,
+        QuantityHeader,
+        SubmittedBy,
+        Total,
+        Printed,
+        Class,
+        Reason,
+        /// <summary>
+        /// Surcharge is last, so appending after it leaves all earlier values unchanged.
+        /// </summary>
+        Surcharge        
+    }
+}

@@ -1,0 +1,75 @@
+namespace Elmetor.Ops.PosCoreText
+{
+    /// <summary>
+    /// IDs of the ExtensibilityErrors section.
+    /// </summary>
+    public enum EExtensibilityErrorsIds
+    {
+        /// <summary>
+        /// IDs are positional; the SIM entries form one contiguous run from SIMEventNotFound to
+        /// SIMTarget, apart from the entries that sit between SIMEventExecute and
+        /// SIMExpectedEncountered.
+        /// </summary>
+        PythonEngine,
+        AssemblyLoad,
+        AssemblyFind,
+        Factory,
+        NoMethod,
+        MethodNoEvent,
+        EventEmpty,
+        EventRegistered,
+        NoDelegate,
+        InvalidParameter,
+        EnvArg,
+        SIMEventNotFound,
+        SIMEventExecute,
+        NoDbSettings,
+        NullGuestCheck,
+        OpenGuestCheck,
+        OpsEventMismatch,
+        ReadOnly,
+        SIMExpectedEncountered,
+        SIMFileName,
+        SIMReference,
+        SIMLineNumber,
+        SIMConversion,
+        SIMLoad,
+        SIMUnLoad,
+        SIMLoadNullParam,
+        SIMLoadNullDll,
+        SIMDll,
+        SIMFileNameLength,
+        /// <summary>
+        /// The SIMVerify entries are consecutive values, one per expected token.
+        /// </summary>
+        SIMVerifyWord,
+        SIMVerifyComma,
+        SIMVerifyColon,
+        SIMVerifyEquals,
+        SIMVerifyLeft,
+        SIMVerifyRight,
+        SIMVerifyLBracket,
+        SIMVerifyRBracket,
+        SIMMaxMacro,
+        SIMSubVariable,
+        SIMEndForJump,
+        SIMUnknownMatch,
+        SIMLineNoJump,
+        SIMInvalidCondition,
+        SIMNoVariable,
+        SIMUnknownVariable,
+        SIMAccessObject,
+        SIMAccessInt,
+        SIMAccessDec,
+        SIMAccessStr,
+        SIMAccessUnknown,
+        SIMGUID,
+        SIMAssemblyName,
+        SIMNotReady,
+        SIMTarget,
+        /// <summary>
+        /// InitializationError is last; new errors go after it to keep existing numbers.
+        /// </summary>
+        InitializationError
+    }
+}

@@ -1,0 +1,10 @@
+namespace Elmetor.PosCore.Common.Classes
+{
+    public enum AssemblyStatus
+    {
+        None,
+        NotFound,
+        NotAssembly,
+        Checked
+    }
+}

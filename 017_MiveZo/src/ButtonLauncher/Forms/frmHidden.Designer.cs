@@ -1,0 +1,51 @@
+namespace MiveZo.ButtonLauncher.Forms
+{
+	partial class frmHidden
+	{
+		/// <summary>
+		/// Required designer variable.
+		/// </summary>
+		private System.ComponentModel.IContainer components = null;
+
+		/// <summary>
+		/// Clean up any resources being used.
+		/// </summary>
+		/// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && (components != null))
+			{
+				components.Dispose();
+			}
+
+			base.Dispose(disposing);
+		}
+
+		#region Windows Form Designer generated code
+
+		/// <summary>
+		/// Required method for Designer support - do not modify
+		/// the contents of this method with the code editor.
+		/// </summary>
+		private void InitializeComponent()
+		{
+			this.SuspendLayout();
+			// 
+			// frmHidden
+			// 
+			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.ClientSize = new System.Drawing.Size(116, 22);
+			this.ControlBox = false;
+			this.Name = "frmHidden";
+			this.ShowInTaskbar = false;
+			this.Shown += new System.EventHandler(this.frmHidden_Shown);
+			this.HandleCreated += new System.EventHandler(this.frmHidden_HandleCreated);
+			this.ResumeLayout(false);
+
+		}
+
+		#endregion
+
+	}
+}

@@ -1,0 +1,7 @@
+using System.Collections.Generic;
+
+namespace MiveZo.Buttons;
+
+public class HostInterfaces : List<HostInterface>
+{
+}

@@ -1,0 +1,6 @@
+using Elmetor.EGatewayHandlerCommon;
+using Elmetor.DataStore;
+
+namespace Elmetor.PosCore.DataStore
+{
+}

@@ -1,0 +1,6 @@
+using Elmetor.DataStore;
+using Elmetor.PosCore.DataStore.RawRecords;
+
+namespace Elmetor.PosCore.DataStore
+{
+}

@@ -1,0 +1,51 @@
+using System;
+using Elmetor.PosCore.DataStore;
+namespace Elmetor.PosCore.DataStore.DbRecords
+{
+    /// <summary>
+    /// Part of the multivendor - Cash Management Legacy Interop upgrade effort
+    /// We need to add the CM_PAR_LEVEL_ITEM RVC DB record.
+    /// </summary>
+    public class DbCmParLevelItem : DbRecordBase
+    {
+        /// <summary>
+        /// Typed record for one item row of a target float level.
+        /// </summary>
+        public DbKey.CmParLeveItemID CmParLeveItemID;
+        public DbKey.HierStrucID HierStrucID;
+        public DbKey.CmParLevelID CmParLevelID;
+        public int ObjectNumber;
+        public int CmItemUnitObjNum;
+        public int Value;
+        public int DayOfWeek;
+
+        public static bool ReferencesFile(string args)
+        {
+            if (args.ToUpper() == "CM_PAR_LEVEL_ITEM") return true;
+            return false;
+        }
+
+        /// <summary>
+        /// Unlike the other record types, this ignores source and looks the row up by ID; a missing
+        /// row returns an empty object instead of throwing.
+        /// </summary>
+        internal static DbCmParLevelItem Create(DataStoreClient ds, long cmParLeveItemID, object source)
+        {
+            DbCmParLevelItem result = new DbCmParLevelItem();
+            RawRecords.CM_PAR_LEVEL_ITEM rec = 
+                ds.Find_CM_PAR_LEVEL_ITEM_By_CmParLeveItemID(cmParLeveItemID);
+            // A missing row leaves every field at its default value.
+            if (rec != null)
+            {
+                result.CmParLeveItemID = new DbKey.CmParLeveItemID(rec.CmParLeveItemID);
+                result.HierStrucID = new DbKey.HierStrucID(rec.HierStrucID);
+                result.CmParLevelID = new DbKey.CmParLevelID(rec.CmParLevelID);
+                result.ObjectNumber = rec.ObjectNumber;
+                result.CmItemUnitObjNum = rec.CmItemUnitObjNum;
+                result.Value = rec.Value;
+                result.DayOfWeek = rec.DayOfWeek;
+            }
+            return result;
+        }
+    }
+}

@@ -1,0 +1,44 @@
+using System;
+using System.Data;
+using Elmetor.EGatewayHandlerCommon;
+
+namespace Elmetor.PosCore.DataStore.RawRecords
+{
+    /// <summary>
+    /// Read-only link row joining a role to an employee. HierStrucID comes last, at column 3.
+    /// </summary>
+    internal class ROLE_EMPLOYEE
+    {
+        private readonly BinaryDataSet m_bds;
+        private readonly Int32 m_row;
+
+        public Int64 RoleEmployeeID
+        {
+            get { return m_bds.GetInt64(m_row, 0); }
+        }
+
+        public Int64 RoleID
+        {
+            get { return m_bds.GetInt64(m_row, 1); }
+        }
+
+        public Int64 EmployeeID
+        {
+            get { return m_bds.GetInt64(m_row, 2); }
+        }
+
+        public Int64 HierStrucID
+        {
+            get { return m_bds.GetInt64(m_row, 3); }
+        }
+
+        /// <summary>
+        /// The set and row are stored as given.
+        /// </summary>
+        public ROLE_EMPLOYEE(BinaryDataSet bds, Int32 row)
+        {
+            m_bds = bds;
+            m_row = row;
+        }
+    }
+}

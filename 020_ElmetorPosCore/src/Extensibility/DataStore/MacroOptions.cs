@@ -1,0 +1,15 @@
+namespace Elmetor.PosCore.Extensibility.DataStore
+{
+    /// <summary>
+    /// Macro Options.
+    /// Derived from Part #9160.021
+    /// </summary>
+    ///
+    public enum MacroOptions
+    {
+        /// <summary>
+        /// Single bit 0x1, the only value defined.
+        /// </summary>
+        TBD	                			            = 0x00000001
+    }
+}

@@ -1,0 +1,42 @@
+using System.Text;
+using Elmetor.EGatewayHandlerCommon;
+
+namespace Elmetor.PosCore.Extensibility.DataStore.RawRecords
+{
+    /// <summary>
+    /// Row view for a printer group; its members are the PRINTER_GROUP_DETAIL rows carrying its
+    /// PrinterGroupID.
+    /// </summary>
+    internal class PRINTER_GROUP
+    {
+        private BinaryDataSet m_bds;
+        private int m_row;
+
+        public PRINTER_GROUP(BinaryDataSet bds, int row)
+        {
+            m_bds = bds;
+            m_row = row;
+        }
+
+        public long PrinterGroupID
+        {
+            get { return m_bds.GetInt64(m_row, 0); }
+        }
+        public long HierStrucID
+        {
+            get { return m_bds.GetInt64(m_row, 1); }
+        }
+        public int ObjectNumber
+        {
+            get { return m_bds.GetInt32(m_row, 2); }
+        }
+        public long NameID
+        {
+            get { return m_bds.GetInt64(m_row, 3); }
+        }
+        public string OptionBits
+        {
+            get { return m_bds.GetString(m_row, 4); }
+        }
+    }
+}
