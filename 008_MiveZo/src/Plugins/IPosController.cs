@@ -176,7 +176,30 @@ namespace Plugins
             /// When this is set, creating an order must include an item in the same step, or the
             /// order cannot be read back.
             /// </summary>
-            MustIncludeItemWithCreate = 41      // some POS engines create the order but the order is not readable until an item is also added, it is as both create order and add item are both transactional (one is committed after the other) (datavenue)
+            MustIncludeItemWithCreate = 41,     // some POS engines create the order but the order is not readable until an item is also added, it is as both create order and add item are both transactional (one is committed after the other) (datavenue)
+            READ_ORDER_FIRST_ON_ASSIGN = 42,    // read the ticket again right after AssignPatronToTicket
+            SPLIT_VIDEO = 43,
+            GroupQuickPayByTicketName = 44,
+            OPEN_SESS_WITH_PATRON = 45,
+            OPEN_SESS_WITHOUT_PATRON = 46,
+            OverrideTicket = 47,                // a renumbered check is looked up by table name and replaces the patron's check
+            ForceSpot = 48,
+            ForceVIP = 49,
+            NotifyPatronsChanged = 50,
+            SEND_PATRON_TICKET_SPLITTED = 51,
+            SEND_PATRON_TICKET_DISCOVERED = 52,
+            REMOVE_PATRON_TICKET_ASSIGNMENT = 53,
+            PATRON_ASSIGN_CLEAR = 54,
+            STREAM_OPEN_TICKET_LIST_PROXY = 55,
+            STREAM_OPEN_TICKET_LIST_ENCRYPTED_PROXY = 56,
+            QUERY_AVAILABLE_SEATS = 57,
+            QUERY_RESERVATIONS = 58,
+            GetTicketDetailsById = 59,
+            SplitTicketsWithoutPatron = 60,
+            ServerHierarchy = 61,
+            ListOpenTickets = 62,
+            PartialPayments = 63,
+            ADD_PAYMENT = 64
         }
     }
 }

@@ -92,7 +92,8 @@ namespace MiveZo.Core
             DEV = 0,
             PROD = 1,
             PREPROD = 2,
-            REFACTOR = 3
+            REFACTOR = 3,
+            CLIENT = 4
         };
 
         /// <summary>

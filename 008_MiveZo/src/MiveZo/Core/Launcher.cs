@@ -8,6 +8,12 @@ namespace MiveZo.Core
 {
     public class Launcher
     {
+        public enum ShowWindow : ushort
+        {
+            SW_SHOWNORMAL = 1,
+            SW_SHOWMINNOACTIVE = 7
+        }
+
         public static void LaunchApp(string AppName)
         {
             // The executable is looked up next to this library's own file, not the entry program's

@@ -155,9 +155,7 @@ namespace MiveZo.Core
                 }
                 if (pos_settings.TryGetValue(CoreConstants.TENDER_TYPE_NAME, out value))
                 {
-                    // Convert.ToString gives an empty string, not null, for a null value, so the
-                    // fallback after ?? is not reached in that case.
-                    settings.TenderTypeName = Convert.ToString(value) ?? settings.TenderTypeName;
+                    settings.TenderTypeName = value?.ToString() ?? settings.TenderTypeName;
                 }
                 if (pos_settings.TryGetValue(CoreConstants.REWARD_TENDER_TYPE_NAME, out value))
                 {
@@ -165,11 +163,11 @@ namespace MiveZo.Core
                 }
                 if (pos_settings.TryGetValue(CoreConstants.SERVICE_CHARGE_NAME, out value))
                 {
-                    settings.ServiceChargeName = Convert.ToString(value) ?? settings.ServiceChargeName;
+                    settings.ServiceChargeName = value?.ToString() ?? settings.ServiceChargeName;
                 }
                 if (pos_settings.TryGetValue(CoreConstants.POS_TYPE, out value))
                 {
-                    settings.SelectedPluginName = Convert.ToString(value) ?? settings.SelectedPluginName;
+                    settings.SelectedPluginName = value?.ToString() ?? settings.SelectedPluginName;
                 }
                 if (pos_settings.TryGetValue(CoreConstants.ROUNDING_METHOD, out value) && !string.IsNullOrWhiteSpace(Convert.ToString(value)))
                 {

@@ -44,7 +44,7 @@ namespace MiveZo.Core.Update
             Version = 1;
 
             // Default package
-            UpdateUrl = Utilities.GetCloudURL(CoreConstants.INSTALL_TYPE.CLIENT, CoreConstants.URL_TYPE.MSI_URL);
+            UpdateUrl = Utilities.GetCloudURL(CoreConstants.INSTALL_TYPE.CLIENT, CoreConstants.URL_TYPE.UPDATE_URL_TYPE);
 
             PackageName = InterfaceConstants.PACKAGE_NAME;
             PackageVersion = Assembly.GetEntryAssembly().GetName().Version.ToString();

@@ -10,7 +10,10 @@ namespace MiveZo.Core.Models
         VALID,
         ERROR,
         INVALID,
-        VALID_EMPTY_ITEMS
+        VALID_EMPTY_ITEMS,
+        CLOSED,
+        VOIDED,
+        NOT_READY       // the POS holds the ticket for now (in use, locked, still processing); read it again later
     }
 
     /// <summary>

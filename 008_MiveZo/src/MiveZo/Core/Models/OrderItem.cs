@@ -25,7 +25,9 @@ namespace MiveZo.Core.Models
             ServiceChargeItemType = 2,
             DiscountItemType = 4,
             ItemModifier = 5,
-            CommentItemType = 6
+            CommentItemType = 6,
+            Tax = 7,
+            COUPON = 8
         }
 
 

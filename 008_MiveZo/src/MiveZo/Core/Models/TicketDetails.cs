@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using NLog;
-using MiveZo.Core.Utilities;
+
 
 namespace MiveZo.Core.Models
 {
@@ -41,7 +41,7 @@ namespace MiveZo.Core.Models
         {
             get
             {
-                return Utilities.Utilities.JoinNames(first_name, last_name);
+                return Utilities.JoinNames(first_name, last_name);
             }
 
             set
@@ -56,7 +56,7 @@ namespace MiveZo.Core.Models
                 {
                     string fname;
                     string lname;
-                    if (Utilities.Utilities.SplitNames(val, out fname, out lname))
+                    if (Utilities.SplitNames(val, out fname, out lname))
                     {
                         first_name = fname;
                         last_name = lname;

@@ -139,6 +139,10 @@ namespace MiveZo.Core.Models
         public const int CANCELLED = 11;        // Cloud
         public const int CONFIRM_GIFT = 12;     // Cloud
         public const int AUTO_CLOSED = 13;      // Cloud
+        public const int TEMPORARY_PROCESSING = 14; // Cloud
+        public const int INVALID_OLD_TICKET = 15;   // Cloud
+        public const int PAYMENT_REQUESTED = 16;
+        public const int QUICK_ENTRY = 17;
 
         public static String ID(int p)
         {
@@ -166,6 +170,10 @@ namespace MiveZo.Core.Models
                 case QuickPayStatus.CANCELLED: status = "CANCELLED"; break;
                 case QuickPayStatus.CONFIRM_GIFT: status = "CONFIRM_GIFT"; break;
                 case QuickPayStatus.AUTO_CLOSED: status = "AUTO_CLOSED"; break;
+                case QuickPayStatus.TEMPORARY_PROCESSING: status = "TEMPORARY_PROCESSING"; break;
+                case QuickPayStatus.INVALID_OLD_TICKET: status = "INVALID_OLD_TICKET"; break;
+                case QuickPayStatus.PAYMENT_REQUESTED: status = "PAYMENT_REQUESTED"; break;
+                case QuickPayStatus.QUICK_ENTRY: status = "QUICK_ENTRY"; break;
             }
 
             return status;
@@ -192,6 +200,10 @@ namespace MiveZo.Core.Models
                 case QuickPayStatus.CANCELLED: status = "Cancelled"; break;
                 case QuickPayStatus.CONFIRM_GIFT: status = "Confirm Gift"; break;
                 case QuickPayStatus.AUTO_CLOSED: status = "Auto Closed"; break;
+                case QuickPayStatus.TEMPORARY_PROCESSING: status = "Temporary Processing"; break;
+                case QuickPayStatus.INVALID_OLD_TICKET: status = "Invalid Old Ticket"; break;
+                case QuickPayStatus.PAYMENT_REQUESTED: status = "Payment Requested"; break;
+                case QuickPayStatus.QUICK_ENTRY: status = "Quick Entry"; break;
             }
 
             return status;

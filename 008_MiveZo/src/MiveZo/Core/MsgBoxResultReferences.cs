@@ -1,0 +1,10 @@
+namespace MiveZo.Core
+{
+    /// <summary>
+    /// Which message box a MsgBoxResultEventArgs answers.
+    /// </summary>
+    public enum MsgBoxResultReferences
+    {
+        EMPTY
+    }
+}

@@ -1,0 +1,11 @@
+#!/usr/bin/env bash
+# Installs what a new machine lacks to build and run MiveZo on Linux (Mono runs the net48 programs).
+set -euo pipefail
+need=()
+command -v mono >/dev/null || need+=(mono-complete)
+command -v xvfb-run >/dev/null || need+=(xvfb)
+command -v signcode >/dev/null || need+=(mono-devel)
+if [ ${#need[@]} -gt 0 ]; then
+    apt-get update -qq
+    DEBIAN_FRONTEND=noninteractive apt-get install -y -qq "${need[@]}" >/dev/null
+fi
