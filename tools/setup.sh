@@ -1,6 +1,7 @@
 #!/usr/bin/env bash
 # Installs what a new machine lacks to build and run MiveZo on Linux (Mono runs the net48 programs).
 set -euo pipefail
+cd "$(dirname "$0")/.."
 need=()
 command -v mono >/dev/null || need+=(mono-complete)
 command -v xvfb-run >/dev/null || need+=(xvfb)
@@ -9,3 +10,5 @@ if [ ${#need[@]} -gt 0 ]; then
     apt-get update -qq
     DEBIAN_FRONTEND=noninteractive apt-get install -y -qq "${need[@]}" >/dev/null
 fi
+# The cloud stand-in: its hosts in /etc/hosts, its TLS certificate trusted by Mono (root).
+bash stubs/Cloud/setup.sh

@@ -17,7 +17,9 @@ mkdir -p "$dir"
     flock 9
     if [ ! -f "$dir/signer.spc" ]; then
         rm -f "$dir/root.cer" "$dir/root.pvk" "$dir/signer.cer" "$dir/signer.pvk"
-        makecert -r -a sha256 -cy authority -n "CN=MiveZo Build Test Root" \
+        # Mono finds an issuer by its name: each root gets its own, so that roots of other checkouts in the store don't shadow it.
+        root="CN=MiveZo Build Test Root $(od -An -N6 -tx1 /dev/urandom | tr -d ' ')"
+        makecert -r -a sha256 -cy authority -n "$root" \
             -sv "$dir/root.pvk" "$dir/root.cer" >/dev/null
         makecert -a sha256 -cy end -eku 1.3.6.1.5.5.7.3.3 -n "CN=MiveZo Build Test Signer" \
             -iv "$dir/root.pvk" -ic "$dir/root.cer" -sv "$dir/signer.pvk" "$dir/signer.cer" >/dev/null

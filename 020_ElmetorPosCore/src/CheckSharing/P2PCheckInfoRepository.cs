@@ -19,7 +19,7 @@ using Elmetor.EGatewayHandlerCommon;
 using Elmetor.TotalsPosting;
 using Elmetor.Ops.PosCoreText;
 using Elmetor.PosCore.DataStore.DbRecords;
-using Elmetor.PosCore.DataStore.DbRecords.DbKey;
+using static Elmetor.PosCore.DataStore.DbRecords.DbKey;
 
 namespace Elmetor.PosCore.CheckSharing
 {

@@ -1,5 +1,5 @@
 using Elmetor.LES.EGateway;
-using Elmetor.LES.EGateway.EGatewayDefs;
+using static Elmetor.LES.EGateway.EGatewayDefs;
 using Elmetor.Ops.PosCoreText;
 using Elmetor.Payment;
 using Elmetor.PosCore.Common;

@@ -10,7 +10,7 @@ namespace Elmetor.PosCore.Common
     using Elmetor.Ops.PosCoreText;
     using Elmetor.PosCore.DataStore;
     using Elmetor.PosCore.DataStore.DbRecords;
-    using Elmetor.PosCore.DataStore.DbRecords.DbKey;
+    using static Elmetor.PosCore.DataStore.DbRecords.DbKey;
     using Elmetor.PosCore.Transaction;
 
     /// <summary>Helpers for reading receptacle data from the cash management service.</summary>

@@ -6,7 +6,7 @@ using Elmetor.PosCore.Checks;
 using Elmetor.PosCore.DataStore.DbRecords;
 using Elmetor.PosCore.DataStore;
 using Elmetor.PosCore.Common.Classes;
-using Elmetor.PosCore.DataStore.DbRecords.DbKey;
+using static Elmetor.PosCore.DataStore.DbRecords.DbKey;
 using PosCoreCheckClass;
 using Elmetor.TotalsPosting;
 using Elmetor.LES.EGateway.UIUtilities;
@@ -14,7 +14,7 @@ using Elmetor.EGatewayHandlerCommon;
 using System.Linq;
 
 using Elmetor.PosCore.Posting;
-using Elmetor.LES.EGateway.EGatewayAppParams;
+using static Elmetor.LES.EGateway.EGatewayAppParams;
 
 namespace Elmetor.PosCore.Common
 {

@@ -4,7 +4,7 @@ using System.Text;
 using Elmetor.LES.EGateway;
 using Elmetor.PosCore.DataStore;
 using Elmetor.PosCore.DataStore.DbRecords;
-using Elmetor.PosCore.DataStore.DbRecords.DbKey;
+using static Elmetor.PosCore.DataStore.DbRecords.DbKey;
 
 
 namespace Elmetor.PosCore.Common

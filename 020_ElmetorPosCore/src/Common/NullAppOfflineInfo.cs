@@ -1,5 +1,5 @@
 using Elmetor.LES.EGateway;
-using Elmetor.LES.EGateway.EGatewayDefs;
+using static Elmetor.LES.EGateway.EGatewayDefs;
 
 namespace Elmetor.PosCore.Common
 {

@@ -4,7 +4,7 @@ using EMC.Data.Constants;
 using Elmetor.EGatewayHandlerCommon;
 using Elmetor.PosCore.DataStore;
 using Elmetor.PosCore.DataStore.DbRecords;
-using Elmetor.PosCore.DataStore.DbRecords.DbKey;
+using static Elmetor.PosCore.DataStore.DbRecords.DbKey;
 using Elmetor.PosCore.Transaction;
 
 

@@ -9,7 +9,7 @@ namespace Elmetor.PosCore.Common
 
     using Elmetor.PosCore.DataStore;
     using Elmetor.PosCore.DataStore.DbRecords;
-    using Elmetor.PosCore.DataStore.DbRecords.DbKey;
+    using static Elmetor.PosCore.DataStore.DbRecords.DbKey;
     using Elmetor.PosCore.Printing;
 
 

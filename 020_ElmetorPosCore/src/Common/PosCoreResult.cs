@@ -3,7 +3,7 @@ using Elmetor.Ops;
 using Elmetor.Ops.PosCoreText;
 using Elmetor.PosCore.Text;
 using Elmetor.LES.EGateway;
-using Elmetor.LES.EGateway.EGatewayDefs;
+using static Elmetor.LES.EGateway.EGatewayDefs;
 using Elmetor.EGatewayHandlerCommon;
 
 namespace Elmetor.PosCore.Common

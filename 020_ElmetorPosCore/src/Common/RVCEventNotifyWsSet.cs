@@ -6,7 +6,7 @@ using Elmetor.PosCore.Common;
 using Elmetor.PosCore.Common.Classes;
 using Elmetor.PosCore.DataStore;
 using Elmetor.PosCore.DataStore.DbRecords;
-using Elmetor.PosCore.DataStore.DbRecords.DbKey;
+using static Elmetor.PosCore.DataStore.DbRecords.DbKey;
 using SimphonyUtilities;
 using System;
 using System.Collections.Generic;

@@ -11,7 +11,7 @@ using Elmetor.LES.EGateway.EGatewayDB;
 using Elmetor.LES.EGateway.EGatewayDB.TransSerialize.Round2;
 using Elmetor.LES.MWS.SystemServices.Jobs;
 using Elmetor.PosCore.DataStore;
-using Elmetor.PosCore.DataStore.DbRecords.DbKey;
+using static Elmetor.PosCore.DataStore.DbRecords.DbKey;
 
 namespace Elmetor.PosCore.Common
 {

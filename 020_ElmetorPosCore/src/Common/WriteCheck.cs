@@ -1,7 +1,7 @@
 using System;
 using Elmetor.EGatewayHandlerCommon;
 using Elmetor.LES.EGateway;
-using Elmetor.LES.EGateway.EGatewayDefs;
+using static Elmetor.LES.EGateway.EGatewayDefs;
 using Elmetor.PosCore.DataStore;
 using Elmetor.PosCore.DataStore.Constants;
 using Elmetor.PosCore.DataStore.DbRecords;

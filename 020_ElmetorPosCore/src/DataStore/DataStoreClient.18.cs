@@ -4,7 +4,7 @@ using System.Data;
 using Elmetor.DataStore;
 using Elmetor.EGatewayHandlerCommon;
 using Elmetor.PosCore.DataStore.DbRecords;
-using Elmetor.PosCore.DataStore.DbRecords.DbKey;
+using static Elmetor.PosCore.DataStore.DbRecords.DbKey;
 using Elmetor.PosCore.DataStore.RawRecords;
 
 namespace Elmetor.PosCore.DataStore

@@ -7,7 +7,7 @@ using Elmetor.EGatewayHandlerCommon;
 using Elmetor.PosCore.Common;
 using Elmetor.PosCore.Common.Classes;
 using Elmetor.PosCore.DataStore.DbRecords;
-using Elmetor.PosCore.DataStore.DbRecords.DbKey;
+using static Elmetor.PosCore.DataStore.DbRecords.DbKey;
 using Elmetor.PosCore.Diagnostics;
 using Elmetor.PosCore.Services.Classes;
 using Elmetor.PosCore.Text;

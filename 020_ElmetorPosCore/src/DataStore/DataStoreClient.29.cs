@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Elmetor.PosCore.DataStore.DbRecords;
-using Elmetor.PosCore.DataStore.DbRecords.DbKey;
+using static Elmetor.PosCore.DataStore.DbRecords.DbKey;
 using System.Diagnostics;
 using Elmetor.EGatewayHandlerCommon;
 using Elmetor.DataStore;

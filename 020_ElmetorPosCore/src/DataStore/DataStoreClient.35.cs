@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Elmetor.DataStore;
 using Elmetor.EGatewayDefs;
 using Elmetor.PosCore.DataStore.DbRecords;
-using Elmetor.PosCore.DataStore.DbRecords.DbKey;
+using static Elmetor.PosCore.DataStore.DbRecords.DbKey;
 using Elmetor.PosCore.DataStore.RawRecords;
 
 // *************************   DO NOT CHANGE OR RE-ARRANGE CODE ABOVE THIS COMMENT   *************************

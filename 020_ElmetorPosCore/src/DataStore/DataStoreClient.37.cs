@@ -11,15 +11,9 @@ namespace Elmetor.PosCore.DataStore
 	/// and skips the cache, the store and result logging.
 	/// </summary>
 	public delegate List<DbCmVendor> ReadAllCmVendorsInterceptor(int revCtrID);
-	public delegate DbCmAccount ReadCmAccountByIdInterceptor(int revCtrID, DbKey.CmAccountID cmAccountID);
-	public delegate DbCmAccount ReadCmAccountByNumInterceptor(int revCtrID, int objectNumber);
 	public delegate List<DbCmAccount> ReadAllCmAccountsInterceptor(int revCtrID);
-	public delegate DbCmParLevel ReadCmParLevelByIdInterceptor(int revCtrID, DbKey.CmParLevelID cmParLevelID);
-	public delegate DbCmParLevel ReadCmParLevelByNumInterceptor(int revCtrID, int objectNumber);
 	public delegate List<DbCmParLevel> ReadAllCmParLevelsInterceptor(int revCtrID);
-	public delegate DbCmParLevelItem ReadCmParLevelItemByIDInterceptor(int revCtrID, DbKey.CmParLeveItemID cmParLeveItemID);
 	public delegate List<DbCmReceptacle> ReadAllCmReceptaclesInterceptor(int revCtrID);
-	public delegate DbCmReceptacle ReadCmReceptacleByIDInterceptor(int revCtrID, DbKey.CmReceptacleID cmReceptacleID);
 	#endregion
 
 	public partial class DataStoreClient

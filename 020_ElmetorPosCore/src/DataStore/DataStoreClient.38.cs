@@ -8,7 +8,7 @@ using Elmetor.EGatewayHandlerCommon;
 using Elmetor.Enterprise.Common.Threading;
 using Elmetor.Ops;
 using Elmetor.PosCore.DataStore.DbRecords;
-using Elmetor.PosCore.DataStore.DbRecords.DbKey;
+using static Elmetor.PosCore.DataStore.DbRecords.DbKey;
 using Elmetor.PosCore.DataStore.RawRecords;
 using Elmetor.Security;
 using Elmetor.Security.Encryption;

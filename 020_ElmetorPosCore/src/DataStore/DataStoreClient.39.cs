@@ -8,7 +8,7 @@ using Elmetor.EGatewayDefs;
 using Elmetor.EGatewayHandlerCommon;
 using Elmetor.EGatewayDB;
 using Elmetor.PosCore.DataStore.DbRecords;
-using Elmetor.PosCore.DataStore.DbRecords.DbKey;
+using static Elmetor.PosCore.DataStore.DbRecords.DbKey;
 using Elmetor.PosCore.DataStore.RawRecords;
 using BinaryDataSet = Elmetor.EGatewayHandlerCommon.BinaryDataSet;
 

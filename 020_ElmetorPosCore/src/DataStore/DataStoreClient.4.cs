@@ -9,7 +9,7 @@ using Elmetor.DataStore;
 using Elmetor.PosCore;
 using Elmetor.PosCore.DataStore;
 using Elmetor.PosCore.DataStore.DbRecords;
-using Elmetor.PosCore.DataStore.DbRecords.DbKey;
+using static Elmetor.PosCore.DataStore.DbRecords.DbKey;
 using Elmetor.PosCore.Text;
 using Elmetor.PosCore.Common;
 using Elmetor.LES.EGateway;

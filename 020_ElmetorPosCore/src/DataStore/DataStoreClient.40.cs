@@ -570,28 +570,6 @@ namespace Elmetor.PosCore.DataStore {
     //************************************************************************
     //\************************************************************************
 
-    //<summary>
-    //The datastore to acquire client-level CM records.
-    //</summary>
-    private IDataStore m_DbDataStore;
-
-    //<summary>
-    //The property hierarchy LegacyID==0
-    //</summary>
-    private long m_PropertyHierStrucID;
-
-    //<summary>
-    //If true, will perform reads on the database directly.
-    //Else, will perform cached reads by default.
-    //</summary>
-    bool _LiveDatabaseReads;
-
-    //<summary>
-    //Client-level table accessor logging level.  If non-zero, will log accessor 
-    // calls.
-    //</summary>
-    private static int m_AccessorLoggingLevel = 0;
-
 //***********************************************************************
 //\***********************************************************************
 

@@ -4,7 +4,7 @@ using Elmetor.DataStore;
 using Elmetor.EGatewayHandlerCommon;
 using Elmetor.LES.EGateway;
 using Elmetor.PosCore.DataStore.DbRecords;
-using Elmetor.PosCore.DataStore.DbRecords.DbKey;
+using static Elmetor.PosCore.DataStore.DbRecords.DbKey;
 using Elmetor.PosCore.DataStore.RawRecords;
 using SimphonyUtilities.Settings;
 using System;

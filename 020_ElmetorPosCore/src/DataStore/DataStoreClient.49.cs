@@ -19,7 +19,7 @@ using Elmetor.DbLib.SqlProvider.Select;
 
 using SimphonyUtilities.Simphony;
 using Elmetor.Common;
-using Elmetor.PosCore.DataStore.DbRecords.DbKey;
+using static Elmetor.PosCore.DataStore.DbRecords.DbKey;
 using Elmetor.PosCore.DataStore.Utilities;
 using Elmetor.DataStoreStd.DbRecords;
 using Elmetor.DataStoreStd.DbRecords.DbView;
@@ -240,6 +240,9 @@ namespace Elmetor.PosCore.DataStore
         /// Read from the registry once per instance, when the field initializer runs. It defaults
         /// to false when the value is absent. A registry change has no effect until a new
         /// DataStoreClient is created.
+        /// When true, every read bypasses the store's own caching and goes straight to the database.
+        /// If true, will perform reads on the database directly.
+        /// Else, will perform cached reads by default.
         /// </summary>
         private bool _LiveDatabaseReads = RegistryUtils.GetPosClientBoolValue(RegistryKeyConstants.ENABLE_LIVE_DB_READS, false);
         /// <summary>

@@ -652,11 +652,11 @@ namespace Elmetor.PosCore.DataStore
 			public readonly bool Aggregate;
 			public readonly bool HasHierStrucID;
 
-			private SubscriptionEntry(string fileName, bool aggregate, bool hasHierStrucId)
+			public SubscriptionEntry(string n, bool h, bool a)
 			{
-				FileName = fileName;
-				Aggregate = aggregate;
-				HasHierStrucID = hasHierStrucId;
+				this.FileName = n;
+				this.HasHierStrucID = h;
+				this.Aggregate = a;
 			}
 		}
 

@@ -37,6 +37,11 @@ namespace Elmetor.PosCore.DataStore
         //Used to silently load data from ServicePointData.xml on data pull failure in FOH
         private static readonly bool m_SilentOfflineLoad = AppSettings.GetInstance().GetValue(AppSettingsKeyConstants.SILENT_OFFLINE_LOAD, false);
 
+        /// <summary>
+        /// Static, so the logging level is shared by every client instance.
+        /// Client-level table accessor logging level.  If non-zero, will log accessor
+        /// calls.
+        /// </summary>
         private static readonly int m_AccessorLoggingLevel = RegistryUtils.GetPosClientIntValue(RegistryKeyConstants.LOG_DATASTORE_CLIENT, 0);
 
         private static bool ContentDataIndicesValid = false;
@@ -148,20 +153,6 @@ namespace Elmetor.PosCore.DataStore
             private Type _RecordType;
 
             private int _RvcId;
-        }
-
-        private class SubscriptionEntry
-        {
-            public string FileName;
-            public bool HasHierStrucID;
-            public bool Aggregate;
-
-            public SubscriptionEntry(string n, bool h, bool a)
-            {
-                this.FileName = n;
-                this.HasHierStrucID = h;
-                this.Aggregate = a;
-            }
         }
 
         #endregion Helper Structs and classes

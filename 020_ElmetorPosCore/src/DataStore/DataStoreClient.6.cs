@@ -5,11 +5,11 @@ using System.Data.SqlTypes;
 using System.Linq;
 
 using Elmetor.LES.EGateway;
-using Elmetor.LES.EGateway.EGatewayAppParams;
+using static Elmetor.LES.EGateway.EGatewayAppParams;
 using Elmetor.EGatewayHandlerCommon;
 using Elmetor.DataStore;
 using Elmetor.PosCore.DataStore.DbRecords;
-using Elmetor.PosCore.DataStore.DbRecords.DbKey;
+using static Elmetor.PosCore.DataStore.DbRecords.DbKey;
 using Elmetor.ErrorUtils;
 using Elmetor.HandlerCommon;
 using Elmetor.Ops;

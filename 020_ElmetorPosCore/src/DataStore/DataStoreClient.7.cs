@@ -2,7 +2,7 @@ using Elmetor.DataStore;
 using Elmetor.EGateway;
 using Elmetor.Ops;
 using Elmetor.PosCore.DataStore.DbRecords;
-using Elmetor.PosCore.DataStore.DbRecords.DbKey;
+using static Elmetor.PosCore.DataStore.DbRecords.DbKey;
 using Elmetor.PosCore.DataStore.RawRecords;
 using Elmetor.EGatewayHandlerCommon;
 using Elmetor.PosCore.Text;

@@ -4,7 +4,7 @@ using Elmetor.Portability.Independent;
 using Elmetor.EGatewayHandlerCommon;
 using Elmetor.DataStore;
 using Elmetor.PosCore.DataStore.DbRecords;
-using Elmetor.PosCore.DataStore.DbRecords.DbKey;
+using static Elmetor.PosCore.DataStore.DbRecords.DbKey;
 using Elmetor.PosCore.DataStore.RawRecords;
 namespace Elmetor.PosCore.DataStore
 {

@@ -102,16 +102,6 @@ namespace Elmetor.PosCore.DataStore
         public ReadEmployeeByPayrollIDInterceptor ReadEmployeeByPayrollIDInterceptor;
         public ReadAllEmployeesInterceptor ReadAllEmployeesInterceptor;
         public ReadLocaleInfoByIDInterceptor ReadLocaleInfoByIDInterceptor;
-        public ReadOperatorByIDInterceptor ReadOperatorByIDInterceptor;
-        public ReadOperatorByEmployeeIDInternalInterceptor ReadOperatorByEmployeeIDInternalInterceptor;
-        public ReadAllOperatorsInterceptor ReadAllOperatorsInterceptor;
-        public ReadEmployeePayratesInterceptor ReadEmployeePayratesInterceptor;
-        public ReadEmployeeTimecardInterceptor ReadEmployeeTimecardInterceptor;
-        public ReadAllRoleEmployeesByEmployeeIDAndRvcInterceptor ReadAllRoleEmployeesByEmployeeIDAndRvcInterceptor;
-        public ReadRoleByIDInterceptor ReadRoleByIDInterceptor;
-        public ReadCashierByIDInterceptor ReadCashierByIDInterceptor;
-        public ReadCashierByNumInterceptor ReadCashierByNumInterceptor;
-        public ReadAllCashiersInterceptor ReadAllCashiersInterceptor;
         public ReadTimePeriodByIDInterceptor ReadTimePeriodByIDInterceptor;
         public ReadTimePeriodByNumInterceptor ReadTimePeriodByNumInterceptor;
         public ReadAllTimePeriodsInterceptor ReadAllTimePeriodsInterceptor;
@@ -208,16 +198,6 @@ namespace Elmetor.PosCore.DataStore
         public ReadMenuItemDefinitionByIDInterceptor ReadMenuItemDefinitionByIDInterceptor;
         public ReadAllRawMenuItemDefinitionsInterceptor ReadAllRawMenuItemDefinitionsInterceptor;
         public ReadMenuItemDefsBySluIndexInterceptor ReadMenuItemDefsBySluIndexInterceptor;
-        public ReadMenuItemPricesByDefInterceptor ReadMenuItemPricesByDefInterceptor;
-        public ReadMenuItemPriceByIDInterceptor ReadMenuItemPriceByIDInterceptor;
-        public ReadAllMenuItemPricesInterceptor ReadAllMenuItemPricesInterceptor;
-        public ReadBarcodeByCodeInterceptor ReadBarcodeByCodeInterceptor;
-        public ReadBarcodesByCodeInterceptor ReadBarcodesByCodeInterceptor;
-        public ReadBarcodeByIDInterceptor ReadBarcodeByIDInterceptor;
-        public ReadBarcodeByNumInterceptor ReadBarcodeByNumInterceptor;
-        public ReadAllBarcodesInterceptor ReadAllBarcodesInterceptor;
-        public ReadStoredValueCardByIDInterceptor ReadStoredValueCardByIDInterceptor;
-        public ReadStoredValueCardByNumInterceptor ReadStoredValueCardByNumInterceptor;
         public ReadRvcConfigurationByIDInterceptor ReadRvcConfigurationByIDInterceptor;
         public ReadRvcConfigurationsInterceptor ReadRvcConfigurationsInterceptor;
         public ReadOrderTypeParameterByHierAndIndexInterceptor ReadOrderTypeParameterByHierAndIndexInterceptor;
@@ -227,18 +207,6 @@ namespace Elmetor.PosCore.DataStore
         public ReadOrderDeviceByHierAndIndexInterceptor ReadOrderDeviceByHierAndIndexInterceptor;
         public ReadKdsOrderDeviceListInterceptor ReadKdsOrderDeviceListInterceptor;
         public ReadKdsOrderDeviceByIDInterceptor ReadKdsOrderDeviceByIDInterceptor;
-        public ReadLinkedOrderDeviceByKdsOrderDeviceParamsIDInterceptor ReadLinkedOrderDeviceByKdsOrderDeviceParamsIDInterceptor;
-        public ReadConfirmParameterInterceptor ReadConfirmParameterInterceptor;
-        public ReadDTOParameterInterceptor ReadDTOParameterInterceptor;
-        public ReadChangeSetByIDInterceptor ReadChangeSetByIDInterceptor;
-        public ReadChangeSetByNumInterceptor ReadChangeSetByNumInterceptor;
-        public ReadDTOQuotingRuleByIDInterceptor ReadDTOQuotingRuleByIDInterceptor;
-        public ReadDTOQuotingRuleByNumInterceptor ReadDTOQuotingRuleByNumInterceptor;
-        public ReadAllDTOQuotingRulesInterceptor ReadAllDTOQuotingRulesInterceptor;
-        public ReadRevenueCenterParameterInterceptor ReadRevenueCenterParameterInterceptor;
-        public ReadAllNumberLookupsInterceptor ReadAllNumberLookupsInterceptor;
-        public ReadRevenueCenterDescriptorsInterceptor ReadRevenueCenterDescriptorsInterceptor;
-        public ReadStringNumberInterceptor ReadStringNumberInterceptor;
         public ReadAllStringNumberInterceptor ReadAllStringNumberInterceptor;
         public ReadStringEntriesInternalInterceptor ReadStringEntriesInternalInterceptor;
         public ReadAllStringEntriesInterceptor ReadAllStringEntriesInterceptor;
@@ -351,15 +319,6 @@ namespace Elmetor.PosCore.DataStore
         public ReadCmParLevelItemByIDInterceptor ReadCmParLevelItemByIDInterceptor;
         public ReadAllCmReceptaclesInterceptor ReadAllCmReceptaclesInterceptor;
         public ReadCmReceptacleByIDInterceptor ReadCmReceptacleByIDInterceptor;
-        public ReadCmReceptacleByNumInterceptor ReadCmReceptacleByNumInterceptor;
-        public ReadCmReceptaclesByTypeInterceptor ReadCmReceptaclesByTypeInterceptor;
-        public ReadCmItemUnitByNumInterceptor ReadCmItemUnitByNumInterceptor;
-        public ReadCmItemUnitByIDInterceptor ReadCmItemUnitByIDInterceptor;
-        public ReadAllCmItemUnitsByItemInterceptor ReadAllCmItemUnitsByItemInterceptor;
-        public ReadCountsheetByIDInterceptor ReadCountsheetByIDInterceptor;
-        public ReadCountsheetByNumInterceptor ReadCountsheetByNumInterceptor;
-        public ReadAllCountsheetsInterceptor ReadAllCountsheetsInterceptor;
-        public ReadCountsheetPageByIDInterceptor ReadCountsheetPageByIDInterceptor;
         public ReadCountsheetPageByNumInterceptor ReadCountsheetPageByNumInterceptor;
         public ReadAllCountsheetPagesInterceptor ReadAllCountsheetPagesInterceptor;
         public ReadCountsheetPagesByIDInterceptor ReadCountsheetPagesByIDInterceptor;
@@ -368,15 +327,6 @@ namespace Elmetor.PosCore.DataStore
         public ReadCountsheetGroupsInterceptor ReadCountsheetGroupsInterceptor;
         public ReadCountsheetGroupsByPageIDInterceptor ReadCountsheetGroupsByPageIDInterceptor;
         public ReadCounsheetGroupItemByIDInterceptor ReadCounsheetGroupItemByIDInterceptor;
-        public ReadCountsheetGroupItemsInterceptor ReadCountsheetGroupItemsInterceptor;
-        public ReadCmCashCountThresholdByIDInterceptor ReadCmCashCountThresholdByIDInterceptor;
-        public ReadCmCashCountThresholdByNumInterceptor ReadCmCashCountThresholdByNumInterceptor;
-        public ReadAllCmCashCountThresholdsInterceptor ReadAllCmCashCountThresholdsInterceptor;
-        public ReadCmCashCountThresholdClassByIDInterceptor ReadCmCashCountThresholdClassByIDInterceptor;
-        public ReadAllSuggestionFactorsInterceptor ReadAllSuggestionFactorsInterceptor;
-        public ReadServiceChargeGroupByIDInterceptor ReadServiceChargeGroupByIDInterceptor;
-        public ReadServiceChargeGroupByNumInterceptor ReadServiceChargeGroupByNumInterceptor;
-        public ReadGroupEventTypeByIDInterceptor ReadGroupEventTypeByIDInterceptor;
         public ReadGroupEventTypeByNumInterceptor ReadGroupEventTypeByNumInterceptor;
         public ReadAllGroupEventTypesInterceptor ReadAllGroupEventTypesInterceptor;
         public ReadGroupEventSubTypeByIDInterceptor ReadGroupEventSubTypeByIDInterceptor;
@@ -413,11 +363,13 @@ namespace Elmetor.PosCore.DataStore
         /// <summary>
         /// This is the only reference to the underlying store held in this part of the class. It is
         /// null until assigned.
+        /// The datastore to acquire client-level CM records.
         /// </summary>
         private Elmetor.DataStore.IDataStore m_DbDataStore;
         /// <summary>
         /// This is a 64-bit identifier, so assigning it to an int would truncate values above
         /// int.MaxValue.
+        /// The property hierarchy LegacyID==0
         /// </summary>
         private long m_PropertyHierStrucID;
         private IDataStoreDbFileSyncCallback m_DbFileSyncCallback;

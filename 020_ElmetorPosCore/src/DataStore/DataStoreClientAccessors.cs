@@ -5,7 +5,7 @@ using System.Runtime.Serialization.Formatters;
 using Elmetor.EGatewayHandlerCommon;
 using Elmetor.PosCore.DataStore;
 using Elmetor.PosCore.DataStore.DbRecords;
-using Elmetor.PosCore.DataStore.DbRecords.DbKey;
+using static Elmetor.PosCore.DataStore.DbRecords.DbKey;
 using Elmetor.PosCore.DataStore.RawRecords;
 using DataStoreFilter = Elmetor.DataStore.DataStoreFilter;
 

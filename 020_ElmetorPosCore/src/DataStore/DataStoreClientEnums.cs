@@ -5,9 +5,7 @@ using Elmetor.PosCore.DataStore.DbRecords;
 
 namespace Elmetor.PosCore.DataStore
 {
-	public delegate void DataStoreClientFileCacheUpdated(List<Type> typesChanged);
 
-	public delegate void DataStoreClientFileChangedHandler(object source, SubscribeFileEventArgs args);
 
 	/// <summary>
 	/// A simple name and value pair of strings, both null by default.

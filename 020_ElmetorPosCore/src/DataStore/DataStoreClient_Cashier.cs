@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Elmetor.PosCore.DataStore.RawRecords;
 using Elmetor.PosCore.DataStore.DbRecords;
-using Elmetor.PosCore.DataStore.DbRecords.DbKey;
+using static Elmetor.PosCore.DataStore.DbRecords.DbKey;
 using Elmetor.DataStore;
 using Elmetor.EGatewayHandlerCommon;
 
@@ -10,11 +10,6 @@ namespace Elmetor.PosCore.DataStore
 {        
 
 // Interceptors
-public delegate DbCashier ReadCashierByIDInterceptor(int revCtrID, CashierID cashierID);
-/// <summary>
-/// objectNumber is the number shown to users, not the CashierID key.
-/// </summary>
-public delegate DbCashier ReadCashierByNumInterceptor(int revCtrID, int objectNumber);
 public delegate List<DbCashier> ReadAllCashiersInterceptor(int revCtrID);
 public partial class DataStoreClient
 {

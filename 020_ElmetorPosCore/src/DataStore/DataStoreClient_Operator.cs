@@ -2,22 +2,12 @@ using System.Collections.Generic;
 using System.Linq;
 using Elmetor.PosCore.DataStore.RawRecords;
 using Elmetor.PosCore.DataStore.DbRecords;
-using Elmetor.PosCore.DataStore.DbRecords.DbKey;
+using static Elmetor.PosCore.DataStore.DbRecords.DbKey;
 using Elmetor.DataStore;
 using Elmetor.EGatewayHandlerCommon;
 namespace Elmetor.PosCore.DataStore
 {        
 // Interceptors
-public delegate DbOperator ReadOperatorByIDInterceptor(int revCtrID, OperatorID operatorID);
-/// <summary>
-/// The parameter is named operatorID but carries an EmployeeID, and the read filters on the
-/// EmployeeID column.
-/// </summary>
-public delegate DbOperator ReadOperatorByEmployeeIDInternalInterceptor(int revCtrID, EmployeeID operatorID);
-public delegate List<DbOperator> ReadAllOperatorsInterceptor(int revCtrID);
-public delegate List<DbPayrate> ReadEmployeePayratesInterceptor(EmployeeID payRateID);
-public delegate DbTimecard ReadEmployeeTimecardInterceptor(EmployeeID timecardID);
-public delegate List<DbRoleEmployee> ReadAllRoleEmployeesByEmployeeIDAndRvcInterceptor(int revCtrID, EmployeeID employeeID);
 
 public partial class DataStoreClient
 {

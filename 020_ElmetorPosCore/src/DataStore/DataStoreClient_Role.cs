@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Elmetor.PosCore.DataStore.RawRecords;
 using Elmetor.PosCore.DataStore.DbRecords;
-using Elmetor.PosCore.DataStore.DbRecords.DbKey;
+using static Elmetor.PosCore.DataStore.DbRecords.DbKey;
 using Elmetor.DataStore;
 using Elmetor.EGatewayHandlerCommon;
 
@@ -10,7 +10,6 @@ namespace Elmetor.PosCore.DataStore
 {        
 
 // Interceptors
-public delegate DbRole ReadRoleByIDInterceptor(RoleID roleID);
 public partial class DataStoreClient
 {
     public ReadRoleByIDInterceptor ReadRoleByIDInterceptor;

@@ -681,6 +681,7 @@ namespace Elmetor.PosCore.DataStore
     /// <summary>
     /// This is the delegate function for reading a Cashier config record by Cashier revCtrId and ObjectNumber.
     /// This delegate function should return a DbRecord.
+    /// objectNumber is the number shown to users, not the CashierID key.
     /// </summary>
     public delegate DbRecords.DbCashier ReadCashierByNumInterceptor(int revCtrID, int objectNumber);
 

@@ -61,8 +61,6 @@ namespace Elmetor.PosCore.DataStore
     /// </summary>
     public delegate List<AlphaNumericKeyboard> ReadAllAlphaNumericKeyboardsInterceptor(int revCtrID);
     public delegate List<Barcode> ReadAllBarcodesInterceptor(int revCtrID);
-    public delegate List<Cashier> ReadAllCashiersInterceptor(int revCtrID);
-    public delegate List<CmAccount> ReadAllCmAccountsInterceptor(int revCtrID);
     /// <summary>
     /// Unlike most hooks here, this one also takes a threshold key, so the list is read for that
     /// key as well as for the revenue centre.
@@ -76,9 +74,6 @@ namespace Elmetor.PosCore.DataStore
     /// </summary>
     public delegate List<CmItemItem> ReadAllCmItemUnitsByItemInterceptor(int revCtrID, DbRecords.DbKey.CmItemID cmItemId);
     public delegate List<CmItem> ReadAllCmItemsInterceptor(int revCtrID);
-    public delegate List<CmParLevel> ReadAllCmParLevelsInterceptor(int revCtrID);
-    public delegate List<CmReceptacle> ReadAllCmReceptaclesInterceptor(int revCtrID);
-    public delegate List<CmVendor> ReadAllCmVendorsInterceptor(int revCtrID);
     /// <summary>
     /// The price list, the menu item list and the combo group list below are three separate hooks,
     /// and each one can be supplied on its own without the others.

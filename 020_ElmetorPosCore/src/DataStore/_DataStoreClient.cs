@@ -3,7 +3,7 @@ using Elmetor.DataStore;
 using Elmetor.EGatewayHandlerCommon;
 using Elmetor.PosCore.DataStore;
 using Elmetor.PosCore.DataStore.DbRecords;
-using Elmetor.PosCore.DataStore.DbRecords.DbKey;
+using static Elmetor.PosCore.DataStore.DbRecords.DbKey;
 using Elmetor.PosCore.DataStore.RawRecords;
 using System.Collections.Generic;
 

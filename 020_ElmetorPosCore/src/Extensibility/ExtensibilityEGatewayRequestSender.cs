@@ -1,7 +1,7 @@
 using Elmetor.LES.EGateway;
 using Elmetor.LES.EGateway.EGatewayClient;
 using Elmetor.PosCore.DataStore;
-using Elmetor.PosCore.DataStore.DbRecords.DbKey;
+using static Elmetor.PosCore.DataStore.DbRecords.DbKey;
 
 #region NameSpace
 

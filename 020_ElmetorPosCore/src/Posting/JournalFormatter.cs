@@ -11,7 +11,7 @@ using Elmetor.PosCore.DataStore.DbRecords;
 using Elmetor.PosCore.Text;
 using Elmetor.PosCore.Printing;
 using Elmetor.EGatewayHandlerCommon;
-using Elmetor.PosCore.DataStore.DbRecords.DbKey;
+using static Elmetor.PosCore.DataStore.DbRecords.DbKey;
 using Elmetor.Ops.PosCoreText;
 using Elmetor.TotalsPosting;
 using Elmetor.CashManagement;

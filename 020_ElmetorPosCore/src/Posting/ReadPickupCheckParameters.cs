@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using Elmetor.PosCore.Common;
-using Elmetor.PosCore.DataStore.DbRecords.DbKey;
+using static Elmetor.PosCore.DataStore.DbRecords.DbKey;
 using Elmetor.PosCore.ServiceProxies;
 using Elmetor.TotalsPosting;
 using System.Text;

@@ -6,7 +6,7 @@ using System.IO;
 using EMC.Data.Sql;
 using Elmetor.LES.EGateway;
 using Elmetor.LES.EGateway.EGatewayClient;
-using Elmetor.LES.EGateway.EGatewayDefs;
+using static Elmetor.LES.EGateway.EGatewayDefs;
 using Elmetor.PosCore.Common;
 using Elmetor.PosCore.DataStore;
 using Elmetor.PosCore.DataStore.DbRecords;

@@ -1,7 +1,7 @@
 using System;
 using EMC.Data.Constants;
 using Elmetor.PosCore.DataStore.DbRecords;
-using Elmetor.PosCore.Extensibility.Printing.PosPrinterData;
+using static Elmetor.PosCore.Extensibility.Printing.PosPrinterData;
 using Elmetor.PosCore.Print;
 using Elmetor.PosCore.Text;
 

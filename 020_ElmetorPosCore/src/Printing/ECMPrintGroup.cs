@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Elmetor.PosCore.Common;
-using Elmetor.PosCore.Extensibility.Printing.PosPrinterData;
+using static Elmetor.PosCore.Extensibility.Printing.PosPrinterData;
 
 namespace Elmetor.PosCore.Printing
 {

@@ -5,7 +5,7 @@ using System.Text;
 using Elmetor.EGateway.DataObjects;
 using Elmetor.EGatewayHandlerCommon;
 using Elmetor.EGateway.EGatewayAppParams;
-using Elmetor.LES.EGateway.EGatewayAppParams;
+using static Elmetor.LES.EGateway.EGatewayAppParams;
 using Elmetor.PosCore.Common;
 using Elmetor.LES.MWS.Utils;
 using Elmetor.LES.MWS;

@@ -9,7 +9,7 @@ using Elmetor.POS.CTR;
 using Elmetor.PosCore.Common;
 using Elmetor.PosCore.DataStore;
 using Elmetor.PosCore.DataStore.DbRecords;
-using Elmetor.PosCore.DataStore.DbRecords.DbKey;
+using static Elmetor.PosCore.DataStore.DbRecords.DbKey;
 using Elmetor.PosCore.ExtensionMethods;
 using Elmetor.Portability;
 using SimphonyUtilities.Tracking.ApplicationProfiler;

@@ -6,7 +6,7 @@ using Elmetor.PosCore.DataStore;
 using Elmetor.PosCore.Text;
 using Elmetor.LES.EGateway.EGatewayClient;
 using Elmetor.LES.EGateway;
-using Elmetor.LES.EGateway.EGatewayDefs;
+using static Elmetor.LES.EGateway.EGatewayDefs;
 using Elmetor.PosCore.DataStore.DbRecords;
 using Elmetor.PosCore.Common;
 using System.Threading;

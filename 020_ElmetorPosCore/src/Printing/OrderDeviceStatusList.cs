@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Elmetor.LES.EGateway.EGatewayDefs;
+using static Elmetor.LES.EGateway.EGatewayDefs;
 using Elmetor.PosCore.Checks;
 using Elmetor.PosCore.Common;
 using Elmetor.PosCore.DataStore.DbRecords;

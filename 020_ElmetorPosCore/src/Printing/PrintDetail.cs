@@ -7,7 +7,7 @@ using Elmetor.Ops;
 using Elmetor.PosCore.Common;
 using Elmetor.PosCore.Checks;
 using Elmetor.PosCore.DataStore.DbRecords;
-using Elmetor.PosCore.DataStore.DbRecords.DbKey;
+using static Elmetor.PosCore.DataStore.DbRecords.DbKey;
 using Elmetor.PosCore.Text;
 using Elmetor.TotalsPosting;
 

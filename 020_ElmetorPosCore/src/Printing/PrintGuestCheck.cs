@@ -14,7 +14,7 @@ using Elmetor.PosCore.Common.Classes;
 using Elmetor.PosCore.Common.Utility;
 using Elmetor.PosCore.DataStore;
 using Elmetor.PosCore.DataStore.DbRecords;
-using Elmetor.PosCore.DataStore.DbRecords.DbKey;
+using static Elmetor.PosCore.DataStore.DbRecords.DbKey;
 using Elmetor.PosCore.Extensibility.Ops;
 using Elmetor.PosCore.Extensibility.Printing;
 using Elmetor.PosCore.Text;

@@ -4,7 +4,7 @@ using System.Text;
 using System.Xml.XPath;
 
 using Elmetor.LES.EGateway;
-using Elmetor.LES.EGateway.EGatewayAppParams;
+using static Elmetor.LES.EGateway.EGatewayAppParams;
 using Elmetor.LES.EGateway.EGatewayClient;
 
 using Elmetor.LES.MWS.Utils;

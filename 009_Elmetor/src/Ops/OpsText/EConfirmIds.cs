@@ -140,4 +140,6 @@ public enum EConfirmIds
     PrepaidOrderQueuedCancel,
     VoidClosedCheckWithDetail,
     ChangeOrderTypeForgiveInclusiveTax,
+    CANT_QUOTE_DELIV_ADJUST,
+    CANT_QUOTE_TIME_ADJUST,
 }

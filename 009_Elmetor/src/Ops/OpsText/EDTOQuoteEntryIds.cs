@@ -9,4 +9,6 @@ public enum EDTOQuoteEntryIds
     ManualEntryPrompt,
     CheckOverrideEntryHeader,
     DailyOverrideEntryHeader,
+    PROMPT_ENTER_QUOTE_TIME_DESC,
+    PROMPT_ENTER_QUOTE_TIME_TITLE,
 }

@@ -85,4 +85,5 @@ public enum EDialogIds
     Acknowledge,
     View,
     AddItem,
+    MSG_ASAP,
 }

@@ -331,5 +331,6 @@ namespace Elmetor.Ops.OpsText
         TaxInvoiceThreshold = 302,
         CustomerInfoThreshold = 303,
         CustomerInfo = 304,
+        PROMPT_ENTER_DELIV_TIME = 305,
     }
 }

@@ -247,6 +247,7 @@ namespace Elmetor.Ops.OpsText
         /// <summary>
         /// New titles belong after this member, since appending keeps existing numbers unchanged.
         /// </summary>
-        NameOrNumber
+        NameOrNumber,
+        CHG_DELIVERY_TIME,
     }
 }

@@ -6,8 +6,9 @@ namespace Elmetor.Ops.PosCoreText
     public enum ECheckPromptsIds
     {
         /// <summary>
-        /// A single-member enum: its only value is zero, which is also the default.
+        /// Zero, which is also the default.
         /// </summary>
-        CreditAuthorization
+        CreditAuthorization,
+        CREDIT_TENDERED,
     }
 }

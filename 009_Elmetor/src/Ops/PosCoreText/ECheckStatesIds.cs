@@ -16,7 +16,10 @@ namespace Elmetor.Ops.PosCoreText
         Reopened,
         Discarded,
         ClosedEdit,
-        Closed
+        Closed,
+        AddCanceled,
+        ClosedCheckEdit,
+        Transferred,
     }
 
 }

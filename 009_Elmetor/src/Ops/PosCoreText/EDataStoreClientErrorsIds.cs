@@ -45,6 +45,14 @@ namespace Elmetor.Ops.PosCoreText
         NoTypeFound,
         NoClassFound,
         NoConstructorFound,
-        InvokeError
+        InvokeError,
+        CACHE_CLEARED,
+        PCE_DATA_STORE_CLIENT_GENERAL_DB,
+        PCE_DATA_STORE_CLIENT_LOCAL_NEEDS_UPGRADE,
+        PCE_DATA_STORE_CLIENT_NOT_CONNECTED,
+        PCE_DATA_STORE_CLIENT_SERVER_NEEDS_UPGRADE,
+        PCE_DATA_STORE_CLIENT_UNABLE_TO_READ,
+        PCE_DB_LOAD_ERROR,
+        PCE_DB_LOAD_ERROR_RETRY,
     }
 }

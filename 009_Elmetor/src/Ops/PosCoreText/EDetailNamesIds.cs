@@ -8,6 +8,7 @@ namespace Elmetor.Ops.PosCoreText
         MenuItem,
         Discount,
         ServiceCharge,
-        Tender
+        Tender,
+        TenderMedia,
     }
 }

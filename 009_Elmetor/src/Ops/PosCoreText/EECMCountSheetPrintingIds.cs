@@ -26,6 +26,8 @@ namespace Elmetor.Ops.PosCoreText
         /// <summary>
         /// Surcharge is last, so appending after it leaves all earlier values unchanged.
         /// </summary>
-        Surcharge        
+        Surcharge,
+        COUNT_SHEET_PRINTED,
+        ECM_COUNT_SHEET,
     }
 }

@@ -9,6 +9,7 @@ namespace Elmetor.Ops.PosCoreText
         ReceptacleTypeHeader,
         OpenSessionsHeader,
         BalanceHeader,
-        CashOnHandLabel
+        CashOnHandLabel,
+        RECEPTACLE_STATUS_SESSIONS,
     }
 }

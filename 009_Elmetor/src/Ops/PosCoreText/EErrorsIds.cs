@@ -22,6 +22,14 @@ namespace Elmetor.Ops.PosCoreText
         MsgTypeUnsupported,
         GatewayClient,
         NoErrorText,
-        NullResponse
+        NullResponse,
+        CAPPOSTING_READ_ERROR,
+        EGATEWAY_CLIENT_NULL,
+        EGATEWAY_MSGTYPE_INVALID,
+        EGW_ERROR_RESOURCE_NOT_AVAILABLE,
+        ERR_GENERAL_PROGRAM_ERROR,
+        NOT_SUPPORTED_AMOUNT,
+        SIM10002,
+        kArgOutOfRange,
     }
 }

@@ -70,6 +70,24 @@ namespace Elmetor.Ops.PosCoreText
         /// <summary>
         /// InitializationError is last; new errors go after it to keep existing numbers.
         /// </summary>
-        InitializationError
+        InitializationError,
+        ASSIGNOBJECTTOOBJECTVAR,
+        COLON,
+        COMMA,
+        DatabaseConnectionNameIsInvalid,
+        EQUALS,
+        ETMED_NOT_HANDLED,
+        ETMED_UNHANDLED_EXT,
+        LEFT_BRAC,
+        RIGHT_BRAC,
+        RIGHT_PAR,
+        SIM10023,
+        SIM10060,
+        SIM10061,
+        SIM10062,
+        SIM10063,
+        SIM10064,
+        UNKNOWNVARINST,
+        UNKVARINSTTYPE,
     }
 }

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using Elmetor.PosCore.DataStore.RawRecords;
 using Elmetor.PosCore.DataStore;
-using Elmetor.PosCore.DataStore.DbKey;
+using static Elmetor.PosCore.DataStore.DbRecords.DbKey;
 
 namespace Elmetor.PosCore.DataStore.DbRecords
 {

@@ -1,7 +1,7 @@
 using System;
 using Elmetor.PosCore.DataStore.RawRecords;
 using Elmetor.PosCore.DataStore;
-using Elmetor.PosCore.DataStore.DbKey;
+using static Elmetor.PosCore.DataStore.DbRecords.DbKey;
 
 namespace Elmetor.PosCore.DataStore.DbRecords
 {

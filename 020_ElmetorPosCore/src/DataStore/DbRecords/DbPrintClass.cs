@@ -70,8 +70,8 @@ namespace Elmetor.PosCore.DataStore.DbRecords
             if ( source is PRINT_CLASS )
             {
                 PRINT_CLASS srcRow = (PRINT_CLASS) source;
-                newRow.PrintClassID = new Elmetor.PosCore.DataStore.DbKey.PrintClassID( srcRow.PrintClassID );
-                newRow.HierStrucID = new Elmetor.PosCore.DataStore.DbKey.HierStrucID( srcRow.HierStrucID );
+                newRow.PrintClassID = new Elmetor.PosCore.DataStore.DbRecords.DbKey.PrintClassID( srcRow.PrintClassID );
+                newRow.HierStrucID = new Elmetor.PosCore.DataStore.DbRecords.DbKey.HierStrucID( srcRow.HierStrucID );
                 // Name is resolved through the data store from the row's name id.
                 newRow.Name.Initialize( ds, srcRow.NameID );
                 newRow.ObjectNumber = srcRow.ObjectNumber;

@@ -2,7 +2,7 @@ using System;
 using System.Diagnostics;
 
 using Elmetor.PosCore.Common.Classes;
-using Elmetor.PosCore.DataStore.DbRecords.DbKey;
+using static Elmetor.PosCore.DataStore.DbRecords.DbKey;
 using Elmetor.PosCore.DataStore.RawRecords;
 
 

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Elmetor.PosCore.Extensibility.DataStore.DbRecords;
-using Elmetor.PosCore.Extensibility.DataStore.DbRecords.DbKey;
+using static Elmetor.PosCore.Extensibility.DataStore.DbRecords.DbKey;
 using Elmetor.PosCore.Extensibility.DataStore.Helpers;
 using Elmetor.PosCore.Extensibility.DataStore.InventoryAudit;
 using Elmetor.PosCore.Extensibility.DataStore.PaymentProfile;

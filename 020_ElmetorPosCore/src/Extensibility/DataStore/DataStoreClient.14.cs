@@ -9,7 +9,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore {
 	using Elmetor;
 	using Elmetor.DataStore;
 	using Elmetor.EGatewayHandlerCommon;
-	using Elmetor.PosCore.Extensibility.DataStore.DbRecords.DbKey;
+	using static Elmetor.PosCore.Extensibility.DataStore.DbRecords.DbKey;
 	using Elmetor.PosCore.Extensibility.DataStore.DbRecords;
 	using Elmetor.PosCore.Extensibility.DataStore.RawRecords;
 	

@@ -4,7 +4,7 @@ using System.IO;
 using Elmetor.DataStore;
 using Elmetor.EGatewayHandlerCommon;
 using Elmetor.PosCore.Extensibility.DataStore.DbRecords;
-using Elmetor.PosCore.Extensibility.DataStore.DbRecords.DbKey;
+using static Elmetor.PosCore.Extensibility.DataStore.DbRecords.DbKey;
 using Elmetor.PosCore.Extensibility.DataStore.RawRecords;
 using Elmetor.PosCore.Extensibility.DataStore.Utilities;
 using Elmetor.ES.Core.Utilities.Extensibility.Logging;

@@ -6,7 +6,7 @@ using Elmetor.DataStore ;
 using Elmetor.EGatewayHandlerCommon ;
 
 using Elmetor.PosCore.Extensibility.DataStore.DbRecords ;
-using Elmetor.PosCore.Extensibility.DataStore.DbRecords.DbKey ;
+using static Elmetor.PosCore.Extensibility.DataStore.DbRecords.DbKey;
 
 namespace Elmetor.PosCore.Extensibility.DataStore
 {

@@ -11,7 +11,7 @@ using Elmetor.PosCore.Common;
 using Elmetor.EGatewayHandlerCommon;
 
 using Elmetor.PosCore.Extensibility.DataStore.DbRecords;
-using Elmetor.PosCore.Extensibility.DataStore.DbRecords.DbKey;
+using static Elmetor.PosCore.Extensibility.DataStore.DbRecords.DbKey;
 
 using Elmetor.PosCore.Extensibility.DataStore.RawRecords;
 

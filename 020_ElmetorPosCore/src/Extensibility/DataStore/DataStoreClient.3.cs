@@ -853,21 +853,13 @@ namespace Elmetor.PosCore.Extensibility.DataStore
         public ReadLanguageInformationInterceptor ReadLanguageInformationInterceptor;
 
         // Fields
-        private IDataStore m_DbDataStore;
         /// <summary>
         /// This id scopes the property-wide reads here. ReadCurrencyByNum instead derives its id
         /// from the revenue center.
+        /// Property hierarchy position, exposed read-only through PropertyHierStrucID. It is a
+        /// long, so callers must not narrow it to int.
         /// </summary>
         private long m_PropertyHierStrucID;
-        /// <summary>
-        /// Accessor logging happens only when this value is above zero.
-        /// </summary>
-        private int m_AccessorLoggingLevel;
 
-        /// <summary>
-        /// Static, so it is shared across all DataStoreClient instances and changing it affects
-        /// reads already in progress elsewhere.
-        /// </summary>
-        private static bool _LiveDatabaseReads;
     }
 }

@@ -7,7 +7,7 @@ using Elmetor.EGatewayData.Base.Struc;
 using Elmetor.EGatewayHandlerCommon;
 using Elmetor.PosCore.BusinessLogic;
 using Elmetor.PosCore.Extensibility.DataStore.DbRecords;
-using Elmetor.PosCore.Extensibility.DataStore.DbRecords.DbKey;
+using static Elmetor.PosCore.Extensibility.DataStore.DbRecords.DbKey;
 using Elmetor.PosCore.Extensibility.DataStore.RawRecords;
 using System;
 using System.Collections.Generic;

@@ -5,7 +5,7 @@ using Elmetor.PosCore.Extensibility.DataStore.RawRecords;
 using Elmetor.EGatewayHandlerCommon;
 using Elmetor.PosCore.Extensibility.POSLocations;
 using Elmetor.DataStore;
-using Elmetor.PosCore.Extensibility.DataStore.DbRecords.DbKey;
+using static Elmetor.PosCore.Extensibility.DataStore.DbRecords.DbKey;
 
 namespace Elmetor.PosCore.Extensibility.DataStore
 {

@@ -23,19 +23,6 @@ namespace Elmetor.PosCore.Extensibility.DataStore
         public ReadPropertyParameterInterceptor ReadPropertyParameterInterceptor;
         public ReadPropertyDescriptorsInterceptor ReadPropertyDescriptorsInterceptor;
         public ReadCurrencyByIDInterceptor ReadCurrencyByIDInterceptor;
-        public ReadCurrencyByNumInterceptor ReadCurrencyByNumInterceptor;
-        public ReadAllCurrencyInterceptor ReadAllCurrencyInterceptor;
-        public ReadCurrencyInstanceByIDInterceptor ReadCurrencyInstanceByIDInterceptor;
-        public ReadCurrencyInstanceByIndexInterceptor ReadCurrencyInstanceByIndexInterceptor;
-        public ReadCurrencyInstanceByCurrencyIDInterceptor ReadCurrencyInstanceByCurrencyIDInterceptor;
-        public ReadAllCurrencyInstancesInterceptor ReadAllCurrencyInstancesInterceptor;
-        public ReadCurrencyParameterInterceptor ReadCurrencyParameterInterceptor;
-        public ReadCurrencyConversionByNumberInterceptor ReadCurrencyConversionByNumberInterceptor;
-        public ReadCurrencyConversionInterceptor ReadCurrencyConversionInterceptor;
-        public ReadCurrencyConversionsByCurrencyIDInterceptor ReadCurrencyConversionsByCurrencyIDInterceptor;
-        public ReadCurrencyConversionsByDestCurrencyIDInterceptor ReadCurrencyConversionsByDestCurrencyIDInterceptor;
-        public ReadAllCurrencyConversionsInterceptor ReadAllCurrencyConversionsInterceptor;
-        public ReadLanguageInformationInterceptor ReadLanguageInformationInterceptor;
         public ReadLanguageInformationByIDInterceptor ReadLanguageInformationByIDInterceptor;
         public ReadLanguagePropertyInterceptor ReadLanguagePropertyInterceptor;
         public ReadTaxRecordsInterceptor ReadTaxRecordsInterceptor;
@@ -141,19 +128,6 @@ namespace Elmetor.PosCore.Extensibility.DataStore
         public ReadMenuItemClassByNumInterceptor ReadMenuItemClassByNumInterceptor;
         public ReadAllMenuItemClassesInterceptor ReadAllMenuItemClassesInterceptor;
         public MenuItemClassExistsByNumInterceptor MenuItemClassExistsByNumInterceptor;
-        public ReadPrintClassByNumInterceptor ReadPrintClassByNumInterceptor;
-        public ReadComboMealByIDInterceptor ReadComboMealByIDInterceptor;
-        public ReadComboMealByNumInterceptor ReadComboMealByNumInterceptor;
-        public ReadAllComboMealsInterceptor ReadAllComboMealsInterceptor;
-        public ReadComboDefsByMasterInterceptor ReadComboDefsByMasterInterceptor;
-        public ReadComboGroupByIDInterceptor ReadComboGroupByIDInterceptor;
-        public ReadComboGroupByNumInterceptor ReadComboGroupByNumInterceptor;
-        public ReadAllComboGroupsInterceptor ReadAllComboGroupsInterceptor;
-        public ReadComboSideByIDInterceptor ReadComboSideByIDInterceptor;
-        public ReadComboSideByNumInterceptor ReadComboSideByNumInterceptor;
-        public ReadComboSidesByComboIdInterceptor ReadComboSidesByComboIdInterceptor;
-        public ReadAllComboSidesInterceptor ReadAllComboSidesInterceptor;
-        public ReadComboGroupMenuItemByIDInterceptor ReadComboGroupMenuItemByIDInterceptor;
         public ReadComboGroupMenuItemsByGroupInterceptor ReadComboGroupMenuItemsByGroupInterceptor;
         public ReadAllComboGroupMenuItemsInterceptor ReadAllComboGroupMenuItemsInterceptor;
         public ReadComboGroupMenuItemPriceByIDInterceptor ReadComboGroupMenuItemPriceByIDInterceptor;
@@ -344,11 +318,6 @@ namespace Elmetor.PosCore.Extensibility.DataStore
         /// holds its default until set elsewhere in the class.
         /// </summary>
         private IDataStore m_DbDataStore;
-        /// <summary>
-        /// Property hierarchy position, exposed read-only through PropertyHierStrucID. It is a
-        /// long, so callers must not narrow it to int.
-        /// </summary>
-        private long m_PropertyHierStrucID;
         /// <summary>
         /// Workstation key, exposed read-only through CurrentWorkstationID. This part never writes
         /// it.

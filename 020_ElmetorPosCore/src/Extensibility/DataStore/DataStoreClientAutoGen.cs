@@ -5,7 +5,7 @@ using Elmetor.PosCore;
 using Elmetor.PosCore.Diagnostics;
 using Elmetor.PosCore.Extensibility.DataStore;
 using Elmetor.PosCore.Extensibility.DataStore.DbRecords;
-using Elmetor.PosCore.Extensibility.DataStore.DbRecords.DbKey;
+using static Elmetor.PosCore.Extensibility.DataStore.DbRecords.DbKey;
 using Elmetor.PosCore.Extensibility.DataStore.RawRecords;
 using Elmetor.POSCore.DiagnosticMetrics;
 

@@ -1,5 +1,5 @@
 using Elmetor.PosCore.Extensibility.DataStore.DbRecords;
-using Elmetor.PosCore.Extensibility.DataStore.DbRecords.DbKey;
+using static Elmetor.PosCore.Extensibility.DataStore.DbRecords.DbKey;
 
 namespace Elmetor.PosCore.Extensibility.DataStore {
     /// <summary>

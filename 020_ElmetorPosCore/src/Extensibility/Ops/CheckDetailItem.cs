@@ -1,5 +1,5 @@
 using System;
-using Elmetor.PosCore.Extensibility.DataStore.DbRecords.DbKey;
+using static Elmetor.PosCore.Extensibility.DataStore.DbRecords.DbKey;
 using PosDB = Elmetor.PosCore.DataStore.DbRecords;
 
 namespace Elmetor.PosCore.Extensibility.Ops

@@ -1,6 +1,6 @@
 using System;
 using Elmetor.EGateway.Constants;
-using Elmetor.PosCore.Extensibility.DataStore.DbRecords.DbKey;
+using static Elmetor.PosCore.Extensibility.DataStore.DbRecords.DbKey;
 using Elmetor.PosCore.GuestProfile;
 
 namespace Elmetor.PosCore.Extensibility.Ops

@@ -3,7 +3,7 @@ using System.Linq;
 using System.Xml.Serialization;
 using Elmetor.PosCore.DataStore;
 using Elmetor.PosCore.DataStore.DbRecords;
-using Elmetor.PosCore.DataStore.DbRecords.DbKey;
+using static Elmetor.PosCore.DataStore.DbRecords.DbKey;
 using Elmetor.PosCore.Extensibility;
 using Elmetor.PosCore.Text;
 using Elmetor.PosCore.Interfaces.EventArgs;

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Elmetor.PosCore;
 using Elmetor.PosCore.Extensibility;
-using Elmetor.PosCore.Extensibility.EventMonitorArgs;
+using static Elmetor.PosCore.Extensibility.EventMonitorArgs;
 using Elmetor.PosCore.Extensibility.GlobalServices;
 using Elmetor.PosCore.Extensibility.PluginBase;
 using Elmetor.PosCore.Extensibility.Utilities;

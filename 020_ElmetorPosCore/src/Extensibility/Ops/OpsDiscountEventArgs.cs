@@ -1,8 +1,7 @@
 using System;
 using Elmetor.PosCore.Extensibility.DataStore;
 using Elmetor.PosCore.Extensibility.DataStore.DbRecords;
-using Elmetor.PosCore.Extensibility.DataStore.DbRecords.DbKey;
-using Elmetor.PosCore.Extensibility.DataStore.DbRecords.DbKey.RevCtrKeys;
+using static Elmetor.PosCore.Extensibility.DataStore.DbRecords.DbKey;
 using Elmetor.PosCore.Extensibility.Enums;
 using Elmetor.PosCore.Extensibility.SIM;
 using Elmetor.PosCore.Common.Classes;

@@ -5,7 +5,6 @@ using System.Text;
 using Elmetor.PosCore.BootStrapper;
 using Elmetor.PosCore.Text;
 using SimCore = Elmetor.PosCore.Extensibility.SIM.Core;
-using PosCoreText = Elmetor.Ops.PosCoreText;
 
 namespace Elmetor.PosCore.Extensibility.Ops
 {

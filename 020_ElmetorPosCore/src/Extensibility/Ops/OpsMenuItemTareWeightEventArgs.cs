@@ -1,8 +1,8 @@
-using Elmetor.PosCore.Extensibility.EventMonitorArgs;
+using static Elmetor.PosCore.Extensibility.EventMonitorArgs;
 using Elmetor.PosCore.Common.Classes;
 using Elmetor.PosCore.Extensibility.DataStore;
 using Elmetor.PosCore.Extensibility.DataStore.DbRecords;
-using Elmetor.PosCore.Extensibility.DataStore.DbRecords.DbKey;
+using static Elmetor.PosCore.Extensibility.DataStore.DbRecords.DbKey;
 using Elmetor.PosCore.DataStore.DbRecords;
 using Elmetor.PosCore.Extensibility.SIM;
 namespace Elmetor.PosCore.Extensibility.Ops

@@ -155,8 +155,8 @@ namespace Elmetor.PosCore.Common.Classes
                         // Test for Valid Assemblies
                         foreach (AssemblyInfo ai in info.FileInfo)
                         {
-                            // Unknown means the helper did not finish this assembly last time.
-                            if (ai.Status == AssemblyStatus.Unknown)
+                            // None means the helper did not finish this assembly last time.
+                            if (ai.Status == AssemblyStatus.None)
                             {
                                 // Recreate since the operation was interrupted
                                 info = null;
@@ -258,7 +258,7 @@ namespace Elmetor.PosCore.Common.Classes
             // The helper still left some assemblies unresolved, so no usable result is returned.
             foreach (AssemblyInfo ai in info.FileInfo)
             {
-                if (ai.Status == AssemblyStatus.Unknown)
+                if (ai.Status == AssemblyStatus.None)
                 {
                     // recreate since the operation was interrupted
                     return null;

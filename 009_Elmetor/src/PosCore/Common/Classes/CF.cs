@@ -84,7 +84,7 @@ namespace Elmetor.PosCore.Common.Classes
         {
             // Loading is timed in a profiler event labelled with the character count. A null xaml
             // throws on Length before anything is loaded.
-            using (var profiler = new ApplicationProfiler.ApplicationProfilerEvent("ParseXaml", string.Format("{0} chars", xaml.Length)))
+            using (var profiler = new SimphonyUtilities.Tracking.ApplicationProfiler.ApplicationProfilerEvent("ParseXaml", string.Format("{0} chars", xaml.Length)))
             {
                 return Framework.Current.LoadXamlFromString(xaml);
             }

@@ -2,7 +2,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore.DbRecords
 {
     using Ms.Utilities.Object;
     using Ms.Utilities.Primitives;
-    using DbKey;
+    using static DbKey;
 
     /// <summary>
     /// Canadian GST options, read from the CANADIAN_GST table. OptionBits has 8 positions, and

@@ -2,7 +2,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore.DbRecords
 {
     using Ms.Utilities.Object;
     using Ms.Utilities.Primitives;
-    using DbKey;
+    using static DbKey;
 
     /// <summary>
     /// Canadian PST options, read from the CANADIAN_PST table. Two 5-bit sets hold the same five

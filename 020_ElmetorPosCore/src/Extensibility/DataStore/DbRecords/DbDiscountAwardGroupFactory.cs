@@ -1,4 +1,4 @@
-using Elmetor.PosCore.Extensibility.DataStore.DbKey;
+using static Elmetor.PosCore.Extensibility.DataStore.DbRecords.DbKey;
 using Elmetor.PosCore.Extensibility.DataStore.RawRecords;
 
 namespace Elmetor.PosCore.Extensibility.DataStore.DbRecords

@@ -2,7 +2,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore.DbRecords
 {
     using Ms.Utilities.Object;
     using Ms.Utilities.Primitives;
-    using DbKey;
+    using static DbKey;
 
     /// <summary>
     /// Family group record, read from the FAMILY_GROUP table. It links to its major group through

@@ -2,7 +2,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore.DbRecords
 {
     using Ms.Utilities.Object;
     using Ms.Utilities.Primitives;
-    using DbKey;
+    using static DbKey;
     using System;
 
     /// <summary>

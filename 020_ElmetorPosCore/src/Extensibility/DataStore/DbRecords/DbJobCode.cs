@@ -2,7 +2,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore.DbRecords
 {
     using Ms.Utilities.Object;
     using Ms.Utilities.Primitives;
-    using DbKey;
+    using static DbKey;
 
     /// <summary>
     /// Job code record, read from the JOB_CODE table. It holds five option flags and keys for role,

@@ -3,7 +3,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore.DbRecords
     using System;
     using Ms.Utilities.Object;
     using Ms.Utilities.Primitives;
-    using DbKey;
+    using static DbKey;
 
     /// <summary>
     /// Record for one language text entry, read from the LANGUAGE_INFORMATION_TEXT table. The text

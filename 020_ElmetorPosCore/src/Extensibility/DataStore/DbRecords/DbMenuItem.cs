@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 using Elmetor.PosCore.Extensibility.DataStore.DbEnums;
-using Elmetor.PosCore.Extensibility.DataStore.DbKey;
+using static Elmetor.PosCore.Extensibility.DataStore.DbRecords.DbKey;
 
 namespace Elmetor.PosCore.Extensibility.DataStore.DbRecords
 {

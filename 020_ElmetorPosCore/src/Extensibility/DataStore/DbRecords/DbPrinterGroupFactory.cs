@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-using Elmetor.PosCore.Extensibility.DataStore.DbKey;
+using static Elmetor.PosCore.Extensibility.DataStore.DbRecords.DbKey;
 using Elmetor.PosCore.Extensibility.DataStore.RawRecords;
 
 namespace Elmetor.PosCore.Extensibility.DataStore.DbRecords

@@ -51,12 +51,12 @@ namespace Elmetor.PosCore.Extensibility.DataStore.DbRecords
                 throw new Elmetor.PosCore.Extensibility.DataStore.DataStoreFailedException( DataStoreStatus.PartNotFound, errMsg, RawFileType.HIERARCHY_STRUCTURE );
             }
 
-            mpObj.HierStrucID        = new Elmetor.PosCore.Extensibility.DataStore.DbKey.HierStrucID( tabRec.HierStrucID );
-            mpObj.HierID             = new Elmetor.PosCore.Extensibility.DataStore.DbKey.HierID( tabRec.HierID );
-            mpObj.HierUnitID         = new Elmetor.PosCore.Extensibility.DataStore.DbKey.HierUnitID( tabRec.HierUnitID );
+            mpObj.HierStrucID        = new Elmetor.PosCore.Extensibility.DataStore.DbRecords.DbKey.HierStrucID( tabRec.HierStrucID );
+            mpObj.HierID             = new Elmetor.PosCore.Extensibility.DataStore.DbRecords.DbKey.HierID( tabRec.HierID );
+            mpObj.HierUnitID         = new Elmetor.PosCore.Extensibility.DataStore.DbRecords.DbKey.HierUnitID( tabRec.HierUnitID );
             // The parent is wrapped as a HierStrucID, which makes it the same key type as this
             // record's own ID.
-            mpObj.ParentHierStrucID  = new Elmetor.PosCore.Extensibility.DataStore.DbKey.HierStrucID( tabRec.ParentHierStrucID );
+            mpObj.ParentHierStrucID  = new Elmetor.PosCore.Extensibility.DataStore.DbRecords.DbKey.HierStrucID( tabRec.ParentHierStrucID );
             mpObj.CHANGETIME         = tabRec.CHANGETIME;
             mpObj.HierOptionBits     = tabRec.HierOptionBits;
             mpObj.ZoneType           = tabRec.ZoneType;
@@ -167,8 +167,8 @@ namespace Elmetor.PosCore.Extensibility.DataStore.DbRecords
                 throw new Elmetor.PosCore.Extensibility.DataStore.DataStoreFailedException( DataStoreStatus.PartNotFound, errMsg, RawFileType.SERIAL_NUMBER );
             }
 
-            mpObj.SerNumID     = new Elmetor.PosCore.Extensibility.DataStore.DbKey.SerNumID( tabRec.SerNumID );
-            mpObj.HierStrucID  = new Elmetor.PosCore.Extensibility.DataStore.DbKey.HierStrucID( tabRec.HierStrucID );
+            mpObj.SerNumID     = new Elmetor.PosCore.Extensibility.DataStore.DbRecords.DbKey.SerNumID( tabRec.SerNumID );
+            mpObj.HierStrucID  = new Elmetor.PosCore.Extensibility.DataStore.DbRecords.DbKey.HierStrucID( tabRec.HierStrucID );
             // These values are copied without checking that CurVal lies between MinVal and MaxVal.
             mpObj.SerialIndex  = tabRec.SerialIndex;
             mpObj.MinVal       = tabRec.MinVal;

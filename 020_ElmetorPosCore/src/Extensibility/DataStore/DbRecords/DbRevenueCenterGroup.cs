@@ -3,7 +3,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore.DbRecords
     using System.Collections.Generic;
     using Ms.Utilities.Object;
     using Ms.Utilities.Primitives;
-    using DbKey;
+    using static DbKey;
 
     /// <summary>
     /// Revenue center group. It spans REVENUE_CENTER_GROUP and its member table

@@ -3,7 +3,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore.DbRecords
     using System;
     using Ms.Utilities.Object;
     using Ms.Utilities.Primitives;
-    using DbKey;
+    using static DbKey;
     using RawRecords;
 
     /// <summary>

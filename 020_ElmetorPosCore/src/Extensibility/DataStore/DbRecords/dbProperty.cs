@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Elmetor.PosCore.Extensibility.DataStore.RawRecords;
-using Elmetor.PosCore.Extensibility.DataStore.DbKey;
+using static Elmetor.PosCore.Extensibility.DataStore.DbRecords.DbKey;
 
 namespace Elmetor.PosCore.Extensibility.DataStore.DbRecords
 {

@@ -5,7 +5,6 @@ using System.Text;
 using ElmetorSystem.Hardware.PosPrinter;
 using Elmetor.PosCore.Logging;
 using Elmetor.PosCore.Text;
-using PosCoreText = Elmetor.Ops.PosCoreText;
 
 
 

@@ -1,0 +1,22 @@
+#!/usr/bin/env bash
+# Sets the registry values LWBrain reads (Mono's file-backed HKLM, so run as root) for the venue the cloud
+# stand-in is seeded with: VENUE_ID and VENUE_REFRESH_TOKEN from the venue file, VENUE_POS_TYPE from its
+# venue_settings.pos_type ("None" when absent), INSTALL_TYPE 0 (DEV hosts), LOG_LEVEL (default DEBUG).
+# usage: bash tools/lwbrain-setup.sh <venue.json> [LOG_LEVEL]
+set -euo pipefail
+cd "$(dirname "$0")/.."
+venue=$(realpath "${1:?usage: tools/lwbrain-setup.sh <venue.json> [LOG_LEVEL]}")
+level=${2:-DEBUG}
+[ "$(id -u)" -eq 0 ] || { echo "lwbrain-setup.sh: run as root (HKLM)" >&2; exit 1; }
+csharp -r:bin/MiveZo/Newtonsoft.Json.dll -e '
+var v = Newtonsoft.Json.Linq.JObject.Parse(System.IO.File.ReadAllText("'"$venue"'"));
+var s = v["venue_settings"] == null ? null : Newtonsoft.Json.Linq.JObject.Parse((string)v["venue_settings"]);
+var path = (Environment.Is64BitOperatingSystem ? @"SOFTWARE\Wow6432Node" : "SOFTWARE") + @"\SolviVan\MiveZo";
+var k = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(path);
+k.SetValue("VENUE_ID", (string)v["id"]);
+k.SetValue("VENUE_REFRESH_TOKEN", (string)v["refresh_token"]);
+k.SetValue("INSTALL_TYPE", "0");
+k.SetValue("LOG_LEVEL", "'"$level"'");
+k.SetValue("VENUE_POS_TYPE", (string)s?["pos_type"] ?? "None");
+foreach (var n in k.GetValueNames()) if (n != "VENUE_REFRESH_TOKEN") Console.WriteLine("HKLM\\" + path + " " + n + " = " + k.GetValue(n));
+k.Close();'
