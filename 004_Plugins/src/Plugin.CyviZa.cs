@@ -18,8 +18,11 @@ namespace Plugins
     /// <summary>
     /// Feature list checked by HasPosFeature.
     /// </summary>
-    public PosControllerConstants.PosFeature[] SupportedFeatures = { PosControllerConstants.PosFeature.GetTicketDetailsById,
-                                                                     PosControllerConstants.PosFeature.SplitTicketsWithoutPatron };
+    public PosControllerConstants.PosFeature[] SupportedFeatures = { PosControllerConstants.PosFeature.READ_ORDER_FIRST_ON_ASSIGN,
+                                                                     PosControllerConstants.PosFeature.UsesTicketAssignment,
+                                                                     PosControllerConstants.PosFeature.REMOVE_PATRON_TICKET_ASSIGNMENT,
+                                                                     PosControllerConstants.PosFeature.CanVerifyItem,
+                                                                     PosControllerConstants.PosFeature.CanAddServiceCharge };
     public string Name => PluginConstants.PluginName;
 
     private static readonly Logger Log = LogManager.GetCurrentClassLogger();
@@ -629,8 +632,7 @@ namespace Plugins
         dd_check_import_request_type.REQUESTUNIQUEID = DDRequestUniqueID();
         dd_check_import_request_type.CHECKNUMBER = ticketIndex;
         dd_check_import_request_type.SERVER = new DDREFERENCE();
-        // SERVER.ID is set from the check number, and the employee lookup below uses that value.
-        dd_check_import_request_type.SERVER.ID = ticketIndex;
+        dd_check_import_request_type.SERVER.ID = GetServerFromTicket(ticketIndex);
         var emp = GetEmployee(dd_check_import_request_type.SERVER.ID);
         // GetEmployee returns null when no staff ID matches, and the dereference then throws. The
         // catch logs it and the call returns false.
@@ -638,15 +640,15 @@ namespace Plugins
         dd_check_import_request_type.CHECKACCESS = CheckAccess.FindOnly;
 
         var ItemList = new List<IMPORTORDER>();
-        if (item.Type == OrderItem.TicketItemType.MENUITEM)
+        if (item.Type == OrderItem.TicketItemType.MenuItemType)
         {
           AddMenuItemToList(ItemList, item, 0, false, bAddItem, seatIndex);
         }
-        else if (item.Type == OrderItem.TicketItemType.MODIFER)
+        else if (item.Type == OrderItem.TicketItemType.ItemModifier)
         {
           // Expecting menu items to have modifiers in item list, not single modifiers
         }
-        else if (item.Type == OrderItem.TicketItemType.SERVICE_CHARGE)
+        else if (item.Type == OrderItem.TicketItemType.ServiceChargeItemType)
         {
           IMPORTCHARGE dd_import_charge = GetServiceCharge(item, bAddItem);
           if (dd_import_charge == null)
@@ -663,7 +665,7 @@ namespace Plugins
           dd_import_charge.PERSON.NUMBER = seatIndex;
           ItemList.Add(dd_import_charge);
         }
-        else if (item.Type == OrderItem.TicketItemType.DISCOUNT)
+        else if (item.Type == OrderItem.TicketItemType.DiscountItemType)
         {
           IMPORTDISCOUNT dd_import_discount = GetDiscount(item, bAddItem);
           if (dd_import_discount == null)
@@ -933,7 +935,7 @@ namespace Plugins
           // Not documented how to add a payment as reward. This does not seem to exist as a document payment type.
           // This incenetive paymend type is meant to be added as a discount (at least used this way in other DD interfaces).
           OrderItem item = new OrderItem();
-          item.Type = OrderItem.TicketItemType.DISCOUNT;
+          item.Type = OrderItem.TicketItemType.DiscountItemType;
           item.Name = GlobalSettings.RewardTenderTypeName;
           item.Description = GlobalSettings.RewardTenderTypeName;
           item.ItemPrice = payment.PaymentAmount;
@@ -996,17 +998,17 @@ namespace Plugins
     /// </summary>
     public bool VerifyItem(string userId, ref OrderItem item)
     {
-      if (item.Type == OrderItem.TicketItemType.MENUITEM)
+      if (item.Type == OrderItem.TicketItemType.MenuItemType)
       {
         if (GetMenuItem(item, 1, false, true) != null)
           return true;
       }
-      else if (item.Type == OrderItem.TicketItemType.SERVICE_CHARGE)
+      else if (item.Type == OrderItem.TicketItemType.ServiceChargeItemType)
       {
         if (GetServiceCharge(item, true) != null)
           return true;
       }
-      else if (item.Type == OrderItem.TicketItemType.DISCOUNT)
+      else if (item.Type == OrderItem.TicketItemType.DiscountItemType)
       {
         if (GetDiscount(item, true) != null)
           return true;
@@ -1070,7 +1072,7 @@ namespace Plugins
     }
 
     /// <summary>
-    /// Builds the details for one seat, or for the whole check when the seat index is 0. A seat
+    /// Builds the details for one seat, or for the whole check when the seat index is 0 or below. A seat
     /// index of 0 on a check with more than one person returns at once as a split header with no
     /// items; the caller then calls this again once per seat. Only the last PERSONS entry that
     /// matches the seat survives in the result, because each match replaces td.
@@ -1082,7 +1084,7 @@ namespace Plugins
       int prevLevel = -1;
       int nestedLevel = 0;
       int item = 0;
-      int SeatNumber = checkIdentify.seatIndex;
+      int SeatNumber = Math.Max(checkIdentify.seatIndex, 0);
       decimal nestedModTotal = 0.0M;
       int SeatCount = check.PERSONS.Count();
 
@@ -1153,9 +1155,9 @@ namespace Plugins
                 oi.Name = item_menu.MENUITEM.Value;
                 oi.Description = $"{item_menu.MAINTYPE.ToString()}, {item_menu.COURSE.Value}";
                 if (item == 0)
-                  oi.Type = OrderItem.TicketItemType.MENUITEM;
+                  oi.Type = OrderItem.TicketItemType.MenuItemType;
                 else
-                  oi.Type = OrderItem.TicketItemType.MODIFER;
+                  oi.Type = OrderItem.TicketItemType.ItemModifier;
                 oi.ItemPrice = item_menu.ITEMPRICE;
                 oi.Quantity = item_menu.ITEMQUANTITY;
               }
@@ -1166,7 +1168,7 @@ namespace Plugins
                 oi.ItemId = Convert.ToString(item_charge.CHARGE.ID);
                 oi.Name = item_charge.CHARGE.Value;
                 oi.Description = item_charge.DETAIL;
-                oi.Type = OrderItem.TicketItemType.SERVICE_CHARGE;
+                oi.Type = OrderItem.TicketItemType.ServiceChargeItemType;
                 oi.ItemPrice = item_charge.AMOUNT;
                 oi.Quantity = 1;
 
@@ -1182,7 +1184,7 @@ namespace Plugins
                 oi.ItemId = Convert.ToString(item_mod.MENUITEM.ID);
                 oi.Name = item_mod.MENUITEM.Value;
                 oi.Description = item_mod.DETAIL;
-                oi.Type = OrderItem.TicketItemType.MENUITEM;
+                oi.Type = OrderItem.TicketItemType.MenuItemType;
                 oi.ItemPrice = item_mod.ITEMPRICE;
                 oi.Quantity = item_mod.ITEMQUANTITY;
                 oi.TotalTax = 0;
@@ -1209,7 +1211,7 @@ namespace Plugins
                 else
                 {
                   oi = new OrderItem();
-                  oi.Type = OrderItem.TicketItemType.DISCOUNT;
+                  oi.Type = OrderItem.TicketItemType.DiscountItemType;
                   oi.ItemId = Convert.ToString(item_disc.DISCOUNT.ID);
                   oi.Name = item_disc.DISCOUNT.Value;
                   oi.Description = item_disc.DETAIL;
@@ -1258,7 +1260,7 @@ namespace Plugins
                 // modifier at level 1 attaches to the last level-0 item. Its array size,
                 // MAX_ITEM_LEVELS, caps how deep a level can go before the index runs out of
                 // range.
-                if (item > prevLevel) // This item is a modifier one level down
+                if (item > nestedLevel) // This item is a modifier one level down
                 {
                   oi.ParentItemId = nestedItem[nestedLevel].ItemId;
                   oi.ParentIndex = nestedItem[nestedLevel].index;
@@ -1286,7 +1288,7 @@ namespace Plugins
                   {
                     oi.ParentItemId = nestedItem[prevLevel].ItemId;
                     oi.ParentIndex = nestedItem[prevLevel].index;
-                    nestedItem[item].itemModifiers.Add(oi);
+                    nestedItem[prevLevel].itemModifiers.Add(oi);
                   }
                   nestedItem[item] = oi;
                 }
@@ -1347,7 +1349,7 @@ namespace Plugins
           td.total_amount_due += td.total_tax;
           td.pos_reported_amount_due += td.total_tax;
 
-          td.x_status = TICKET_STATUS.SUCCESS;
+          td.x_status = TICKET_STATUS.VALID;
         }
       }
 
@@ -1373,7 +1375,7 @@ namespace Plugins
 
         // Set returning ticket name as customer name
         td = ExtractSeatDetails(userId, ticket, patronId, dd_check_export_response_type.CHECK.CHECKNAME.TrimEnd(), dd_check_export_response_type);
-        if (td.x_status != TICKET_STATUS.SUCCESS)
+        if (td.x_status != TICKET_STATUS.VALID)
         {
           return td;
         }
@@ -1483,12 +1485,12 @@ namespace Plugins
         // a successful read, so callers treat it as finished rather than as an error.
         if (dd_check_export_response_type.RESULTS[0].Value == "Check closed")
         {
-          td.x_status = TICKET_STATUS.SUCCESS; // Successfully read ticket
+          td.x_status = TICKET_STATUS.VALID; // Successfully read ticket
           td.closed = true;
         }
         else if (dd_check_export_response_type.RESULTS[0].Value == "Check not found")
         {
-          td.x_status = TICKET_STATUS.TICKET_NOT_FOUND;
+          td.x_status = TICKET_STATUS.INVALID;
         }
         else
         {

@@ -1,4 +1,3 @@
-using MiveZo.Core.DevicesControllers;
 using MiveZo.Core;
 using MiveZo.Core.Models;
 using Newtonsoft.Json;
@@ -17,7 +16,7 @@ using System.Diagnostics.Contracts;
 using System.IO;
 using System.Xml;
 using System.Xml.Serialization;
-using static MiveZo.Core.PosControllerConstants;
+using static Plugins.PosControllerConstants;
 
 //this is an unique namespace, if it's not unique system cannot determine which dll to use
 namespace Plugins
@@ -39,10 +38,10 @@ namespace Plugins
         private static PosFeature[] SupportedFeatures = new[]
         {
                 PosFeature.ServerHierarchy,
-                PosFeature.PatronTicketCreation,
-                PosFeature.MenuItemSales,
+                PosFeature.CanCreateOrder,
+                PosFeature.CanAddMenuItem,
                 PosFeature.ListOpenTickets,
-                PosFeature.AssignPatrons,
+                PosFeature.UsesTicketAssignment,
                 PosFeature.PartialPayments
         };
 
@@ -80,9 +79,9 @@ namespace Plugins
 
         private static MiveZoSettings GlobalSettings { get; set; }
         private static PluginSettings Settings { get; set; }
-        private static string ACCESS_CODE = "access_code";
-        private static string UDID = "udid";
-        private static string KITCHEN_COMMENT = "kitchen_comment";
+        private static string ACCESS_CODE = "AccessCode";
+        private static string UDID = "UDID";
+        private static string KITCHEN_COMMENT = "KitchenComment";
         private static int MiveZoRewardItemID { get; set; } = -1;
         private static int KitchenCommentMenuItemID { get; set; } = -1;
 
@@ -691,7 +690,7 @@ namespace Plugins
             string price = item.ItemPrice.ToString("N2");
             
             int pricenumber = 0;
-            if (item.Type == OrderItem.TicketItemType.Menu_Item || item.Type == OrderItem.TicketItemType.ExtraItem || item.Type == OrderItem.TicketItemType.Service_charge)
+            if (item.Type == OrderItem.TicketItemType.MenuItemType || item.Type == OrderItem.TicketItemType.ItemModifier || item.Type == OrderItem.TicketItemType.ServiceChargeItemType)
             {
 
                 if (!GetMenuItemDetail(item.ItemId, ref price, ref pricenumber))
@@ -701,12 +700,12 @@ namespace Plugins
                 }
                 // A Menu_Item or Service_charge without a matching price level makes the whole
                 // item fail, so nothing is sent for it.
-                if (pricenumber == 0 && item.Type == OrderItem.TicketItemType.Menu_Item)
+                if (pricenumber == 0 && item.Type == OrderItem.TicketItemType.MenuItemType)
                 {
                     Log.Debug($"{nameof(AddItemToTicket)}: Could not find specified price ({price}) for menu item: '{item.Name}'");
                     return false;
                 }
-                if (pricenumber == 0 && item.Type == OrderItem.TicketItemType.Service_charge)
+                if (pricenumber == 0 && item.Type == OrderItem.TicketItemType.ServiceChargeItemType)
                 {
                     Log.Debug($"{nameof(AddItemToTicket)}: Could not find specified price ({price}) for service charge item: '{item.Name}'");
                     return false;
@@ -1168,7 +1167,7 @@ namespace Plugins
         {
             var orderItem = new OrderItem()
             {
-                Type = OrderItem.TicketItemType.Comment,
+                Type = OrderItem.TicketItemType.CommentItemType,
                 Name = Settings.KitchenComment,
                 Description = Utilities.JoinNames(patron.firstName, patron.lastName)
             };
@@ -1182,7 +1181,7 @@ namespace Plugins
         public bool RemovePatronFromTicket(string userId, IPosTicket ticket, string patronId, Dictionary<string, dynamic> arguments)
         {
             var ticketDetails = GetTicketDetails(userId, ticket, patronId);
-            if (ticketDetails.x_status == TICKET_STATUS.UNAVAILABLE)
+            if (ticketDetails.x_status == TICKET_STATUS.ERROR)
             {
                 Log.Debug("Couldn't remove patron from ticket. Probably, ticket is in use. Need to retry!");
                 return false;
@@ -1197,7 +1196,7 @@ namespace Plugins
                     }
                     var orderItem = new OrderItem()
                     {
-                        Type = OrderItem.TicketItemType.Comment,
+                        Type = OrderItem.TicketItemType.CommentItemType,
                         Name = Settings.KitchenComment,
                         Description = EC_COMMENT_UNASSIGNED
                     };
@@ -1215,7 +1214,7 @@ namespace Plugins
 
                 var orderItem = new OrderItem()
                 {
-                    Type = OrderItem.TicketItemType.Comment,
+                    Type = OrderItem.TicketItemType.CommentItemType,
                     Name = Settings.KitchenComment,
                     Description = EC_COMMENT_UNASSIGNED
                 };
@@ -1244,7 +1243,7 @@ namespace Plugins
                 item.ItemId = itemID.ToString();
             }
 
-            if (item.Type == OrderItem.TicketItemType.Menu_Item)
+            if (item.Type == OrderItem.TicketItemType.MenuItemType)
             {
                 // Quantities below 1 are turned down, which also rules out fractions and negative
                 // amounts.
@@ -1254,7 +1253,7 @@ namespace Plugins
                 }
                 return AddMenuItemToTicket(userId, ticketId, item, seat_number);
             }
-            else if (item.Type == OrderItem.TicketItemType.Service_charge)
+            else if (item.Type == OrderItem.TicketItemType.ServiceChargeItemType)
             {
                 if (item.Quantity < 1.0m)
                 {
@@ -1262,12 +1261,12 @@ namespace Plugins
                 }
                 return AddMenuItemToTicket(userId, ticketId, item, seat_number);
             }
-            else if (item.Type == OrderItem.TicketItemType.Discount)
+            else if (item.Type == OrderItem.TicketItemType.DiscountItemType)
             {
                 if (item.Quantity < 1.0m) { return false; }
                 return AddDiscountToTicket(userId, ticketId, item, seat_number);
             }
-            else if (item.Type == OrderItem.TicketItemType.Comment)
+            else if (item.Type == OrderItem.TicketItemType.CommentItemType)
             {
                 return AddMiveZoComment(userId, ticketId, item, seat_number);
             }
@@ -1468,20 +1467,20 @@ namespace Plugins
             // item.
             OrderItem item2 = item;
 
-            if (item.Type == OrderItem.TicketItemType.Menu_Item)
+            if (item.Type == OrderItem.TicketItemType.MenuItemType)
             {
                 // Removal sends the item again with a negative quantity.
                 if (item.Quantity < 1.0m) { return false; }
                 item2.Quantity = -item2.Quantity;
                 return AddMenuItemToTicket(userId, ticketId, item2, seat_number);
             }
-            else if (item.Type == OrderItem.TicketItemType.Service_charge)
+            else if (item.Type == OrderItem.TicketItemType.ServiceChargeItemType)
             {
                 if (item.Quantity < 1.0m) { return false; }
                 item2.Quantity = -item2.Quantity;
                 return AddMenuItemToTicket(userId, ticketId, item2, seat_number);
             }
-            else if (item.Type == OrderItem.TicketItemType.Discount)
+            else if (item.Type == OrderItem.TicketItemType.DiscountItemType)
             {
                 if (item.Quantity < 1.0m) { return false; }
                 item2.Quantity = -item2.Quantity;
@@ -1666,7 +1665,7 @@ namespace Plugins
                 phonenumber = "",
                 score = 0.00m,
                 photo_url = "",
-                x_status = TICKET_STATUS.UNAVAILABLE
+                x_status = TICKET_STATUS.ERROR
             };
 
             try
@@ -1697,7 +1696,7 @@ namespace Plugins
                         }
                         else
                         {
-                            ticketDetails.x_status = TICKET_STATUS.UNAVAILABLE;
+                            ticketDetails.x_status = TICKET_STATUS.ERROR;
                         }
                         
                         return ticketDetails;
@@ -1821,7 +1820,7 @@ namespace Plugins
                                             phonenumber = "",
                                             score = 0.00m,
                                             photo_url = "",
-                                            x_status = TICKET_STATUS.UNAVAILABLE
+                                            x_status = TICKET_STATUS.ERROR
                                         };
 
                                         // A closed seat is skipped only when a different seat was
@@ -1902,7 +1901,7 @@ namespace Plugins
                                             // counts toward the running total used in the tax
                                             // check below.
                                             OrderItem order = new OrderItem();
-                                            order.Type = OrderItem.TicketItemType.Service_charge;
+                                            order.Type = OrderItem.TicketItemType.ServiceChargeItemType;
                                             order.Name = "Gratuity";
                                             order.ItemPrice = Decimal.Parse(seatRecord.SelectSingleNode("GratuityTotal").InnerText);
                                             order.Quantity = 1.0m;
@@ -1915,7 +1914,7 @@ namespace Plugins
                                             foreach (XmlNode checkRecord in seat.SelectNodes("CheckItemRecord"))
                                             {
                                                 OrderItem item = new OrderItem();
-                                                item.Type = OrderItem.TicketItemType.Menu_Item;
+                                                item.Type = OrderItem.TicketItemType.MenuItemType;
                                                 item.Description = "";
 
                                                 // Voided lines are left out of both the item list
@@ -1948,7 +1947,7 @@ namespace Plugins
                                                 item.ParentItemId = GetItemLookup(doc, item.ParentIndex);
                                                 if (item.ParentItemId != null)
                                                 {
-                                                    item.Type = OrderItem.TicketItemType.ExtraItem;
+                                                    item.Type = OrderItem.TicketItemType.ItemModifier;
                                                 }
                                                 // Extension holds the line's full price, so the
                                                 // quantity is set to 1 to avoid counting it twice.
@@ -2006,7 +2005,7 @@ namespace Plugins
                                                         // item with the same record number and unit price
                                                         // that still has enough quantity to absorb it, and
                                                         // the correction line itself is never listed.
-                                                        if (order.Type == OrderItem.TicketItemType.Menu_Item &&
+                                                        if (order.Type == OrderItem.TicketItemType.MenuItemType &&
                                                             String.Equals(order.ItemId, item.ItemId) &&
                                                             (order.ItemPrice == item.ItemPrice) &&
                                                             order.Quantity >= -item.Quantity)
@@ -2120,7 +2119,7 @@ namespace Plugins
                                                     {
                                                         discount_name = "Discount";
                                                     }
-                                                    discount_itm.Type = OrderItem.TicketItemType.Discount;
+                                                    discount_itm.Type = OrderItem.TicketItemType.DiscountItemType;
                                                     discount_itm.Name = discount_name;
                                                     discount_itm.Description = "";
                                                     discount_itm.Quantity = 1.0m;
@@ -2269,7 +2268,7 @@ namespace Plugins
                                             {
                                                 if (ticketDetails.order_items.Count > 0 && ticketDetails.total_amount >= 0.0m)
                                                 {
-                                                    ticketDetails.x_status = TICKET_STATUS.OPEN;
+                                                    ticketDetails.x_status = TICKET_STATUS.VALID;
                                                 }
                                             }
                                             break;
@@ -2297,7 +2296,7 @@ namespace Plugins
                                                 {
                                                     if (ticketDetails.order_items.Count > 0 && ticketDetails.total_amount >= 0.0m)
                                                     {
-                                                        ticketDetails.x_status = TICKET_STATUS.OPEN;
+                                                        ticketDetails.x_status = TICKET_STATUS.VALID;
                                                     }
                                                 }
                                             }
@@ -2305,7 +2304,7 @@ namespace Plugins
                                             {
                                                 if (nestedTicket.order_items.Count > 0 && nestedTicket.total_amount >= 0.0m)
                                                 {
-                                                    nestedTicket.x_status = TICKET_STATUS.OPEN;
+                                                    nestedTicket.x_status = TICKET_STATUS.VALID;
                                                 }
                                             }
                                             if (!nestedTicket.closed)
@@ -2316,7 +2315,7 @@ namespace Plugins
                                             {
                                                 Log.Debug($"Skip adding nested ticket '{nestedTicket.ticket}', since it's closed");
                                             }
-                                            ticketDetails.x_status = TICKET_STATUS.OPEN;
+                                            ticketDetails.x_status = TICKET_STATUS.VALID;
                                         }
                                     }
                                 }
@@ -2332,7 +2331,7 @@ namespace Plugins
                         if (errorCount2 >= 3)
                         {
                             Log.Debug("More than 3 attempts were done to get menu items. Throwing error");
-                            ticketDetails.x_status = TICKET_STATUS.UNAVAILABLE;
+                            ticketDetails.x_status = TICKET_STATUS.ERROR;
                             return ticketDetails;
                         }
                     }
@@ -2412,7 +2411,7 @@ namespace Plugins
 
         public bool VerifyItem(string userId, ref OrderItem item)
         {
-            if (item.Type == OrderItem.TicketItemType.Menu_Item)
+            if (item.Type == OrderItem.TicketItemType.MenuItemType)
             {
                 string price = item.ItemPrice.ToString();
                 int pricenumber = 0;
@@ -2428,7 +2427,7 @@ namespace Plugins
                 }
                 return true;
             }
-            else if (item.Type == OrderItem.TicketItemType.Service_charge)
+            else if (item.Type == OrderItem.TicketItemType.ServiceChargeItemType)
             {
                 string price = item.ItemPrice.ToString();
                 int pricenumber = 0;
@@ -2442,7 +2441,7 @@ namespace Plugins
                 }
                 return true;
             }
-            else if (item.Type == OrderItem.TicketItemType.Discount)
+            else if (item.Type == OrderItem.TicketItemType.DiscountItemType)
             {
                 bool amount_percent;
                 bool variable_rate;
@@ -2523,7 +2522,7 @@ namespace Plugins
                 total_amount_due = 0.00m,
                 pos_reported_amount_due = 0.00m,
                 ticket_close_time = DateTime.MinValue,
-                x_status = TICKET_STATUS.UNAVAILABLE
+                x_status = TICKET_STATUS.ERROR
             };
 
             FocusTicketIdentifier ticket = new FocusTicketIdentifier();
@@ -2544,7 +2543,7 @@ namespace Plugins
                     }
                     else
                     {
-                        ticketDetail.x_status = TICKET_STATUS.UNAVAILABLE;
+                        ticketDetail.x_status = TICKET_STATUS.ERROR;
                     }
                     return ticketDetail;
                 }
@@ -2602,7 +2601,7 @@ namespace Plugins
                     }
                 }
 
-                ticketDetail.x_status = TICKET_STATUS.OPEN;
+                ticketDetail.x_status = TICKET_STATUS.VALID;
             }
             catch (Exception ex)
             {

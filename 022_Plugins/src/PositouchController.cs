@@ -22,31 +22,31 @@ namespace Plugins
 
         private static PosControllerConstants.PosFeature[] SupportedFeatures = new[]
         {
-            PosControllerConstants.PosFeature.ADD_ITEM,
-            PosControllerConstants.PosFeature.VERIFY_ITEM,
-            PosControllerConstants.PosFeature.REMOVE_ITEM,
+            PosControllerConstants.PosFeature.CanAddMenuItem,
+            PosControllerConstants.PosFeature.CanVerifyItem,
+            PosControllerConstants.PosFeature.CanRemoveMenuItem,
             PosControllerConstants.PosFeature.ADD_PAYMENT,
-            PosControllerConstants.PosFeature.PATRON,
-            PosControllerConstants.PosFeature.CREATE_NEW,
+            PosControllerConstants.PosFeature.UsesTicketAssignment,
+            PosControllerConstants.PosFeature.CanCreateOrder,
         };
         
         private static bool apiActive;
         private static DateTime apiSystemTime;
         private static int apiIndex;
-        private static int apiDelay;
+        private static int apiDelay = 100;
         public string ProcessName = "SPCWIN";
         private readonly Random _random = new Random();
 
-        private static string PRIMARY_NAME_ITEM_ID;
-        private static string MEMO_NAME_ITEM_ID;
-        private static string SERVER_NUMBER;
-        private static string XML_OPEN_CHECKS_IN_PATH;
-        private static string XML_OPEN_CHECKS_OUT_PATH;
-        private static string XML_ORDER_IN_PATH;
-        private static string XML_ORDER_OUT_PATH;
-        private static string TERMINAL_NUMBER;
-        private static string EC_PAYMENT_TYPE_ID;
-        private static string EC_REWARD_DISCOUNT_ID;
+        private static string PRIMARY_NAME_ITEM_ID = "PrimaryNameItemId";
+        private static string MEMO_NAME_ITEM_ID = "MemoNameItemId";
+        private static string SERVER_NUMBER = "ServerNumber";
+        private static string XML_OPEN_CHECKS_IN_PATH = "XmlOpenChecksInPath";
+        private static string XML_OPEN_CHECKS_OUT_PATH = "XmlOpenChecksOutPath";
+        private static string XML_ORDER_IN_PATH = "XmlOrderInPath";
+        private static string XML_ORDER_OUT_PATH = "XmlOrderOutPath";
+        private static string TERMINAL_NUMBER = "TerminalNumber";
+        private static string EC_PAYMENT_TYPE_ID = "ECPaymentTypeId";
+        private static string EC_REWARD_DISCOUNT_ID = "RewardDiscountId";
         private static string PLACE_HOLDER = "0";
         public string Name => PluginConstants.PluginName;
 
@@ -209,9 +209,7 @@ namespace Plugins
             if (json == null) {
                 return false;
             }
-            // The settings key constants are static strings that are never assigned in this class,
-            // so they are null here. ContainsKey(null) on a Dictionary throws, which the catch
-            // turns into a false result.
+            // The settings keys are the PluginSettings property names the cloud JSON carries.
             var settings = JsonConvert.DeserializeObject<Dictionary<string, dynamic>>((string)json);
           
             try
@@ -344,7 +342,7 @@ namespace Plugins
             {
                 // The memo is written only while the check is OPEN. A check that is open at a
                 // terminal, not found, or closed returns false.
-                if (GetTicketDetails(userId, ticket, patron.patronId).x_status == TICKET_STATUS.OPEN)
+                if (GetTicketDetails(userId, ticket, patron.patronId).x_status == TICKET_STATUS.VALID)
                 {
                     var confirmation = CallPositouchAPI(BuildSetMemoRequest(patron.firstName + " " + patron.lastName, ticket), Settings.XmlOrderInPath, "order", Settings.XmlOrderOutPath);
                     return ValidateXmlOrderOutput(confirmation);
@@ -426,7 +424,7 @@ namespace Plugins
             {
                 TicketDetails ticketDetails = this.GetTicketDetails(userId, ticket, patronId);
                 bool clearMemoRequestIsSent = true;
-                if (ticketDetails.x_status == TICKET_STATUS.OPEN)
+                if (ticketDetails.x_status == TICKET_STATUS.VALID)
                 {
                     foreach (var oi in ticketDetails.order_items)
                     {
@@ -442,7 +440,7 @@ namespace Plugins
                             return ValidateXmlOrderOutput(confirmation);
                         }
                     }
-                } else if (ticketDetails.x_status == TICKET_STATUS.NOT_FOUND)
+                } else if (ticketDetails.x_status == TICKET_STATUS.INVALID)
                 {
 
                     Log.Warn("Check doesn't exist in POS anymore");
@@ -498,7 +496,7 @@ namespace Plugins
                 return false;
             }
 
-            if (ticketDetails.x_status != TICKET_STATUS.OPEN)
+            if (ticketDetails.x_status != TICKET_STATUS.VALID)
             {
                 Log.Warn($"Ticket Details status is {ticketDetails.x_status}");
                 return false;
@@ -506,7 +504,7 @@ namespace Plugins
 
             // Menu items are resolved against the exported menu before they are sent. When an
             // ItemId is given it takes priority over the name.
-            if (item.Type.Equals(OrderItem.TicketItemType.MENU_ITEM) || item.Type.Equals(OrderItem.TicketItemType.ADD_ITEM))
+            if (item.Type.Equals(OrderItem.TicketItemType.MenuItemType) || item.Type.Equals(OrderItem.TicketItemType.ServiceChargeItemType))
             {
                 if (item.Quantity < 1)
                 {
@@ -529,7 +527,7 @@ namespace Plugins
                     Log.Warn($"Didn't find the item to add: {item}");
                 }
             }
-            else if (item.Type.Equals(OrderItem.TicketItemType.DISCOUNT))
+            else if (item.Type.Equals(OrderItem.TicketItemType.DiscountItemType))
             {
                 // A discount counts as applied only once the confirmation reports a non-zero
                 // CheckDiscount. It is resent up to 10 times. Each try, even a successful one,
@@ -765,13 +763,13 @@ namespace Plugins
                 photo_url = "",
                 server_id = openTicket.UserId,
                 server_name = openTicket.UserName,
-                x_status = TICKET_STATUS.OPEN
+                x_status = TICKET_STATUS.VALID
             };
 
             var openAtTerminal = GetElementValueOrEmpty(check.XPathSelectElement("CheckHeader/OpenAtTerminal"));
             if (string.Equals("1", openAtTerminal)) {
                 Log.Debug($"The check is currently opened in terminal. Skip further ticket details parsing!");
-                ticket.x_status = TICKET_STATUS.TERMINAL;
+                ticket.x_status = TICKET_STATUS.NOT_READY;
                 return ticket;
             }
 
@@ -784,7 +782,7 @@ namespace Plugins
                 var discountItem = new OrderItem()
                 {
                     ItemId = GetElementValueOrEmpty(check.XPathSelectElement("CheckHeader/DiscountCode")),
-                    Type = OrderItem.TicketItemType.DISCOUNT,
+                    Type = OrderItem.TicketItemType.DiscountItemType,
                     Name = GetElementValueOrEmpty(check.XPathSelectElement("CheckHeader/DiscountName")),
                     ItemPrice = -discountAmount,
                     Quantity = 1,
@@ -826,7 +824,7 @@ namespace Plugins
                 {
                     var serviceChargeItem = new OrderItem
                     {
-                        Type = OrderItem.TicketItemType.ADD_ITEM,
+                        Type = OrderItem.TicketItemType.ServiceChargeItemType,
                         Name = "Service Charge",
                         Visible = true,
                         ItemPrice = serviceChargeAmount,
@@ -840,7 +838,7 @@ namespace Plugins
             {
                 var orderItem = new OrderItem
                 {
-                    Type = OrderItem.TicketItemType.MENU_ITEM,
+                    Type = OrderItem.TicketItemType.MenuItemType,
                     Description = "",
                 };
 
@@ -906,7 +904,7 @@ namespace Plugins
                         }
                         var modifierItem = new OrderItem
                         {
-                            Type = OrderItem.TicketItemType.MODIFIER_ITEM,
+                            Type = OrderItem.TicketItemType.ItemModifier,
                             ItemId = modiferItemId,
                             Name = GetElementValueOrEmpty(option.XPathSelectElement("ItemName")),
                             ParentItemId = orderItem.ItemId,
@@ -1081,9 +1079,6 @@ namespace Plugins
 
             Log.Debug($"Request file saved into: {reqFileName}, index: {refFileIndex}");
             int i = 0;
-            // apiDelay is never assigned here, so it keeps its default of 0 unless set elsewhere.
-            // With 0, responseDelay never grows, the loop condition stays true, and the loop polls
-            // with no sleep until a response appears or a read fails four times.
             int responseDelay = apiDelay; //Each wait time in first loops
 
             var matchRetry = 0;
@@ -1227,12 +1222,12 @@ namespace Plugins
                 phonenumber = "",
                 score = 0M,
                 photo_url = "",
-                x_status = TICKET_STATUS.OPEN
+                x_status = TICKET_STATUS.VALID
             };
 
             try
             {
-                isTicketIdMissing = false;
+                isTicketIdMissing = string.IsNullOrWhiteSpace(ticketId);
                 var positouchReportRequest = BuildOpenChecksRequest(ticketId);
                 var response = CallPositouchAPI(positouchReportRequest, Settings.XmlOpenChecksInPath, "", Settings.XmlOpenChecksOutPath, "OC");
                 var openTickets = ParseOpenChecksResponse(response, ticketId, patronId);
@@ -1244,7 +1239,7 @@ namespace Plugins
                 }
                 else if (openTickets.openTicketDetails == null)
                 {
-                    ticketDetails.x_status = TICKET_STATUS.NOT_FOUND;
+                    ticketDetails.x_status = TICKET_STATUS.INVALID;
                 }
                 else
                 {
@@ -1258,7 +1253,7 @@ namespace Plugins
                         this.RemoveCheckClosedFiles();
                     } else
                     {
-                        ticketDetails.x_status = TICKET_STATUS.TERMINAL;
+                        ticketDetails.x_status = TICKET_STATUS.NOT_READY;
                     }
                 }
 
@@ -1268,8 +1263,7 @@ namespace Plugins
                 Log.Warn(e, "GetTicketDetails: An error occurred trying to get ticket details: {0}");
             }
 
-            // isTicketIdMissing is set to false before the request, so this condition is only true
-            // if that assignment is skipped.
+            // Only a read without a check id can come back with another check, which marks it split.
             if (!string.Equals(ticketId, ((PositouchTicketIdentifier)ticketDetails.ticket).checkId) & isTicketIdMissing)
             {
                 ticketDetails.splitted = true;
@@ -1372,7 +1366,7 @@ namespace Plugins
 
             // Payment is sent only to an OPEN check. A check that is open at a terminal, not
             // found, or closed returns false.
-            if (ticketDetails.x_status == TICKET_STATUS.OPEN)
+            if (ticketDetails.x_status == TICKET_STATUS.VALID)
             {
                 var result = ValidateXmlOrderOutput(
                     CallPositouchAPI(BuildAddPaymentRequest(userId, ((PositouchTicketIdentifier)ticket).checkId,
@@ -1453,7 +1447,7 @@ namespace Plugins
         public bool VerifyItem(string userId, ref OrderItem item)
         {
             //verify menu item
-            if (item.Type == OrderItem.TicketItemType.MENU_ITEM || OrderItem.TicketItemType.ADD_ITEM == item.Type)
+            if (item.Type == OrderItem.TicketItemType.MenuItemType || OrderItem.TicketItemType.ServiceChargeItemType == item.Type)
             {
                 decimal itemPrice = 0;
                 string itemId = null;
@@ -1625,7 +1619,7 @@ namespace Plugins
                 score = 0M,
                 photo_url = "",
                 server_id = userId,
-                x_status = TICKET_STATUS.NOT_FOUND
+                x_status = TICKET_STATUS.INVALID
             };
 
             var response = CallPositouchAPI(xdoc, Settings.XmlOrderInPath,  "order", Settings.XmlOrderOutPath);
