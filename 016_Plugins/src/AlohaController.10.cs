@@ -5,7 +5,6 @@ namespace Plugins
     using System.Data.OleDb;
     using System.Net.Sockets;
     using System.Runtime.ExceptionServices;
-    using Connectivity;
     using MiveZo.Core;
     using Newtonsoft.Json.Linq;
     using NLog;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Timers;
-using MiveZoCore;
 using Newtonsoft.Json;
 using Exception = System.Exception;
 

@@ -99,19 +99,19 @@ namespace Plugins
                 // Details is read unfiltered (filter false) so the existing comment items stay
                 // visible to AddMiveZoComment, which relies on them to detect the current
                 // assignment.
-                if (Details.closed || Details.x_status == TICKET_STATUS.TKT_DETAILS_NOT_EXISTS)
+                if (Details.closed || Details.x_status == TICKET_STATUS.INVALID)
                 {
                     Log.Error("Couldn't assign patron to ticket. The check is either closed or not exist");
                     return false;
                 }
 
-                if (Details.x_status == TICKET_STATUS.PARAMS_MISSING)
+                if (Details.x_status == TICKET_STATUS.ERROR)
                 {
                     Log.Error("Failed to assign patron to ticket. Not all values are included into response");
                     return false;
                 }
 
-                if (Details.x_status == TICKET_STATUS.COMMUNICATION_FAILED)
+                if (Details.x_status == TICKET_STATUS.ERROR)
                 {
                     Log.Error("Failed to assign patron to ticket. Couldn't read the check");
                     return false;
@@ -153,19 +153,19 @@ namespace Plugins
                 TicketDetails Details = GetFullTicketDetails(tikIdentifier, patronId, false);
                 // For removal, a closed or missing check counts as success: there is nothing left
                 // to unassign, so callers are not told it failed.
-                if (Details.closed || Details.x_status == TICKET_STATUS.TKT_DETAILS_NOT_EXISTS)
+                if (Details.closed || Details.x_status == TICKET_STATUS.INVALID)
                 {
                     Log.Warn("The check is either closed or not exist. Skipping remove patron from ticket");
                     return true;
                 }
 
-                if (Details.x_status == TICKET_STATUS.PARAMS_MISSING)
+                if (Details.x_status == TICKET_STATUS.ERROR)
                 {
                     Log.Error("Failed to assign patron to ticket. Not all values are included into response");
                     return false;
                 }
 
-                if (Details.x_status == TICKET_STATUS.COMMUNICATION_FAILED)
+                if (Details.x_status == TICKET_STATUS.ERROR)
                 {
                     Log.Error("Failed to unassign patron to ticket. Couldn't read the check");
                     return false;
@@ -327,7 +327,7 @@ namespace Plugins
             catch (Exception e)
             {
                 Log.Error($"Failed to get ticket details: {e}");
-                Details.x_status = TICKET_STATUS.COMMUNICATION_FAILED;
+                Details.x_status = TICKET_STATUS.ERROR;
                 ApiActive = false;
                 return Details;
             }
@@ -340,7 +340,7 @@ namespace Plugins
             {
                 AlohaTicketIdentifier ticketIdentifier = (AlohaTicketIdentifier)ticket;
                 Details = GetFullTicketDetails(ticketIdentifier, patronId);
-                if (Details.x_status == TICKET_STATUS.TKT_DETAILS_NOT_EXISTS || Details.x_status == TICKET_STATUS.PARAMS_MISSING)
+                if (Details.x_status == TICKET_STATUS.INVALID || Details.x_status == TICKET_STATUS.ERROR)
                 {
                     Log.Error($"GetTicketDetails - TicketStatus: {Details.x_status}");
                     return Details;
@@ -353,7 +353,7 @@ namespace Plugins
             catch (Exception e)
             {
                 Log.Error($"GetTicketDetails: Failed to get ticket details: {e}");
-                Details.x_status = TICKET_STATUS.COMMUNICATION_FAILED;
+                Details.x_status = TICKET_STATUS.ERROR;
                 ApiActive = false;
                 return Details;
             }
@@ -391,7 +391,7 @@ namespace Plugins
             // discount.
             int.TryParse(userId, out employeeNumber);
             AlohaPluginJsonObject cmd = new AlohaPluginJsonObject();
-            if (item.Type == MiveZo.Core.Models.OrderItem.TicketItemType.DISCOUNT)
+            if (item.Type == MiveZo.Core.Models.OrderItem.TicketItemType.DiscountItemType)
             {
                 cmd.AlohaPluginApplyComp((int)Settings.TerminalId, checkId, employeeNumber, (int)Settings.RewardTenderTypeId, item.ItemPrice);
             }
@@ -534,7 +534,7 @@ namespace Plugins
             return AlohaSocket.SendAndReceive(cmd);
         }
 
-        private static object TestAlohaConnection()
+        private static dynamic TestAlohaConnection()
         {
             AlohaPluginJsonObject cmd = new AlohaPluginJsonObject();
             cmd.AlohaPluginTestConnection();

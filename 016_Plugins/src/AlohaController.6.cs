@@ -20,7 +20,7 @@ namespace Plugins
 			if (string.IsNullOrWhiteSpace(Convert.ToString(response)))
 			{
 				Log.Error("Response is empty");
-				Details.x_status = TICKET_STATUS.NotFound;
+				Details.x_status = TICKET_STATUS.INVALID;
 				return;
 			}
 			bool hasTable = false;
@@ -63,7 +63,7 @@ namespace Plugins
 									if (jObject.ContainsKey("CompTypeId") && (int)jObject["CompTypeId"] > 0)
 									{
 										Log.Info("ParseDetails - comp found; compTypeId: {0}, price: {1}", jObject["CompTypeId"], orderItem.ItemPrice);
-										orderItem.Type = OrderItem.TicketItemType.Comp;
+										orderItem.Type = OrderItem.TicketItemType.DiscountItemType;
 										// Comps always become negative whatever sign the POS
 										// sends, e.g. 4.50 or -4.50 both become -4.50, and
 										// quantity is at least 1.
@@ -73,14 +73,14 @@ namespace Plugins
 									}
 									else
 									{
-										orderItem.Type = OrderItem.TicketItemType.Item;
+										orderItem.Type = OrderItem.TicketItemType.MenuItemType;
 									}
 									// This check runs after the comp check, so an open-price row
 									// with the service charge name is a service charge even if it
 									// also carries a comp type.
 									if (orderItem.ItemId == Settings.OpenPriceItemId.ToString() && longName.Equals(GlobalSettings.ServiceChargeName))
 									{
-										orderItem.Type = OrderItem.TicketItemType.Service_Charge;
+										orderItem.Type = OrderItem.TicketItemType.ServiceChargeItemType;
 									}
 									Log.Info($"Order item (after processing): {orderItem}");
 									Details.order_items.Add(orderItem);
@@ -127,7 +127,7 @@ namespace Plugins
 								Details.server_name = (jObject3.ContainsKey("Server") ? Convert.ToString(jObject3["Server"]) : null);
 								if (jObject3.ContainsKey("Date_Time"))
 								{
-									string dateText = Utilities.ChangeDateFormat(Convert.ToString(jObject3["Date_Time"]), "MM/dd/yyyy hh:mm:ss tt", backward: false);
+									string dateText = Utilities.ChangeDateFormat(Convert.ToString(jObject3["Date_Time"]), "MM/dd/yyyy hh:mm:ss tt", hasOffset: false);
 									// The date text is parsed in local time and then converted to
 									// UTC.
 									Details.ticket.createdTime = DateTime.Parse(dateText).ToUniversalTime();
@@ -189,20 +189,20 @@ namespace Plugins
 			if (ValidateResponse(response, "016", "01C"))
 			{
 				Log.Warn("parseDetails: Check has already closed or not exist!");
-				Details.x_status = TICKET_STATUS.Paid;
+				Details.x_status = TICKET_STATUS.CLOSED;
 				return;
 			}
 			if (!(hasTable || hasTotals || hasItems))
 			{
 				Log.Warn("parseDetails: Check doesn't have any search element!");
-				Details.x_status = TICKET_STATUS.NotFound;
+				Details.x_status = TICKET_STATUS.INVALID;
 				return;
 			}
 			// A closed check with no table section counts as Paid, not NotFound.
 			if (Details.closed && !hasTable)
 			{
 				Log.Warn("parseDetails: Check doesn't closed and have empty data from opencheck function!");
-				Details.x_status = TICKET_STATUS.Paid;
+				Details.x_status = TICKET_STATUS.CLOSED;
 				return;
 			}
 			// Totals are required before items. A check with items but no totals is NotFound, and
@@ -210,17 +210,17 @@ namespace Plugins
 			if (!hasTotals)
 			{
 				Log.Warn("parseDetails: Check doesn't have data for price!");
-				Details.x_status = TICKET_STATUS.NotFound;
+				Details.x_status = TICKET_STATUS.INVALID;
 				return;
 			}
 			if (!hasItems)
 			{
 				Log.Warn("parseDetails: Check doesn't have items!");
-				Details.x_status = TICKET_STATUS.EmptyBody;
+				Details.x_status = TICKET_STATUS.VALID_EMPTY_ITEMS;
 				return;
 			}
 			Log.Warn("parseDetails: Parsed successful!");
-			Details.x_status = TICKET_STATUS.OK;
+			Details.x_status = TICKET_STATUS.VALID;
 		}
     }
 }

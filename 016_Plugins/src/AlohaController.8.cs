@@ -3,7 +3,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using NLog;
 using Plugins.Aloha;
-using Plugins.Aloha.EventObjects;
 using System;
 using System.Globalization;
 using System.Net.Sockets;
@@ -80,7 +79,7 @@ namespace Plugins
 			catch (Exception exception)
 			{
 				Log.Error($"Failed to get ticket details: {exception}");
-				ticketDetails.x_status = TICKET_STATUS.not_found_or_table_empty;
+				ticketDetails.x_status = TICKET_STATUS.INVALID;
 				return ticketDetails;
 			}
 		}

@@ -1,5 +1,4 @@
 using MiveZo.Core.Models;
-using MiveZo.Core.POS;
 using Ionic.Zip;
 using Newtonsoft.Json;
 using Plugins.Aloha;

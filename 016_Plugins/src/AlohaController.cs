@@ -15,7 +15,16 @@ namespace Plugins
         #region Private Variables
 
       
-        private readonly PosControllerConstants.PosFeature[] SupportedFeatures;
+        private readonly PosControllerConstants.PosFeature[] SupportedFeatures =
+        {
+            PosControllerConstants.PosFeature.UsesTicketAssignment,
+            PosControllerConstants.PosFeature.REMOVE_PATRON_TICKET_ASSIGNMENT,
+            PosControllerConstants.PosFeature.CanAddMenuItem,
+            PosControllerConstants.PosFeature.CanAddServiceCharge,
+            PosControllerConstants.PosFeature.UsesRewardAsOpenPriceDiscountItem,
+            PosControllerConstants.PosFeature.CanCreateOrder,
+            PosControllerConstants.PosFeature.CanUseCcGifting
+        };
 
         private const string EC_COMMENT_UNASSIGNED = "UNASSIGNED";
         private const string EC_COMMENT_PREFIX = "== EC";

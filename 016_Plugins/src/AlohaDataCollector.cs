@@ -136,6 +136,7 @@ namespace Plugins
             {
                 _currentDataWatcher.EnableRaisingEvents = false;
                 _currentDataWatcher.Dispose();
+                _currentDataWatcher = null;
             }
 
             return true;
@@ -161,7 +162,7 @@ namespace Plugins
                     zip.AddFile(Path.Combine(folderName, "aloha.ini"), "aloha");
                     // Reaches the sibling data folder, so every archive carries the current
                     // timezone.ini.
-                    zip.AddFile(Path.Combine(folderName, "..\\data\\timezone.ini"), "aloha");
+                    zip.AddFile(Path.Combine(folderName, "..", CurrentDayData, "timezone.ini"), "aloha");
                     // The whole settings object is serialized into each archive as venue.json.
                     zip.AddEntry("venue.json", JsonConvert.SerializeObject(this._settings));
                     zip.Save(archiveName);
@@ -191,9 +192,9 @@ namespace Plugins
 
         private void CollectDatedFolders()
         {
-            // Matches paths ending in a backslash and six digits; the year is read from the first
+            // Matches paths ending in a path separator and six digits; the year is read from the first
             // four of those six characters.
-            Regex reg = new Regex(@".*\\\d{6}");
+            Regex reg = new Regex(@".*[\\/]\d{6}");
             // The cutoff year is computed once, so a long-running loop keeps the year from the
             // time Start was called.
             DateTime currentDate = DateTime.UtcNow.AddYears(-1);

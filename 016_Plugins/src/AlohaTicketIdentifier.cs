@@ -70,7 +70,7 @@ namespace Plugins
                     if (MiveZo.Core.Utilities.HasProperty(ticketId, "tableId"))
                         tableId = Convert.ToInt32(ticketId.tableId);
                     if (MiveZo.Core.Utilities.HasProperty(ticketId, "tableNum"))
-                        tableId = Convert.ToInt32(ticketId.tableNum);
+                        tableNum = Convert.ToInt32(ticketId.tableNum);
                     if (MiveZo.Core.Utilities.HasProperty(ticketId, "CreateTime") 
                         && ticketId.CreateTime != null)
                     {
