@@ -10,7 +10,8 @@ level=${2:-DEBUG}
 [ "$(id -u)" -eq 0 ] || { echo "lwbrain-setup.sh: run as root (HKLM)" >&2; exit 1; }
 csharp -r:bin/MiveZo/Newtonsoft.Json.dll -e '
 var v = Newtonsoft.Json.Linq.JObject.Parse(System.IO.File.ReadAllText("'"$venue"'"));
-var s = v["venue_settings"] == null ? null : Newtonsoft.Json.Linq.JObject.Parse((string)v["venue_settings"]);
+var vs = v["venue_settings"]; // JSON text (as the cloud sends it) or an object
+var s = vs == null ? null : vs.Type == Newtonsoft.Json.Linq.JTokenType.String ? Newtonsoft.Json.Linq.JObject.Parse((string)vs) : (Newtonsoft.Json.Linq.JObject)vs;
 var path = (Environment.Is64BitOperatingSystem ? @"SOFTWARE\Wow6432Node" : "SOFTWARE") + @"\SolviVan\MiveZo";
 var k = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(path);
 k.SetValue("VENUE_ID", (string)v["id"]);

@@ -236,7 +236,7 @@ namespace MiveZo
                 Log.Debug("Selected plugin name:    " + GlobalSettings.SelectedPluginName);
                 Log.Debug($"Rounding method:         {GlobalSettings.PosRounding}");
                 Log.Debug($"POS Service Charge:      {GlobalSettings.PosServiceFeeType}");
-                if (GlobalSettings.PosServiceFeeType == MiveZoSettings.FeeType.AMOUNT)
+                if (GlobalSettings.PosServiceFeeType == MiveZoSettings.FeeType.FIXED)
                 {
                     Log.Debug($"POS Service Charge Fee:  ${GlobalSettings.PosServiceFee.AsCurrency()}");
                 }
@@ -252,7 +252,7 @@ namespace MiveZo
                 Log.Debug($"Data Collection enabled: {GlobalSettings.EnableDataCollect}");
                 Log.Debug("".PadBoth(CoreConstants.BANNER_WIDTH, '-'));
 
-                if (GlobalSettings.PosServiceFeeType != MiveZoSettings.FeeType.OFF && string.IsNullOrWhiteSpace(GlobalSettings.PosServiceFeeName))
+                if (GlobalSettings.PosServiceFeeType != MiveZoSettings.FeeType.NONE && string.IsNullOrWhiteSpace(GlobalSettings.PosServiceFeeName))
                 {
                     Log.Warn($"ATTENTION: POS Fee Type is set to {GlobalSettings.PosServiceFeeType}, but POS Fee Service Charge Name is null or empty!");
                 }

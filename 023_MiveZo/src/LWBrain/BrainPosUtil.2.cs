@@ -17,7 +17,7 @@ namespace MiveZo.LWBrain
     {
 
 
-        public static bool RemovePatronTicketAssignment(string UserId, IPosTicket ticket, string patronId, string quickpay_id, dynamic arguments)
+        public static bool RemovePatronTicketAssignment(string UserId, IPosTicket ticket, string patronId, string quickpay_id, dynamic arguments = null)
         {
             // The ticket assignment is cleared in the POS first; the cloud is only patched once
             // that step has succeeded.
@@ -50,7 +50,7 @@ namespace MiveZo.LWBrain
             return retVal;
         }
 
-        public static bool RemovePatronFromTicket(string UserId, IPosTicket posTicket, string patronId, string quickpay_id, dynamic arguments)
+        public static bool RemovePatronFromTicket(string UserId, IPosTicket posTicket, string patronId, string quickpay_id, dynamic arguments = null)
         {
             try
             {
@@ -188,7 +188,7 @@ namespace MiveZo.LWBrain
                                             // A parent with no nested parts that is also not open
                                             // is reported to the cloud as a read error before the
                                             // search for this key stops.
-                                            if(innerDetails.x_status != TICKET_STATUS.OPEN)
+                                            if(innerDetails.x_status != TICKET_STATUS.VALID)
                                                 PosApi.callPosAPi($"venues/{Utilities.GlobalSettings.VenueId}/pos_error", "post", new { code = POS_READ_TICKET_DETAILS_ERROR_CODE, ticket = currOpTicket.PosTicket });
 
                                             Log.Debug("Parent ticket has no nested split tickets anymore");
@@ -272,7 +272,7 @@ namespace MiveZo.LWBrain
 
             //
             // get the log in information
-            if (PluginManagerClass.Plugin.HasPosFeature(PosFeature.LIST_LOGGED_IN_USERS) && DataCacheManager.users != null)
+            if (PluginManagerClass.Plugin.HasPosFeature(PosFeature.GetLoggedInUserList) && DataCacheManager.users != null)
             {
                 // Copies the cached users before the plugin call so the comparison below is made
                 // against the previous state.

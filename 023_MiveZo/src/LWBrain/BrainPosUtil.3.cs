@@ -1,4 +1,4 @@
-using MiveZo.Core.Utilities;
+using static MiveZo.Core.Utilities;
 
 namespace MiveZo.LWBrain
 {

@@ -1,5 +1,4 @@
 using MiveZo.Core;
-using MiveZo.Core.Utils;
 using Newtonsoft.Json;
 using NLog;
 using Plugins;
@@ -28,7 +27,7 @@ namespace MiveZo.LWBrain
                     {
                         var orderItem = new Core.Models.OrderItem
                         {
-                            Type = Core.Models.OrderItem.TicketItemType.Item,
+                            Type = Core.Models.OrderItem.TicketItemType.MenuItemType,
                             ItemId = Convert.ToString(item.id),
                             ExtraId = Convert.ToString(item.extraId),
                             Name = Regex.Replace(Convert.ToString(item.NAME), @"\s*(\(\d+\))\s*$", ""),

@@ -1,20 +1,16 @@
 using MiveZo.Core;
-using MiveZo.Core.Exceptions;
 using MiveZo.Core.Models;
-using MiveZo.Core.Utilities;
-using MiveZo.LocalServices;
-using MiveZo.LocalServices.Model;
-using MiveZo.Logging;
+using static MiveZo.Core.Utilities;
 using MiveZo.LWBrainProxy;
 using MiveZo.LWBrainProxy.Models;
 using Microsoft.AspNetCore.SignalR.Client;
 using NLog;
-using Plugins.PosControllerConstants;
+using static Plugins.PosControllerConstants;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
-using static PosApi;
+using static MiveZo.PosApi;
 using static Plugins.PluginManagerClass;
 
 namespace MiveZo.LWBrain
@@ -60,7 +56,7 @@ namespace MiveZo.LWBrain
             var isZeroOrder = ticketDetailsCopy.pos_reported_amount_due.CompareTo(gift_amount) <= 0;
 
             // Apply gift separately for $0 orders, or when the POS doesn't take the gift together with the payment
-            if (gift_amount > decimal.Zero && (isZeroOrder || !Plugin.HasPosFeature(PosFeature.GIFTING_ALL_ORDER)))
+            if (gift_amount > decimal.Zero && (isZeroOrder || !Plugin.HasPosFeature(PosFeature.CombineGiftAndEcPayment)))
             {
                 // Tips are taken out of the gift only for zero orders, because that gift payment
                 // then carries the tip itself and also closes the check.
@@ -99,7 +95,7 @@ namespace MiveZo.LWBrain
                         Log.Debug($"CompleteTicketTransaction: Ticket { ticketDetailsCopy.ticket } adding fee adjustment of {feeToAdjust.ToCurrencyString()} for discounted {GlobalSettings.ServiceChargeName}");
                         OrderItem feeAdjustmentItem = new OrderItem()
                         {
-                            Type = OrderItem.TicketItemType.CHARGE,
+                            Type = OrderItem.TicketItemType.ServiceChargeItemType,
                             Name = GlobalSettings.ServiceChargeName,
                             Description = "EC Fee Adjustment",
                             ItemPrice = feeToAdjust.AsCurrency(),
@@ -152,7 +148,7 @@ namespace MiveZo.LWBrain
                     ticketDetailsCopy = GetOrderedTicketDetails(userId, ticketDetailsCopy.ticket, ticketDetailsCopy.patron_id);
                     // Unlike the earlier branch, this one requires the check to be open, not just
                     // readable, before money is posted.
-                    if (ticketDetailsCopy.x_status != MiveZo.Core.Models.TICKET_STATUS.OPEN_TICKET)
+                    if (ticketDetailsCopy.x_status != MiveZo.Core.Models.TICKET_STATUS.VALID)
                     {
                         Log.Warn($"CompleteTicketTransaction: Can't read ticket { ticketDetailsCopy.ticket } to verify the order state and complete transaction.");
                         return false;
@@ -186,7 +182,7 @@ namespace MiveZo.LWBrain
                     }
 
                     // Check if the gift is sent together with the payment; otherwise the gift was already applied and only the payment is sent.
-                    if (Plugin.HasPosFeature(PosFeature.GIFTING_ALL_ORDER))
+                    if (Plugin.HasPosFeature(PosFeature.CombineGiftAndEcPayment))
                     {
                         // MiveZo payment goes first, then the gift
                         PaymentItems payments = new PaymentItems();
@@ -240,13 +236,13 @@ namespace MiveZo.LWBrain
             lwbTicketDetails = details;
             try
             {
-                if (Plugin.HasPosFeature(PosFeature.PAYMENT_TAGGED_ADJUST_ENTRY))
+                if (Plugin.HasPosFeature(PosFeature.UsesRewardAsOpenPriceDiscountItem))
                 {
                     // Apply discount item
                     Log.Debug("POS supports open price discount items. Try apply reward using this feature.");
                     // The discount query is lazy and is evaluated against the ticket details as
                     // they were passed in.
-                    var existingDiscounts = lwbTicketDetails.order_items.Where(oi => oi.Type == OrderItem.TicketItemType.DISCOUNT);
+                    var existingDiscounts = lwbTicketDetails.order_items.Where(oi => oi.Type == OrderItem.TicketItemType.DiscountItemType);
                     // The reward name match is a case-insensitive prefix check. A discount that
                     // already matches counts as success, so a retry does not add the reward twice.
                     if (existingDiscounts.FirstOrDefault(di => (!string.IsNullOrEmpty(di.Name) && di.Name.ToLower().StartsWith(GlobalSettings.RewardTenderTypeName.ToLower()))) != null)
@@ -256,14 +252,14 @@ namespace MiveZo.LWBrain
                         // sent again.
                         return true;
                     }
-                    else if (Plugin.HasPosFeature(PosFeature.DISCOUNT_REGULAR_ORDER) && existingDiscounts.Any()) {
+                    else if (Plugin.HasPosFeature(PosFeature.CanHaveOnlyOneDiscount) && existingDiscounts.Any()) {
                         Log.Warn($"Can't add new discount to the check, since there is already discount applied: {existingDiscounts.First()}");
                         return false;
                     }
                     
                     OrderItem newDiscItem = new OrderItem()
                     {
-                        Type = OrderItem.TicketItemType.DISCOUNT,
+                        Type = OrderItem.TicketItemType.DiscountItemType,
                         ItemPrice = applied_amount,
                         Quantity = 1m,
                         Name = GlobalSettings.RewardTenderTypeName
@@ -278,7 +274,7 @@ namespace MiveZo.LWBrain
                             Log.Warn($"ApplyReward Transaction: Can't read ticket { lwbTicketDetails.ticket }");
                             return false;
                         }
-                        if (Plugin.HasPosFeature(PosFeature.DISCOUNT_REGULAR_ORDER))
+                        if (Plugin.HasPosFeature(PosFeature.CanHaveOnlyOneDiscount))
                         {
                             // POS may not return reward info right after the request was made.
                             // Polling the order few times to retrieve it
@@ -301,7 +297,7 @@ namespace MiveZo.LWBrain
                                     }
                                     foreach (OrderItem oi in lwbTicketDetails.order_items)
                                     {
-                                        if (oi.Type == OrderItem.TicketItemType.DISCOUNT)
+                                        if (oi.Type == OrderItem.TicketItemType.DiscountItemType)
                                         {
                                             // applied_amount takes the price of the first discount
                                             // the POS reports, which may differ from the amount
@@ -337,13 +333,13 @@ namespace MiveZo.LWBrain
                         Log.Error("Can't add open price menu item");
                     }
                 }
-                else if (Plugin.HasPosFeature(PosFeature.PAYMENT_UNTAGGED_ITEM_ENTRY))
+                else if (Plugin.HasPosFeature(PosFeature.UsesRewardAsOpenPriceMenuItem))
                 {
                     Log.Debug($"POS supports open price menu items. Try apply reward using this feature.");
 
                     OrderItem newInTicketItem = new OrderItem()
                     {
-                        Type = OrderItem.TicketItemType.DISCOUNT,
+                        Type = OrderItem.TicketItemType.DiscountItemType,
                         Name = GlobalSettings.RewardTenderTypeName
                     };
 
@@ -367,11 +363,11 @@ namespace MiveZo.LWBrain
                         Log.Error("Reward item is already found in the check. Skipping ");
                     }
                 }
-                else if (Plugin.HasPosFeature(PosFeature.PAYMENT_SERVICE_CHARGE))
+                else if (Plugin.HasPosFeature(PosFeature.UsesRewardAsFixedPriceMenuItem))
                 {
                     OrderItem newInTicketItem = new OrderItem()
                     {
-                        Type = OrderItem.TicketItemType.ITEM,
+                        Type = OrderItem.TicketItemType.MenuItemType,
                         Name = GlobalSettings.RewardTenderTypeName,
                         Description = ""
                     };
@@ -440,7 +436,7 @@ namespace MiveZo.LWBrain
                     // POS systems with this feature are trusted after the read succeeds. The
                     // others must show a payment with the reward tender, matched
                     // case-insensitively, before it counts as success.
-                    if (Plugin.HasPosFeature(PosFeature.PAYMENT_NO_SALE))
+                    if (Plugin.HasPosFeature(PosFeature.BypassRewardVerification))
                     {
                         result = true;
                         Log.Debug($"ApplyReward Transaction: successfully applied reward: {patronTicket.RewardTitle}, to ticket: {patronTicket.posTicket} for {applied_amount}, check total amount due: {lwbTicketDetails.total_amount_due}, POS reported amount due: {lwbTicketDetails.pos_reported_amount_due}");
@@ -492,11 +488,11 @@ namespace MiveZo.LWBrain
             }
 
             // Try add EC Fee (if any)
-            if (GlobalSettings.venue_ec_charge_enabled && !string.IsNullOrWhiteSpace(GlobalSettings.ServiceChargeName) && !decimal.Equals(patronTicket.EcChargeAmount, decimal.Zero) && Plugin.HasPosFeature(PosFeature.PAYMENT_EC_SERVICE_CHARGE) && details.ec_fee_present == 0)
+            if (GlobalSettings.venue_ec_charge_enabled && !string.IsNullOrWhiteSpace(GlobalSettings.ServiceChargeName) && !decimal.Equals(patronTicket.EcChargeAmount, decimal.Zero) && Plugin.HasPosFeature(PosFeature.CanAddServiceCharge) && details.ec_fee_present == 0)
             {
                 OrderItem newItem = new OrderItem()
                 {
-                    Type = OrderItem.TicketItemType.CHARGE,
+                    Type = OrderItem.TicketItemType.ServiceChargeItemType,
                     Name = GlobalSettings.ServiceChargeName,
                     Description = "",
                     Quantity = 1.0M,

@@ -1,5 +1,5 @@
 using MiveZo.Core.Models;
-using MiveZo.Core.Utilities;
+using static MiveZo.Core.Utilities;
 using MiveZo.LWBrainProxy;
 using MiveZo.LWBrainProxy.Models;
 using Plugins;
@@ -73,7 +73,7 @@ namespace MiveZo.LWBrain
             if (removeSucceed)
             {
                 patronTicket.posTicket = null;
-                patronTicket.quickpay_status = QuickPayStatus.Status(QuickPayStatus.NA);
+                patronTicket.quickpay_status = QuickPayStatus.Status(QuickPayStatus.NONE);
             }
 
             // The split tickets are published under ticketKey before the proxy is notified. A
@@ -83,7 +83,7 @@ namespace MiveZo.LWBrain
             DataCacheManager.PatronTicketsCache.AddOrUpdate(patronTicket.venue_quickpay_id, patronTicket,
                 (key, oldValue) => patronTicket);
             if (PluginManagerClass.Plugin.HasPosFeature(PosControllerConstants.PosFeature.SEND_PATRON_TICKET_SPLITTED)
-                || PluginManagerClass.Plugin.HasPosFeature(PosControllerConstants.PosFeature.SEND_PATRON_TICKET_DISOCVERED))
+                || PluginManagerClass.Plugin.HasPosFeature(PosControllerConstants.PosFeature.SEND_PATRON_TICKET_DISCOVERED))
             {
                 var uuid = Guid.NewGuid();
 
@@ -142,15 +142,15 @@ namespace MiveZo.LWBrain
             bool success;
             var item = new OrderItem
             {
-                Type = OrderItem.TicketItemType.MenuItem,
+                Type = OrderItem.TicketItemType.MenuItemType,
                 ItemId = GiftingSettings.GiftingItemId,
                 Name = GiftingSettings.GiftingItemName,
                 ItemPrice = patronTicket.GiftAmount, // we need item.ItemPrice * item.Quantity to be GiftingAmount
                 Quantity = 1
             };
-            if (PluginManagerClass.Plugin.HasPosFeature(PosControllerConstants.PosFeature.CAN_CREATE_ORDER))
+            if (PluginManagerClass.Plugin.HasPosFeature(PosControllerConstants.PosFeature.CanCreateOrder))
             {
-                if (PluginManagerClass.Plugin.HasPosFeature(PosControllerConstants.PosFeature.GIFTING_ATOMIC_CHECK))
+                if (PluginManagerClass.Plugin.HasPosFeature(PosControllerConstants.PosFeature.MustIncludeItemWithCreate))
                 {
                     int retriesCount = 0;
                     success = false;
@@ -161,7 +161,7 @@ namespace MiveZo.LWBrain
                     while (retriesCount++ < READ_TICKET_RETRIES)
                     {
                         ticketDetails = PluginManagerClass.Plugin.CreateEmptyTicket(PluginManagerClass.Plugin.GetManagerId(), patronTicket.patronId, item);
-                        if (ticketDetails == null || ticketDetails.x_status == TICKET_STATUS.PROCESSING_STATUS)
+                        if (ticketDetails == null || ticketDetails.x_status == TICKET_STATUS.NOT_READY)
                         {
                             Log.Warn("Couldn't confirm applied changes in POS. Retrying to read the ticket!");
                             continue;
@@ -169,7 +169,7 @@ namespace MiveZo.LWBrain
 
                         // Refresh cached ticket data
                         ticketDetails = GetOrderedTicketDetails(PluginManagerClass.Plugin.GetManagerId(), ticketDetails.ticket, patronTicket.patronId);
-                        if (ticketDetails == null || ticketDetails.x_status == TICKET_STATUS.PROCESSING_STATUS)
+                        if (ticketDetails == null || ticketDetails.x_status == TICKET_STATUS.NOT_READY)
                         {
                             Log.Warn("Couldn't confirm applied changes in POS. Retrying to read the ticket!");
                             continue;
@@ -214,8 +214,8 @@ namespace MiveZo.LWBrain
             }
 
             // Add a gift item if possible
-            if (ticketDetails != null && PluginManagerClass.Plugin.HasPosFeature(PosControllerConstants.PosFeature.API_BY_ITEM) 
-                && !PluginManagerClass.Plugin.HasPosFeature(PosControllerConstants.PosFeature.GIFTING_ATOMIC_CHECK))
+            if (ticketDetails != null && PluginManagerClass.Plugin.HasPosFeature(PosControllerConstants.PosFeature.CanAddMenuItem) 
+                && !PluginManagerClass.Plugin.HasPosFeature(PosControllerConstants.PosFeature.MustIncludeItemWithCreate))
             {
                 success = PluginManagerClass.Plugin.AddItemToTicket(PluginManagerClass.Plugin.GetManagerId(), ticketDetails.ticket, item);
                 if (success)
@@ -225,7 +225,7 @@ namespace MiveZo.LWBrain
 
                     // The refreshed details are dereferenced without a null check. A failed read
                     // here throws instead of being retried.
-                    if (ticketDetails.x_status == TICKET_STATUS.PROCESSING_STATUS)
+                    if (ticketDetails.x_status == TICKET_STATUS.NOT_READY)
                     {
                         // Let's try retry
                         Log.Warn("Couldn't confirm applied changes in POS. Retrying to read the ticket!");
@@ -239,7 +239,7 @@ namespace MiveZo.LWBrain
                         {
                             success = true;
                             ticketDetails = GetOrderedTicketDetails(PluginManagerClass.Plugin.GetManagerId(), ticketDetails.ticket, patronTicket.patronId);
-                            if (ticketDetails.x_status != TICKET_STATUS.PROCESSING_STATUS)
+                            if (ticketDetails.x_status != TICKET_STATUS.NOT_READY)
                             {
                                 break; // Break free as job is done
                             }
@@ -291,7 +291,7 @@ namespace MiveZo.LWBrain
         {
             var item = new OrderItem
             {
-                Type = OrderItem.TicketItemType.MenuItem,
+                Type = OrderItem.TicketItemType.MenuItemType,
                 ItemId = GiftingSettings.GiftingItemId,
                 Name = GiftingSettings.GiftingItemName,
                 ItemPrice = patronTicket.GiftAmount, // we need item.ItemPrice * item.Quantity to be GiftingAmount
@@ -307,7 +307,7 @@ namespace MiveZo.LWBrain
                 return true;
             }
 
-            if (!PluginManagerClass.Plugin.HasPosFeature(PosControllerConstants.PosFeature.API_BY_ITEM))
+            if (!PluginManagerClass.Plugin.HasPosFeature(PosControllerConstants.PosFeature.CanAddMenuItem))
             {
                 Log.Warn($"Failed to add the gifting item to the POS order! " + 
                     $"The POS plugin doesn't support adding menu items.");
@@ -324,7 +324,7 @@ namespace MiveZo.LWBrain
             // The manager id from settings is the default user and is kept unless the plugin
             // supports PASS_USER_ID and the ticket carries a non-blank server_id.
             string userId = PluginManagerClass.Plugin.GetManagerId();
-            if (PluginManagerClass.Plugin.HasPosFeature(PosControllerConstants.PosFeature.PASS_USER_ID))
+            if (PluginManagerClass.Plugin.HasPosFeature(PosControllerConstants.PosFeature.UseTicketEmployeeIdForOrderUpdate))
             {// Cloud isn't always aware of user id from POS. Cannot validate against ticket
                 if (string.IsNullOrWhiteSpace(ticketDetails.server_id))
                 {

@@ -3,8 +3,8 @@ using System.Diagnostics;
 
 using MiveZo.Core;
 using MiveZo.Core.Models;
-using MiveZo.Core.Utilities;
-using MiveZo.LWBrain.Plugins;
+using static MiveZo.Core.Utilities;
+using Plugins;
 
 using NLog;
 using NLog.Config;
@@ -28,7 +28,7 @@ namespace MiveZo.LWBrain
       {
         // Items of other types, such as Tax, match the first ticket entry whatever its type, so
         // the result may not be a Tax line.
-        if (item.Type == OrderItem.TicketItemType.Item || item.Type == OrderItem.TicketItemType.Discount || item.Type == OrderItem.TicketItemType.Charge)
+        if (item.Type == OrderItem.TicketItemType.MenuItemType || item.Type == OrderItem.TicketItemType.DiscountItemType || item.Type == OrderItem.TicketItemType.ServiceChargeItemType)
         {
           // A blank name or description, or a zero number, on the searched item acts as a
           // wildcard. Names and descriptions match by case-insensitive prefix, so "Beer" matches
@@ -146,7 +146,7 @@ namespace MiveZo.LWBrain
     {
       foreach (var ticketItem in ticket.order_items)
       {
-        if (ticketItem.Type != OrderItem.TicketItemType.Discount)
+        if (ticketItem.Type != OrderItem.TicketItemType.DiscountItemType)
         {
           continue;
         }
@@ -167,7 +167,7 @@ namespace MiveZo.LWBrain
     /// <param name="ticket">Open ticket, or null to use lastTicket</param>
     /// <param name="patronId"></param>
     /// <returns>Ordered ticket list</returns>
-    public static TicketDetails GetOrderedTicketDetails(string userId, IPosTicket ticket, string patronId)
+    public static TicketDetails GetOrderedTicketDetails(string userId, IPosTicket ticket, string patronId = "")
     {
       var ticketDetails = PluginManagerClass.Plugin.GetTicketDetails(userId, ticket, patronId);
 
@@ -220,7 +220,7 @@ namespace MiveZo.LWBrain
         Log.Debug($"Order item: {orderItem}");
         // Service charge lines matched by name, with no parent, are kept out of the subtotal and
         // counted as ec_fee, so the fee is not charged twice.
-        if ((orderItem.Type == OrderItem.TicketItemType.Charge || orderItem.Type == OrderItem.TicketItemType.Item) &&
+        if ((orderItem.Type == OrderItem.TicketItemType.ServiceChargeItemType || orderItem.Type == OrderItem.TicketItemType.MenuItemType) &&
             string.IsNullOrWhiteSpace(orderItem.ParentItemId) &&
             orderItem.Name.ToLower().Trim().Equals(GlobalSettings.ServiceChargeName.ToLower().Trim()))
         {
@@ -236,14 +236,14 @@ namespace MiveZo.LWBrain
             ticketDetails.ec_fee_present = 0x00;
           }
         }
-        else if (orderItem.Type == OrderItem.TicketItemType.Item || orderItem.Type == OrderItem.TicketItemType.Tax)
+        else if (orderItem.Type == OrderItem.TicketItemType.MenuItemType || orderItem.Type == OrderItem.TicketItemType.Tax)
         {
           // Tax-type lines add their NetPrice to the subtotal as well as their TotalTax to the
           // tax.
           pos.subtotal += orderItem.NetPrice;
           pos.totaltax += orderItem.TotalTax;
         }
-        else if (orderItem.Type == OrderItem.TicketItemType.Discount && !string.IsNullOrWhiteSpace(orderItem.ParentItemId))
+        else if (orderItem.Type == OrderItem.TicketItemType.DiscountItemType && !string.IsNullOrWhiteSpace(orderItem.ParentItemId))
         {
           decimal parentNetPrice = 0;
           decimal parentTotalTax = 0;
@@ -273,7 +273,7 @@ namespace MiveZo.LWBrain
           pos.discounts += orderItem.NetPrice;
           pos.totaltax += orderItem.TotalTax;
         }
-        else if (orderItem.Type == OrderItem.TicketItemType.Charge && !string.IsNullOrWhiteSpace(orderItem.ParentItemId))
+        else if (orderItem.Type == OrderItem.TicketItemType.ServiceChargeItemType && !string.IsNullOrWhiteSpace(orderItem.ParentItemId))
         {
           decimal parentNetPrice = 0;
           decimal parentTotalTax = 0;
@@ -325,18 +325,18 @@ namespace MiveZo.LWBrain
       var stageCount = Enum.GetNames(typeof(MiveZoSettings.PosStage)).Length - 1;
       // IndexOf gives -1 when Taxes is not in PosOrder, so every "stage < taxStage" test is false
       // and no discount, charge or fee tax is added.
-      int taxStage = GlobalSettings.PosOrder.IndexOf(MiveZoSettings.PosStage.Taxes);
+      int taxStage = GlobalSettings.PosOrder.IndexOf(MiveZoSettings.PosStage.TAXES);
 
       for (int stage = 0; stage < stageCount; stage++)
       {
         switch (GlobalSettings.PosOrder[stage])
         {
-          case MiveZoSettings.PosStage.Discounts:
+          case MiveZoSettings.PosStage.DISCOUNTS:
             // find the discount items
             for (int i = 0; i < ticketDetails.order_items.Count; i++)
             {
               var orderItem = ticketDetails.order_items[i];
-              if (orderItem.Type == OrderItem.TicketItemType.Discount && string.IsNullOrWhiteSpace(orderItem.ParentItemId))
+              if (orderItem.Type == OrderItem.TicketItemType.DiscountItemType && string.IsNullOrWhiteSpace(orderItem.ParentItemId))
               {
                 decimal posAmount = 0;
                 decimal ecAmount = 0;
@@ -383,14 +383,14 @@ namespace MiveZo.LWBrain
             ec.subtotal += ec.discounts;
             Log.Debug($"Stage {stage + 1} (Discounts): Subtotal: {ec.subtotal.ToCurrencyString()}, Tax: {ec.totaltax.ToCurrencyString()}, Discounts: {ec.discounts.ToCurrencyString()}");
             break;
-          case MiveZoSettings.PosStage.Charges:
+          case MiveZoSettings.PosStage.CHARGES:
             // find the charge items
             for (int i = 0; i < ticketDetails.order_items.Count; i++)
             {
               var orderItem = ticketDetails.order_items[i];
               // The configured service charge name is left out here because the baseline pass
               // moved it into ec_fee; counting it again would double it.
-              if (orderItem.Type == OrderItem.TicketItemType.Charge && string.IsNullOrWhiteSpace(orderItem.ParentItemId) && !orderItem.Name.ToLower().Equals(GlobalSettings.ServiceChargeName.ToLower()))
+              if (orderItem.Type == OrderItem.TicketItemType.ServiceChargeItemType && string.IsNullOrWhiteSpace(orderItem.ParentItemId) && !orderItem.Name.ToLower().Equals(GlobalSettings.ServiceChargeName.ToLower()))
               {
                 decimal posAmount = 0;
                 decimal ecAmount = 0;
@@ -431,7 +431,7 @@ namespace MiveZo.LWBrain
             // If the POS does't support the FEE functions, it should be applied and submitted as a service charge
             // as part of the charges stage , but before the Payment stage.
             // If the POS does support fee functions, exclude this block, and let the apply ticket fee function handle it.
-            if (GlobalSettings.PosServiceFeeType != MiveZoSettings.FeeType.Type_None &&
+            if (GlobalSettings.PosServiceFeeType != MiveZoSettings.FeeType.NONE &&
                 !string.IsNullOrWhiteSpace(GlobalSettings.PosServiceFeeName) &&
                 ticketDetails.applyServiceFee)
             {
@@ -441,7 +441,7 @@ namespace MiveZo.LWBrain
 
               switch (GlobalSettings.PosServiceFeeType)
               {
-                case MiveZoSettings.FeeType.Type_Percent:
+                case MiveZoSettings.FeeType.PERCENT:
                   // Fee is a percentage
                   feeToApply = pos.subtotal * GlobalSettings.PosServiceFee * 0.01m;
                   ecFeeAmount = ec.subtotal * GlobalSettings.PosServiceFee * 0.01m;
@@ -454,7 +454,7 @@ namespace MiveZo.LWBrain
                   Log.Debug(
                     $"Stage {stage + 1} (Charges):   Adding Percent Ticket {GlobalSettings.PosServiceFeeName}: {ecFeeAmount} ({ec.subtotal}@{GlobalSettings.PosServiceFee}), Tax: {ecServiceFeeTax} ({ecFeeAmount}@{GlobalSettings.PosTaxRate})");
                   break;
-                case MiveZoSettings.FeeType.Type_Fixed:
+                case MiveZoSettings.FeeType.FIXED:
                   // Fee is a fixed amount
                   feeToApply = GlobalSettings.PosServiceFee;
                   ecFeeAmount = GlobalSettings.PosServiceFee;
@@ -469,7 +469,7 @@ namespace MiveZo.LWBrain
               // This needs to be a service charge so that it appears in the Ec totals as well as on the receipt.
               OrderItem feeItem = new OrderItem()
               {
-                Type = OrderItem.TicketItemType.Charge,
+                Type = OrderItem.TicketItemType.ServiceChargeItemType,
                 ItemId = "0",
                 Name = GlobalSettings.PosServiceFeeName,
                 Description = "Service Charge",
@@ -492,13 +492,13 @@ namespace MiveZo.LWBrain
             Log.Debug(
               $"Stage {stage + 1} (Charges):   Subtotal: {ec.subtotal.ToCurrencyString()}, Tax: {ec.totaltax.ToCurrencyString()}, Charges: {ec.charges.ToCurrencyString()}");
             break;
-          case MiveZoSettings.PosStage.Taxes:
+          case MiveZoSettings.PosStage.TAXES:
             // Set the new tax totals
             pos.subtotal += pos.totaltax;
             ec.subtotal += ec.totaltax;
             Log.Debug($"Stage {stage + 1} (Taxes):     Subtotal: {ec.subtotal.ToCurrencyString()}, Tax: {ec.totaltax.ToCurrencyString()}");
             break;
-          case MiveZoSettings.PosStage.Fees:
+          case MiveZoSettings.PosStage.EC_FEE:
             // this stage is different.  For this stage, we need to operate in two modes - if the POS
             // supports the EC API's, then we need to merely show that the fee will be applied by EC, and
             // not actually apply it ourselves.  If the POS doesn't support this functionality then we need to add

@@ -1,4 +1,3 @@
-using MiveZo.Core.Database;
 using MiveZo.Core.Models;
 using System;
 using System.Collections.Concurrent;

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using MiveZo.Core.Models;
 using System.Collections.Concurrent;
-using MiveZo.Core.Utilities;
+using static MiveZo.Core.Utilities;
 using Microsoft.Extensions.Logging;
 using System.Runtime.CompilerServices;
 using PluginManagerClass = Plugins.PluginManagerClass;
@@ -83,7 +83,7 @@ namespace MiveZo.LWBrain
                         // when its quickpay status is already cancelled.
                         if ((patronTicket.posTicket == null) || !PluginManagerClass.Plugin.IsRunning())
                         {
-                            if (string.Equals(patronTicket.quickpay_status, QuickPayStatus.Status(QpStatusUpdate.eQpCancelled)))
+                            if (string.Equals(patronTicket.quickpay_status, QuickPayStatus.Status(QuickPayStatus.CANCELLED)))
                             {
                                 DataCacheManager.removePatronTicket(patronTicket);
                             }
@@ -91,7 +91,7 @@ namespace MiveZo.LWBrain
                             continue;
                         }
 
-                        if (patronTicket.quickpay_status == QuickPayStatus.Status(QpStatusUpdate.eQpUnassignTicket))
+                        if (patronTicket.quickpay_status == QuickPayStatus.Status(QuickPayStatus.CHECKIN))
                         {
                             // If removing the assignment fails, the entry added above stays in the
                             // cache.
@@ -116,7 +116,7 @@ namespace MiveZo.LWBrain
                             continue;
                         }
 
-                        if (patronTicket.quickpay_status == QuickPayStatus.Status(QpStatusUpdate.eQpCompleteAsCash))
+                        if (patronTicket.quickpay_status == QuickPayStatus.Status(QuickPayStatus.PAID))
                         {
                             // The tip is folded into the amount due before completing as cash, so
                             // a ticket with 20.00 due and a 3.00 tip is completed for 23.00.
@@ -126,7 +126,7 @@ namespace MiveZo.LWBrain
                         }
                         
                         // Re-order the tickets before synching details with cloud.
-                        if (patronTicket.quickpay_status == QuickPayStatus.Status(QpStatusUpdate.eQpReOrderTicket))
+                        if (patronTicket.quickpay_status == QuickPayStatus.Status(QuickPayStatus.MODIFIED))
                         {
                             if (BrainPosUtil.TryReorderTicket(patronTicket, patron.quickpay, clientTicketDetails))
                             {
@@ -139,7 +139,7 @@ namespace MiveZo.LWBrain
 
                         // The status is set to checked-in before the sync and kept even when the
                         // sync fails; the ticket is then re-cached with that status either way.
-                        patronTicket.quickpay_status = QuickPayStatus.Status(QpStatusUpdate.eQpCheckedIn);
+                        patronTicket.quickpay_status = QuickPayStatus.Status(QuickPayStatus.ACTIVE);
                         if (BrainPosUtil.SynchronizeTicketWithCloud(clientTicketDetails, ref patronTicket))
                         {
                             // Cached POS details change only when the sync succeeds; on failure

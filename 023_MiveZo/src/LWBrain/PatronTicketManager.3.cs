@@ -138,7 +138,7 @@ namespace MiveZo.LWBrain
             }
 
             //Ticket removed
-            if (details.x_status == TICKET_STATUS.TICKET_STATUS_REMOVED)
+            if (details.x_status == TICKET_STATUS.INVALID)
             {
                 Log.Warn("Ticket " + pt.posTicket + " does not exist in the POS database.");
                 removed = CloseTicket(pt);
@@ -146,7 +146,7 @@ namespace MiveZo.LWBrain
             }
 
             // Probably service or database unavailable.
-            if (details.x_status == TICKET_STATUS.TICKET_STATUS_SERVICE_UNAVAILABLE)
+            if (details.x_status == TICKET_STATUS.ERROR)
             {
                 // When overriding is supported and succeeds, details is replaced and the warning
                 // is skipped, but false is still returned, so the tab is checked again with the
@@ -159,7 +159,7 @@ namespace MiveZo.LWBrain
                 return false;
             }
 
-            string createTime = details.ticket.createdTime.ToDateString();
+            string createTime = ToDateString(details.ticket.createdTime);
 
             // The times are compared only when both are present, so a missing time on either side
             // never counts as a mismatch.
@@ -167,7 +167,7 @@ namespace MiveZo.LWBrain
                     !string.IsNullOrWhiteSpace(pt.ticketCreateTime) &&
                     !createTime.Trim().Equals(pt.ticketCreateTime.Trim()))
             {
-                if (Plugins.PluginManagerClass.Plugin.HasPosFeature(Plugins.PosControllerConstants.PosFeature.UpdateCreationTimeOnMismatch))
+                if (Plugins.PluginManagerClass.Plugin.HasPosFeature(Plugins.PosControllerConstants.PosFeature.IgnoreTimeMismatch))
                 {
                     // With this feature the POS time is replaced by the patron's time and
                     // validation goes on, so a time mismatch alone never drops the tab.
@@ -273,9 +273,9 @@ namespace MiveZo.LWBrain
                 {
                     Log.Debug($"Found potential match by table name, current check number: {ot.PosTicket}, table: {pt.tableName}");
                     TicketDetails newDetails = BrainPosUtil.GetOrderedTicketDetails(PluginManagerClass.Plugin.GetManagerId(), ot.PosTicket, pt.patronId);
-                    if (newDetails.x_status == TICKET_STATUS.TICKET_STATUS_OK)
+                    if (newDetails.x_status == TICKET_STATUS.VALID)
                     {
-                        String createTime = newDetails.ticket.createdTime.ToDateString();
+                        String createTime = ToDateString(newDetails.ticket.createdTime);
                         if (newDetails.ticketIdOverriden && 
                             newDetails.total_amount_due == pt.TotalAmountDue &&
                             string.Equals(createTime, pt.ticketCreateTime))

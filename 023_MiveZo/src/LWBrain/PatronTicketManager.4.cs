@@ -18,7 +18,7 @@ namespace MiveZo.LWBrain {
         /// </summary>
         private void SyncPatronTicketsCache() {
             if (BrainPosUtil.IsVenueValid()) {
-                var patronsResponse = PosApi.callPosAPi("patrons", "get");
+                var patronsResponse = PosApi.callPosAPi("patrons", "get", null);
                 if (patronsResponse == null) {
                     Log.Warn("Couldn't get patron list from the cloud");
                     // A failed fetch sets forceUpdatePatrons and returns below without touching
@@ -55,7 +55,7 @@ namespace MiveZo.LWBrain {
                         } else {
                             // A cached Inactive ticket is replaced wholesale by the cloud copy,
                             // unless it is a split or filtered check.
-                            if (string.Equals(QuickPayStatus.Status(QuickPayStatus.Types.Inactive), cachedPatronTicket.quickpay_status)) {
+                            if (string.Equals(QuickPayStatus.Status(QuickPayStatus.NONE), cachedPatronTicket.quickpay_status)) {
                                 Log.Debug(string.Format(
                                               "Restore patron ticket data from the cloud. \ncloudPatronTicket - {0}\ncachedPatronTicket - {1}",
                                               cloudPatronTicket, cachedPatronTicket));
@@ -64,7 +64,7 @@ namespace MiveZo.LWBrain {
                                 DataCacheManager.PatronTicketsCache.AddOrUpdate(cloudPatronTicket.venue_quickpay_id,
                                                                                 cloudPatronTicket,
                                                                                 (key, oldValue) => cloudPatronTicket);
-                            } else if (string.Equals(cachedPatronTicket.quickpay_status, QuickPayStatus.Status(QuickPayStatus.Types.PreAuthed))) {
+                            } else if (string.Equals(cachedPatronTicket.quickpay_status, QuickPayStatus.Status(QuickPayStatus.ACTIVE))) {
                                 Log.Debug(string.Format(
                                               "Update cached patron ticket data - {0} to the new status - {1}",
                                               cachedPatronTicket, cloudPatronTicket.quickpay_status));
@@ -79,9 +79,9 @@ namespace MiveZo.LWBrain {
 
                             // Aware with no POS ticket only advances to PreAuthed, taking the POS
                             // ticket and status. Every other status change is logged and ignored.
-                            if (string.Equals(cachedPatronTicket.quickpay_status, QuickPayStatus.Status(QuickPayStatus.Types.Aware)) &&
+                            if (string.Equals(cachedPatronTicket.quickpay_status, QuickPayStatus.Status(QuickPayStatus.CHECKIN)) &&
                                 cachedPatronTicket.posTicket == null &&
-                                string.Equals(cloudPatronTicket.quickpay_status, QuickPayStatus.Status(QuickPayStatus.Types.PreAuthed))) {
+                                string.Equals(cloudPatronTicket.quickpay_status, QuickPayStatus.Status(QuickPayStatus.ACTIVE))) {
                                 Log.Debug(string.Format(
                                               "Update cached patron ticket data - {0} to the new status - {1}",
                                               cachedPatronTicket, cloudPatronTicket.quickpay_status));

@@ -1,16 +1,11 @@
 using System;
 using System.Collections.Concurrent;
 using System.Net;
-using MiveZo.Core.Attributes;
-using MiveZo.Core.Data;
-using MiveZo.Core.Enumerations;
-using MiveZo.Core.Exceptions;
 using MiveZo.Core.Models;
-using MiveZo.Core.Utilities;
+using static MiveZo.Core.Utilities;
 using Microsoft.AspNetCore.SignalR.Client;
 using Newtonsoft.Json.Linq;
 using Plugins;
-using WebRequest = MiveZo.Core.Utilities.WebRequest;
 
 namespace MiveZo.LWBrain
 {
@@ -53,7 +48,7 @@ namespace MiveZo.LWBrain
                 Log.Warn($"The patron data is in temporary quickpay state, overriding status to ACTIVE, original data: {t}");
                 t.quickpay_status = QuickPayStatus.Status(QuickPayStatus.ACTIVE);
             }
-            t.customer_name = GlobalSettings.JoinNames(t.firstName, t.lastName);
+            t.customer_name = JoinNames(t.firstName, t.lastName);
             // The POS plugin is called only when a check reference exists; pos_check takes
             // precedence over the quickpay order id.
             if ((checkMaker != null) || (p.pos_check != null))

@@ -9,7 +9,7 @@ using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Threading;
 using System.Threading.Tasks;
-using MiveZo.LWBrain.Plugins;
+using Plugins;
 using MiveZo.Core;
 using System.Runtime.InteropServices;
 using Topshelf.HostConfigurators;
@@ -128,7 +128,7 @@ namespace MiveZo.LWBrain
                             if (!retryCacheResync)
                             {
                                 Log.Debug("Patron tickets cache is either empty or null. Skip check procedure.");
-                                if (PluginManagerClass.Plugin.HasPosFeature(PosControllerConstants.PosFeature.THROTTLING))
+                                if (PluginManagerClass.Plugin.HasPosFeature(PosControllerConstants.PosFeature.CanInactivateApiAccess))
                                     PluginManagerClass.Plugin.InactivateApiAccess();
                                 retryCacheResync = true;
                             }
@@ -233,7 +233,7 @@ namespace MiveZo.LWBrain
 	                    {
 		                    var customer_id = "";
 
-		                    if (PluginManagerClass.Plugin.HasPosFeature(PosControllerConstants.PosFeature.CUSTOMERS))
+		                    if (PluginManagerClass.Plugin.HasPosFeature(PosControllerConstants.PosFeature.UsesCustomerMapping))
 		                    {
                                 customer_id = PluginManagerClass.Plugin.CreateCustomerMapping(string.IsNullOrWhiteSpace(posCheck.server_id) ? PluginManagerClass.Plugin.GetManagerId() : posCheck.server_id, pt);
                                 // The MiveZo id replaces the ticket's customer id only when
@@ -247,12 +247,12 @@ namespace MiveZo.LWBrain
 		                    }
 
 		                    Log.Debug("".PadBoth(CoreConstants.BANNER_WIDTH, '+'));
-		                    if (PluginManagerClass.Plugin.HasPosFeature(PosControllerConstants.PosFeature.CHECK_ASSIGN))
+		                    if (PluginManagerClass.Plugin.HasPosFeature(PosControllerConstants.PosFeature.UsesTicketAssignment))
 		                    {
 			                    Log.Debug($"Assign patron {pt.patronId} ({pt.firstName} {pt.lastName}) to Ticket {posCheck.ticket}");
-			                    if (PluginManagerClass.Plugin.AssignPatronToTicket(posCheck.server_id, posCheck.ticket, pt))
+			                    if (PluginManagerClass.Plugin.AssignPatronToTicket(posCheck.server_id, posCheck.ticket, pt, null))
 			                    {
-				                    if (PluginManagerClass.Plugin.HasPosFeature(PosControllerConstants.PosFeature.EMPTY_SECTION))
+				                    if (PluginManagerClass.Plugin.HasPosFeature(PosControllerConstants.PosFeature.READ_ORDER_FIRST_ON_ASSIGN))
 				                    {
 					                    // The ticket is fetched again after assignment so the sync
 					                    // below sees the ticket as the POS now holds it.
@@ -359,7 +359,7 @@ namespace MiveZo.LWBrain
 			// "42".
 			string key = customer_name;
 
-			if (PluginManagerClass.Plugin.HasPosFeature(PosControllerConstants.PosFeature.CUSTOMERS) && !String.IsNullOrWhiteSpace(pos_customer_id) && !"0".Equals(pos_customer_id))
+			if (PluginManagerClass.Plugin.HasPosFeature(PosControllerConstants.PosFeature.UsesCustomerMapping) && !String.IsNullOrWhiteSpace(pos_customer_id) && !"0".Equals(pos_customer_id))
 				key = pos_customer_id;
 
 			if (String.IsNullOrWhiteSpace(key) || "-".Equals(key.Trim())) key = ticket_id;
@@ -408,7 +408,7 @@ namespace MiveZo.LWBrain
 			}
 
 			// Table changes count only for POS systems with the TABLE feature.
-			if (PluginManagerClass.Plugin.HasPosFeature(PosControllerConstants.PosFeature.TABLE) && !object.Equals(cachedTicket.ticket, currentTicket.ticket))
+			if (PluginManagerClass.Plugin.HasPosFeature(PosControllerConstants.PosFeature.CanChangeTableIdAfterRename) && !object.Equals(cachedTicket.ticket, currentTicket.ticket))
 				return true;
 
 			return false;
@@ -460,13 +460,13 @@ namespace MiveZo.LWBrain
 		public bool IsMiveZoFeeConfigured()
 		{
 			if (GlobalSettings.venue_ec_charge_enabled && !string.IsNullOrWhiteSpace(GlobalSettings.ServiceChargeName) &&
-			    PluginManagerClass.Plugin.HasPosFeature(PosControllerConstants.PosFeature.VERIFY_ITEM))
+			    PluginManagerClass.Plugin.HasPosFeature(PosControllerConstants.PosFeature.CanVerifyItem))
 			{
 				// A quantity of 1 with zero tax, priced at ec_fee, describes exactly one fee line
 				// for the POS to verify.
 				var orderItem = new OrderItem()
 				{
-					Type = OrderItem.TicketItemType.Service,
+					Type = OrderItem.TicketItemType.ServiceChargeItemType,
 					Name = GlobalSettings.ServiceChargeName,
 					Description = CoreConstants.ECFeeDescription,
 					ItemPrice = GlobalSettings.ec_fee,

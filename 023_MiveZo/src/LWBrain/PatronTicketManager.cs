@@ -1,8 +1,6 @@
 using MiveZo.Core;
-using MiveZo.Database;
 using MiveZo.LWBrainProxy;
 using MiveZo.LWBrainProxy.Models;
-using MiveZo.WebApi.LW;
 using Microsoft.AspNetCore.SignalR.Client;
 using NLog;
 using Plugins;
@@ -11,10 +9,8 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
-using static MiveZo.Core.CommonPlugin;
 using static Plugins.IPosController;
 using static Plugins.PosControllerConstants;
-using static Plugins.PosProxyControllerConstants;
 
 namespace MiveZo.LWBrain
 {   
@@ -89,8 +85,8 @@ namespace MiveZo.LWBrain
                         dynamic venueStatus = PosApi.CheckVenueStatus();
                         // The proxy is set up only when the POS offers sales routing or proxy
                         // features and the venue status call returned something.
-                        if ((PluginManagerClass.Plugin.HasPosFeature(PosFeature.SalesRouting) ||
-                            PluginManagerClass.Plugin.HasPosFeature(PosFeature.ProxyFeatures)) &&
+                        if ((PluginManagerClass.Plugin.HasPosFeature(PosFeature.EcPortalFullProxy) ||
+                            PluginManagerClass.Plugin.HasPosFeature(PosFeature.EcPortalSignalRProxy)) &&
                             venueStatus != null)
                         {
                             // A plugin with either proxy feature must implement
@@ -114,7 +110,7 @@ namespace MiveZo.LWBrain
 
                                     // Settings are saved before the notification is queued, so the
                                     // proxy reads the current venue settings.
-                                    if (PluginManagerClass.Plugin.HasPosFeature(PosFeature.SalesRouting) && venueStatus != null)
+                                    if (PluginManagerClass.Plugin.HasPosFeature(PosFeature.EcPortalFullProxy) && venueStatus != null)
                                     {
                                         (PluginManagerClass.Plugin as IPosProxyController).SaveVenueSettings(venueStatus);
                                     }
@@ -130,7 +126,7 @@ namespace MiveZo.LWBrain
                             }
                         }
 
-                        if (PluginManagerClass.Plugin.HasPosFeature(PosFeature.UseOpenTickets))
+                        if (PluginManagerClass.Plugin.HasPosFeature(PosFeature.CanUseCcGifting))
                         {
                             PosApi.CheckGiftingSettings();
 
@@ -140,7 +136,7 @@ namespace MiveZo.LWBrain
 
                         // The shared token lets cancellation stop the ticket loop and also
                         // prevents it starting if cancellation already happened.
-                        PatronTicketsMonitor = Task.Run(async () => await PatronTicketManagerTask(ServiceToken), ServiceToken);
+                        PatronTicketsMonitor = Task.Run(async () => await TaskAsync(ServiceToken), ServiceToken);
 
                         StartSignalR();
 

@@ -13,7 +13,7 @@ namespace MiveZo.LWBrain
         {
             // Logging is set up before the host is built, so the host's log output uses the shared
             // configuration.
-            Log = InitLogging(APP_MODULE.LW_BRAIN);
+            Log = InitLogging(APP_MODULE.BRAIN);
             var rc = HostFactory.Run(host => 
             {
                 host.UseNLog();

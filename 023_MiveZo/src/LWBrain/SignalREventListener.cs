@@ -11,8 +11,8 @@ using MiveZo.Core;
 using Microsoft.AspNetCore.SignalR.Client;
 using NLog;
 using System.Threading.Tasks;
-using MiveZo.BrainPosProxy;
 using Microsoft.Extensions.Logging;
+using LogLevel = Microsoft.Extensions.Logging.LogLevel;
 using Microsoft.AspNetCore.Http.Connections;
 
 namespace MiveZo.LWBrain
@@ -164,6 +164,7 @@ namespace MiveZo.LWBrain
                     // static token rather than the one captured at build time.
                     options.AccessTokenProvider = () => Task.FromResult(GetAccessToken());
                 })
+                .WithAutomaticReconnect(new MiveZoRetryPolicy(ServiceToken))
                 .ConfigureLogging(logging =>
                 {
                     logging.AddProvider(new EcSignalRLoggingProvider());

@@ -212,7 +212,7 @@ namespace MiveZo.LWBrain
                                 // READ_TICKET_RETRIES times, waiting READ_TICKET_RETRY_DELAY
                                 // between reads. Any status other than NOT_READY ends the retries
                                 // early. The wait happens while both locks are held.
-                                if (orderedTicketDetails.x_status != TICKET_STATUS.OK && (signal.eventType == SignalREventListener.EventType.PATRON_CONFIRM_PAYMENT || signal.eventType == SignalREventListener.EventType.REORDER || signal.eventType == SignalREventListener.EventType.APPLY_REWARD))
+                                if (orderedTicketDetails.x_status != TICKET_STATUS.VALID && (signal.eventType == SignalREventListener.EventType.PATRON_CONFIRM_PAYMENT || signal.eventType == SignalREventListener.EventType.REORDER || signal.eventType == SignalREventListener.EventType.APPLY_REWARD))
                                 {
                                     var attempt = 0;
                                     while (attempt++ < BrainPosUtil.READ_TICKET_RETRIES)
@@ -255,12 +255,12 @@ namespace MiveZo.LWBrain
                             switch (signal.eventType)
                             {
                                 case SignalREventListener.EventType.PATRON_CHECKIN:
-                                    patronTicket.quickpay_status = QuickPayStatus.Status(QuickPayStatus.CHECK_ID.CHECK_IN);
+                                    patronTicket.quickpay_status = QuickPayStatus.Status(QuickPayStatus.CHECKIN);
                                     // The incoming ticket replaces any cached entry for the same
                                     // quickpay id.
                                     DataCacheManager.PatronTicketsCache.AddOrUpdate(patronTicket.venue_quickpay_id, patronTicket, (key, oldValue) => patronTicket);
                                     sync = true;
-                                    if (Plugins.PluginManagerClass.Plugin.HasPosFeature(Plugins.PosControllerConstants.PosFeature.PROXY_MODE) || Plugins.PluginManagerClass.Plugin.HasPosFeature(Plugins.PosControllerConstants.PosFeature.CHECKIN_CHECKOUT))
+                                    if (Plugins.PluginManagerClass.Plugin.HasPosFeature(Plugins.PosControllerConstants.PosFeature.EcPortalFullProxy) || Plugins.PluginManagerClass.Plugin.HasPosFeature(Plugins.PosControllerConstants.PosFeature.EcPortalSignalRProxy))
                                     {
                                         Guid guid = Guid.NewGuid();
                                         ProxyManager.responseQueue.Enqueue(new Notification("PROXY_PATRON_CHECKIN", guid));
@@ -277,8 +277,8 @@ namespace MiveZo.LWBrain
                                     {
                                         Log.Debug("Trying to find cached patronTicket by patronId and allowed quickpay status. We couldn't checkout patron if his status is not CHECKIN or NONE");
                                         if (cachedPatronTicket != null &&
-                                            (String.Equals(cachedPatronTicket.quickpay_status, QuickPayStatus.Status(QuickPayStatus.CHECK_ID.CHECK_IN)) ||
-                                             String.Equals(cachedPatronTicket.quickpay_status, QuickPayStatus.Status(QuickPayStatus.CHECK_ID.NONE))))
+                                            (String.Equals(cachedPatronTicket.quickpay_status, QuickPayStatus.Status(QuickPayStatus.CHECKIN)) ||
+                                             String.Equals(cachedPatronTicket.quickpay_status, QuickPayStatus.Status(QuickPayStatus.NONE))))
                                         {
                                             patronTicket.venue_quickpay_id = cachedPatronTicket.venue_quickpay_id;
                                         }
@@ -293,7 +293,7 @@ namespace MiveZo.LWBrain
                                     }
                                     Log.Debug("Remove patron from cache due to checkout: " + patronTicket.ToString());
                                     DataCacheManager.removePatronTicket(patronTicket);
-                                    if (Plugins.PluginManagerClass.Plugin.HasPosFeature(Plugins.PosControllerConstants.PosFeature.PROXY_MODE) || Plugins.PluginManagerClass.Plugin.HasPosFeature(Plugins.PosControllerConstants.PosFeature.CHECKIN_CHECKOUT))
+                                    if (Plugins.PluginManagerClass.Plugin.HasPosFeature(Plugins.PosControllerConstants.PosFeature.EcPortalFullProxy) || Plugins.PluginManagerClass.Plugin.HasPosFeature(Plugins.PosControllerConstants.PosFeature.EcPortalSignalRProxy))
                                     {
                                         Guid guid = Guid.NewGuid();
                                         ProxyManager.responseQueue.Enqueue(new Notification("PROXY_PATRON_CHECKOUT", guid));
@@ -314,7 +314,7 @@ namespace MiveZo.LWBrain
                                     // matches, because tickets with a blank table name are
                                     // filtered out, so openTicket is always null here and the
                                     // check is treated as split.
-                                    if (String.IsNullOrWhiteSpace(patronTicket.tableName) && Plugins.PluginManagerClass.Plugin.HasPosFeature(Plugins.PosControllerConstants.PosFeature.SPLIT_CHECK_BY_TABLE))
+                                    if (String.IsNullOrWhiteSpace(patronTicket.tableName) && Plugins.PluginManagerClass.Plugin.HasPosFeature(Plugins.PosControllerConstants.PosFeature.SplitThroughListChecksPerTable))
                                     {
                                         var openTicket = Plugins.PluginManagerClass.Plugin.GetOpenTickets(false).ticketSummaryList.Where(x => !string.IsNullOrWhiteSpace(x.PosTicket.tableName) && string.Equals(x.PosTicket.tableName, patronTicket.tableName)).FirstOrDefault();
                                         if (openTicket == null)
@@ -324,10 +324,10 @@ namespace MiveZo.LWBrain
                                     }
 
                                     // Check whether posTicket was found in POS across all sources
-                                    if (orderedTicketDetails.x_status != TICKET_STATUS.OK || orderedTicketDetails.splitted)
+                                    if (orderedTicketDetails.x_status != TICKET_STATUS.VALID || orderedTicketDetails.splitted)
                                     {
                                         // Inform DMS that check is not assigned or error occurred
-                                        if (orderedTicketDetails.x_status == TICKET_STATUS.POSERROR)
+                                        if (orderedTicketDetails.x_status == TICKET_STATUS.ERROR)
                                         {
                                             var error = new { error = BrainPosUtil.POS_FAILED_ASSIGN, patronId = patronTicket.patronId, venue_quickpay_id = patronTicket.venue_quickpay_id, posTicket = patronTicket.posTicket };
                                             PosApi.callPosAPi("venues/" + venueId + "/pos_error", "post", error);
@@ -340,7 +340,7 @@ namespace MiveZo.LWBrain
                                             {
                                                 error = new { error = BrainPosUtil.POS_READ_TICKET_DETAILS_SPLIT_ERROR_CODE, patronId = patronTicket.patronId };
                                                 PosApi.callPosAPi("venues/" + venueId + "/pos_error", "post", error);
-                                                if (Plugins.PluginManagerClass.Plugin.HasPosFeature(Plugins.PosControllerConstants.PosFeature.PROXY_MODE) || Plugins.PluginManagerClass.Plugin.HasPosFeature(Plugins.PosControllerConstants.PosFeature.CHECKIN_CHECKOUT))
+                                                if (Plugins.PluginManagerClass.Plugin.HasPosFeature(Plugins.PosControllerConstants.PosFeature.EcPortalFullProxy) || Plugins.PluginManagerClass.Plugin.HasPosFeature(Plugins.PosControllerConstants.PosFeature.EcPortalSignalRProxy))
                                                 {
                                                     Guid guid = Guid.NewGuid();
                                                     ProxyManager.responseQueue.Enqueue(new Notification("PROXY_TICKET_SPLIT_ON_ASSIGN", guid, error));
@@ -351,7 +351,7 @@ namespace MiveZo.LWBrain
                                             {
                                                 error = new { error = BrainPosUtil.POS_READ_TICKET_DETAILS_ERROR_CODE, patronId = patronTicket.patronId, customer_name = patronTicket.customer_name, venue_quickpay_id = patronTicket.venue_quickpay_id, posTicket = patronTicket.posTicket };
                                                 PosApi.callPosAPi("venues/" + venueId + "/pos_error", "post", error);
-                                                if (Plugins.PluginManagerClass.Plugin.HasPosFeature(Plugins.PosControllerConstants.PosFeature.PROXY_MODE) || Plugins.PluginManagerClass.Plugin.HasPosFeature(Plugins.PosControllerConstants.PosFeature.CHECKIN_CHECKOUT))
+                                                if (Plugins.PluginManagerClass.Plugin.HasPosFeature(Plugins.PosControllerConstants.PosFeature.EcPortalFullProxy) || Plugins.PluginManagerClass.Plugin.HasPosFeature(Plugins.PosControllerConstants.PosFeature.EcPortalSignalRProxy))
                                                 {
                                                     Guid guid = Guid.NewGuid();
                                                     ProxyManager.responseQueue.Enqueue(new Notification("PROXY_TICKET_READ_ERROR_ON_ASSIGN", guid, error));
@@ -361,16 +361,16 @@ namespace MiveZo.LWBrain
                                         }
 
                                         // Reset patron cache for QuickPay
-                                        if (PosApi.callPosAPi("patrons/" + patronTicket.patronId + "/quickpay/" + patronTicket.venue_quickpay_id, "patch", new { status = QuickPayStatus.Status(QuickPayStatus.CHECK_ID.CHECK_IN) }) != null)
+                                        if (PosApi.callPosAPi("patrons/" + patronTicket.patronId + "/quickpay/" + patronTicket.venue_quickpay_id, "patch", new { status = QuickPayStatus.Status(QuickPayStatus.CHECKIN) }) != null)
                                         {
-                                            patronTicket.quickpay_status = QuickPayStatus.Status(QuickPayStatus.CHECK_ID.NONE);
+                                            patronTicket.quickpay_status = QuickPayStatus.Status(QuickPayStatus.NONE);
                                             patronTicket.posTicket = null;
                                         }
                                         // The split sub-tickets found during the read are recorded
                                         // under the key of the parent ticket.
                                         BrainPosUtil.updateDiscoveredTickets(orderedTicketDetails.splitNestedTickets, BrainPosUtil.GetSplittedTicketsKey(orderedTicketDetails.ticket));
                                         DataCacheManager.PatronTicketsCache.AddOrUpdate(patronTicket.venue_quickpay_id, patronTicket, (key, oldValue) => patronTicket);
-                                        if (Plugins.PluginManagerClass.Plugin.HasPosFeature(Plugins.PosControllerConstants.PosFeature.PROXY_MODE) || Plugins.PluginManagerClass.Plugin.HasPosFeature(Plugins.PosControllerConstants.PosFeature.CHECKIN_CHECKOUT))
+                                        if (Plugins.PluginManagerClass.Plugin.HasPosFeature(Plugins.PosControllerConstants.PosFeature.EcPortalFullProxy) || Plugins.PluginManagerClass.Plugin.HasPosFeature(Plugins.PosControllerConstants.PosFeature.EcPortalSignalRProxy))
                                         {
                                             Guid guid = Guid.NewGuid();
                                             ProxyManager.responseQueue.Enqueue(new Notification("PROXY_PATRON_UPDATES", guid));
@@ -381,7 +381,7 @@ namespace MiveZo.LWBrain
                                     }
 
                                     // Link the patron to the POS Ticket and start session
-                                    if (cachedPatronTicket != null && cachedPatronTicket.quickpay_status != QuickPayStatus.Status(QuickPayStatus.CHECK_ID.CHECK_IN))
+                                    if (cachedPatronTicket != null && cachedPatronTicket.quickpay_status != QuickPayStatus.Status(QuickPayStatus.CHECKIN))
                                     {
                                         Log.Warn(String.Format("Couldn't update patron data per {0} event - {1}, cachedPatronTicket - {2}", signal.eventType, signal, cachedPatronTicket));
                                         DataCacheManager.forceUpdatePatrons = true;
@@ -389,7 +389,7 @@ namespace MiveZo.LWBrain
                                     }
 
                                     var pos_customer_id = "";
-                                    if (Plugins.PluginManagerClass.Plugin.HasPosFeature(Plugins.PosControllerConstants.PosFeature.POS_MAPPING))
+                                    if (Plugins.PluginManagerClass.Plugin.HasPosFeature(Plugins.PosControllerConstants.PosFeature.UsesCustomerMapping))
                                     { // 'Create Customer Mapping' needs to be called before AssignPatronToTicket, otherwise, there is a significant delay before the customer record is updated in POS.
                                         // When the check has no server, the manager id is used to
                                         // create the mapping.
@@ -412,7 +412,7 @@ namespace MiveZo.LWBrain
                                     // Complete linking process
                                     Log.Debug(string.Empty.PadBoth(CoreConstants.BANNER_WIDTH, '+'));
 
-                                    if (Plugins.PluginManagerClass.Plugin.HasPosFeature(Plugins.PosControllerConstants.PosFeature.ASSIGN_PATRON))
+                                    if (Plugins.PluginManagerClass.Plugin.HasPosFeature(Plugins.PosControllerConstants.PosFeature.UsesTicketAssignment))
                                     {
                                         Log.Debug(String.Format("Assign patron {0} ({1} {2}) to Ticket {3}", patronTicket.patronId, patronTicket.firstName, patronTicket.lastName, orderedTicketDetails.ticket));
                                         if (!Plugins.PluginManagerClass.Plugin.AssignPatronToTicket(orderedTicketDetails.server_id, orderedTicketDetails.ticket, patronTicket, signal.arguments))
@@ -449,8 +449,8 @@ namespace MiveZo.LWBrain
                                             Log.Warn("Couldn't sync order with cloud during assignment. Will try the sync in the PatronTicketManager cycle");
                                         }
                                         patronTicket.customer_name = Utilities.JoinNames(patronTicket.firstName, patronTicket.lastName);
-                                        patronTicket.quickpay_status = QuickPayStatus.Status(QuickPayStatus.CHECK_ID.IN_SESSION);
-                                        if (Plugins.PluginManagerClass.Plugin.HasPosFeature(Plugins.PosControllerConstants.PosFeature.PROXY_MODE) || Plugins.PluginManagerClass.Plugin.HasPosFeature(Plugins.PosControllerConstants.PosFeature.CHECKIN_CHECKOUT))
+                                        patronTicket.quickpay_status = QuickPayStatus.Status(QuickPayStatus.ACTIVE);
+                                        if (Plugins.PluginManagerClass.Plugin.HasPosFeature(Plugins.PosControllerConstants.PosFeature.EcPortalFullProxy) || Plugins.PluginManagerClass.Plugin.HasPosFeature(Plugins.PosControllerConstants.PosFeature.EcPortalSignalRProxy))
                                         {
                                             Guid guid = Guid.NewGuid();
                                             ProxyManager.responseQueue.Enqueue(new Notification("PROXY_PATRON_UPDATES", guid, new { patronId = patronTicket.patronId }));
@@ -471,7 +471,7 @@ namespace MiveZo.LWBrain
                                     // Clearing an assignment is only valid from IN_SESSION. When
                                     // the patron is not cached at all, the clear is still
                                     // attempted.
-                                    if (cachedPatronTicket != null && cachedPatronTicket.quickpay_status != QuickPayStatus.Status(QuickPayStatus.CHECK_ID.IN_SESSION))
+                                    if (cachedPatronTicket != null && cachedPatronTicket.quickpay_status != QuickPayStatus.Status(QuickPayStatus.ACTIVE))
                                     {
                                         Log.Warn(String.Format("Couldn't update patron data per {0} event - {1}, cachedPatronTicket - {2}", signal.eventType, signal, cachedPatronTicket));
                                         DataCacheManager.forceUpdatePatrons = true;
@@ -481,9 +481,9 @@ namespace MiveZo.LWBrain
                                     if (BrainPosUtil.RemovePatronTicketAssignment(Plugins.PluginManagerClass.Plugin.GetManagerId(), patronTicket.posTicket, patronTicket.patronId, patronTicket.venue_quickpay_id, signal.arguments))
                                     {
                                         patronTicket.posTicket = null;
-                                        patronTicket.quickpay_status = QuickPayStatus.Status(QuickPayStatus.CHECK_ID.NONE);
+                                        patronTicket.quickpay_status = QuickPayStatus.Status(QuickPayStatus.NONE);
                                         DataCacheManager.PatronTicketsCache.AddOrUpdate(patronTicket.venue_quickpay_id, patronTicket, (key, oldValue) => patronTicket);
-                                        if (Plugins.PluginManagerClass.Plugin.HasPosFeature(Plugins.PosControllerConstants.PosFeature.PROXY_MODE) || Plugins.PluginManagerClass.Plugin.HasPosFeature(Plugins.PosControllerConstants.PosFeature.CHECKIN_CHECKOUT))
+                                        if (Plugins.PluginManagerClass.Plugin.HasPosFeature(Plugins.PosControllerConstants.PosFeature.EcPortalFullProxy) || Plugins.PluginManagerClass.Plugin.HasPosFeature(Plugins.PosControllerConstants.PosFeature.EcPortalSignalRProxy))
                                         {
                                             // The proxy is notified five seconds after the clear,
                                             // and both locks are held during that wait.
@@ -502,13 +502,13 @@ namespace MiveZo.LWBrain
                                     // POST_SESSION is set only when the check could not be read or
                                     // could not be completed. When completion succeeds, this code
                                     // changes neither the status nor the cache.
-                                    if (cachedPatronTicket != null && cachedPatronTicket.quickpay_status == QuickPayStatus.Status(QuickPayStatus.CHECK_ID.IN_SESSION))
+                                    if (cachedPatronTicket != null && cachedPatronTicket.quickpay_status == QuickPayStatus.Status(QuickPayStatus.ACTIVE))
                                     {
-                                        if (orderedTicketDetails.x_status != TICKET_STATUS.OK || !BrainPosUtil.TryCompleteTicket(patronTicket, orderedTicketDetails, signal.eventType == SignalREventListener.EventType.PATRON_PAYMENT_AUTO_CLOSE))
+                                        if (orderedTicketDetails.x_status != TICKET_STATUS.VALID || !BrainPosUtil.TryCompleteTicket(patronTicket, orderedTicketDetails, signal.eventType == SignalREventListener.EventType.PATRON_PAYMENT_AUTO_CLOSE))
                                         {
-                                            patronTicket.quickpay_status = QuickPayStatus.Status(QuickPayStatus.CHECK_ID.POST_SESSION);
+                                            patronTicket.quickpay_status = QuickPayStatus.Status(QuickPayStatus.PAID);
                                             DataCacheManager.PatronTicketsCache.AddOrUpdate(patronTicket.venue_quickpay_id, patronTicket, (key, oldValue) => patronTicket);
-                                            if (Plugins.PluginManagerClass.Plugin.HasPosFeature(Plugins.PosControllerConstants.PosFeature.PROXY_MODE) || Plugins.PluginManagerClass.Plugin.HasPosFeature(Plugins.PosControllerConstants.PosFeature.CHECKIN_CHECKOUT))
+                                            if (Plugins.PluginManagerClass.Plugin.HasPosFeature(Plugins.PosControllerConstants.PosFeature.EcPortalFullProxy) || Plugins.PluginManagerClass.Plugin.HasPosFeature(Plugins.PosControllerConstants.PosFeature.EcPortalSignalRProxy))
                                             {
                                                 Guid guid = Guid.NewGuid();
                                                 ProxyManager.responseQueue.Enqueue(new Notification("PROXY_PATRON_PAYMENT", guid));
@@ -524,7 +524,7 @@ namespace MiveZo.LWBrain
                                     break;
 
                                 case SignalREventListener.EventType.REORDER:
-                                    if (cachedPatronTicket != null && cachedPatronTicket.quickpay_status == QuickPayStatus.Status(QuickPayStatus.CHECK_ID.IN_SESSION))
+                                    if (cachedPatronTicket != null && cachedPatronTicket.quickpay_status == QuickPayStatus.Status(QuickPayStatus.ACTIVE))
                                     {
                                         // After a successful reorder, the check is read again so
                                         // that the cloud receives the new items rather than the
@@ -542,7 +542,7 @@ namespace MiveZo.LWBrain
                                                 {
                                                     Log.Warn("The reorder succeed, but we couldn't sync order with the cloud. Will try to sync it in the PatronTicketManager cycle");
                                                 }
-                                                patronTicket.quickpay_status = QuickPayStatus.Status(QuickPayStatus.CHECK_ID.IN_SESSION);
+                                                patronTicket.quickpay_status = QuickPayStatus.Status(QuickPayStatus.ACTIVE);
                                                 DataCacheManager.PatronTicketsCache.AddOrUpdate(patronTicket.venue_quickpay_id, patronTicket, (key, oldValue) => patronTicket);
                                             }
                                             catch (Exception e)
@@ -559,12 +559,12 @@ namespace MiveZo.LWBrain
                                     break;
 
                                 case SignalREventListener.EventType.APPLY_REWARD:
-                                    if (cachedPatronTicket != null && cachedPatronTicket.quickpay_status == QuickPayStatus.Status(QuickPayStatus.CHECK_ID.IN_SESSION))
+                                    if (cachedPatronTicket != null && cachedPatronTicket.quickpay_status == QuickPayStatus.Status(QuickPayStatus.ACTIVE))
                                     {
                                         // The result of applying the reward is not checked. The
                                         // patron stays IN_SESSION and is cached either way.
                                         BrainPosUtil.TryApplyRewardToTicket(patronTicket, orderedTicketDetails, true);
-                                        patronTicket.quickpay_status = QuickPayStatus.Status(QuickPayStatus.CHECK_ID.IN_SESSION);
+                                        patronTicket.quickpay_status = QuickPayStatus.Status(QuickPayStatus.ACTIVE);
                                         DataCacheManager.PatronTicketsCache.AddOrUpdate(patronTicket.venue_quickpay_id, patronTicket, (key, oldValue) => patronTicket);
                                     }
                                     else
@@ -575,7 +575,7 @@ namespace MiveZo.LWBrain
                                     break;
 
                                 case SignalREventListener.EventType.PATRON_CONFIRM_PAYMENT:
-                                    if (cachedPatronTicket != null && cachedPatronTicket.quickpay_status == QuickPayStatus.Status(QuickPayStatus.CHECK_ID.IN_SESSION))
+                                    if (cachedPatronTicket != null && cachedPatronTicket.quickpay_status == QuickPayStatus.Status(QuickPayStatus.ACTIVE))
                                     {
                                         bool confirmed = false;
                                         // A payment is confirmed only when the order changes were
@@ -589,7 +589,7 @@ namespace MiveZo.LWBrain
 
                                         if (confirmed)
                                         {
-                                            patronTicket.quickpay_status = QuickPayStatus.Status(QuickPayStatus.CHECK_ID.IN_SESSION);
+                                            patronTicket.quickpay_status = QuickPayStatus.Status(QuickPayStatus.ACTIVE);
                                             DataCacheManager.PatronTicketsCache.AddOrUpdate(patronTicket.venue_quickpay_id, patronTicket, (key, oldValue) => patronTicket);
                                         }
                                         else
@@ -607,7 +607,7 @@ namespace MiveZo.LWBrain
                                     break;
 
                                 case SignalREventListener.EventType.GIFTING_PATRON_PURCHASE:
-                                    if (Plugins.PluginManagerClass.Plugin.HasPosFeature(Plugins.PosControllerConstants.PosFeature.GIFTING))
+                                    if (Plugins.PluginManagerClass.Plugin.HasPosFeature(Plugins.PosControllerConstants.PosFeature.CanUseCcGifting))
                                     {
                                         // A gift for a patron who is not cached creates a new
                                         // order. A gift for a patron who is in session is added to
@@ -617,13 +617,13 @@ namespace MiveZo.LWBrain
                                         {
                                             bool created = false;
                                             orderedTicketDetails = BrainPosUtil.TryCreateGiftingOrder(patronTicket);
-                                            if (orderedTicketDetails != null && orderedTicketDetails.x_status == TICKET_STATUS.OK)
+                                            if (orderedTicketDetails != null && orderedTicketDetails.x_status == TICKET_STATUS.VALID)
                                             {
                                                 // The patron is cached as IN_SESSION once the order
                                                 // exists, even when the sync fails. The error is
                                                 // still reported to the cloud through created.
                                                 created = BrainPosUtil.SynchronizeTicketWithCloud(orderedTicketDetails, ref patronTicket);
-                                                patronTicket.quickpay_status = QuickPayStatus.Status(QuickPayStatus.CHECK_ID.IN_SESSION);
+                                                patronTicket.quickpay_status = QuickPayStatus.Status(QuickPayStatus.ACTIVE);
                                                 DataCacheManager.PatronTicketsCache.AddOrUpdate(patronTicket.venue_quickpay_id, patronTicket, (key, oldValue) => patronTicket);
                                             }
                                             if (!created)
@@ -633,7 +633,7 @@ namespace MiveZo.LWBrain
                                                 Log.Warn("Attempt create gifting order was failed!");
                                             }
                                         }
-                                        else if (cachedPatronTicket.quickpay_status == QuickPayStatus.Status(QuickPayStatus.CHECK_ID.IN_SESSION))
+                                        else if (cachedPatronTicket.quickpay_status == QuickPayStatus.Status(QuickPayStatus.ACTIVE))
                                         {
                                             bool added = false;
                                             if (BrainPosUtil.TryAddGiftingToOrder(patronTicket, orderedTicketDetails))
@@ -693,7 +693,7 @@ namespace MiveZo.LWBrain
                         switch (signal.eventType)
                         {
                             case SignalREventListener.EventType.SERVER_CALL:
-                                if (Plugins.PluginManagerClass.Plugin.HasPosFeature(Plugins.PosControllerConstants.PosFeature.PROXY_MODE) || Plugins.PluginManagerClass.Plugin.HasPosFeature(Plugins.PosControllerConstants.PosFeature.CHECKIN_CHECKOUT))
+                                if (Plugins.PluginManagerClass.Plugin.HasPosFeature(Plugins.PosControllerConstants.PosFeature.EcPortalFullProxy) || Plugins.PluginManagerClass.Plugin.HasPosFeature(Plugins.PosControllerConstants.PosFeature.EcPortalSignalRProxy))
                                 {
                                     Guid guid = Guid.NewGuid();
                                     ProxyManager.responseQueue.Enqueue(new Notification("PROXY_SERVER_CALL", guid));
@@ -702,7 +702,7 @@ namespace MiveZo.LWBrain
                                 break;
 
                             case SignalREventListener.EventType.CLEAR_SERVER_CALL:
-                                if (Plugins.PluginManagerClass.Plugin.HasPosFeature(Plugins.PosControllerConstants.PosFeature.PROXY_MODE) || Plugins.PluginManagerClass.Plugin.HasPosFeature(Plugins.PosControllerConstants.PosFeature.CHECKIN_CHECKOUT))
+                                if (Plugins.PluginManagerClass.Plugin.HasPosFeature(Plugins.PosControllerConstants.PosFeature.EcPortalFullProxy) || Plugins.PluginManagerClass.Plugin.HasPosFeature(Plugins.PosControllerConstants.PosFeature.EcPortalSignalRProxy))
                                 {
                                     Guid guid = Guid.NewGuid();
                                     ProxyManager.responseQueue.Enqueue(new Notification("PROXY_CLEAR_SERVER", guid));
@@ -720,12 +720,12 @@ namespace MiveZo.LWBrain
                                 {
                                     Logging.UpdateLogConfig(Logging.APP_MODULE.BRAIN);
                                 }
-                                if (Plugins.PluginManagerClass.Plugin.HasPosFeature(Plugins.PosControllerConstants.PosFeature.PROXY_MODE) || Plugins.PluginManagerClass.Plugin.HasPosFeature(Plugins.PosControllerConstants.PosFeature.CHECKIN_CHECKOUT))
+                                if (Plugins.PluginManagerClass.Plugin.HasPosFeature(Plugins.PosControllerConstants.PosFeature.EcPortalFullProxy) || Plugins.PluginManagerClass.Plugin.HasPosFeature(Plugins.PosControllerConstants.PosFeature.EcPortalSignalRProxy))
                                 {
                                     // Only proxy-mode plugins store the venue settings. Both modes
                                     // cast the plugin to IPosProxyController to read the proxy
                                     // address.
-                                    if (Plugins.PluginManagerClass.Plugin.HasPosFeature(Plugins.PosControllerConstants.PosFeature.PROXY_MODE))
+                                    if (Plugins.PluginManagerClass.Plugin.HasPosFeature(Plugins.PosControllerConstants.PosFeature.EcPortalFullProxy))
                                     {
                                         ((Plugins.IPosProxyController)Plugins.PluginManagerClass.Plugin).SaveVenueSettings(updateSettings);
                                     }
@@ -760,7 +760,7 @@ namespace MiveZo.LWBrain
                                 // reload itself happens wherever forceUpdatePatrons is read.
                                 DataCacheManager.forceUpdatePatrons = true;
                                 PosApi.CheckVenueStatus();
-                                if (Plugins.PluginManagerClass.Plugin.HasPosFeature(Plugins.PosControllerConstants.PosFeature.PROXY_MODE) || Plugins.PluginManagerClass.Plugin.HasPosFeature(Plugins.PosControllerConstants.PosFeature.CHECKIN_CHECKOUT))
+                                if (Plugins.PluginManagerClass.Plugin.HasPosFeature(Plugins.PosControllerConstants.PosFeature.EcPortalFullProxy) || Plugins.PluginManagerClass.Plugin.HasPosFeature(Plugins.PosControllerConstants.PosFeature.EcPortalSignalRProxy))
                                 {
                                     Guid guid = Guid.NewGuid();
                                     ProxyManager.responseQueue.Enqueue(new Notification("PROXY_PATRON_UPDATES", guid));
@@ -798,13 +798,13 @@ namespace MiveZo.LWBrain
             PosApi.callPosAPi("venues/" + venueId + "/pos_error", "post", error);
 
             // Reset patron cache for QuickPay
-            if (PosApi.callPosAPi("patrons/" + patronTicket.patronId + "/quickpay/" + patronTicket.venue_quickpay_id, "patch", new { status = QuickPayStatus.Status(QuickPayStatus.CHECK_ID.CHECK_IN) }) != null)
+            if (PosApi.callPosAPi("patrons/" + patronTicket.patronId + "/quickpay/" + patronTicket.venue_quickpay_id, "patch", new { status = QuickPayStatus.Status(QuickPayStatus.CHECKIN) }) != null)
             {
-                patronTicket.quickpay_status = QuickPayStatus.Status(QuickPayStatus.CHECK_ID.NONE);
+                patronTicket.quickpay_status = QuickPayStatus.Status(QuickPayStatus.NONE);
                 patronTicket.posTicket = null;
                 BrainPosUtil.updateDiscoveredTickets(details.splitNestedTickets, BrainPosUtil.GetSplittedTicketsKey(details.ticket));
                 DataCacheManager.PatronTicketsCache.AddOrUpdate(patronTicket.venue_quickpay_id, patronTicket, (key, oldValue) => patronTicket);
-                if (Plugins.PluginManagerClass.Plugin.HasPosFeature(Plugins.PosControllerConstants.PosFeature.PROXY_MODE) || Plugins.PluginManagerClass.Plugin.HasPosFeature(Plugins.PosControllerConstants.PosFeature.CHECKIN_CHECKOUT))
+                if (Plugins.PluginManagerClass.Plugin.HasPosFeature(Plugins.PosControllerConstants.PosFeature.EcPortalFullProxy) || Plugins.PluginManagerClass.Plugin.HasPosFeature(Plugins.PosControllerConstants.PosFeature.EcPortalSignalRProxy))
                 {
                     Guid guid = Guid.NewGuid();
                     ProxyManager.responseQueue.Enqueue(new Notification("PROXY_TICKET_READ_ERROR_ON_ASSIGN", guid, error));

@@ -7,12 +7,12 @@ namespace MiveZo.LWBrain
     /// </summary>
     public class UapiSignal
     {
-        public object quickpay { get; set; }
+        public dynamic quickpay { get; set; }
         public PatronTicket patronTicket { get; set; }
         public SignalREventListener.EventType eventType { get; set; }
 
         // to pass arguments to fsm, if needed. Example: SIGNAL_RECONNECT to pass reconnect delay time
-        public object arguments { get; set; }
+        public dynamic arguments { get; set; }
 
         public UapiSignal(SignalREventListener.EventType eventType, PatronTicket patronTicket, object quickpay)
         {
