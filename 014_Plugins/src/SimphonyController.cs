@@ -19,7 +19,21 @@ namespace Plugins
         /// <summary>
         /// The set of features supported by a POS plugin.
         /// </summary>
-        public PosControllerConstants.PosFeature[] SupportedFeatures;
+        public PosControllerConstants.PosFeature[] SupportedFeatures =
+        {
+            PosControllerConstants.PosFeature.GetLoggedInUserList,
+            PosControllerConstants.PosFeature.UsesTicketAssignment,
+            PosControllerConstants.PosFeature.REMOVE_PATRON_TICKET_ASSIGNMENT,
+            PosControllerConstants.PosFeature.CanVerifyItem,
+            PosControllerConstants.PosFeature.CanAddMenuItem,
+            PosControllerConstants.PosFeature.CanRemoveMenuItem,
+            PosControllerConstants.PosFeature.CanAddServiceCharge,
+            PosControllerConstants.PosFeature.CanRemoveServiceCharge,
+            PosControllerConstants.PosFeature.CanAddDiscount,
+            PosControllerConstants.PosFeature.CanRemoveDiscount,
+            PosControllerConstants.PosFeature.CanCreateOrder,
+            PosControllerConstants.PosFeature.CanUseCcGifting,
+        };
 
         /// <summary>
         /// Active plugins which is used to prevent connections when failures occur
@@ -34,9 +48,9 @@ namespace Plugins
         /// <summary>
         /// Argument name constants
         /// </summary>
-        private readonly string MANAGERID = "ManagerID";
+        private readonly string MANAGERID = "ManagerId";
         private readonly string VENDORCODE = "VendorCode";
-        private readonly string REVENUECENTERID = "RevenueCenterID";
+        private readonly string REVENUECENTERID = "RevenueCenterId";
         private readonly string SIMPHONYHOST = "SimphonyHost";
         private readonly string SIMPHONYPORT = "SimphonyPort";
         private readonly string VIRTUALCLIENTMAXMESSAGESIZE = "VirtualClientMaxMessageSize";
@@ -949,7 +963,7 @@ namespace Plugins
                                                         int i = 0;
                                                         foreach (OrderItem mItem in item.itemModifiers)
                                                         {
-                                                            if (mItem.Type == OrderItem.TicketItemType.modifier)
+                                                            if (mItem.Type == OrderItem.TicketItemType.ItemModifier)
                                                             {
                                                                 ret.Condiments[i++] = new SimphonyPosApi.SimphonyPosApi_MenuItemDefinition()
                                                                 {
@@ -960,7 +974,7 @@ namespace Plugins
                                                                     ItemDiscount = new SimphonyPosApi.SimphonyPosApi_Discount()
                                                                 };
                                                             }
-                                                            if (mItem.Type == OrderItem.TicketItemType.discount)
+                                                            if (mItem.Type == OrderItem.TicketItemType.DiscountItemType)
                                                             {
                                                                 if (AddItem == false)
                                                                 {
@@ -1534,7 +1548,7 @@ namespace Plugins
 
                                 OrderItem orderItem = new OrderItem
                                 {
-                                    Type = OrderItem.TicketItemType.menuItem,
+                                    Type = OrderItem.TicketItemType.MenuItemType,
                                     ItemId = menuItemIdNode.InnerText,
                                  };
                                 if (seatNode != null)
@@ -1595,7 +1609,7 @@ namespace Plugins
                                     }
                                     else
                                     {
-                                        orderItem.Type = OrderItem.TicketItemType.modifier;
+                                        orderItem.Type = OrderItem.TicketItemType.ItemModifier;
                                         orderItem.ParentItemId = parentItem.ItemId;
                                         // A line with a negative count and a negative total
                                         // reverses an earlier matching modifier. The match needs
@@ -1609,7 +1623,7 @@ namespace Plugins
                                             // request
                                             foreach (OrderItem existItem in parentItem.itemModifiers)
                                             {
-                                                if (existItem.Type == OrderItem.TicketItemType.modifier && string.Equals(existItem.ItemId, orderItem.ItemId) &&
+                                                if (existItem.Type == OrderItem.TicketItemType.ItemModifier && string.Equals(existItem.ItemId, orderItem.ItemId) &&
                                                     existItem.ItemPrice == orderItem.ItemPrice && existItem.Quantity >= -orderItem.Quantity)
                                                 {
                                                     // itemCount is the positive number of units
@@ -1627,10 +1641,12 @@ namespace Plugins
                                                     orderItemTotal -= totalItemPrice;
                                                     orderItemTax -= totalItemTax;
 
+                                                    // Core stores a zero quantity as 1, so a full void is told before the subtraction.
+                                                    bool voidedAll = existItem.Quantity == itemCount;
                                                     existItem.Quantity -= itemCount;
 
 
-                                                    if (existItem.Quantity == 0)
+                                                    if (voidedAll)
                                                     {
                                                         // This removes from the list being enumerated, so
                                                         // the break that follows is required. Continuing the
@@ -1661,7 +1677,7 @@ namespace Plugins
                                         // Manager void; add previous purchase to total so it can be removed
                                         foreach (OrderItem existItem in ret.order_items)
                                         {
-                                            if (existItem.Type == OrderItem.TicketItemType.menuItem && string.Equals(existItem.ItemId, orderItem.ItemId) &&
+                                            if (existItem.Type == OrderItem.TicketItemType.MenuItemType && string.Equals(existItem.ItemId, orderItem.ItemId) &&
                                                 existItem.ItemPrice == orderItem.ItemPrice && existItem.Quantity >= -orderItem.Quantity)
                                             {
                                                 decimal itemCount = -orderItem.Quantity;
@@ -1671,6 +1687,8 @@ namespace Plugins
                                                 orderItemTotal -= totalItemPrice;
                                                 orderItemTax -= totalItemTax;
 
+                                                // Core stores a zero quantity as 1, so a full void is told before the subtraction.
+                                                bool voidedAll = existItem.Quantity == itemCount;
                                                 existItem.Quantity -= itemCount;
 
 
@@ -1678,7 +1696,7 @@ namespace Plugins
                                                 // consumed. A partial reversal keeps searching, so a
                                                 // later duplicate item can absorb a void of the same
                                                 // size a second time.
-                                                if (existItem.Quantity == 0)
+                                                if (voidedAll)
                                                 {
                                                     ret.order_items.Remove(existItem);
                                                     break;
@@ -1705,7 +1723,7 @@ namespace Plugins
                                 XmlNode countNode = detailLine.SelectSingleNode("SalesCount");
                                 orderItem.Quantity = Convert.ToInt32(countNode.InnerText) != 0 ? Convert.ToInt32(countNode.InnerText) : 1;
 
-                                orderItem.Type = OrderItem.TicketItemType.discount;
+                                orderItem.Type = OrderItem.TicketItemType.DiscountItemType;
 
                                 orderItem.ItemId = discountIdNode.InnerText;
 
@@ -1817,7 +1835,7 @@ namespace Plugins
                                     foundVoid = false;
                                     foreach (OrderItem existItem in parentItem.itemModifiers)
                                     {
-                                        if (existItem.Type == OrderItem.TicketItemType.discount && string.Equals(existItem.ItemId, orderItem.ItemId) &&
+                                        if (existItem.Type == OrderItem.TicketItemType.DiscountItemType && string.Equals(existItem.ItemId, orderItem.ItemId) &&
                                             existItem.ItemPrice == -orderItem.ItemPrice)
                                         {
                                             parentItem.itemModifiers.Remove(existItem);
@@ -1835,7 +1853,7 @@ namespace Plugins
                                     foundVoid = false;
                                     foreach (OrderItem existItem in ret.order_items)
                                     {
-                                        if (existItem.Type == OrderItem.TicketItemType.discount && string.Equals(existItem.ItemId, orderItem.ItemId) &&
+                                        if (existItem.Type == OrderItem.TicketItemType.DiscountItemType && string.Equals(existItem.ItemId, orderItem.ItemId) &&
                                             existItem.ItemPrice == -orderItem.ItemPrice)
                                         {
                                             ret.order_items.Remove(existItem);
@@ -1854,7 +1872,7 @@ namespace Plugins
                             {
                                 OrderItem orderItem = new OrderItem
                                 {
-                                    Type = OrderItem.TicketItemType.serviceCharge,
+                                    Type = OrderItem.TicketItemType.ServiceChargeItemType,
                                     Description = "",
                                 };
 
@@ -1996,7 +2014,7 @@ namespace Plugins
                 SimphonyPosApi.SimphonyPosApi_TotalsResponse TotalsResp = new SimphonyPosApi.SimphonyPosApi_TotalsResponse();
                 SimphonyPosApi.SimphonyPosApi_TmedDetailItemEx TenderMedia = GetTenderType("Service");
 
-                if (item.Type == OrderItem.TicketItemType.menuItem)
+                if (item.Type == OrderItem.TicketItemType.MenuItemType)
                 {
                     // A quantity below 1 is rejected for each type, so a zero or negative quantity
                     // cannot be added.
@@ -2008,7 +2026,7 @@ namespace Plugins
                     MenuItems = new SimphonyPosApi.SimphonyPosApi_MenuItem[1];
                     MenuItems[0] = GetMenuItem(item, true);
                 }
-                else if (item.Type == OrderItem.TicketItemType.serviceCharge)
+                else if (item.Type == OrderItem.TicketItemType.ServiceChargeItemType)
                 {
                     if (item?.Quantity < quantity)
                     {
@@ -2017,7 +2035,7 @@ namespace Plugins
 
                     ServiceCharges = GetServiceCharge(ref item, true);
                 }
-                else if (item.Type == OrderItem.TicketItemType.discount)
+                else if (item.Type == OrderItem.TicketItemType.DiscountItemType)
                 {
                     if (item?.Quantity < quantity)
                     {
@@ -2109,7 +2127,7 @@ namespace Plugins
                 SimphonyPosApi.SimphonyPosApi_TotalsResponse TotalsResp = new SimphonyPosApi.SimphonyPosApi_TotalsResponse();
                 SimphonyPosApi.SimphonyPosApi_TmedDetailItemEx TenderMedia = GetTenderType("Service");
 
-                if (item.Type == OrderItem.TicketItemType.menuItem)
+                if (item.Type == OrderItem.TicketItemType.MenuItemType)
                 {
                     if (item?.Quantity < quantity)
                     {
@@ -2119,7 +2137,7 @@ namespace Plugins
                     MenuItems = new SimphonyPosApi.SimphonyPosApi_MenuItem[1];
                     MenuItems[0] = GetMenuItem(item, false);
                 }
-                else if (item.Type == OrderItem.TicketItemType.serviceCharge)
+                else if (item.Type == OrderItem.TicketItemType.ServiceChargeItemType)
                 {
                     if (item?.Quantity < quantity)
                     {
@@ -2128,7 +2146,7 @@ namespace Plugins
 
                     ServiceCharges = GetServiceCharge(ref item, false);
                 }
-                else if (item.Type == OrderItem.TicketItemType.discount)
+                else if (item.Type == OrderItem.TicketItemType.DiscountItemType)
                 {
                     // Discount removal does not check the quantity, unlike the other item types.
                     Discounts = GetDiscount(ref item, false);
@@ -2305,7 +2323,7 @@ namespace Plugins
 
         public bool VerifyItem(string userId, ref OrderItem item)
         {
-            if (item.Type == OrderItem.TicketItemType.menuItem)
+            if (item.Type == OrderItem.TicketItemType.MenuItemType)
             {
                 SimphonyPosApi.SimphonyPosApi_MenuItem resp = this.GetMenuItem(item, true);
                 if (resp == null)
@@ -2322,7 +2340,7 @@ namespace Plugins
 
                 return true;
             }
-            else if (item.Type == OrderItem.TicketItemType.serviceCharge)
+            else if (item.Type == OrderItem.TicketItemType.ServiceChargeItemType)
             {
                 SimphonyPosApi.SimphonyPosApi_SvcCharge resp = this.GetServiceCharge(ref item, true);
 
@@ -2338,7 +2356,7 @@ namespace Plugins
 
                 return true;
             }
-            else if (item.Type == OrderItem.TicketItemType.discount)
+            else if (item.Type == OrderItem.TicketItemType.DiscountItemType)
             {
                 SimphonyPosApi.SimphonyPosApi_Discount resp = this.GetDiscount(ref item, true);
 
@@ -2368,7 +2386,7 @@ namespace Plugins
             if (this.IsRunning() == false)
             {
                 Log.Error("CreateEmptyTicket - failed because employee could not login; plugin may not be connected");
-                ret.x_status = TICKET_STATUS.PosError;
+                ret.x_status = TICKET_STATUS.ERROR;
                 return ret;
             }
 
@@ -2424,7 +2442,7 @@ namespace Plugins
                     // This line assumes OperationalResult is not null. If it is null, this throws
                     // and the catch below reports PosError.
                     Log.Error($"CreateEmptyTicket: Failed to with error {guestCheck.OperationalResult.ErrorCode} ({guestCheck.OperationalResult.ErrorMessage})");
-                    ret.x_status = TICKET_STATUS.PosError;
+                    ret.x_status = TICKET_STATUS.ERROR;
                     return ret;
                 }
 
@@ -2441,7 +2459,7 @@ namespace Plugins
             catch (Exception ex)
             {
                 Log.Error($"Failed to get ticket details: {ex}");
-                ret.x_status = TICKET_STATUS.PosError;
+                ret.x_status = TICKET_STATUS.ERROR;
                 return ret;
             }
         }

@@ -1,5 +1,4 @@
 using System.ServiceModel;
-using PosCore.Model;
 
 namespace Plugins.SimphonyPosApi
 {
