@@ -31,11 +31,21 @@ namespace Plugins
         /// after a successful call and to false when a call throws, and IsRunning reports it.
         /// </summary>
         private static bool apiActive = false;
-        private readonly PosControllerConstants.PosFeature[] SupportedFeatures;
-        private string MANAGERID;
-        private string BRAINIPORHOST;
-        private string BRAINPORT;
-        private string VIRTUALCLIENTMAXMESSAGESIZE;
+        private readonly PosControllerConstants.PosFeature[] SupportedFeatures =
+        {
+            PosControllerConstants.PosFeature.GetLoggedInUserList,
+            PosControllerConstants.PosFeature.UsesCustomerMapping,
+            PosControllerConstants.PosFeature.UsesTicketAssignment,
+            PosControllerConstants.PosFeature.CanVerifyItem,
+            PosControllerConstants.PosFeature.CanAddMenuItem,
+            PosControllerConstants.PosFeature.CanRemoveMenuItem,
+            PosControllerConstants.PosFeature.CanRemoveDiscount,
+            PosControllerConstants.PosFeature.CanCreateOrder
+        };
+        private string MANAGERID = nameof(PluginSettings.ManagerId);
+        private string BRAINIPORHOST = nameof(PluginSettings.BrainIPorHost);
+        private string BRAINPORT = nameof(PluginSettings.BrainPort);
+        private string VIRTUALCLIENTMAXMESSAGESIZE = nameof(PluginSettings.VirtualClientMaxMessageSize);
         private static wsTrialMenuItem MiveZoRewardItem { get; set; } = null;
         /// <summary>
         /// Starts at 0 because it is never initialised here, so the lookup in
@@ -242,7 +252,7 @@ namespace Plugins
             // matches.
             applies_to_tickets = true;
 
-            if (discount.Type != MiveZo.Core.Models.OrderItem.TicketItemType.Discount)
+            if (discount.Type != MiveZo.Core.Models.OrderItem.TicketItemType.DiscountItemType)
             {
                 return bFound;
             }
@@ -451,9 +461,7 @@ namespace Plugins
 
             try
             {
-                // The key fields MANAGERID and the others below are never assigned in this class,
-                // so they may be null, and ContainsKey(null) throws ArgumentNullException. The
-                // catch turns that into false.
+                // The keys are the PluginSettings property names the cloud JSON carries.
                 if (newSettings.ContainsKey(MANAGERID) && !Settings.ManagerId.Equals(Convert.ToInt32(newSettings[MANAGERID])))
                 {
                     return true;
@@ -583,7 +591,7 @@ namespace Plugins
                 {
                     var ticketStatus = check.Status.ToStatus();
 
-                    if ((ticketStatus == CalculatedTicketStatus.Open || ticketStatus == CalculatedTicketStatus.Seated ||
+                    if ((ticketStatus == CalculatedTicketStatus.Created || ticketStatus == CalculatedTicketStatus.Seated ||
                          ticketStatus == CalculatedTicketStatus.Ordered || ticketStatus == CalculatedTicketStatus.Printed || ticketStatus == CalculatedTicketStatus.PartiallyPaid)
                         || ShowAll)
                     {
@@ -643,7 +651,7 @@ namespace Plugins
                     else
                     {
                         Log.Info($"GetOpenTickets. Ticket {check.ID} is filtered by condition, ticket status: {check.Status} ({ticketStatus}), " +
-                                 $"customer: '{(check.Customer != null ? check.Customer.FName.JoinNames(check.Customer.LName) : string.Empty)}'");
+                                 $"customer: '{(check.Customer != null ? Utilities.JoinNames(check.Customer.FName, check.Customer.LName) : string.Empty)}'");
                     }
                 }
                 catch (Exception ex)
@@ -918,7 +926,7 @@ namespace Plugins
 
             foreach (MiveZo.Core.Models.OrderItem item in items)
             {
-                if (item.Type == MiveZo.Core.Models.OrderItem.TicketItemType.Choice)
+                if (item.Type == MiveZo.Core.Models.OrderItem.TicketItemType.ItemModifier)
                 {
                     wsTrialChoiceCategory cat = null;
                     // When a choice id is found in more than one category, the last category that
@@ -961,7 +969,7 @@ namespace Plugins
                     else
                         return false;
                 }
-                else if (item.Type == MiveZo.Core.Models.OrderItem.TicketItemType.Discount)
+                else if (item.Type == MiveZo.Core.Models.OrderItem.TicketItemType.DiscountItemType)
                 {
                     if (AddMatchingDiscountId(UserId, TicketId, Parent, item, ref DiscountList))
                     {
@@ -970,7 +978,7 @@ namespace Plugins
 
                     return false;
                 }
-                else if (item.Type == MiveZo.Core.Models.OrderItem.TicketItemType.Text)
+                else if (item.Type == MiveZo.Core.Models.OrderItem.TicketItemType.CommentItemType)
                 {
                     continue;
                 }
@@ -997,7 +1005,7 @@ namespace Plugins
             int SeatIndex = 1;
             wsTrialMenuItem posItem = new wsTrialMenuItem();
 
-            if (item.Type != MiveZo.Core.Models.OrderItem.TicketItemType.Item)
+            if (item.Type != MiveZo.Core.Models.OrderItem.TicketItemType.MenuItemType)
                 return false;
 
             if (item.ItemId != null)
@@ -1076,7 +1084,7 @@ namespace Plugins
         /// </summary>
         private bool AddMenuItemToTicket(string userId, string ticketId, MiveZo.Core.Models.OrderItem item)
         {
-            if (item.Type != MiveZo.Core.Models.OrderItem.TicketItemType.Item && item.Type != MiveZo.Core.Models.OrderItem.TicketItemType.Text)
+            if (item.Type != MiveZo.Core.Models.OrderItem.TicketItemType.MenuItemType && item.Type != MiveZo.Core.Models.OrderItem.TicketItemType.CommentItemType)
                 return false;
 
             decimal price = item.ItemPrice;
@@ -1272,7 +1280,7 @@ namespace Plugins
 
             // item is dereferenced here before the null-conditional checks below, so a null item
             // throws here.
-            if (item.Type == MiveZo.Core.Models.OrderItem.TicketItemType.Item)
+            if (item.Type == MiveZo.Core.Models.OrderItem.TicketItemType.MenuItemType)
             {
                 if (item?.Quantity < amount)
                     return false;
@@ -1282,14 +1290,14 @@ namespace Plugins
 
                 return AddMenuItemToTicket(userId, ticketId, item);
             }
-            else if (item.Type == MiveZo.Core.Models.OrderItem.TicketItemType.Text)
+            else if (item.Type == MiveZo.Core.Models.OrderItem.TicketItemType.CommentItemType)
             {
                 if (item?.Quantity < amount)
                     return false;
 
                 return AddMenuItemToTicket(userId, ticketId, item);
             }
-            else if (item.Type == MiveZo.Core.Models.OrderItem.TicketItemType.Discount)
+            else if (item.Type == MiveZo.Core.Models.OrderItem.TicketItemType.DiscountItemType)
             {
                 if (item?.Quantity < amount)
                     return false;
@@ -1305,21 +1313,21 @@ namespace Plugins
             int amount = 1;
             string ticketId = ((DalbelioTicketIdentifier)ticket).checkId;
 
-            if (item.Type == MiveZo.Core.Models.OrderItem.TicketItemType.Item)
+            if (item.Type == MiveZo.Core.Models.OrderItem.TicketItemType.MenuItemType)
             {
                 if (item?.Quantity < amount)
                     return false;
 
                 return RemoveMenuItemFromTicket(userId, ticketId, item);
             }
-            else if (item.Type == MiveZo.Core.Models.OrderItem.TicketItemType.Text)
+            else if (item.Type == MiveZo.Core.Models.OrderItem.TicketItemType.CommentItemType)
             {
                 if (item?.Quantity < amount)
                     return false;
 
                 return RemoveMenuItemFromTicket(userId, ticketId, item);
             }
-            else if (item.Type == MiveZo.Core.Models.OrderItem.TicketItemType.Discount)
+            else if (item.Type == MiveZo.Core.Models.OrderItem.TicketItemType.DiscountItemType)
             {
                 if (item?.Quantity < amount)
                     return false;
@@ -1343,7 +1351,7 @@ namespace Plugins
                 {
                     MiveZo.Core.Models.OrderItem modItem = new MiveZo.Core.Models.OrderItem
                     {
-                        Type           = MiveZo.Core.Models.OrderItem.TicketItemType.Choice,
+                        Type           = MiveZo.Core.Models.OrderItem.TicketItemType.ItemModifier,
                         ItemId         = choice.ID.ToString(),
                         ParentItemId   = parentId,
                         Name           = choice.ChoiceName,
@@ -1381,13 +1389,13 @@ namespace Plugins
                 posTicket = dwVC.getTicketContents(Convert.ToInt32(ticketId), true).Tickets.Find(t => t.ID.StartsWith(ticketId));
                 if (posTicket == null)
                 {
-                    returnTicket.x_status = MiveZo.Core.Models.TICKET_STATUS.Invalid;
+                    returnTicket.x_status = MiveZo.Core.Models.TICKET_STATUS.INVALID;
                     return returnTicket;
                 }
             }
             catch
             {
-                returnTicket.x_status = MiveZo.Core.Models.TICKET_STATUS.Invalid;
+                returnTicket.x_status = MiveZo.Core.Models.TICKET_STATUS.INVALID;
                 return returnTicket;
             }
 
@@ -1445,7 +1453,7 @@ namespace Plugins
 
                     MiveZo.Core.Models.OrderItem check = new MiveZo.Core.Models.OrderItem
                     {
-                        Type          = MiveZo.Core.Models.OrderItem.TicketItemType.Item,
+                        Type          = MiveZo.Core.Models.OrderItem.TicketItemType.MenuItemType,
                         ItemId        = ticketIndex,
                         Name          = item.ItemName,
                         Description   = item.MenuDescription,
@@ -1477,7 +1485,7 @@ namespace Plugins
 
                             discountItems = new MiveZo.Core.Models.OrderItem
                             {
-                                Type           = MiveZo.Core.Models.OrderItem.TicketItemType.Discount,
+                                Type           = MiveZo.Core.Models.OrderItem.TicketItemType.DiscountItemType,
                                 ParentItemId   = ticketIndex,
                                 ItemId         = discount.TypeID,
                                 Name           = discount.Name,
@@ -1515,7 +1523,7 @@ namespace Plugins
                 }
                 MiveZo.Core.Models.OrderItem tmpItem = new MiveZo.Core.Models.OrderItem
                 {
-                    Type            = MiveZo.Core.Models.OrderItem.TicketItemType.Discount,
+                    Type            = MiveZo.Core.Models.OrderItem.TicketItemType.DiscountItemType,
                     ParentItemId    = null,
                     ItemId          = discount.TypeID,
                     Name            = discount.Name,
@@ -1673,8 +1681,8 @@ namespace Plugins
         /// </summary>
         public bool VerifyItem(string userId, ref MiveZo.Core.Models.OrderItem item)
         {
-            if (item.Type == MiveZo.Core.Models.OrderItem.TicketItemType.Item
-                  || item.Type == MiveZo.Core.Models.OrderItem.TicketItemType.Text)
+            if (item.Type == MiveZo.Core.Models.OrderItem.TicketItemType.MenuItemType
+                  || item.Type == MiveZo.Core.Models.OrderItem.TicketItemType.CommentItemType)
             {
 
                 wsTrialMenuItem posItem = GetMenuItemID(item);
@@ -1690,7 +1698,7 @@ namespace Plugins
 
                 return true;
             }
-            else if (item.Type == MiveZo.Core.Models.OrderItem.TicketItemType.Discount)
+            else if (item.Type == MiveZo.Core.Models.OrderItem.TicketItemType.DiscountItemType)
             {
                 return GetDiscountID(ref item, out bool applies_to_items, out bool applies_to_tickets);
             }
@@ -1734,7 +1742,7 @@ namespace Plugins
 
                 if (posTicket == null)
                 {
-                    EmptyTicket.x_status = MiveZo.Core.Models.TICKET_STATUS.Invalid;
+                    EmptyTicket.x_status = MiveZo.Core.Models.TICKET_STATUS.INVALID;
                     return EmptyTicket;
                 }
 

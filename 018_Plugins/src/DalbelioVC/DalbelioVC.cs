@@ -1,6 +1,4 @@
 using MiveZo.Core;
-using MiveZo.Core.PrintData;
-using MiveZo.MVVM;
 using System;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;

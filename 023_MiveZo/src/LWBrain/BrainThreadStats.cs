@@ -1,4 +1,5 @@
 using System.Diagnostics;
+using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Collections.Generic;
@@ -21,7 +22,8 @@ namespace MiveZo.LWBrain
         {
             hashSet = new HashSet<int>();
 
-            foreach (ProcessThread currentProcess in Process.GetCurrentProcess().Threads)
+            // Mono lists the threads as null entries, which OfType leaves out.
+            foreach (ProcessThread currentProcess in Process.GetCurrentProcess().Threads.OfType<ProcessThread>())
             {
                 hashSet.Add(currentProcess.Id);
             }
@@ -37,7 +39,7 @@ namespace MiveZo.LWBrain
             }
             string line = new string('=', 30);
             Log.Debug(line + "THREAD LIST" + line);
-            foreach (ProcessThread currentProcess in Process.GetCurrentProcess().Threads)
+            foreach (ProcessThread currentProcess in Process.GetCurrentProcess().Threads.OfType<ProcessThread>())
             {
                 Log.Debug(string.Format("ID = {0}, State = {1}, Priority = {2}", currentProcess.Id, currentProcess.ThreadState, currentProcess.CurrentPriority));
             }
