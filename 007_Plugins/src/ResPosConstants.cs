@@ -1,5 +1,3 @@
-using com.elmetor_fws;
-
 namespace Plugins
 {
     /// <summary>

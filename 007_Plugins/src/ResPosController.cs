@@ -25,6 +25,23 @@ namespace Plugins
         private static ResPosApiWebService respos;
         private bool disposed = false;
 
+        static ResPosController()
+        {
+            Log = LogManager.GetCurrentClassLogger();
+            SupportedFeatures = new[]
+            {
+                PosControllerConstants.PosFeature.GetLoggedInUserList,
+                PosControllerConstants.PosFeature.UsesTicketAssignment,
+                PosControllerConstants.PosFeature.REMOVE_PATRON_TICKET_ASSIGNMENT,
+                PosControllerConstants.PosFeature.CanVerifyItem,
+                PosControllerConstants.PosFeature.CanAddMenuItem,
+                PosControllerConstants.PosFeature.CanAddServiceCharge,
+                PosControllerConstants.PosFeature.CanCreateOrder,
+                PosControllerConstants.PosFeature.EcPortalSignalRProxy
+            };
+            dbLock = new Mutex();
+        }
+
         [DllImport("MdsSysUtilsProxy.DLL", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl)]
         public static extern bool sqlInitConnection([MarshalAs(UnmanagedType.LPStr)]
                                 String szDbName,
@@ -92,7 +109,6 @@ namespace Plugins
 
         public bool HasPosFeature(PosControllerConstants.PosFeature Feature)
         {
-            // SupportedFeatures is static and is not assigned in this class.
             return SupportedFeatures.Contains(Feature);
         }
 
@@ -223,7 +239,7 @@ namespace Plugins
                     {
                         var ticket = new OpenTicket();
                         ticket.PosTicket = new ResPosTicketIdentifier(check.CheckNum.ToString());
-                        ticket.PosTicket.createdTime = DateTime.SpecifyKind(Utilities.Truncate(check.CheckOpenTime), DateTimeKind.Local);
+                        ticket.PosTicket.createdTime = DateTime.SpecifyKind(Utilities.Truncate(check.CheckOpenTime, TimeSpan.TicksPerSecond), DateTimeKind.Local);
                         ticket.UserId = check.CheckEmployeeObjectNum.ToString();
                         ticket.UserName = GetServerName(check.CheckEmployeeObjectNum);
                         // This runs GetCheckSeq and a second GetOpenChecks call for every check,
@@ -277,7 +293,7 @@ namespace Plugins
 
                     List<ResPosAPI_MenuItemDefinition> condiments; // create a list of linked menu item modifiers
 
-                    if (item.Type == OrderItem.TicketItemType.Item)
+                    if (item.Type == OrderItem.TicketItemType.MenuItemType)
                     {
                         if (item?.Quantity < orderIncrement)
                             return false;
@@ -296,7 +312,7 @@ namespace Plugins
                             // The index is reset for each modifier so the lookup is by that
                             // modifier's id or name, not by the previous match's seq.
                             index = 0;
-                            if (itemDetail.Type == OrderItem.TicketItemType.Modifier)
+                            if (itemDetail.Type == OrderItem.TicketItemType.ItemModifier)
                             {
                                 ResPosAPI_MenuItemDefinition menuItem = new ResPosAPI_MenuItemDefinition();
                                 menuItem = GetMenuItem(itemDetail, ref index, true);
@@ -336,7 +352,7 @@ namespace Plugins
                                     }
                                 }
                             }
-                            else if (itemDetail.Type == OrderItem.TicketItemType.Discount)
+                            else if (itemDetail.Type == OrderItem.TicketItemType.DiscountItemType)
                             {
                                 var discountItem = itemDetail;
                                 if (GetDiscountItem(ref discountItem, ref index, true))
@@ -363,7 +379,7 @@ namespace Plugins
                         }
                         menuItems[0].Condiments = condiments.ToArray(); // assign list of condiments to condiments array
                     }
-                    else if (item.Type == OrderItem.TicketItemType.Charge)
+                    else if (item.Type == OrderItem.TicketItemType.ServiceChargeItemType)
                     {
                         if (item?.Quantity < orderIncrement)
                             return false;
@@ -377,7 +393,7 @@ namespace Plugins
                         serviceCharge.SvcChgAmountOrPercent = item.ItemPrice.ToString("N2");
                         serviceCharge.SvcChgReference = "";
                     }
-                    else if (item.Type == OrderItem.TicketItemType.Discount)
+                    else if (item.Type == OrderItem.TicketItemType.DiscountItemType)
                     {
                         // A discount with a parent item id falls through this block and is posted
                         // with an empty discount.
@@ -469,7 +485,7 @@ namespace Plugins
 
                     List<ResPosAPI_MenuItemDefinition> condiments; // create a list of linked menu item modifiers
 
-                    if (item.Type == OrderItem.TicketItemType.Item)
+                    if (item.Type == OrderItem.TicketItemType.MenuItemType)
                     {
                         if (item?.Quantity < orderIncrement)
                             return false;
@@ -488,7 +504,7 @@ namespace Plugins
                         foreach (OrderItem itemDetail in item.itemModifiers)
                         {
                             index = 0;
-                            if (itemDetail.Type == OrderItem.TicketItemType.Modifier)
+                            if (itemDetail.Type == OrderItem.TicketItemType.ItemModifier)
                             {
                                 ResPosAPI_MenuItemDefinition menuItem = new ResPosAPI_MenuItemDefinition();
                                 menuItem = GetMenuItem(itemDetail, ref index, false);
@@ -525,7 +541,7 @@ namespace Plugins
                                     }
                                 }
                             }
-                            else if (itemDetail.Type == OrderItem.TicketItemType.Discount)
+                            else if (itemDetail.Type == OrderItem.TicketItemType.DiscountItemType)
                             {
                                 var discountItem = itemDetail;
                                 if (GetDiscountItem(ref discountItem, ref index, false))
@@ -545,7 +561,7 @@ namespace Plugins
                         }
                         menuItems[0].Condiments = condiments.ToArray(); // assign list of condiments to condiments array
                     }
-                    else if (item.Type == OrderItem.TicketItemType.Charge)
+                    else if (item.Type == OrderItem.TicketItemType.ServiceChargeItemType)
                     {
                         if (item?.Quantity < orderIncrement)
                             return false;
@@ -559,7 +575,7 @@ namespace Plugins
                         serviceCharge.SvcChgAmountOrPercent = item.ItemPrice.ToString("N2");
                         serviceCharge.SvcChgReference = "";
                     }
-                    else if (item.Type == OrderItem.TicketItemType.Discount)
+                    else if (item.Type == OrderItem.TicketItemType.DiscountItemType)
                     {
                         if (item.ParentItemId == null) // this is an order level discount
                         {
@@ -615,7 +631,7 @@ namespace Plugins
 
         public bool VerifyItem(string userId, ref OrderItem item)
         {
-            if (item.Type == OrderItem.TicketItemType.Item)
+            if (item.Type == OrderItem.TicketItemType.MenuItemType)
             {
                 int index = 0;
                 ResPosAPI_MenuItemDefinition menuItem = GetMenuItem(item, ref index, true);
@@ -629,7 +645,7 @@ namespace Plugins
 
                 return true;
             }
-            else if (item.Type == OrderItem.TicketItemType.Charge)
+            else if (item.Type == OrderItem.TicketItemType.ServiceChargeItemType)
             {
                 int index = 0;
                 if (!GetServiceChargeItem(ref item, ref index, true))
@@ -637,7 +653,7 @@ namespace Plugins
 
                 return true;
             }
-            else if (item.Type == OrderItem.TicketItemType.Discount)
+            else if (item.Type == OrderItem.TicketItemType.DiscountItemType)
             {
                 int index = 0;
                 if (!GetDiscountItem(ref item, ref index, true))
@@ -1664,7 +1680,7 @@ namespace Plugins
                     if (payments != null)
                     {
                         payments.CheckTotalDue = check.CheckTotalDue;
-                        payments.CheckOpenTime = Utilities.Truncate(check.CheckOpenTime).ToUniversalTime();
+                        payments.CheckOpenTime = Utilities.Truncate(check.CheckOpenTime, TimeSpan.TicksPerSecond).ToUniversalTime();
                         // Open times before 2000 are treated as unset and replaced with the
                         // current local time, while other values are converted to UTC.
                         if (payments.CheckOpenTime < DateTime.Parse("1/1/2000"))
@@ -1695,7 +1711,7 @@ namespace Plugins
                     if (payments != null)
                     {
                         payments.CheckTotalDue = checkSeats.CheckTotalDue;
-                        payments.CheckOpenTime = Utilities.Truncate(checkSeats.CheckOpenTime).ToUniversalTime();
+                        payments.CheckOpenTime = Utilities.Truncate(checkSeats.CheckOpenTime, TimeSpan.TicksPerSecond).ToUniversalTime();
                         if (payments.CheckOpenTime < DateTime.Parse("1/1/2000"))
                         {
                             payments.CheckOpenTime = DateTime.Now;
@@ -1921,7 +1937,8 @@ namespace Plugins
                     "PM.obj_num",
                     "PMD.dtl_id",
                     "PD.dtl_id",
-                    "PA.obj_num"
+                    "PA.obj_num",
+                    "DS.obj_num"
                 };
 
                 List<ExpandoObject> RecordSet;
@@ -1988,9 +2005,7 @@ namespace Plugins
                     details.customer_name = guest;
                 }
                 ticketId.tableName = dbStringField(RecordSet[0], "TBL.name");
-                // This field name is not in the selected list, so dbStringField returns "" here
-                // and the seat name defaults to "1".
-                int seat = dbIntField(RecordSet[0], "dtl.seat");
+                int seat = dbIntField(RecordSet[0], "D.seat");
                 ticketId.seatName = seat != 0 ? seat.ToString() : "1";
 
                 details.server_id = dbStringField(RecordSet[0], "E.emp_seq");
@@ -2088,7 +2103,7 @@ namespace Plugins
                     if (dtl_type == "M") // menu item
                     {
                         OrderItem item = new OrderItem();
-                        item.Type = OrderItem.TicketItemType.Item;
+                        item.Type = OrderItem.TicketItemType.MenuItemType;
                         item.Name = dbStringField(record, "D.dtl_name").TrimEnd(new char[] { });
                         item.ItemId = dbStringField(record, "M.obj_num");
                         item.index = dbIntField(record, "D.dtl_id");
@@ -2097,7 +2112,7 @@ namespace Plugins
                         var parent_id = dbStringField(record, "PM.obj_num");
                         if (!String.IsNullOrEmpty(parent_id))
                         {
-                            item.Type = OrderItem.TicketItemType.Modifier;
+                            item.Type = OrderItem.TicketItemType.ItemModifier;
                             item.ParentItemId = parent_id;
                             item.ParentIndex = dbIntField(record, "PMD.dtl_id");
                         }
@@ -2145,7 +2160,7 @@ namespace Plugins
                         bool void_flag = dbBoolField(record, "D.ob_dtl05_void_flag"); // decimal negated flag
 
                         OrderItem item = new OrderItem();
-                        item.Type = OrderItem.TicketItemType.Item;
+                        item.Type = OrderItem.TicketItemType.MenuItemType;
                         item.Name = dbStringField(record, "D.dtl_name").TrimEnd(new char[] { });
                         item.Quantity = dbDecimalField(record, "D.chk_cnt");
                         item.ItemId = dbStringField(record, "DS.obj_num");
@@ -2169,15 +2184,15 @@ namespace Plugins
                         {
                             if (item.Name.Equals(GlobalSettings.RewardTenderTypeName))
                             {
-                                item.Type = OrderItem.TicketItemType.Discount;
+                                item.Type = OrderItem.TicketItemType.DiscountItemType;
                             }
                             else {
-                                item.Type = OrderItem.TicketItemType.Discount;
+                                item.Type = OrderItem.TicketItemType.DiscountItemType;
                             }
                         }
                         else if (GetServiceChargeItem(ref item, ref dtl_id, true))
                         {
-                            item.Type = OrderItem.TicketItemType.Charge;
+                            item.Type = OrderItem.TicketItemType.ServiceChargeItemType;
                             // chk_ttl will always be zero for graduities/service charges/extra charges, so set the item price to the added charge
                             if (!item.Name.Equals(GlobalSettings.ServiceChargeName))
                                 SurchargeAlreadyExists = true; // one exists, don't add the POS automatic surcharge
@@ -2247,10 +2262,10 @@ namespace Plugins
                         }
                         if (null != parent)
                         {
-                            if (item.Type == OrderItem.TicketItemType.Item)
-                                item.Type = OrderItem.TicketItemType.Modifier;
+                            if (item.Type == OrderItem.TicketItemType.MenuItemType)
+                                item.Type = OrderItem.TicketItemType.ItemModifier;
 
-                            if (item.Type == OrderItem.TicketItemType.Discount)
+                            if (item.Type == OrderItem.TicketItemType.DiscountItemType)
                             {
                                 if (item.ItemPrice == 0 && item.ItemPercent != 0) // this is a percentage based discount
                                 {
@@ -2281,7 +2296,7 @@ namespace Plugins
                 {
                     index = 0;
                     OrderItem charge = new OrderItem();
-                    charge.Type = OrderItem.TicketItemType.Charge;
+                    charge.Type = OrderItem.TicketItemType.ServiceChargeItemType;
                     charge.Name = GlobalSettings.PosServiceFeeName;
                     charge.Quantity = 1;
                     charge.ItemId = null;
@@ -2314,7 +2329,7 @@ namespace Plugins
         {
             OrderItem tip = new OrderItem()
             {
-                Type = OrderItem.TicketItemType.Charge,
+                Type = OrderItem.TicketItemType.ServiceChargeItemType,
                 Name = Settings.ChargeTipName,
                 Description = "",
                 Quantity = 1,
