@@ -1,6 +1,3 @@
-using InSys;
-using InSys.PluginFramework;
-using InTouch;
 using Newtonsoft.Json;
 using NLog;
 using System;

@@ -25,15 +25,16 @@ namespace Plugins
     {
         private static readonly Logger Log = LogManager.GetCurrentClassLogger();
         /// <summary>
-        /// CodeBase is a URI. GetDirectoryName turns it into "file:\..." and the prefix is stripped
-        /// to leave a plain folder path with a trailing backslash.
+        /// CodeBase is a URI. On Windows GetDirectoryName turns it into "file:\..." and the prefix is stripped
+        /// to leave a plain folder path with a trailing backslash. Elsewhere the URI's local path is used.
         /// </summary>
-        private static readonly string PluginRootFolder = string.Format("{0}\\", Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase)).Replace(@"file:\", "");
+        private static readonly string PluginRootFolder = Environment.OSVersion.Platform != PlatformID.Win32NT ? Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath) + "/" :
+            string.Format("{0}\\", Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase)).Replace(@"file:\", "");
         private static readonly string ConfigPath = @"Config\Squirrel";
         private static readonly string PhotoPath = @"Config\Squirrel\PhotoCache";
         private static readonly string ConfigName = "SquirrelConfig.json";
 
-        private static PosControllerConstants.PosFeature[] SupportedFeatures = { PosControllerConstants.PosFeature.Customer };
+        private static PosControllerConstants.PosFeature[] SupportedFeatures = { PosControllerConstants.PosFeature.UsesCustomerMapping, PosControllerConstants.PosFeature.EcPortalFullProxy };
 
         public string Name
         {
@@ -81,6 +82,26 @@ namespace Plugins
         private static readonly int SQL_READ_RETRY_TIMEOUT;
         private static readonly int SQUIRREL_API_TIMEOUT;
         private static readonly int SQUIRREL_API_WAIT_TIME;
+
+        static SquirrelController()
+        {
+            // The keys are the PluginSettings names, as they stand in the plugin settings JSON.
+            DEVICE = nameof(PluginSettings.device);
+            IPADDRESS = nameof(PluginSettings.ipAddress);
+            POS_PORT = nameof(PluginSettings.posListenPort);
+            BRAIN_PORT = nameof(PluginSettings.brainPort);
+            DATABASE_NAME = nameof(PluginSettings.DatabaseName);
+            DATABASE_HOST = nameof(PluginSettings.DatabaseHost);
+            DATABASEUSER = nameof(PluginSettings.DatabaseUser);
+            DATABASEPWD = nameof(PluginSettings.DatabasePwd);
+            USERID = nameof(PluginSettings.userId);
+            PROXYIP = nameof(PluginSettings.ProxyIP);
+            PROXYPORT = nameof(PluginSettings.ProxyPort);
+            SQL_READ_RETRIES = 3;
+            SQL_READ_RETRY_TIMEOUT = 500;
+            SQUIRREL_API_TIMEOUT = 5000;
+            SQUIRREL_API_WAIT_TIME = 50;
+        }
 
         enum SquirrelMenuType
         {
@@ -136,7 +157,7 @@ namespace Plugins
             Settings = PluginSettings.LoadSettings(null);
 
             Utilities.SetPhotoPath(Path.Combine(PluginRootFolder, PhotoPath));
-            // The connection string is built once, here, from the settings loaded at construction.
+            // The connection string is built here from the default settings, and again in InitSettings.
             CONNECTION_STRING = "Database=" + Settings.DatabaseName + ";Data Source=" + Settings.DatabaseHost + ";User Id=" + Settings.DatabaseUser + ";Password=" + Settings.DatabasePwd;
 
             // The listener receives gateway replies on brainPort. Requests go out on posListenPort
@@ -216,6 +237,10 @@ namespace Plugins
             // Settings are reloaded from the global settings. The constructor had loaded them with
             // null.
             Settings = PluginSettings.LoadSettings(globalSettings.PluginSettings);
+            // The connection string and the reply listener are rebuilt from the loaded settings.
+            CONNECTION_STRING = "Database=" + Settings.DatabaseName + ";Data Source=" + Settings.DatabaseHost + ";User Id=" + Settings.DatabaseUser + ";Password=" + Settings.DatabasePwd;
+            listener?.Dispose();
+            this.listener = new AsyncSquirrelApiResponseListener(Settings.ipAddress, Settings.brainPort);
             Log.Debug("Plugin Settings Loaded: ");
             Log.Debug(MaskSecrets(Settings, Newtonsoft.Json.Formatting.None));
             return true;
@@ -233,7 +258,7 @@ namespace Plugins
                 return "null";
             }
             JToken token = JToken.FromObject(value);
-            foreach (JProperty property in token.DescendantsAndSelf().OfType<JProperty>().ToList())
+            foreach (JProperty property in ((JContainer)token).DescendantsAndSelf().OfType<JProperty>().ToList())
             {
                 if (property.Name.IndexOf("pwd", StringComparison.OrdinalIgnoreCase) >= 0 || property.Name.IndexOf("password", StringComparison.OrdinalIgnoreCase) >= 0)
                 {
@@ -467,7 +492,7 @@ namespace Plugins
             {
                 OrderItem item = new OrderItem();
                 item.Name = discount.Attribute("name") != null ? Convert.ToString(discount.Attribute("name").Value).Trim() : "";
-                item.Type = OrderItem.TicketItemType.TicketDiscount;
+                item.Type = OrderItem.TicketItemType.DiscountItemType;
                 item.ItemPrice = discount.Attribute("amount") != null ? Convert.ToDecimal(discount.Attribute("amount").Value) : 0;
                 // The gateway reports promotion amounts as positive. They are negated so a 2.00
                 // promo appears as a -2.00 line.
@@ -475,7 +500,7 @@ namespace Plugins
                 // Each discount is wrapped as a modifier under an unnamed menu item with no price,
                 // so it sits in order_items like any other line.
                 OrderItem parentDiscount = new OrderItem();
-                parentDiscount.Type = OrderItem.TicketItemType.MenuItem;
+                parentDiscount.Type = OrderItem.TicketItemType.MenuItemType;
                 parentDiscount.itemModifiers.Add(item);
                 ticketDetails.order_items.Add(parentDiscount);
             }
@@ -528,7 +553,7 @@ namespace Plugins
                         {
                             decimal amount = Convert.ToDecimal(payment.Attribute("amount").Value);
                             int paymentId = Convert.ToInt32(payment.Attribute("id").Value);
-                            using (SqlCommand cmd = new SqlCommand("SELECT a.Name from K_Payment where a.PaymentID=@PaymentID and a.Status=0", con))
+                            using (SqlCommand cmd = new SqlCommand("SELECT a.Name from K_Payment a where a.PaymentID=@PaymentID and a.Status=0", con))
                             {
                                 cmd.Parameters.AddWithValue("PaymentID", paymentId);
                                 using (SqlDataReader reader = cmd.ExecuteReader())
@@ -598,7 +623,7 @@ namespace Plugins
                                         {
                                             success = true;
                                             OrderItem item = new OrderItem();
-                                            item.Type = OrderItem.TicketItemType.MenuItem;
+                                            item.Type = OrderItem.TicketItemType.MenuItemType;
                                             item.TotalTax = 0;
                                             item.ItemId = Convert.ToString(reader.GetValue(0)).Trim();
                                             item.Name = Convert.ToString(reader.GetValue(1)).Trim();
@@ -623,13 +648,13 @@ namespace Plugins
                                                 case SquirrelMenuType.Item:
                                                 case SquirrelMenuType.Combo:
                                                 case SquirrelMenuType.Item_Plus_Modifier:
-                                                    item.Type = OrderItem.TicketItemType.MenuItem;
+                                                    item.Type = OrderItem.TicketItemType.MenuItemType;
                                                     parentItemID = item.ItemId;
                                                     parentItem = item;
                                                     parentItemIndex = item.index;
                                                     break;
                                                 default:
-                                                    item.Type = OrderItem.TicketItemType.MenuItemModifier;
+                                                    item.Type = OrderItem.TicketItemType.ItemModifier;
                                                     item.ParentItemId = parentItemID;
                                                     item.ParentIndex = parentItemIndex;
                                                     parentItem.itemModifiers.Add(item);
@@ -652,7 +677,7 @@ namespace Plugins
             // Reached when retries run out, or when the last seat or payment read found no rows.
             if (!success)
             {
-                ticketDetails.x_status = MiveZo.Core.Models.TICKET_STATUS.SYNC_ERROR;
+                ticketDetails.x_status = MiveZo.Core.Models.TICKET_STATUS.ERROR;
             }
             return ticketDetails;
         }
@@ -666,7 +691,7 @@ namespace Plugins
                 Log.Warn("Ticket Details is null");
                 return false;
             }
-            if (item.Type == OrderItem.TicketItemType.MenuItem || item.Type == OrderItem.TicketItemType.Discount)
+            if (item.Type == OrderItem.TicketItemType.MenuItemType || item.Type == OrderItem.TicketItemType.DiscountItemType)
             {
                 // Quantities below 1 are refused. A fractional quantity above 1 is passed on.
                 if (item.Quantity < 1)
@@ -750,7 +775,7 @@ namespace Plugins
         // Check price for this one
         public bool VerifyItem(string userId, ref OrderItem item)
         {
-            if (item.Type == OrderItem.TicketItemType.MenuItem || item.Type == OrderItem.TicketItemType.Discount)
+            if (item.Type == OrderItem.TicketItemType.MenuItemType || item.Type == OrderItem.TicketItemType.DiscountItemType)
             {
                 decimal price = 0;
                 string itemId = null;
@@ -994,6 +1019,10 @@ namespace Plugins
                 }
                 try
                 {
+                    // Cleared before the request goes out, so the loop below waits for this call's
+                    // reply. A reply still held from an earlier call would otherwise end the wait at
+                    // once, or be returned when the send fails.
+                    apiResponse = null;
                     // This connection only sends. It is closed before waiting, because the answer
                     // never comes back on it.
                     using (TcpClient client = new TcpClient(Settings.ipAddress, Settings.posListenPort))
@@ -1009,9 +1038,6 @@ namespace Plugins
                     // Deadline in Unix milliseconds. For example, with a timeout of 5000 the loop
                     // polls until now + 5000 ms, sleeping SQUIRREL_API_WAIT_TIME between checks.
                     long totaltime = DateTimeOffset.Now.ToUnixTimeMilliseconds() + SQUIRREL_API_TIMEOUT;
-                    // Cleared so the loop below waits for a reply that arrives after this point. A
-                    // reply still held from an earlier call would otherwise end the wait at once.
-                    apiResponse = null;
                     while (apiResponse == null && totaltime > DateTimeOffset.Now.ToUnixTimeMilliseconds())
                     {
                         Thread.Sleep(SQUIRREL_API_WAIT_TIME);

@@ -16,8 +16,8 @@ namespace VenueRegistration
                 string venueName = session["VENUE_NAME"];
                 string venueZip = session["VENUE_ZIP"];
                 string venuePhone = session["VENUE_PHONE"];
-                string cloudUrl = Utilities.GetCloudURL((CoreConstants.INSTALL_TYPE)(Convert.ToInt32(session["INSTALL_TYPE"])), CoreConstants.URL_TYPE.PosApiUrl);
-                string cloudToken = Utilities.GetCloudURL((CoreConstants.INSTALL_TYPE)(Convert.ToInt32(session["INSTALL_TYPE"])), CoreConstants.URL_TYPE.AuthServerUrl);
+                string cloudUrl = Utilities.GetCloudURL((CoreConstants.INSTALL_TYPE)(Convert.ToInt32(session["INSTALL_TYPE"])), CoreConstants.URL_TYPE.API_URL_TYPE);
+                string cloudToken = Utilities.GetCloudURL((CoreConstants.INSTALL_TYPE)(Convert.ToInt32(session["INSTALL_TYPE"])), CoreConstants.URL_TYPE.AUTH_URL_TYPE);
                 string venueUserName = session["VENUE_USERNAME"];
                 string venueUserPassword = session["VENUE_USER_PASSWORD"];
                 string venueUserConfirmPassword = session["VENUE_USER_CONFIRM_PASSWORD"];

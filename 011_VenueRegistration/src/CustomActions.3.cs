@@ -30,8 +30,8 @@ namespace VenueRegistration
                 // any other request state takes the upgrade path below.
                 var isFreshInstall = brainFeature.RequestState == InstallState.Local;
                 session["Logger"] = "Brain component installation: " + brainFeature.RequestState.ToString();
-                string brainIntegratorURL = MiveZo.Core.Utilities.GetCloudURL((CoreConstants.INSTALL_TYPE)Convert.ToInt32(session["INSTALL_TYPE"]), CoreConstants.URL_TYPE.BRAIN_PID_ENDPOINT);
-                string posIntegratorUrl = MiveZo.Core.Utilities.GetCloudURL((CoreConstants.INSTALL_TYPE)Convert.ToInt32(session["INSTALL_TYPE"]), CoreConstants.URL_TYPE.POS_INTEGRATOR);
+                string brainIntegratorURL = MiveZo.Core.Utilities.GetCloudURL((CoreConstants.INSTALL_TYPE)Convert.ToInt32(session["INSTALL_TYPE"]), CoreConstants.URL_TYPE.API_URL_TYPE);
+                string posIntegratorUrl = MiveZo.Core.Utilities.GetCloudURL((CoreConstants.INSTALL_TYPE)Convert.ToInt32(session["INSTALL_TYPE"]), CoreConstants.URL_TYPE.AUTH_URL_TYPE);
                 string venueUsername = session["VENUE_USERNAME"];
                 string venuePassword = session["VENUE_USER_PASSWORD"];
                 session["Logger"]="before checking";

@@ -1,9 +1,5 @@
 namespace VenueRegistration
 {
-	using MiveZo.Core.Account;
-	using MiveZo.Core.Cryptography;
-	using MiveZo.Core.Json;
-	using MiveZo.Core.Wam;
 	using Microsoft.Deployment.WindowsInstaller;
 	using System;
     using System.Net;

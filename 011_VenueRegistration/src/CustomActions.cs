@@ -1,12 +1,9 @@
-using MiveZo.Constants;
-using MiveZo.Logger;
-using MiveZo.Services;
 using Microsoft.Deployment.WindowsInstaller;
 using Newtonsoft.Json;
 
 namespace VenueRegistration
 {
-    public class CustomActions
+    public partial class CustomActions
     {
         private const string VENUE_REFRESH_TOKEN = "refresh_token";
         private const string VENUE_ACCESS_TOKEN = "access_token";
