@@ -145,12 +145,11 @@ namespace MiveZo.LWBrainProxy
 
             try
             {
+                // Signal the main thread to continue, also when the listener was closed for a restart.
+                allDone.Set();
+
                 if (!restartServer)
                 {
-                    allDone.Set();
-
-                    // Signal the main thread to continue.  
-
                     // Get the socket that handles the client request.  
                     Socket client = listener.EndAccept(ar);
 
@@ -267,12 +266,13 @@ namespace MiveZo.LWBrainProxy
                                         Log.Debug($"Socket isn't connected - remove it from list, UUID: {response.guid}!");
                                         ep.Address = null;
                                     }
+                                    socket.Shutdown(SocketShutdown.Both);
                                 }
                                 catch (Exception e)
                                 {
                                     Log.Debug(e, $"Something wents wrong, UUID: {response.guid}!");
+                                    ep.Address = null;
                                 }
-                                socket.Shutdown(SocketShutdown.Both);
                                 socket.Close();
                             }
                             endPoints.RemoveAll(p => p.Address == null);

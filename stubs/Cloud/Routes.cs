@@ -48,6 +48,12 @@ public static class Routes
             return Json(store.IssueTokens(v));
         });
 
+        app.MapPost("/auth/logout", (HttpRequest req) =>
+        {
+            if (!store.RevokeAccessToken(Program.Bearer(req))) return Results.Unauthorized();
+            return Json(new JsonObject { ["logged_out"] = true });
+        });
+
         // ---- venue ----
         app.MapGet("/venues/status", (HttpRequest req) =>
         {
@@ -97,12 +103,53 @@ public static class Routes
             return Json(error.DeepClone());
         });
 
+        app.MapPatch("/venues/{id}", async (HttpRequest req, string id) =>
+        {
+            var v = Authorized(req, store);
+            if (v == null) return Results.Unauthorized();
+            if (v.Id != id) return Error(403, $"token is for venue {v.Id}");
+            var body = await ReadObject(req);
+            if (body == null) return Error(400, "invalid JSON");
+            return Json(store.UpdateVenue(v, body));
+        });
+
+        // A server call cleared at the venue: the cloud tells the venue's brains (CLEAR_SERVER_CALL event).
+        app.MapPost("/venues/{id}/clear_server_call", async (HttpRequest req, string id, IHubContext<EventHub> hub) =>
+        {
+            var v = Authorized(req, store);
+            if (v == null) return Results.Unauthorized();
+            if (v.Id != id) return Error(403, $"token is for venue {v.Id}");
+            var body = await ReadObject(req);
+            if (body == null) return Error(400, "invalid JSON");
+            // No patron_id at the top: the brain handles a server call as a venue event, not a patron one.
+            var e = new JsonObject { ["type"] = "CLEAR_SERVER_CALL", ["venue_id"] = v.Id, ["arguments"] = body };
+            await hub.Clients.All.SendAsync("event", e.ToJsonString(Plain));
+            return Json(new JsonObject { ["type"] = "CLEAR_SERVER_CALL", ["sent_to"] = store.Connections });
+        });
+
         // ---- patrons, quick-pays, orders ----
         app.MapGet("/patrons", (HttpRequest req) =>
         {
             var v = Authorized(req, store);
             if (v == null) return Results.Unauthorized();
             return Json(new JsonObject { ["venue_id"] = v.Id, ["patrons"] = store.OpenPatrons(v) });
+        });
+
+        app.MapGet("/patrons/{patronId}/quickpay/{quickpayId}", (HttpRequest req, string patronId, string quickpayId) =>
+        {
+            var v = Authorized(req, store);
+            if (v == null) return Results.Unauthorized();
+            var patron = store.FindAnyPatron(v, patronId, quickpayId);
+            if (patron == null) return Error(404, $"no quick-pay {quickpayId} of patron {patronId}");
+            lock (store) return Json(patron.DeepClone());
+        });
+
+        app.MapGet("/transactions", (HttpRequest req) =>
+        {
+            var v = Authorized(req, store);
+            if (v == null) return Results.Unauthorized();
+            DateTime? Bound(string name) => DateTime.TryParse(req.Query[name].ToString(), null, System.Globalization.DateTimeStyles.AdjustToUniversal, out var d) ? d : null;
+            return Json(new JsonObject { ["venue_id"] = v.Id, ["transactions"] = store.Transactions(v, Bound("from_date"), Bound("to_date")) });
         });
 
         app.MapPatch("/patrons/{patronId}/quickpay/{quickpayId}", async (HttpRequest req, string patronId, string quickpayId) =>
@@ -155,6 +202,20 @@ public static class Routes
                 v.OrdersError = body["error"]?.DeepClone();
             }
             return Json(new JsonObject { ["venue_id"] = v.Id, ["tickets"] = tickets.Count, ["error"] = body["error"]?.DeepClone() });
+        });
+
+        app.MapGet("/orders", (HttpRequest req) =>
+        {
+            var v = Authorized(req, store);
+            if (v == null) return Results.Unauthorized();
+            lock (store) return Json(new JsonObject { ["venue_id"] = v.Id, ["tickets"] = v.OpenTickets.DeepClone(), ["error"] = v.OrdersError?.DeepClone() });
+        });
+
+        app.MapGet("/employees", (HttpRequest req) =>
+        {
+            var v = Authorized(req, store);
+            if (v == null) return Results.Unauthorized();
+            lock (store) return Json(new JsonObject { ["venue_id"] = v.Id, ["employees"] = v.Employees.DeepClone() });
         });
 
         app.MapPost("/employees", async (HttpRequest req) =>

@@ -91,6 +91,11 @@ public class Store
         };
     }
 
+    public bool RevokeAccessToken(string token)
+    {
+        lock (this) return token != null && accessTokens.Remove(token);
+    }
+
     public Venue VenueByAccessToken(string token)
     {
         if (string.IsNullOrEmpty(token)) return null;
@@ -233,6 +238,7 @@ public class Store
             }
             if (status != null && FinalStatuses.Contains(status))
             {
+                q["closed_at"] = DateTime.UtcNow.ToString("o");
                 v.Patrons.Remove(q["id"].ToString());
                 v.ClosedPatrons.Add(patron);
             }
@@ -258,6 +264,42 @@ public class Store
                 if (body[from] != null) q[to] = body[from].DeepClone();
             if (q["status"]?.ToString() == "CHECKED_IN") q["status"] = "ACTIVE";
             return (JsonObject)patron.DeepClone();
+        }
+    }
+
+    // A patron by id and quick-pay id, open or closed.
+    public JsonObject FindAnyPatron(Venue v, string patronId, string quickpayId)
+    {
+        lock (this)
+            return v.Patrons.Values.Concat(v.ClosedPatrons).FirstOrDefault(p => p["id"]?.ToString() == patronId && Quickpay(p)["id"]?.ToString() == quickpayId);
+    }
+
+    // The closed quick-pays (transactions) whose closing time lies in [from, to]; a blank bound is open.
+    public JsonArray Transactions(Venue v, DateTime? from, DateTime? to)
+    {
+        lock (this)
+            return new JsonArray(v.ClosedPatrons
+                .Where(p => DateTime.TryParse(Quickpay(p)["closed_at"]?.ToString(), null, System.Globalization.DateTimeStyles.AdjustToUniversal, out var at)
+                            && (from == null || at >= from) && (to == null || at <= to))
+                .Select(p => (JsonNode)p.DeepClone()).ToArray());
+    }
+
+    // PATCH venues/{id}: venue_ec_charge and the venue_settings keys sent (venue_settings stays JSON text or an object, as it was).
+    public JsonObject UpdateVenue(Venue v, JsonObject body)
+    {
+        lock (this)
+        {
+            if (body["venue_ec_charge"] != null) v.Data["venue_ec_charge"] = body["venue_ec_charge"].DeepClone();
+            if (body["venue_settings"] is JsonObject changes)
+            {
+                var current = v.Data["venue_settings"];
+                var text = current is JsonValue val && val.TryGetValue<string>(out var t) ? t : null;
+                var settings = (text != null ? JsonNode.Parse(text) : current) as JsonObject ?? new JsonObject();
+                foreach (var kv in changes)
+                    if (kv.Value != null) settings[kv.Key] = kv.Value.DeepClone();
+                v.Data["venue_settings"] = text != null ? JsonValue.Create(settings.ToJsonString()) : settings.DeepClone();
+            }
+            return (JsonObject)v.Data.DeepClone();
         }
     }
 

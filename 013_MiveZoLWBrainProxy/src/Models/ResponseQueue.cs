@@ -74,7 +74,7 @@ namespace MiveZo.LWBrainProxy.Models
                         else
                         {
                             Log.Debug("ProcessQueuedItems: count of skipped items > 0");
-                            rQ.Concat(skippedItems);
+                            foreach (var skipped in skippedItems) rQ.Enqueue(skipped);
                             skippedItems.Clear();
                         }
                     }

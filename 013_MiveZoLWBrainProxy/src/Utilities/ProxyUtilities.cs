@@ -101,7 +101,7 @@ namespace MiveZo.LWBrainProxy.Utilities
                 var path = MiveZo.Core.Utilities.GetPhotoPath();
 
                 string myStaffPhoto = fullImagePath.Last();
-                string localPhotoPath = $@"{path}\{myStaffPhoto}";
+                string localPhotoPath = Path.Combine(path, myStaffPhoto);
 
                 // Leaves the object untouched if the file name would resolve outside the photo
                 // folder, for example through "..".
@@ -115,7 +115,7 @@ namespace MiveZo.LWBrainProxy.Utilities
                     Directory.CreateDirectory(path);
                 }
 
-                if (!Directory.Exists((localPhotoPath)))
+                if (!File.Exists(localPhotoPath))
                 {
                     using (WebClient client = new WebClient())
                     {

@@ -16,7 +16,13 @@ namespace Plugins
         private static readonly Logger Log = LogManager.GetCurrentClassLogger();
         private static bool apiActive = false;
         private static int MiveZoRewardItemID {get;set;} = 0;
-        public PosControllerConstants.PosFeature[] SupportedFeatures;
+        public PosControllerConstants.PosFeature[] SupportedFeatures =
+        {
+            PosControllerConstants.PosFeature.UsesTicketAssignment,
+            PosControllerConstants.PosFeature.CanVerifyItem,
+            PosControllerConstants.PosFeature.CanAddMenuItem,
+            PosControllerConstants.PosFeature.CanAddServiceCharge,
+        };
 
         #region Variables
         public string Name { get { return PluginConstants.PluginName; } }
@@ -237,7 +243,7 @@ namespace Plugins
                                 if (string.IsNullOrEmpty(item.ItemId)) { item.ItemId = i.ItemNumber; }
                                 // Every match is typed as a service charge, whatever the caller
                                 // passed in.
-                                item.Type = OrderItem.TicketItemType.ITEM_SERVICECHARGE;
+                                item.Type = OrderItem.TicketItemType.ServiceChargeItemType;
                                 return true;
                             }
                         }
@@ -256,7 +262,7 @@ namespace Plugins
         {
             if (GetMenuItem(ref item, false))
             {
-                item.Type = OrderItem.TicketItemType.ITEM_SERVICECHARGE;
+                item.Type = OrderItem.TicketItemType.ServiceChargeItemType;
                 return true;
             }
             return false;
@@ -310,7 +316,7 @@ namespace Plugins
                     }
                     if (UpdatedItems.Count == 0)
                     {
-                        if (GetMenuItem(ref item, item.Type == OrderItem.TicketItemType.ITEM_MODIFIER))
+                        if (GetMenuItem(ref item, item.Type == OrderItem.TicketItemType.ItemModifier))
                         {
                             // The new line number is one past the current line count, so with 4
                             // lines the new one is line 5.
@@ -544,15 +550,15 @@ namespace Plugins
 
         public bool VerifyItem(string userId, ref OrderItem item)
         {
-            if (item.Type == OrderItem.TicketItemType.ITEM_MENU)
+            if (item.Type == OrderItem.TicketItemType.MenuItemType)
             {
                 return GetMenuItem(ref item, false);
             }
-            if (item.Type == OrderItem.TicketItemType.ITEM_SERVICECHARGE)
+            if (item.Type == OrderItem.TicketItemType.ServiceChargeItemType)
             {
                 return GetServiceCharge(ref item);
             }
-            if (item.Type == OrderItem.TicketItemType.ITEM_DISCOUNT)
+            if (item.Type == OrderItem.TicketItemType.DiscountItemType)
             {
                 return GetDiscount(ref item);
             }
@@ -603,7 +609,7 @@ namespace Plugins
             {
                 // Create Level 1 Group Item
                 var group = new OrderItem();
-                group.Type = OrderItem.TicketItemType.ITEM_MODIFIER;
+                group.Type = OrderItem.TicketItemType.ItemModifier;
                 group.ParentItemId = Parent.ItemId;
                 group.ParentIndex = Parent.index;
                 group.index = Convert.ToInt32(i.ItemNumber);
@@ -626,7 +632,7 @@ namespace Plugins
             {
                 // Create Level 1 Group Item
                 var group = new OrderItem();
-                group.Type = OrderItem.TicketItemType.ITEM_MODIFIER;
+                group.Type = OrderItem.TicketItemType.ItemModifier;
                 group.ParentItemId = Parent.ItemId;
                 group.ParentIndex = Parent.index;
                 group.index = Convert.ToInt32(i.ItemNumber);
@@ -638,7 +644,7 @@ namespace Plugins
                 foreach (var b in i.ModifierItems)
                 {
                     var subitem = new OrderItem();
-                    subitem.Type = OrderItem.TicketItemType.ITEM_MODIFIER;
+                    subitem.Type = OrderItem.TicketItemType.ItemModifier;
                     subitem.ParentItemId = group.ItemId;
                     subitem.ParentIndex = group.index;
                     subitem.index = Convert.ToInt32(b.ItemNumber);
@@ -674,7 +680,7 @@ namespace Plugins
                     Log.Error($"GetTicketDetails: Ticket {ticket.GetDisplayCheckID()} is currently locked by Station: {invoice.LockedByStation}");
                     // A locked invoice is reported as in-process rather than read, so the caller
                     // gets a placeholder with no items instead of a half-edited ticket.
-                    return new TicketDetails { ticket = trueTicket, venue_id = GlobalSettings.VenueId, x_status=TICKET_STATUS.TSTATUS_INPROCESS}; ;
+                    return new TicketDetails { ticket = trueTicket, venue_id = GlobalSettings.VenueId, x_status=TICKET_STATUS.NOT_READY}; ;
                 }
                 Int32 PartySize = invoice.PartySize;
 
@@ -682,7 +688,7 @@ namespace Plugins
                 // more than one guest. With a party of 0 or 1 it gets the in-process placeholder.
                 if ((trueTicket.seatIndex > -1) && (PartySize <= 1))
                 {
-                    return new TicketDetails { ticket = trueTicket, venue_id = GlobalSettings.VenueId, x_status = TICKET_STATUS.TSTATUS_INPROCESS };
+                    return new TicketDetails { ticket = trueTicket, venue_id = GlobalSettings.VenueId, x_status = TICKET_STATUS.NOT_READY };
                 } 
 
                 trueTicket.createdTime = dbGetTicketCreationDate(trueTicket.invoiceNum.ToString());
@@ -705,17 +711,16 @@ namespace Plugins
                 if (((PartySize > 1) && (trueTicket.seatIndex == 0))) { details.splitted = true; }
                 // Seats 0..seatIndex are read in turn, and seat n matches LineItem.Guest "n+1".
                 // With seatIndex 2 the guests "1", "2" and "3" are read, so the list holds every
-                // seat up to and including the requested one. With seatIndex -1 the loop never
-                // runs, and the details carry the header totals but no items, discount or
-                // payments.
-                for (index = 0; index <= trueTicket.seatIndex; index++)
+                // seat up to and including the requested one. With seatIndex -1 (the whole
+                // invoice) one pass reads the lines of every guest.
+                for (index = 0; index <= Math.Max(trueTicket.seatIndex, 0); index++)
                 {
                     // i counts every line item on the invoice, not only those of the current
                     // guest. An item's index is therefore its position in invoice.LineItems.
                     i = 0;
                     foreach (var item in invoice.LineItems)
                     {
-                        if(item.Guest == Convert.ToString(index+1))
+                        if(trueTicket.seatIndex == -1 || item.Guest == Convert.ToString(index+1))
                         {
                             var newItem = new OrderItem
                             {
@@ -745,7 +750,7 @@ namespace Plugins
                                 newItem.ParentItemId = ModifierParentItemId;
                                 newItem.ParentIndex = 0;
                             }
-                            newItem.Type = OrderItem.TicketItemType.ITEM_MENU;
+                            newItem.Type = OrderItem.TicketItemType.MenuItemType;
                             details.order_items.Add(newItem);
                             // extract modifiers and append to item
                             belmeTix.DesktopPOS.API.Client.InventoryAPI InventoryApi = new belmeTix.DesktopPOS.API.Client.InventoryAPI();
@@ -754,7 +759,7 @@ namespace Plugins
                             {
                                 // Create Level 1 Group Item
                                 var group = new OrderItem();
-                                group.Type = OrderItem.TicketItemType.ITEM_MODIFIER;
+                                group.Type = OrderItem.TicketItemType.ItemModifier;
                                 group.ParentItemId = newItem.ItemId;
                                 group.ParentIndex = newItem.index;
                                 group.index = Convert.ToInt32(m.ItemNumber);
@@ -799,11 +804,11 @@ namespace Plugins
                             var Parent = StartList.FindParent(item.ParentItemId);
                             if (Parent != null)
                             {
-                                if (item.Type == OrderItem.TicketItemType.ITEM_MENU)
+                                if (item.Type == OrderItem.TicketItemType.MenuItemType)
                                 {
                                     // A menu line that hangs under another line is retyped as a
                                     // modifier once it is nested.
-                                    item.Type = OrderItem.TicketItemType.ITEM_MODIFIER;
+                                    item.Type = OrderItem.TicketItemType.ItemModifier;
                                 }
                                 Parent.itemModifiers.Add(item);
                                 continue;
@@ -837,7 +842,7 @@ namespace Plugins
                     if (Discount != decimal.Zero)
                     {
                         OrderItem orderItem = new OrderItem();
-                        orderItem.Type = OrderItem.TicketItemType.ITEM_DISCOUNT;
+                        orderItem.Type = OrderItem.TicketItemType.DiscountItemType;
                         orderItem.ItemId = "0";
                         orderItem.Name = "Discount";
                         orderItem.Description = "Discount";
@@ -869,7 +874,7 @@ namespace Plugins
             {
                 Log.Warn($"GetTicketDetails: An error occurred reading the ticket {ticket} details (POS Offline?): {e}");
             }
-            return new TicketDetails { ticket = trueTicket, venue_id = GlobalSettings.VenueId, x_status = TICKET_STATUS.TSTATUS_INPROCESS }; ;
+            return new TicketDetails { ticket = trueTicket, venue_id = GlobalSettings.VenueId, x_status = TICKET_STATUS.NOT_READY }; ;
         }
         public void InactivateApiAccess()
         {
@@ -1123,13 +1128,13 @@ namespace Plugins
         }
         /// <summary>
         /// Writes into the same Line1 field that dbGetTicketAssignment reads. A null name is stored
-        /// as "", and "" is also used to clear an assignment. The ticket is keyed by
-        /// ticket.ToString().
+        /// as "", and "" is also used to clear an assignment. The ticket is keyed by its invoice
+        /// number, as the reads are.
         /// </summary>
         public bool dbSetTicketAssignment(IPosTicket ticket, string name)
         {
             return dbQueryUpdate("UPDATE Invoice_Totals_Notes SET Line1=@Name WHERE Invoice_Number = @TicketId",
-                new[] { new SqlParameter("@Name", name ?? ""), new SqlParameter("@TicketId", ticket.ToString()) });
+                new[] { new SqlParameter("@Name", name ?? ""), new SqlParameter("@TicketId", ((RPETicketIdentifier)ticket).invoiceNum.ToString()) });
         }
 
         public decimal dbGetPaidTotal(string TicketId)

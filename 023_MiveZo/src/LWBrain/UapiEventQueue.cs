@@ -729,13 +729,14 @@ namespace MiveZo.LWBrain
                                     {
                                         ((Plugins.IPosProxyController)Plugins.PluginManagerClass.Plugin).SaveVenueSettings(updateSettings);
                                     }
-                                    string proxyAddress = ProxyManager.GetInstance().GetProxyServer().GetAddress();
-                                    int proxyPort = ProxyManager.GetInstance().GetProxyServer().GetPort();
+                                    // No server yet when the venue has just switched to a proxy plugin: it is started below.
+                                    string proxyAddress = ProxyManager.GetInstance().GetProxyServer()?.GetAddress();
+                                    int proxyPort = ProxyManager.GetInstance().GetProxyServer()?.GetPort() ?? 0;
                                     string pluginProxyIP = ((Plugins.IPosProxyController)Plugins.PluginManagerClass.Plugin).GetProxyIP();
                                     int pluginProxyPort = ((Plugins.IPosProxyController)Plugins.PluginManagerClass.Plugin).GetProxyPort();
                                     // The proxy is restarted only when the running address or port
                                     // differs from the plugin's settings.
-                                    if (!proxyAddress.Equals(pluginProxyIP) || proxyPort != pluginProxyPort)
+                                    if (!string.Equals(proxyAddress, pluginProxyIP) || proxyPort != pluginProxyPort)
                                     {
                                         Log.Debug("Restarting proxy...");
                                         ProxyManager.GetInstance().DisposeAndRestart(pluginProxyIP, pluginProxyPort);
