@@ -33,6 +33,7 @@ namespace MiveZo.WebPortal
        // Named Pipes
        static bool _firstApplicationInstance;
        static Mutex _mutexApplication;
+       static FileStream _instanceLock;
        static NamedPipeServerStream _namedPipeServerStream;
        private static readonly object _namedPipeServerThreadLock = new object();
 
@@ -249,7 +250,7 @@ namespace MiveZo.WebPortal
                           // For 2024-03-05 14:07:09 the suffix is "-2024-03-05-140709", giving
                           // "mivezo-webportal-cef-2024-03-05-140709.log".
                           string pattern = "-" + DateTime.Now.ToString("yyyy-MM-dd-HH:mm:ss").Replace(":", string.Empty);
-                          string tempLogPath = Path.Combine(CefLog.Remove(CefLog.LastIndexOf("\\")), LogName.Remove(LogName.LastIndexOf('.')) + pattern + ".log");
+                          string tempLogPath = Path.Combine(CefLog.Remove(CefLog.LastIndexOf(Path.DirectorySeparatorChar)), LogName.Remove(LogName.LastIndexOf('.')) + pattern + ".log");
                           //Create a path with the temp name changed to .zip
                           string zipPath = tempLogPath.Remove(tempLogPath.LastIndexOf('.')) + ".zip";
                           
@@ -360,6 +361,12 @@ namespace MiveZo.WebPortal
                // sees _firstApplicationInstance as true. The mutex is kept in a static field for
                // the process lifetime, so it is not collected while the app runs.
                _mutexApplication = new Mutex(true, WEBPORTAL_MUTEX, out _firstApplicationInstance);
+               // Mono's named mutex is per process: elsewhere a lock on a file of that name stands in for it.
+               if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+               {
+                   _instanceLock = new FileStream(Path.Combine(Path.GetTempPath(), WEBPORTAL_MUTEX), FileMode.OpenOrCreate);
+                   try { _instanceLock.Lock(0, 1); } catch (IOException) { _firstApplicationInstance = false; }
+               }
             }
 
             return _firstApplicationInstance;
@@ -442,25 +449,29 @@ namespace MiveZo.WebPortal
             try
             {
                 // NETWORK SERVICE gets an explicit deny; the current user and the token owner get
-                // explicit allows.
-                var securityIdentifier = new SecurityIdentifier(WellKnownSidType.NetworkServiceSid, null);
-                var currentUserSID = WindowsIdentity.GetCurrent().User;
-
-                var pipeSecurity = new PipeSecurity();
-                var accessRule = new PipeAccessRule(securityIdentifier, PipeAccessRights.ReadWrite, AccessControlType.Deny);
-                pipeSecurity.AddAccessRule(accessRule);
-
-                if (currentUserSID != null)
+                // explicit allows. Pipe ACLs exist only on Windows.
+                PipeSecurity pipeSecurity = null;
+                if (Environment.OSVersion.Platform == PlatformID.Win32NT)
                 {
-                    accessRule = new PipeAccessRule(currentUserSID, PipeAccessRights.ReadWrite, AccessControlType.Allow);
-                    pipeSecurity.AddAccessRule(accessRule);
-                }
+                    var securityIdentifier = new SecurityIdentifier(WellKnownSidType.NetworkServiceSid, null);
+                    var currentUserSID = WindowsIdentity.GetCurrent().User;
 
-                var usersSID = WindowsIdentity.GetCurrent().Owner;
-                if (usersSID != null)
-                {
-                    accessRule = new PipeAccessRule(usersSID, PipeAccessRights.FullControl, AccessControlType.Allow);
+                    pipeSecurity = new PipeSecurity();
+                    var accessRule = new PipeAccessRule(securityIdentifier, PipeAccessRights.ReadWrite, AccessControlType.Deny);
                     pipeSecurity.AddAccessRule(accessRule);
+
+                    if (currentUserSID != null)
+                    {
+                        accessRule = new PipeAccessRule(currentUserSID, PipeAccessRights.ReadWrite, AccessControlType.Allow);
+                        pipeSecurity.AddAccessRule(accessRule);
+                    }
+
+                    var usersSID = WindowsIdentity.GetCurrent().Owner;
+                    if (usersSID != null)
+                    {
+                        accessRule = new PipeAccessRule(usersSID, PipeAccessRights.FullControl, AccessControlType.Allow);
+                        pipeSecurity.AddAccessRule(accessRule);
+                    }
                 }
 
                 // maxNumberOfServerInstances is 1, so only one connection is served at a time; the
