@@ -103,7 +103,7 @@ namespace MiveZo.Buttons
                                     if (Host.GetButtonParent().Handle == IntPtr.Zero)
                                     {
                                         Host.SetButtonParent(hwndChildAfter3);
-                                        Host.EnableButton(state: true);
+                                        Host.EnableButton(bEnable: true);
                                     }
                                     // The search stops at the first TWallPaper nested in a TPanel,
                                     // whether or not the parent was set on this call.

@@ -87,7 +87,7 @@ namespace MiveZo.ButtonLauncher
 		[STAThread]
 		private static void Main(string[] args)
 		{
-			Log = Logging.InitLogging(Logging.APP_MODULE.HIDDEN);
+			Log = Logging.InitLogging(Logging.APP_MODULE.LAUNCHER);
 
 			// Only allow one instance of the program
 
@@ -265,7 +265,7 @@ namespace MiveZo.ButtonLauncher
 
 			// Allow full control to the current owner
 
-			SecurityIdentifier windowsOwnerSid = WindowsIdentity.GetCurrent().Owner;
+			SecurityIdentifier windowsOwnerSid = Environment.OSVersion.Platform == PlatformID.Win32NT ? WindowsIdentity.GetCurrent().Owner : null;
 			// Owner can be null for some tokens; then the pipe gets only the Deny and Everyone
 			// rules.
 			if (windowsOwnerSid != null)
@@ -285,7 +285,7 @@ namespace MiveZo.ButtonLauncher
 				PipeOptions.Asynchronous,
 				0,
 				0,
-				pipeSecurity);
+				Environment.OSVersion.Platform == PlatformID.Win32NT ? pipeSecurity : null);
 
 			// Wait for a connection
 

@@ -101,13 +101,13 @@ public class ServiceNotification
 		pipeSecurity.AddAccessRule(rule);
 		rule = new PipeAccessRule(sid2, PipeAccessRights.ReadWrite, AccessControlType.Allow);
 		pipeSecurity.AddAccessRule(rule);
-		SecurityIdentifier owner = WindowsIdentity.GetCurrent().Owner;
+		SecurityIdentifier owner = Environment.OSVersion.Platform == PlatformID.Win32NT ? WindowsIdentity.GetCurrent().Owner : null;
 		if (owner != null)
 		{
 			rule = new PipeAccessRule(owner, PipeAccessRights.FullControl, AccessControlType.Allow);
 			pipeSecurity.AddAccessRule(rule);
 		}
-		NamedPipeServerStream result = new NamedPipeServerStream(InterfaceConstants.NOTIFY_PIPENAME, PipeDirection.In, 1, PipeTransmissionMode.Byte, PipeOptions.Asynchronous, 0, 0, pipeSecurity);
+		NamedPipeServerStream result = new NamedPipeServerStream(InterfaceConstants.NOTIFY_PIPENAME, PipeDirection.In, 1, PipeTransmissionMode.Byte, PipeOptions.Asynchronous, 0, 0, Environment.OSVersion.Platform == PlatformID.Win32NT ? pipeSecurity : null);
 		result.BeginWaitForConnection(ServiceNotficationConnectionCallback, result);
 		Log.Debug("Waiting for process notification event");
 		return result;
@@ -121,7 +121,6 @@ public class ServiceNotification
 	public static void ServiceNotificationClose()
 	{
 		Log.Debug("Process arrival event notification handler terminated");
-		_serviceNotificationPipe.EndWaitForConnection(_serviceResult);
 		_serviceNotificationPipe.Dispose();
 	}
 

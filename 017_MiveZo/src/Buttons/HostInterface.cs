@@ -37,15 +37,19 @@ public class HostInterface : IButtonHost
 	public void Close()
 	{
 		ProcessButtonNotify(2u, IntPtr.Zero);
-		if (ButtonForm != null && !ButtonForm.IsDisposed)
+		// Queued after the termination notice above, so that it still reaches PosButton.
+		Utilities.UIThread(Program._frmHidden, delegate
 		{
-			ButtonForm.CloseButton();
-		}
-		if (PosButton != null)
-		{
-			Log.Debug("Closed MiveZo launch button " + PosButton.Name);
-			PosButton = null;
-		}
+			if (ButtonForm != null && !ButtonForm.IsDisposed)
+			{
+				ButtonForm.CloseButton();
+			}
+			if (PosButton != null)
+			{
+				Log.Debug("Closed MiveZo launch button " + PosButton.Name);
+				PosButton = null;
+			}
+		});
 	}
 
 	public bool ButtonVisible
@@ -303,7 +307,7 @@ public class HostInterface : IButtonHost
 		Log.Debug("Starting MiveZo WebPortal");
 		Utilities.UIThread(Program._frmHidden, delegate
 		{
-			Utilities.StartWebPortal(ignoreDisableFlag: true);
+			Utilities.StartWebPortal(bNormal: true);
 		});
 	}
 }

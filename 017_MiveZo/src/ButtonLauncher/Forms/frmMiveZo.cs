@@ -22,6 +22,7 @@ namespace MiveZo.ButtonLauncher.Forms
 		public void CloseButton()
 		{
 			OkToClose = true;
+			Close();
 		}
 
 		#region Constructor
