@@ -1,0 +1,95 @@
+// Stand-in for the vendor's Elmetor.CashManagement types: gateway messages and codes as plain data (members as PosCore reads and writes them).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using EGatewayDB.Services;
+using Elmetor.EGateway;
+using Elmetor.EGateway.Constants;
+using Elmetor.EGatewayHandlerCommon;
+using Elmetor.Interop;
+using Elmetor.LES.EGateway;
+using Elmetor.LES.Extensibility;
+using Elmetor.LES.KDS;
+using Elmetor.LES.MWS.Utils;
+using Elmetor.Payment;
+using Elmetor.Printing;
+using Elmetor.TableManagement;
+using Elmetor.TotalsPosting;
+using SimManagedBridge;
+
+namespace Elmetor.CashManagement
+{
+    public partial class CGwICMNoSaleDetail : SerializeableBase
+    {
+        public string mActivityInfo;
+        public int mCashClassId;
+        public int mCmReceptacleId;
+        public long mHierStrucId;
+        public int mReasonId;
+        public string mReasonName;
+        public CGwDruid mReceptacleGuid;
+        public byte mReceptacleType;
+        public int mTransactionType;
+    }
+
+    public partial class CGwICMTransactionDetail : SerializeableBase
+    {
+        public CGwDruid mReceptacleGuid;
+        public int mTransactionType;
+        public string mAccountName;
+        public string mActivityInfo;
+        public decimal mAmount;
+        public int mCashClassId;
+        public int mCmReceptacleId;
+        public long mHierStrucId;
+        public int mPosTransactionID;
+        public int mReasonId;
+        public string mReasonName;
+        public int mReceptacleSessionNumber;
+        public byte mReceptacleType;
+        public string mVendorName;
+    }
+
+    public partial class CGwNoSale : SerializeableBase
+    {
+
+    }
+
+    public partial class CGwReceptacleDetail : SerializeableBase
+    {
+        public int mSessionID;
+        public int mFailedCount;
+        public int mReceptacleID;
+        public object mReference;
+        public int mSourceReceptacleID;
+    }
+
+    public partial class CGwTillData : SerializeableBase
+    {
+
+    }
+
+    public partial class CGwTillSession : SerializeableBase
+    {
+        public short DrawerNum;
+        public int TillSessionId;
+    }
+
+    public static partial class CashManagementPosting
+    {
+    }
+
+    public enum CheckList
+    {
+        SortDirectionOptions = 1,
+    }
+
+    public enum JournalEventTypes
+    {
+        JNL_NOMINAL = 1,
+    }
+
+    public static partial class PostSaleTotals
+    {
+    }
+}

@@ -1,0 +1,82 @@
+// Stand-in for the vendor's Elmetor.Payment types: gateway messages and codes as plain data (members as PosCore reads and writes them).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using EGatewayDB.Services;
+using Elmetor.CashManagement;
+using Elmetor.EGateway;
+using Elmetor.EGateway.Constants;
+using Elmetor.EGatewayHandlerCommon;
+using Elmetor.Interop;
+using Elmetor.LES.EGateway;
+using Elmetor.LES.Extensibility;
+using Elmetor.LES.KDS;
+using Elmetor.LES.MWS.Utils;
+using Elmetor.Printing;
+using Elmetor.TableManagement;
+using Elmetor.TotalsPosting;
+using SimManagedBridge;
+
+namespace Elmetor.Payment
+{
+    public interface ILoadableCreditCardDevice
+    {
+    }
+
+    public interface ILoadableCreditCardDriver
+    {
+    }
+
+    public interface ILoadableCreditCardOPIDriver
+    {
+    }
+
+    public interface ILoadablePmsDriver
+    {
+    }
+
+    public partial class PayableBase
+    {
+        public bool EncryptData;
+        public string ResultData;
+        public List<object> DataLabels;
+        public object PaymentModule;
+        public int Version;
+        public object ReprocessRequired;
+    }
+
+    public partial class PayableTenderedBase
+    {
+        public decimal TenderedAmount;
+        public decimal TotalDue;
+    }
+
+    public partial class PaymentVoucherData
+    {
+        public object ExternalVoucherSecondCopy;
+        public decimal AuthAmount;
+        public string AuthCode;
+        public string MaskedCardNumber;
+        public int TenderMediaId;
+        public string TenderMediaName;
+        public int Version;
+    }
+
+    public partial class PrinterData
+    {
+        public string Device;
+        public int PrinterID;
+        public int UnicodeFontId;
+        public object SpecialActivity;
+        public string Data;
+        public bool IsUnicodePrinter;
+        public string Configuration;
+        public object DataLength;
+        public string Description;
+        public object LineFeedsPerFormFeed;
+        public string PrinterModel;
+        public object PrinterWidth;
+        public int TimeoutMs;
+        public List<object> TrailingLinefeeds;
+    }
+}
