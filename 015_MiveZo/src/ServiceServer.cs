@@ -51,8 +51,9 @@ namespace MiveZo
         //Process Monitoring
         private static readonly object          MonitorEventLock = new object();
         private static List<string>             MonitorList = new List<string>();
-        public static ManagementEventWatcher    AppStart = new ManagementEventWatcher(@"SELECT * FROM Win32_ProcessStartTrace");
-        public static ManagementEventWatcher    AppStop = new ManagementEventWatcher(@"SELECT * FROM Win32_ProcessStopTrace");
+        // WMI exists only on Windows (elsewhere even the constructor throws, and so does the finalizer).
+        public static ManagementEventWatcher    AppStart = Environment.OSVersion.Platform == PlatformID.Win32NT ? new ManagementEventWatcher(@"SELECT * FROM Win32_ProcessStartTrace") : null;
+        public static ManagementEventWatcher    AppStop = Environment.OSVersion.Platform == PlatformID.Win32NT ? new ManagementEventWatcher(@"SELECT * FROM Win32_ProcessStopTrace") : null;
 
         private static string   SettingsFile
         {
@@ -198,7 +199,7 @@ namespace MiveZo
 
             UpdateInfo Package = await CheckUpdateManifestAsync();
 
-            if (Package.Status == UPDATE_STATUS.UPDATE_AVAILABLE)
+            if (Package.Status == UPDATE_STATUS.NO_ERROR)
             {
                 Package.Status = await Downloader.DownloadFileAsync(
                     new Uri(Package.UpdateURL),
@@ -207,12 +208,12 @@ namespace MiveZo
                     null, null,
                     ServiceCTS.Token);
 
-                result = (Package.Status == UPDATE_STATUS.SUCCESS);
+                result = (Package.Status == UPDATE_STATUS.NO_ERROR);
 
                 if (result)
                     result = await InstallUpdatePackageAsync(Package.LocalFilename, false);
             }
-            else if (Package.Status == UPDATE_STATUS.UP_TO_DATE)
+            else if (Package.Status == UPDATE_STATUS.LATEST_VERSION)
             {
                 result = true;
             }
@@ -233,7 +234,7 @@ namespace MiveZo
             Manifest UpdateManifest = new Manifest { };
 
             Boolean result = false;
-            Package.Status = UPDATE_STATUS.ALREADY_UPDATING;
+            Package.Status = UPDATE_STATUS.ERROR_BUSY;
 
             if (UpdateInProgress)
             {
@@ -253,7 +254,7 @@ namespace MiveZo
                 return Package;
             }
 
-            Package.Status = UPDATE_STATUS.NOT_AVAILABLE;
+            Package.Status = UPDATE_STATUS.NO_UPDATE;
 
             try
             {
@@ -268,7 +269,7 @@ namespace MiveZo
                 if (!result)
                 {
                     Log.Error("*** Error: The Local Manifest was missing or invalid ***");
-                    Package.Status = UPDATE_STATUS.ERROR;
+                    Package.Status = UPDATE_STATUS.ERROR_FAILED;
                     return Package;
                 }
 
@@ -276,7 +277,7 @@ namespace MiveZo
                 if (!result)
                 {
                     Log.Error("*** Error: Could not load Local Manifest file ***");
-                    Package.Status = UPDATE_STATUS.ERROR;
+                    Package.Status = UPDATE_STATUS.ERROR_FAILED;
                     return Package;
                 }
 
@@ -287,13 +288,13 @@ namespace MiveZo
 
                 Package.Status = await Downloader.DownloadFileAsync(remoteUri, RemoteFile, currentSettings, null, null, ServiceCTS.Token);
 
-                if (!result)
+                if (Package.Status != UPDATE_STATUS.NO_ERROR)
                 {
                     Log.Debug("Error fetching manifest: " + remoteUri.AbsoluteUri);
                     UpdateManifest = null;
 
                     Log.Error("*** Error: Unable to retrieve update manifest ***");
-                    Package.Status = UPDATE_STATUS.ERROR;
+                    Package.Status = UPDATE_STATUS.ERROR_FAILED;
                     return Package;
                 }
 
@@ -301,7 +302,7 @@ namespace MiveZo
                 if (!result)
                 {
                     Log.Error("*** Error: The Remote Manifest was invalid ***");
-                    Package.Status = UPDATE_STATUS.ERROR;
+                    Package.Status = UPDATE_STATUS.ERROR_FAILED;
                     return Package;
                 }
 
@@ -311,7 +312,7 @@ namespace MiveZo
                     File.Delete(RemoteFile);
 
                     Log.Error("*** Error: Failed to read update manifest ***");
-                    Package.Status = UPDATE_STATUS.ERROR;
+                    Package.Status = UPDATE_STATUS.ERROR_FAILED;
                     return Package;
                 }
 
@@ -321,7 +322,7 @@ namespace MiveZo
                 if (!LocalManifest.PackageName.Equals(UpdateManifest.PackageName))
                 {
                     Log.Error("*** Error: Invalid update manifest ***");
-                    Package.Status = UPDATE_STATUS.ERROR;
+                    Package.Status = UPDATE_STATUS.ERROR_FAILED;
                     return Package;
                 }
 
@@ -330,7 +331,7 @@ namespace MiveZo
                 {
                     Log.Debug("*** Manifest is not updated format, missing update bundle ***");
                     Log.Info("*** Current image is the latest. ***");
-                    Package.Status = UPDATE_STATUS.NOT_AVAILABLE;
+                    Package.Status = UPDATE_STATUS.NO_UPDATE;
                     return Package;
                 }
                 
@@ -344,7 +345,7 @@ namespace MiveZo
                 {
                     Log.Debug(String.Format("Application version ({0}) matches remote version.", LocalManifest.Version));
                     Log.Info("*** Current image is the latest. ***");
-                    Package.Status = UPDATE_STATUS.UP_TO_DATE;
+                    Package.Status = UPDATE_STATUS.LATEST_VERSION;
                     return Package;
                 }
 
@@ -353,19 +354,19 @@ namespace MiveZo
                 {
                     Log.Debug(String.Format("Remote manifest version ({0}) is not older than current version ({1}", UpdateManifest.PackageVersion, LocalManifest.Version));
                     Log.Info("*** Current image is the latest. ***");
-                    Package.Status = UPDATE_STATUS.UP_TO_DATE;
+                    Package.Status = UPDATE_STATUS.LATEST_VERSION;
                     return Package;
                 }
 
-                Package.UpdateURL = Utilities.CombineUri(LocalManifest.UpdateUrl, LocalManifest.UpdateBundle).AbsoluteUri;
-                Package.LocalFilename = Path.Combine(Path.GetTempPath(), LocalManifest.UpdateBundle);
+                Package.UpdateURL = Utilities.CombineUri(LocalManifest.UpdateUrl, RemoteFile).AbsoluteUri;
+                Package.LocalFilename = Path.Combine(Path.GetTempPath(), RemoteFile);
                 Package.Name = UpdateManifest.PackageName + " - Version " + UpdateManifest.PackageVersion;
-                Package.Status = UPDATE_STATUS.UPDATE_AVAILABLE;
+                Package.Status = UPDATE_STATUS.NO_ERROR;
             }
             catch (Exception ex)
             {
                 Log.Error(String.Format("Exception occured while checking for updates. {0}", ex));
-                Package.Status = UPDATE_STATUS.EXCEPTION_OCCURED;
+                Package.Status = UPDATE_STATUS.ERROR_EXCEPTION;
             }
             finally
             {
@@ -380,7 +381,7 @@ namespace MiveZo
             if (DownloadInProgress)
             {
                 Log.Error("Download is already in progress.");
-                return UPDATE_STATUS.ALREADY_DOWNLOADING;
+                return UPDATE_STATUS.ERROR_BUSY;
             }
 
             try
@@ -392,9 +393,9 @@ namespace MiveZo
 
                 UPDATE_STATUS Status = await Downloader.DownloadFileAsync(new Uri(UpdateURL), LocalFilename, currentSettings, null, null, ServiceCTS.Token);
 
-                if (Status == UPDATE_STATUS.NOT_AVAILABLE)
+                if (Status == UPDATE_STATUS.NO_UPDATE)
                     Log.Info("Image is already up-to-date");
-                else if (Status == UPDATE_STATUS.SUCCESS)
+                else if (Status == UPDATE_STATUS.NO_ERROR)
                     Log.Info("*** Received update image file. ***");
                 else
                    Log.Error("Failed downloading update image");
@@ -407,7 +408,7 @@ namespace MiveZo
 
                 File.Delete(LocalFilename);
 
-                return UPDATE_STATUS.ERROR;
+                return UPDATE_STATUS.ERROR_FAILED;
             }
             finally
             {
@@ -512,6 +513,10 @@ namespace MiveZo
         #region IPC
         private static NamedPipeServerStream CreateServiceServerPipe()
         {
+            // Pipe ACLs and message mode exist only on Windows
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                return new NamedPipeServerStream(InterfaceConstants.SERVICE_PIPENAME, PipeDirection.InOut, 1, PipeTransmissionMode.Byte, PipeOptions.Asynchronous);
+
             //Create pipe security, deny the network service account, allow read/write access for everyone and full access for the current owner
             SecurityIdentifier networkSid        = new SecurityIdentifier(WellKnownSidType.NetworkServiceSid, null);
             SecurityIdentifier domainSid         = new SecurityIdentifier(WellKnownSidType.WorldSid, null);
@@ -548,20 +553,21 @@ namespace MiveZo
             StringBuilder messageBuilder = new StringBuilder();
             string messageChunk = string.Empty;
             byte[] messageBuffer = new byte[5];
+            int read;
 
             try
             {
-                // Read message from named pipe as an asynchronous operation
+                // Read message from named pipe as an asynchronous operation, up to its closing newline
                 do
                 {
-                    await ServerPipe.ReadAsync(messageBuffer, 0, messageBuffer.Length);
+                    read = await ServerPipe.ReadAsync(messageBuffer, 0, messageBuffer.Length);
 
                     messageChunk = Encoding.UTF8.GetString(messageBuffer);
                     messageBuilder.Append(messageChunk);
 
                     messageBuffer = new byte[messageBuffer.Length];  // re-initialize
                 }
-                while (!ServerPipe.IsMessageComplete);
+                while (read > 0 && !messageChunk.Contains("\n"));
 
 
                 return JsonConvert.DeserializeObject<ServiceServerRequest>(messageBuilder.ToString());
@@ -578,7 +584,8 @@ namespace MiveZo
         {
             try
             {
-                string messageChunk = JsonConvert.SerializeObject(Response);
+                // A newline ends each message on the pipe (JSON text holds none of its own)
+                string messageChunk = JsonConvert.SerializeObject(Response) + "\n";
 
                 // Write entire message to named pipe as an asynchronous operation
                 byte[] Buffer = Encoding.UTF8.GetBytes(messageChunk);
@@ -621,7 +628,7 @@ namespace MiveZo
 
                     Response.Result = true;
                     break;
-                case RequestType.CHECK_FOR_UPDATES:
+                case RequestType.CHECK_PENDING_UPDATE:
                     Log.Info(SERVICE_NAME + " - Received check for updates request");
 
                     Response.Info = await CheckUpdateManifestAsync();
@@ -629,49 +636,49 @@ namespace MiveZo
                     if (Response.Info == null)
                         Response.Info = new UpdateInfo();
 
-                    if (Response.Info.Status == UPDATE_STATUS.UPDATE_AVAILABLE)
+                    if (Response.Info.Status == UPDATE_STATUS.NO_ERROR)
                         Log.Info(SERVICE_NAME + " - Checking for available updates : Found package: " + Response.Info.Name);
-                    else if (Response.Info.Status == UPDATE_STATUS.UP_TO_DATE)
+                    else if (Response.Info.Status == UPDATE_STATUS.LATEST_VERSION)
                         Log.Info(SERVICE_NAME + " - Software is already running: $" + CoreConstants.AssemblyInformationalVersion);
-                    else if (Response.Info.Status == UPDATE_STATUS.ALREADY_UPDATING)
+                    else if (Response.Info.Status == UPDATE_STATUS.ERROR_BUSY)
                         Log.Info(SERVICE_NAME + " - An update request was already in progress");
-                    else if (Response.Info.Status == UPDATE_STATUS.NOT_AVAILABLE)
+                    else if (Response.Info.Status == UPDATE_STATUS.NO_UPDATE)
                         Log.Info(SERVICE_NAME + " - Unable to check for available updates at this time.");
                     else
                         Log.Info(SERVICE_NAME + " - An error occured while checking for updates.");
 
                     break;
-                case RequestType.DOWNLOAD_UPDATES:
+                case RequestType.DOWNLOAD_SOFTWARE_IMAGE:
                     Log.Info(SERVICE_NAME + " - Received download request: " + Request.Package + " from URL: " + Request.RemoteURL);
 
                     UPDATE_STATUS DownloadStatus = await DownloadUpdatePackageAsync(Request.RemoteURL, "Downloading Software Update...", Request.Package);
 
-                    if (DownloadStatus == UPDATE_STATUS.SUCCESS)
+                    if (DownloadStatus == UPDATE_STATUS.NO_ERROR)
                     {
                         Log.Info(SERVICE_NAME + " - Download successful");
                         Response.Result = true;
                     }
-                    else if (DownloadStatus == UPDATE_STATUS.ERROR)
+                    else if (DownloadStatus == UPDATE_STATUS.ERROR_FAILED)
                     {
                         Log.Error(SERVICE_NAME + " - Download failed");
                         Response.Result = false;
                     }
-                    else if (DownloadStatus == UPDATE_STATUS.ALREADY_DOWNLOADING)
+                    else if (DownloadStatus == UPDATE_STATUS.ERROR_BUSY)
                     {
                         Log.Info(SERVICE_NAME + " - A download was already in progress");
                         Response.Result = false;
                     }
-                    else if (DownloadStatus == UPDATE_STATUS.TIMEOUT)
+                    else if (DownloadStatus == UPDATE_STATUS.ERROR_TIMEOUT)
                     {
                         Log.Error(SERVICE_NAME + " - Download timed out");
                         Response.Result = false;
                     }
-                    else if (DownloadStatus == UPDATE_STATUS.EXCEPTION_OCCURED)
+                    else if (DownloadStatus == UPDATE_STATUS.ERROR_EXCEPTION)
                     {
                         Log.Error(SERVICE_NAME + " - Exception while downloading");
                         Response.Result = false;
                     }
-                    else if (DownloadStatus == UPDATE_STATUS.CANCELED)
+                    else if (DownloadStatus == UPDATE_STATUS.ERROR_CANCELLED)
                     {
                         Log.Error(SERVICE_NAME + " - Download canceled by user");
                         Response.Result = false;
@@ -683,43 +690,43 @@ namespace MiveZo
                     }
 
                     break;
-                case RequestType.VERIFY_SOFTWARE:
+                case RequestType.VERIFY_SOFTWARE_IMAGE:
                     Log.Info(SERVICE_NAME + " - Received verify software image: " + Request.Package);
                      
                     Response.Result = await VerifyUpdatePackageAsync(Request.Package);
                     break;
 
-                case RequestType.INSTALL_SOFTWARE:
+                case RequestType.UPDATE_SOFTWARE_IMAGE:
                     Log.Info(SERVICE_NAME + " - Received verify and install software in background: " + Request.Package);
 
                     Response.Result = await InstallUpdatePackageAsync(Request.Package, false);
                     break;
 
-                case RequestType.INSTALL_SOFTWARE_EX:
+                case RequestType.UPDATE_SOFTWARE_IMAGE_GUI:
                     Log.Info(SERVICE_NAME + " - Received verify and install software with GUI: " + Request.Package);
 
                     Response.Result = await InstallUpdatePackageAsync(Request.Package, true);
                     break;
 
-                case RequestType.PROCESS_NOTIFY_ENABLE:
+                case RequestType.MONITOR_PROCESS_START:
                     Log.Info(SERVICE_NAME + " - Enable process monitoring for: " + Request.ProcessName);
 
                     Response.Result = EnableProcessMonitorNotify(Request.ProcessName);
                     break;
 
-                case RequestType.PROCESS_NOTIFY_DISABLE:
+                case RequestType.MONITOR_PROCESS_STOP:
                     Log.Info(SERVICE_NAME + " - Disable process monitoring for: " + Request.ProcessName);
 
                     Response.Result = DisableProcessMonitorNotify(Request.ProcessName);
                     break;
 
-                case RequestType.PROCESS_KILL:
+                case RequestType.KILL_PROCESS:
                     Log.Info(SERVICE_NAME + " - Kill Process: " + Request.ProcessName);
 
                     await Task.Run(() => Response.Result = Utilities.KillProcess(Request.ProcessName));
                     break;
 
-                case RequestType.GET_WINDOW_SESSION:
+                case RequestType.GET_PROCESS_SESSION:
                     Log.Info(SERVICE_NAME + " - Get process session for: " + Request.ProcessName);
 
                     await Task.Run(() => Response.SessionId = Utilities.GetProcessSession(Request.ProcessName));
@@ -731,7 +738,7 @@ namespace MiveZo
                 case RequestType.RESTART_LWBRAIN:
                     Log.Info(SERVICE_NAME + " - Restart LWBrain");
 
-                    await RestartLWBrain();
+                    Response.Result = await RestartLWBrain();
                     break;
 
                 case RequestType.FORCE_UPDATE_CHECK:
@@ -763,6 +770,8 @@ namespace MiveZo
                 try
                 {
                     using (NamedPipeServerStream ServerPipe = CreateServiceServerPipe())
+                    // Closing the pipe ends a pending wait: Mono's WaitForConnectionAsync does not watch the token
+                    using (cancellationToken.Register(ServerPipe.Dispose))
                     {
                         Log.Debug(SERVICE_NAME + " - Waiting for new named pipe connection");
 

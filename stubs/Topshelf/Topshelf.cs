@@ -28,6 +28,9 @@ namespace Topshelf.HostConfigurators
         // Start mode and account belong to the Windows service manager, which console mode has not.
         public void StartAutomatically() { }
         public void RunAsNetworkService() { }
+        public void RunAsLocalSystem() { }
+        // Session change events come from the Windows service manager; console mode has none.
+        public void EnableSessionChanged() { }
 
         public void Service<T>(Action<ServiceConfigurator<T>> configure) where T : class
         {
@@ -51,11 +54,32 @@ namespace Topshelf.ServiceConfigurators
         public void ConstructUsing(Func<HostSettings, T> factory) { Factory = factory; }
         public void WhenStarted(Action<T> start) { Start = start; }
         public void WhenStopped(Action<T> stop) { Stop = stop; }
+        // Console mode has no session change events (see HostConfigurator.EnableSessionChanged).
+        public void WhenSessionChanged(Action<T, SessionChangedArguments> changed) { }
     }
 }
 
 namespace Topshelf
 {
+    public enum SessionChangeReasonCode
+    {
+        ConsoleConnect = 1,
+        ConsoleDisconnect = 2,
+        RemoteConnect = 3,
+        RemoteDisconnect = 4,
+        SessionLogon = 5,
+        SessionLogoff = 6,
+        SessionLock = 7,
+        SessionUnlock = 8,
+        SessionRemoteControl = 9
+    }
+
+    public interface SessionChangedArguments
+    {
+        SessionChangeReasonCode ReasonCode { get; }
+        int SessionId { get; }
+    }
+
     public enum TopshelfExitCode
     {
         Ok = 0,

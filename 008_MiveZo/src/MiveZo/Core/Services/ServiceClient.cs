@@ -285,27 +285,27 @@ namespace MiveZo.Core.Services
                         // The connect timeout is 3000 ms. Going past it throws TimeoutException,
                         // which is caught below.
                         await _namedPipeClientStream.ConnectAsync(3000);
-                        // Message mode must be set after connecting, and it is needed for
-                        // IsMessageComplete to mark where the reply ends.
-                        _namedPipeClientStream.ReadMode = PipeTransmissionMode.Message;
+                        // Message mode must be set after connecting; it exists only on Windows.
+                        if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                            _namedPipeClientStream.ReadMode = PipeTransmissionMode.Message;
 
-
-                        var json = JsonConvert.SerializeObject(Request);
+                        // A newline ends each message on the pipe (JSON text holds none of its own).
+                        var json = JsonConvert.SerializeObject(Request) + "\n";
                         var data = Encoding.UTF8.GetBytes(json);
                         await _namedPipeClientStream.WriteAsync(data, 0, data.Length);
 
                         var messageBuilder = new StringBuilder();
                         var messageChunk = string.Empty;
-                        // The reply is read in 5-byte chunks until the pipe reports the message is
-                        // complete.
+                        // The reply is read in 5-byte chunks until its closing newline, or until
+                        // the server closes the pipe.
                         var messageBuffer = new byte[5];
+                        int read;
 
                         do
                         {
-                            // The number of bytes read is ignored. A short final read still
-                            // decodes all 5 bytes, so trailing zero bytes get appended to the
-                            // text.
-                            await _namedPipeClientStream.ReadAsync(messageBuffer, 0, messageBuffer.Length);
+                            // A short final read still decodes all 5 bytes, so trailing zero
+                            // bytes get appended to the text.
+                            read = await _namedPipeClientStream.ReadAsync(messageBuffer, 0, messageBuffer.Length);
 
                             // Decoding each chunk on its own can split a multi-byte UTF-8
                             // character across two chunks.
@@ -315,7 +315,7 @@ namespace MiveZo.Core.Services
                             // A fresh zeroed buffer prevents bytes from the previous chunk from
                             // repeating after a short read.
                             messageBuffer = new byte[messageBuffer.Length];
-                        } while (!_namedPipeClientStream.IsMessageComplete);
+                        } while (read > 0 && !messageChunk.Contains("\n"));
 
                         Response = JsonConvert.DeserializeObject<ServiceServerResponse>(messageBuilder.ToString());
                         // A reply of a different request type is treated as a failure, even if it
