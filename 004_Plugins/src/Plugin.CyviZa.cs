@@ -1361,7 +1361,7 @@ namespace Plugins
     {
       CyviZaTicketIdentifier checkIdentify = (CyviZaTicketIdentifier)ticket;
       CHECKEXPORTRESPONSETYPE dd_check_export_response_type;
-      TicketDetails td = new TicketDetails();
+      TicketDetails td = new TicketDetails { ticket = ticket };
       decimal nestedTax = 0.0M;
       int ticketIndex = checkIdentify.checkId;
       int seatIndex = checkIdentify.seatIndex;

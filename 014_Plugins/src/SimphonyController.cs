@@ -1425,7 +1425,7 @@ namespace Plugins
 
             bool isClosed = false;
             SimphonyPosApi.SimphonyPosApi_GuestCheck guestCheck = new SimphonyPosApi.SimphonyPosApi_GuestCheck();
-            TicketDetails ret = new TicketDetails();
+            TicketDetails ret = new TicketDetails { ticket = ticket };
 
             try
             {

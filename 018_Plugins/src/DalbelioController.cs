@@ -1375,7 +1375,7 @@ namespace Plugins
         /// </summary>
         public MiveZo.Core.Models.TicketDetails GetTicketDetails(string userId, IPosTicket ticket, string patronId = null)
         {
-            MiveZo.Core.Models.TicketDetails returnTicket = new MiveZo.Core.Models.TicketDetails();
+            MiveZo.Core.Models.TicketDetails returnTicket = new MiveZo.Core.Models.TicketDetails { ticket = ticket };
 
             Ticket posTicket = null;
             if(ticket == null)

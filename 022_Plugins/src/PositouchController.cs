@@ -25,7 +25,7 @@ namespace Plugins
             PosControllerConstants.PosFeature.CanAddMenuItem,
             PosControllerConstants.PosFeature.CanVerifyItem,
             PosControllerConstants.PosFeature.CanRemoveMenuItem,
-            PosControllerConstants.PosFeature.ADD_PAYMENT,
+            PosControllerConstants.PosFeature.CombineGiftAndEcPayment,
             PosControllerConstants.PosFeature.UsesTicketAssignment,
             PosControllerConstants.PosFeature.CanCreateOrder,
         };

@@ -222,7 +222,7 @@ namespace PosAloha
                 sections.Add(new JArray(c.Rows.Select(r => new JObject
                 {
                     ["LongName"] = r.Name, ["EntryId"] = r.EntryId, ["ItemId"] = r.ItemId,
-                    ["TotalPrice"] = r.CompTypeId > 0 ? r.Price : r.Price * r.Quantity, ["Quantity"] = r.Quantity,
+                    ["TotalPrice"] = r.Price, ["Quantity"] = r.Quantity,
                     ["ParentItemId"] = r.ParentItemId, ["ExtraId"] = r.ExtraId, ["CompTypeId"] = r.CompTypeId
                 })));
             sections.Add(new JArray(new JObject

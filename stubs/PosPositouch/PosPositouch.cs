@@ -113,6 +113,8 @@ namespace PosPositouch
         {
             foreach (var dir in new[] { ProgramFolder, OpenChecksInPath, OpenChecksOutPath, OrderInPath, OrderOutPath, ClosePath })
                 Directory.CreateDirectory(dir);
+            // Requests, replies and close files left by an earlier run are about checks this run does not hold.
+            foreach (var file in new[] { OpenChecksInPath, OpenChecksOutPath, OrderInPath, OrderOutPath, ClosePath }.SelectMany(Directory.GetFiles)) File.Delete(file);
             var pidFile = Path.Combine(ProgramFolder, "SPCWIN.pid");
             if (File.Exists(pidFile))
             {

@@ -86,7 +86,7 @@ namespace Plugin.Aloha.Tests
             var details = Details("5:345");
 
             Assert.Equal(TICKET_STATUS.VALID, details.x_status);
-            Assert.Equal(new[] { "MenuItemType Burger 12.50x1", "MenuItemType Cola 5.50x2" }, details.order_items.Select(Line));
+            Assert.Equal(new[] { "MenuItemType Burger 12.50x1", "MenuItemType Cola 2.75x2" }, details.order_items.Select(Line));
             Assert.Equal("Extra Cheese", details.order_items[0].itemModifiers.Single().Name);
             Assert.Equal((1.52m, 20.52m, 20.52m), (details.total_tax, details.total_amount, details.total_amount_due));
             Assert.Equal(("Table 12", "Alice"), (details.ticket.tableName, details.server_name));

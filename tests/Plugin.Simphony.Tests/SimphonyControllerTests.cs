@@ -164,7 +164,7 @@ namespace Plugin.Simphony.Tests
             var t = new SimphonyTicketIdentifier("9999");
             var d = Details(t);
             Assert.Empty(d.order_items);
-            Assert.Null(d.ticket);
+            Assert.Equal("9999", d.ticket.GetDisplayCheckID());
             Assert.False(plugin.AddItemToTicket("1", t, Item(OrderItem.TicketItemType.MenuItemType, "Fries")));
             Assert.False(plugin.AssignPatronToTicket("1", t, new PatronTicket { firstName = "A", lastName = "B" }, null));
         }
