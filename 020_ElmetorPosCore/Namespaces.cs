@@ -143,14 +143,12 @@ namespace Elmetor.PosCore.Common.WSTypes.SOServer { }
 namespace Elmetor.PosCore.ComponentFinder { }
 namespace Elmetor.PosCore.Components { }
 namespace Elmetor.PosCore.Config { }
-namespace Elmetor.PosCore.Constants { }
 namespace Elmetor.PosCore.CreditCard.CreditServices { }
 namespace Elmetor.PosCore.Data { }
 namespace Elmetor.PosCore.Database { }
 namespace Elmetor.PosCore.Database.DataSchema { }
 namespace Elmetor.PosCore.DataDict { }
 namespace Elmetor.PosCore.DataStore.Accessors { }
-namespace Elmetor.PosCore.DataStore.Constants { }
 namespace Elmetor.PosCore.DataStore.DataAccess { }
 namespace Elmetor.PosCore.DataStore.DataManagers { }
 namespace Elmetor.PosCore.DataStore.DbEnums { }
@@ -161,7 +159,6 @@ namespace Elmetor.PosCore.DataStore.Files { }
 namespace Elmetor.PosCore.DataStore.Kds { }
 namespace Elmetor.PosCore.DataStore.LinkRecords { }
 namespace Elmetor.PosCore.DataStore.PosDataStore { }
-namespace Elmetor.PosCore.DataStore.Providers.Columns { }
 namespace Elmetor.PosCore.DataStore.QueryObjects.QueryGroups { }
 namespace Elmetor.PosCore.DataStore.RawRecords.Enumerations { }
 namespace Elmetor.PosCore.DataStore.Sql { }
@@ -283,7 +280,6 @@ namespace Elmetor.Security { }
 namespace Elmetor.Security.Encryption { }
 namespace Elmetor.SecurityServer { }
 namespace Elmetor.SecurityServer.Sec5002 { }
-namespace Elmetor.SimphonyUtilities { }
 namespace Elmetor.SysDbMgr { }
 namespace Elmetor.SystemFrameworkLib { }
 namespace Elmetor.SystemServices { }
@@ -296,7 +292,6 @@ namespace ElmetorSystem { }
 namespace ElmetorSystem.Hardware.PosPrinter { }
 namespace EMC.Data { }
 namespace Identifiers { }
-namespace InteropHelper { }
 namespace IronPython { }
 namespace IronPython.Hosting { }
 namespace IronPython.Runtime { }
@@ -322,3 +317,18 @@ namespace SimphonyUtilities.Simphony { }
 namespace System.Information.Printing { }
 namespace SystemServices { }
 namespace wsDataStoreTaskLib { }
+namespace Elmetor.PosCommonClasses.Tools { }
+namespace Elmetor.PosCommonClasses.MessageDefs { }
+namespace Elmetor.PosCore.DataStore.Driver { }
+namespace Elmetor.PosCore.DataStore.Exceptions { }
+namespace Elmetor.PosCore.Extensibility.Enums { }
+namespace Elmetor.PosCore.Extensibility.DataStore.InventoryAudit { }
+namespace Elmetor.PosCore.DbUtil { }
+namespace Elmetor.PosCore.Printing.OPOS { }
+namespace Elmetor.PosCore.PosExtensibility { }
+namespace Elmetor.PosCore.DiscountsComps { }
+namespace Elmetor.PosCore.Banker { }
+namespace Elmetor.LES.MWS.DataStore { }
+namespace Elmetor.LES.EGateway.UIUtilities { }
+namespace Elmetor.EGateway.relationships { }
+namespace SimphonyDataStore.Security { }

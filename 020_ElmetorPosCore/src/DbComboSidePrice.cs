@@ -1,7 +1,5 @@
 using System;
 using Elmetor.PosCore;
-using 
-    Elmetor.PosCore.EGateway;
 using
     Elmetor.PosCore.DataStore;
 using 

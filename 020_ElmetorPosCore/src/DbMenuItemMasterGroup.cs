@@ -2,8 +2,6 @@ using
     System;
 using 
     Elmetor.PosCore;
-using 
-    Elmetor.PosCore.EGateway;
 using
     Elmetor.PosCore.DataStore;
 using 

@@ -3,8 +3,6 @@ using
 using 
     Elmetor.PosCore;
 using
-    Elmetor.PosCore.EGateway;
-using
     Elmetor.PosCore.DataStore;
 using 
     Elmetor.PosCore.DataStore.RawRecords;

@@ -4,8 +4,6 @@ using
     System.Collections.Generic;
 using 
     Elmetor.PosCore;
-using 
-    Elmetor.PosCore.EGateway;
 using
     Elmetor.PosCore.DataStore;
 using 

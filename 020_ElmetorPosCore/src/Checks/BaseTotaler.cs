@@ -637,7 +637,7 @@ namespace Elmetor.PosCore.Checks
                     // The forgiven share is cut to 6 decimal places before it is subtracted and
                     // accumulated, so the remainder given to the last entry absorbs whatever the
                     // cut drops.
-                    forgivenTax = MathUtils.Round(forgivenTax, 6, MathUtils.RoundingType.NoRounding);
+                    forgivenTax = MathUtils.Round(forgivenTax, 6, MathUtils.RoundingType.Down);
                     item.Tax = item.Tax - forgivenTax;
                     forgivenTaxTotalFromPerRateItems += forgivenTax;
                 }
@@ -1283,7 +1283,7 @@ namespace Elmetor.PosCore.Checks
             if (mRvcParm.Posting.RoundSvcCharges)
             {
                 mBt.AutoSvcTotal = CurrencyUtil.RoundCurrencyFiveOrTen(mBt.AutoSvcTotal, mNumDecimalPlaces, mRvcParm.Posting.RoundSvcChargesTens,
-                                            mRvcParm.Posting.RoundSvcCharges010, MathUtils.RoundingType.Normal);
+                                            mRvcParm.Posting.RoundSvcCharges010, MathUtils.RoundingType.HalfUp);
             }
 
             bool AddAutoSvcInclusiveTaxTotalInMain = false;
@@ -1512,7 +1512,7 @@ namespace Elmetor.PosCore.Checks
             if (mCurrency.Round)
             {
                 decimal rounded = CurrencyUtil.RoundCurrencyFiveOrTen(checkTotalWithOutPayments, mCurrency.BaseCurrency.ScaleFactor,
-                                            mCurrency.RoundToSecondLeastSignificant, mCurrency.RoundToNearest0, MathUtils.RoundingType.Normal);
+                                            mCurrency.RoundToSecondLeastSignificant, mCurrency.RoundToNearest0, MathUtils.RoundingType.HalfUp);
 
                 // If the rounded total already equals the payments, the check is settled by
                 // rounding alone, and the tender-specific rounding below is skipped.
@@ -1563,7 +1563,7 @@ namespace Elmetor.PosCore.Checks
                 {
                     decimal rounded = CurrencyUtil.RoundCurrencyFiveOrTen(mBt.Payments - checkTotalWithOutPayments, mCurrency.BaseCurrency.ScaleFactor,
                                                 tmedDtl.Round2ndLeastSignificantDigit, tmedDtl.RoundToTens,
-                                                tmedDtl.RoundChangeDueDown ? MathUtils.RoundingType.F_Ceil : MathUtils.RoundingType.Normal);
+                                                tmedDtl.RoundChangeDueDown ? MathUtils.RoundingType.Up : MathUtils.RoundingType.HalfUp);
                     mBt.RoundingTotal = over - rounded;
                 }
             }

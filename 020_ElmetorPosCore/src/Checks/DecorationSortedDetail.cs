@@ -75,11 +75,11 @@ namespace Elmetor.PosCore.Checks
                 // A timed fire takes priority over hold when both are set.
                 if (this.TimedFireTimeSpan != TimeSpan.Zero)
                 {
-                    return new DbStringEntry(PosCoreTransText.Text.GetString(PosCoreText.ESortedDetailFormattingIds.TIMED_FIRE)).ToString();
+                    return new DbStringEntry(PosCoreTransText.Text.GetString(PosCoreText.ESortedDetailFormattingIds.TimedFire)).ToString();
                 }
                 else if (this.ShowHoldInPreviousRoundColumn)
                 {
-                    return new DbStringEntry(PosCoreTransText.Text.GetString(PosCoreText.ESortedDetailFormattingIds.HOLD)).ToString();
+                    return new DbStringEntry(PosCoreTransText.Text.GetString(PosCoreText.ESortedDetailFormattingIds.Hold)).ToString();
                 }
 
                 return string.Empty;

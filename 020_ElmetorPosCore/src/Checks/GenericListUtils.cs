@@ -23,7 +23,7 @@ namespace Elmetor.PosCore.Checks
 			}
 		}
 
-		public static IEnumerable<T> GetItemsInReverse<T>(List<T> list)
+		public static IEnumerable<T> GetItemsInReverse<T>(this List<T> list)
 		{
 			// Counts down from Count so an empty list yields nothing; the list is indexed live, so
 			// changing it while enumerating shifts what is returned.
@@ -33,7 +33,7 @@ namespace Elmetor.PosCore.Checks
 			}
 		}
 
-		public static IEnumerable<T> Filter<T>(IEnumerable<T> list, GenericListUtils.Predicate<T> condition)
+		public static IEnumerable<T> Filter<T>(this IEnumerable<T> list, GenericListUtils.Predicate<T> condition)
 		{
 			foreach (T listItem in list)
 			{

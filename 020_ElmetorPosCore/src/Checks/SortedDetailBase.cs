@@ -10,6 +10,7 @@ using Elmetor.PosCore.Common;
 using Elmetor.PosCore.DataStore.DbRecords;
 using Elmetor.PosCore.Extensibility.Ops;
 using Elmetor.PosCore.Text;
+using CheckDetailItem = Elmetor.PosCore.DataStore.DbRecords.CheckDetailItem;
 
 #endregion
 

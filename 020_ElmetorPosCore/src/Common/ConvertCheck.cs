@@ -655,47 +655,47 @@ namespace Elmetor.PosCore.Common
             CopyHeader(dest, src);
             switch(src.DetailType)
             {
-                case DtlType.MenuItem:
+                case DtlType.DtlMiType:
                     dest.mi = new CGwMi();
                     CopyMiDetail(dest.mi, src as DbMenuItemDetail);
                     break;
 
-                case DtlType.Discount:
+                case DtlType.DtlDscType:
                     dest.dsc = new CGwDsc();
                     CopyDscDetail(dest.dsc, src as DbDiscountDetail);
                     break;
 
-                case DtlType.ServiceCharge:
+                case DtlType.DtlSvcType:
                     dest.svc = new CGwSvc();
                     CopySvcDetail(dest.svc, src as DbServiceChargeDetail);
                     break;
 
-                case DtlType.TenderMedia:
+                case DtlType.DtlTmedType:
                     dest.tmed = new CGwTmed();
                     CopyTmedDetail(dest.tmed, src as DbTenderMediaDetail);
                     break;
 
-                case DtlType.ReferenceDetailItem:
+                case DtlType.DtlRefType:
                     dest.refno = new CGwRefno();
                     CopyRefDetail(dest.refno, src as DbReferenceDetail);
                     break;
 
-                case DtlType.ErrorCorrectMenuItem:
+                case DtlType.DtlMiErrorCorrectType:
                     dest.miErr = new CGwMi();
                     CopyMiDetail(dest.miErr, src as DbMenuItemDetail);
                     break;
 
-                case DtlType.ErrorCorrectServiceCharge:
+                case DtlType.DtlSvcErrorCorrectType:
                     dest.svcErr = new CGwSvc();
                     CopySvcDetail(dest.svcErr, src as DbServiceChargeDetail);
                     break;
 
-                case DtlType.ExtensibilityData:
+                case DtlType.DtlExtensibilityDataType:
                     dest.extensibility_data = new CGwExtensibilityData();
                     CopyExtensibilityDataDetail(dest.extensibility_data, src as DbExtensibilityDataDetail);
                     break;
 
-                case DtlType.Deposit:
+                case DtlType.DtlDepositType:
                     dest.deposit_info = new CGwDepositInfo();
                     CopyDepositData(dest.deposit_info, src as DbDepositDetail);
                     break;
@@ -857,7 +857,7 @@ namespace Elmetor.PosCore.Common
 				bool hold = BitUtils.CheckBit(item.Status, (int)DetailStatusBits.Hold);
 				// do not copy extensibility data items that are in the 'hold' state... Those will have 
 				// to be sent again (to avoid posting into duplicators).
-				if ((item.DetailType == DtlType.ExtensibilityData && hold) == true)
+				if ((item.DetailType == DtlType.DtlExtensibilityDataType && hold) == true)
 				{
 					// Skip these 'hold' extensibility entries
 					continue;
@@ -917,18 +917,18 @@ namespace Elmetor.PosCore.Common
 
             switch(src.DetailType)
             {
-                case DtlType.MenuItem:
+                case DtlType.DtlMiType:
                     AddOneMenuItem(guestCheck, src);
                     break;
 
-                case DtlType.Discount:
+                case DtlType.DtlDscType:
                     detailItem = new DbDiscountDetail();
                     CopyCommonParts(detailItem, src);
                     CopyDscDetail(detailItem as DbDiscountDetail, src.dsc);
                     guestCheck.Detail.AddParentItem(detailItem);
                     break;
 
-                case DtlType.ServiceCharge:
+                case DtlType.DtlSvcType:
                     detailItem = new DbServiceChargeDetail();
                     CopyCommonParts(detailItem, src);
                     CopySvcDetail(detailItem as DbServiceChargeDetail, src.svc);
@@ -948,14 +948,14 @@ namespace Elmetor.PosCore.Common
                     guestCheck.Detail.AddParentItem(detailItem);
                     break;
 
-                case DtlType.TenderMedia:
+                case DtlType.DtlTmedType:
                     detailItem = new DbTenderMediaDetail();
                     CopyCommonParts(detailItem, src);
                     CopyTmedDetail(detailItem as DbTenderMediaDetail, src.tmed);
                     guestCheck.Detail.AddParentItem(detailItem);
                     break;
 
-                case DtlType.ReferenceDetailItem:
+                case DtlType.DtlRefType:
                     detailItem = new DbReferenceDetail();
                     CopyCommonParts(detailItem, src);
                     CopyRefDetail(detailItem as DbReferenceDetail, src.refno);
@@ -987,7 +987,7 @@ namespace Elmetor.PosCore.Common
                     }
                     break;
 
-                case DtlType.ExtensibilityData:
+                case DtlType.DtlExtensibilityDataType:
                     detailItem = new DbExtensibilityDataDetail();
                     CopyCommonParts(detailItem, src);
                     CopyExtensibilityDataDetail(detailItem as DbExtensibilityDataDetail, src.extensibility_data);
@@ -1005,7 +1005,7 @@ namespace Elmetor.PosCore.Common
                     guestCheck.Detail.AddParentItem(detailItem);
                     break;
 
-                case DtlType.Deposit:
+                case DtlType.DtlDepositType:
                     detailItem = new DbDepositDetail();
                     CopyCommonParts(detailItem, src);
                     (detailItem as DbDepositDetail).Data = src.deposit_info;

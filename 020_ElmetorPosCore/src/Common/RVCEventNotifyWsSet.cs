@@ -1,4 +1,3 @@
-using Elmetor.EGatewayDefs;
 using Elmetor.EGatewayHandlerCommon;
 using Elmetor.LES.EGateway;
 using Elmetor.LES.EGateway.EGatewayClient;

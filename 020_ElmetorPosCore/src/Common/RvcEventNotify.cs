@@ -5,6 +5,7 @@ using System.IO;
 
 using Elmetor.PosCore.DataStore;
 using Elmetor.PosCore.DataStore.DbRecords;
+using static Elmetor.PosCore.DataStore.DbRecords.DbKey;
 using Elmetor.LES.EGateway;
 using Elmetor.LES.MWS.SystemServices.Jobs;
 using Elmetor.LES.MWS.AppServices;
@@ -364,7 +365,7 @@ namespace Elmetor.PosCore.Common
 
             bool Notify()
             {
-                EGateway.EGatewayClient.EGatewayClientWS egc = WSSet.GetClient(DestWsId);
+                Elmetor.LES.EGateway.EGatewayClient.EGatewayClientWS egc = WSSet.GetClient(DestWsId);
 				if (egc == null)
 				{
 					WSSet.LogMsg(() => String.Format("Notify failed - no egc {0}", ((object)this).ToString()));
@@ -381,8 +382,8 @@ namespace Elmetor.PosCore.Common
 				}
 
 				NetDatagram dgRsp = null;
-				EGateway.EGatewayDefs.EGatewayRC rc;
-				if ((rc = egc.SendSyncRequest(DgToSend, out dgRsp, false)) == EGateway.EGatewayDefs.EGatewayRC.RC_OK)
+				Elmetor.LES.EGateway.EGatewayDefs.EGatewayRC rc;
+				if ((rc = egc.SendSyncRequest(DgToSend, out dgRsp, false)) == Elmetor.LES.EGateway.EGatewayDefs.EGatewayRC.RC_OK)
                 {
                     if ((dgRsp != null) && (dgRsp.mData != null))
                     {

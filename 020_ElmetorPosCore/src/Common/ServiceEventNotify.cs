@@ -12,6 +12,7 @@ using Elmetor.LES.EGateway.EGatewayDB.TransSerialize.Round2;
 using Elmetor.LES.MWS.SystemServices.Jobs;
 using Elmetor.PosCore.DataStore;
 using static Elmetor.PosCore.DataStore.DbRecords.DbKey;
+using DbKey = Elmetor.PosCore.DataStore.DbRecords.DbKey;
 
 namespace Elmetor.PosCore.Common
 {
@@ -328,7 +329,7 @@ namespace Elmetor.PosCore.Common
                 }                
 
                 NetDatagram rspDg = null;
-                EGatewayDefs.EGatewayRC rc = egc.SendSyncRequest(DgToSend, ref rspDg, false);
+                EGatewayDefs.EGatewayRC rc = egc.SendSyncRequest(DgToSend, out rspDg, false);
 
                 // Zero is taken as success of the send itself; the reply must still report
                 // Notified.

@@ -7,7 +7,6 @@ using Elmetor.PosCore.DataStore.DbRecords;
 using Elmetor.LES.MWS.SystemServices.Jobs;
 using Elmetor.PosCore.TransDataDistribution;
 using Elmetor.TotalsPosting;
-using Elmetor.PosCore.DataStore.Constants;
 
 namespace Elmetor.PosCore.Common
 {

@@ -3,7 +3,6 @@ using Elmetor.EGatewayHandlerCommon;
 using Elmetor.LES.EGateway;
 using static Elmetor.LES.EGateway.EGatewayDefs;
 using Elmetor.PosCore.DataStore;
-using Elmetor.PosCore.DataStore.Constants;
 using Elmetor.PosCore.DataStore.DbRecords;
 using Elmetor.PosCore.DataStore.DbRecords.DataStoreConverter;
 using Elmetor.PosCore.Posting;

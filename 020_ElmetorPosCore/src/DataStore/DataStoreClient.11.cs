@@ -7,9 +7,6 @@ using Elmetor.PosCore.DataStore.DbRecords;
 using static Elmetor.PosCore.DataStore.DbRecords.DbKey;
 using Elmetor.PosCore.DataStore.RawRecords;
 using Elmetor.PosCore.Logs;
-using Elmetor.SimphonyUtilities;
-using RawWORKSTATION_CONFIG_VALUE = Elmetor.PosCore.DataStore.RawRecords.WORKSTATION_CONFIG_VALUE;
-using RawWORKSTATION_OPTION = Elmetor.PosCore.DataStore.RawRecords.WORKSTATION_OPTION;
 
 namespace Elmetor.PosCore.DataStore
 {

@@ -6,7 +6,6 @@ using Elmetor.PosCore.Model;
 using Elmetor.PosCore.Model.Persistence;
 using Elmetor.PosCore.DataStore.DbRecords;
 using Elmetor.PosCore.DataStore.RawRecords;
-using InteropHelper;
 using Elmetor.Portability.Independent;
 using Elmetor.DataStore;
 using Elmetor.EGatewayHandlerCommon;

@@ -11,7 +11,6 @@ using Elmetor.EGatewayHandlerCommon;
 using Elmetor.PosCore.DataStore.RawRecords;
 using Elmetor.PosCore.DataStore.DbRecords;
 using Elmetor.PosCore.DataStore.LinkRecords;
-using Elmetor.PosCore.DataStore.Common;
 using Elmetor.PosCore.DataStore.Accessors;
 
 namespace Elmetor.PosCore.DataStore

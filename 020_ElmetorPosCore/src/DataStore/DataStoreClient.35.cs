@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Elmetor.DataStore;
-using Elmetor.EGatewayDefs;
 using Elmetor.PosCore.DataStore.DbRecords;
 using static Elmetor.PosCore.DataStore.DbRecords.DbKey;
 using Elmetor.PosCore.DataStore.RawRecords;

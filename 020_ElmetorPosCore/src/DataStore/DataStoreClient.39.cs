@@ -4,7 +4,6 @@ using System.Data;
 using System.Diagnostics;
 using System.Linq;
 using Elmetor.DataStore;
-using Elmetor.EGatewayDefs;
 using Elmetor.EGatewayHandlerCommon;
 using Elmetor.EGatewayDB;
 using Elmetor.PosCore.DataStore.DbRecords;

@@ -7,7 +7,6 @@ using Elmetor.Deployment.System;
 using Elmetor.FileMgr;
 
 using Elmetor.DataStore.Exceptions;
-using Elmetor.PosCore.Constants;
 using SimphonyUtilities.Common;
 using Elmetor.PosCore.DataStore.DbRecords;
 using Elmetor.PosCore.DataStore.Extensions;
@@ -52,7 +51,7 @@ namespace Elmetor.PosCore.DataStore
         /// MenuItemDefinition are distinct values and so give separate cache entries. Renumbering
         /// or reordering is only harmless while the values are used in memory and never persisted.
         /// </summary>
-        public enum CacheRecordType
+        public enum CacheRecordKind
         {
             SluLookup,
             MenuItemDefinitions,

@@ -3,7 +3,6 @@ using System.Linq;
 using Elmetor.PosCore.Checks;
 using Elmetor.PosCore.DataStore.DbRecords;
 using Elmetor.PosCore.DataStore;
-using  SimphonyDataStore = Elmetor.PosCore.DataStore;
 
 namespace Elmetor.PosCore.DiscountEngine
 {
@@ -47,7 +46,7 @@ namespace Elmetor.PosCore.DiscountEngine
         #endregion
 
         public System.Globalization.CultureInfo DEProcCultureInfo;
-        public  SimphonyDataStore.DbRecords.GuestCheck Check;
+        public  Elmetor.PosCore.DataStore.DbRecords.GuestCheck Check;
     } // class DEProcessingInput
 
     public class MultipleGroupsManager

@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Elmetor.EGatewayClientWS;
 using Elmetor.LES.EGateway;
 using Elmetor.PosCore.Common;
 using Elmetor.PosCore.DataStore;
 using Elmetor.PosCore.DataStore.DbRecords;
+using static Elmetor.PosCore.DataStore.DbRecords.DbKey;
 using Elmetor.PosCore.ExtensionMethods;
 using Elmetor.PosCore.Text;
 using Elmetor.Ops;

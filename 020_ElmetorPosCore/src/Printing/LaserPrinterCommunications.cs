@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Xml;
 using System.Xml.Serialization;
-using Elmetor.EGatewayClientWS;
 using Elmetor.LES.EGateway;
 using Elmetor.LES.EGateway.EGatewayClient;
 using Elmetor.PosCore.Text;

@@ -18,6 +18,7 @@ using Elmetor.PosCore.Logging;
 using Elmetor.PosCore.Region;
 using Elmetor.PosCore.Text;
 using Elmetor.PosCore.WorkstationLib;
+using CheckDetailItem = Elmetor.PosCore.DataStore.DbRecords.CheckDetailItem;
 
 namespace Elmetor.PosCore.Printing
 {
@@ -1448,7 +1449,7 @@ namespace Elmetor.PosCore.Printing
 
         public static bool IsCheckInfo(CheckDetailItem line)
         {
-            if (line.DetailType != DtlType.ExtensibilityData) { return false; }
+            if (line.DetailType != DtlType.DtlExtensibilityDataType) { return false; }
             DbExtensibilityDataDetail details = (DbExtensibilityDataDetail)line;
             if (string.IsNullOrEmpty(details.ExtensibilityAppName)) { return false; }
             // Only extensibility detail lines whose app name starts with this prefix count as

@@ -9,7 +9,6 @@ using Elmetor.PosCore.Printing.OPOS;
 using Elmetor.Ops;
 using Elmetor.PosCore.DataStore.DbRecords;
 using System.Collections.Generic;
-using Elmetor.PosCore.Barcode;
 using Elmetor.LES.KDS;
 using Elmetor.PosCore.Text;
 

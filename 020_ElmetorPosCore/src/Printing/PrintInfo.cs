@@ -192,7 +192,7 @@ namespace Elmetor.PosCore.Printing
                                 (int)_currencyConversionState.Currency.ScaleFactor,
                                 _currencyConversionState.CurrencyInstance.RoundToSecondLeastSignificant,
                                 _currencyConversionState.CurrencyInstance.RoundToNearest0,
-                                MathUtils.RoundingType.None);
+                                MathUtils.RoundingType.HalfUp);
                 }
                 else
                 {
@@ -208,7 +208,7 @@ namespace Elmetor.PosCore.Printing
                                 (int)CurrencyParm.BaseCurrency.ScaleFactor,
                                 CurrencyParm.RoundToSecondLeastSignificant,
                                 CurrencyParm.RoundToNearest0,
-                                MathUtils.RoundingType.None);
+                                MathUtils.RoundingType.HalfUp);
                 }
                 else
                 {

@@ -1,8 +1,7 @@
 using System;
 using System.Net.NetworkInformation;
 
-using EGateway = Elmetor.LES.EGateway;
-using EGatewayClientWS = Elmetor.LES.EGatewayClientWS;
+using EGatewayClientWS = Elmetor.LES.EGateway.EGatewayClient.EGatewayClientWS;
 using EGatewayDefs = Elmetor.LES.EGateway.EGatewayDefs;
 using LogUtils = Elmetor.EGatewayHandlerCommon.LogUtils;
 using SystemServices = Elmetor.LES.MWS.SystemServices;
@@ -11,12 +10,14 @@ using Elmetor.Printing;
 
 namespace Elmetor.PosCore.Printing
 {
+    using EGateway = Elmetor.LES.EGateway;
+
     /// <summary>
     /// The PrintJobStatusSubmitter job just sends a message to either the printer service or
     /// the tagalong service (remote) and does nothing more.  The print job will have an oppportunity
     /// to process the response.
     /// </summary>
-    internal class PrintJobStatusSubmitter : SystemServices.Jobs.Job
+    internal class PrintJobStatusSubmitter : Elmetor.LES.MWS.SystemServices.Jobs.Job
     {
         private string mGuid;
         private int mPrinterId;

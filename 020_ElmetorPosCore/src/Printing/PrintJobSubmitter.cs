@@ -13,7 +13,6 @@ namespace Elmetor.PosCore.Printing
     using Elmetor.Printing;
 
     using Text = Elmetor.PosCore.Text;
-    using Times = Elmetor.PosCore.Times;
 
     /// <summary>
     /// Background job that sends one print request to a printer and starts backup handling on

@@ -22,7 +22,7 @@ namespace Elmetor.PosCore.Printing
 
         public string GetUrl()
         {
-            EGatewayDB.Services.ServiceDefinition svc = new EGatewayDB.Services.ServiceDefinition();
+            global::EGatewayDB.Services.ServiceDefinition svc = new global::EGatewayDB.Services.ServiceDefinition();
 
             svc.HostName = Printer.ServiceHost.HostName;
             svc.Port = Printer.Service.Port;

@@ -343,6 +343,10 @@ namespace Elmetor.EGatewayHandlerCommon
     {
     }
 
+    public enum QueryIndex
+    {
+    }
+
     public static partial class InteropHelper
     {
     }

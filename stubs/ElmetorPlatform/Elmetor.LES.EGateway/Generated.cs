@@ -245,6 +245,16 @@ namespace Elmetor.LES.EGateway
     {
         public string Name;
         public string Value;
+
+        public CustomProperty()
+        {
+        }
+
+        public CustomProperty(string name, string value)
+        {
+            Name = name;
+            Value = value;
+        }
     }
 
     public enum ERevCatDbMinor
@@ -382,11 +392,6 @@ namespace Elmetor.LES.EGateway
 
     }
 
-    public partial class NullRemoteLogger
-    {
-
-    }
-
     public enum OrderStatusCodes
     {
         ORDER_STATUS_NONE = 0,
@@ -449,15 +454,6 @@ namespace Elmetor.LES.EGateway
     public partial class PaymentRouter
     {
         public object Directory;
-    }
-
-    public partial class RemoteLogger
-    {
-        public string Prefix;
-    }
-
-    public static partial class RemoteLogging
-    {
     }
 
     public partial class RunGenericHandler

@@ -21,6 +21,15 @@ namespace Elmetor.Ops.PosCoreText
         Overriden,
         CashIntendedPayment,
         CreditIntendedPayment,
-        Auth
+        Auth,
+        CashOnDelivery,
+        FormatQuoteTimeMins,
+        PaidInFull,
+        PaymentMethod,
+        ProviderName,
+        QuoteTime,
+        Reprint,
+        Token,
+        TotalItemCount,
     }
 }

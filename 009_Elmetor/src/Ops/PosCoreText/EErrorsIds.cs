@@ -31,5 +31,7 @@ namespace Elmetor.Ops.PosCoreText
         NOT_SUPPORTED_AMOUNT,
         SIM10002,
         kArgOutOfRange,
+        BITS_COUNT_TOO_LARGE,
+        INTERNAL_ERROR,
     }
 }

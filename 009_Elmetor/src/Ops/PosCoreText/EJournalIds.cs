@@ -388,5 +388,6 @@ namespace Elmetor.Ops.PosCoreText
         TAX,
         TOTAL,
         WORKSTATION_CONTROL_FOLIO,
+        DONOT_REVERSE_HOSTED_AUTH,
     }
 }

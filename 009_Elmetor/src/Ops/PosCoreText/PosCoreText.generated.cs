@@ -316,6 +316,15 @@ namespace Elmetor.Ops.PosCoreText
         ScriptFailed = 293,
         UNREACHABLE_HOST = 294,
         WRITE_FAILED = 295,
+        E_CUSTOMER_MANDATORY_ADDRESS_LINE_1_REQUIRED_FOR_DELIVERY,
+        E_CUSTOMER_MANDATORY_CITY_REQUIRED_FOR_DELIVERY,
+        E_CUSTOMER_MANDATORY_POSTAL_CODE_REQUIRED_FOR_DELIVERY,
+        E_CUSTOMER_MANDATORY_STATE_PROVINCE_REQUIRED_FOR_DELIVERY,
+        PosCoreResult_AppOfflineRetriesFailed,
+        PosCoreResult_ClientApp_EGatewayError_RemoteExceptionFromCAPServer,
+        PosCoreResult_InvalidArguments,
+        PosCoreResult_OnlyOneGroupAllowed,
+        PosCoreResult_Success,
     }
 
     /// <summary>
@@ -679,6 +688,45 @@ namespace Elmetor.Ops.PosCoreText
         tid_held_flag_id,
         tid_return_flag_id,
         tid_void_flag_id,
+        And,
+        BY,
+        CHANGE_ORDER_ID_LBL,
+        CHECK_DEPOSIT,
+        CHECK_INCLUSIVE_TAX,
+        CHECK_TAX,
+        ClassName,
+        ComboMeal,
+        ComboMealCAPSAsian,
+        DATE_LBL,
+        DISCOUNTS,
+        ITEM_INCLUSIVE_TAX,
+        KILOGRAMS_ABBR,
+        MANUAL,
+        NET_VAT,
+        OTHERS,
+        OUNCES_ABBR,
+        POUNDS_ABBR,
+        REFERENCE_LBL,
+        REPORT_PRINTED_ON_LBL,
+        ROUNDING,
+        RefireOrderHdr,
+        ReprintOrderHdr,
+        SBT_REFIRE_HEADER,
+        SESSION_ID_LBL,
+        Seats,
+        VERIFY_RVC_LBL,
+        idCheckLbl,
+        idTableLbl,
+        tid_deposit_check_number,
+        tid_deposit_contact,
+        tid_deposit_data_amount,
+        tid_deposit_identification,
+        tid_return_id,
+        tid_tax_exempt_id,
+        tid_tax_exempt_letter,
+        tid_tax_forgiven,
+        tid_tax_forgiven_flag_id,
+        tid_void_line_id,
     }
     /// <summary>
     /// Implicit values from 0. SentToBackup (1) and SendToBackup (2) are separate members with
@@ -727,6 +775,7 @@ namespace Elmetor.Ops.PosCoreText
         UNKNOWN_FONT,
         WRONG_API_VERSION,
         WS_NOT_FOUND,
+        PrintingPleaseWait,
     }
     /// <summary>
     /// RFSIG_NO (0) through RFSIG_EXCELLENT (5) rise with signal strength. RFSIG_ERROR (6) and
@@ -776,5 +825,8 @@ namespace Elmetor.Ops.PosCoreText
         SEAT_NUMBER,
         SENT_TIME,
         SHOWING_SEAT_FILTER,
+        PreviousRound,
+        Repeatable,
+        TimedFire,
     }
 }

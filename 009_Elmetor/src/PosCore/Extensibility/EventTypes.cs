@@ -109,7 +109,29 @@ namespace Elmetor.PosCore.Extensibility
         /// Adding a member here also requires raising NumEventTypes, which holds the count of
         /// members.
         /// </summary>
-        [StringValue("extensibility_event")] ExtensibilityEvent
+        [StringValue("extensibility_event")] ExtensibilityEvent,
+        [StringValue("auth3")] AUTH3,
+        [StringValue("autoseq")] AUTOSEQ,
+        [StringValue("applicationtimer")] ApplicationTimer,
+        [StringValue("clockinpreview")] ClockInPreview,
+        [StringValue("clockoutpreview")] ClockOutPreview,
+        [StringValue("comm")] Comm,
+        [StringValue("discdefn")] DISCDEFN,
+        [StringValue("echochargepostprint")] ECHOCHARGEPOSTPRINT,
+        [StringValue("entertenderamount")] ENTERTENDERAMOUNT,
+        [StringValue("mgr")] MGR,
+        [StringValue("newvsys")] NEWVSYS,
+        [StringValue("nmc")] NMC,
+        [StringValue("proc")] PROC,
+        [StringValue("post")] Post,
+        [StringValue("programerror")] ProgramError,
+        [StringValue("remote")] REMOTE,
+        [StringValue("tm_svc_add")] TM_SVC_ADD,
+        [StringValue("voidvsys")] VOIDVSYS,
+        [StringValue("endevent")] endevent,
+        [StringValue("event_post_trans")] event_post_trans,
+        [StringValue("fnc")] fnc,
+        [StringValue("stndln")] stndln
     }
 
     /// <summary>
@@ -118,9 +140,9 @@ namespace Elmetor.PosCore.Extensibility
     public static class EventTypesCount
     {
         /// <summary>
-        /// Matches the 89 members from None through ExtensibilityEvent; it is not derived from the
+        /// Matches the 111 members from None through stndln; it is not derived from the
         /// enum.
         /// </summary>
-        public const int NumEventTypes = 89;
+        public const int NumEventTypes = 111;
     }
 }

@@ -877,28 +877,28 @@ namespace Elmetor.PosCore.DataStore.DbRecords
         {
             get
             {
-                return DetailType == DtlType.MenuItem;
+                return DetailType == DtlType.DtlMiType;
             }
         }
         public bool IsDsc
         {
             get
             {
-                return DetailType == DtlType.Discount;
+                return DetailType == DtlType.DtlDscType;
             }
         }
         public bool IsSvc
         {
             get
             {
-                return DetailType == DtlType.ServiceCharge;
+                return DetailType == DtlType.DtlSvcType;
             }
         }
         public bool IsTnd
         {
             get
             {
-                return DetailType == DtlType.Tender;
+                return DetailType == DtlType.DtlTmedType;
             }
         }
         public bool IsCa

@@ -9,7 +9,6 @@ using Elmetor.PosCore.UDF;
 using Elmetor.PosCore.Modifiers;
 using Elmetor.PosCore.Loyalty;
 using Elmetor.PosCore.Lodging;
-using Elmetor.PosCore.Taxes;
 using Elmetor.PosCore.Orders;
 using Elmetor.PosCore.Targeting;
 using Elmetor.PosCore.DataStore.RawRecords;

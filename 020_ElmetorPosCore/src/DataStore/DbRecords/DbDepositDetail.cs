@@ -15,7 +15,7 @@ namespace Elmetor.PosCore.DataStore.DbRecords
 
         public DbDepositDetail()
         {
-            DetailType = DtlType.DTL_DEPOSIT_DETAIL;
+            DetailType = DtlType.DtlDepositType;
         }
 
         

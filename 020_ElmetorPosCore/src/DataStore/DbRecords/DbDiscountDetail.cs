@@ -131,7 +131,7 @@ namespace Elmetor.PosCore.DataStore.DbRecords
         /// </summary>
         public DbDiscountDetail( DiscountInfo discountInfo )
         {
-            DetailType = DtlType.Discount;
+            DetailType = DtlType.DtlDscType;
             ObjectNumber = discountInfo.Def.ObjectNumber;
             Seat = discountInfo.Seat;
             OriginalSeat = discountInfo.Seat;

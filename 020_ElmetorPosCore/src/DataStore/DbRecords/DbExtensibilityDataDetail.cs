@@ -131,7 +131,7 @@ namespace Elmetor.PosCore.DataStore.DbRecords
 
         public DbExtensibilityDataDetail()
         {
-            DetailType = DtlType.DTL_EXTENSIBILITY;
+            DetailType = DtlType.DtlExtensibilityDataType;
         }
 
         /// <summary>
@@ -189,7 +189,7 @@ namespace Elmetor.PosCore.DataStore.DbRecords
 
         private void Init()
         {
-            DetailType = DtlType.DTL_EXTENSIBILITY;
+            DetailType = DtlType.DtlExtensibilityDataType;
 
             // Pads short print option strings with '0' to exactly 40 characters. For example, "11"
             // becomes "11" followed by 38 zeros. Longer strings are left as they are.

@@ -1161,7 +1161,7 @@ namespace Elmetor.PosCore.DataStore.DbRecords
 
         public DbMenuItemDetail(MenuItemInstanceData miData, string printOptionBits)
         {
-            DetailType = DtlType.MenuItem;
+            DetailType = DtlType.DtlMiType;
             NluIndex = miData.NluIndex;
             // Runs before SetCommon, so Void and PrevRnd still hold their default values here.
             CurrentRndVoid = Void && !PrevRnd;

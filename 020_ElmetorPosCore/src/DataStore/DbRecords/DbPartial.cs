@@ -9,7 +9,6 @@ using Elmetor.PosCore.Common;
 using Elmetor.PosCore.Common.Classes;
 using Elmetor.PosCore.Common.Primitives;
 using Elmetor.PosCore.DataStore.RawRecords;
-using static Elmetor.PosCore.ItemSelection.MenuItemChargeTierHelpers;
 using Elmetor.PosCore.ItemSelection;
 using Elmetor.PosCore.Logging;
 using Elmetor.PosCore.SharedCheck;

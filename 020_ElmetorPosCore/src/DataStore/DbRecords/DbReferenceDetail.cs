@@ -75,7 +75,7 @@ namespace Elmetor.PosCore.DataStore.DbRecords
         /// </summary>
         public DbReferenceDetail(string desc, StatusValue type, RefSubType subType)
         {
-            DetailType = DtlType.DTL_REF;
+            DetailType = DtlType.DtlRefType;
             StatusExtraValue = (int)type;
             Descriptor = desc ?? String.Empty;
             SubTypeNum = (int)subType;

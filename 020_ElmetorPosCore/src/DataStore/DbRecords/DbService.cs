@@ -44,9 +44,9 @@ namespace Elmetor.PosCore.DataStore.DbRecords
             return ((ServiceType)this.ServiceType).ToString();
         }
 
-        public EGatewayDB.Services.ServiceDefinition GetServiceDefinition()
+        public global::EGatewayDB.Services.ServiceDefinition GetServiceDefinition()
         {
-            return new EGatewayDB.Services.ServiceDefinition()
+            return new global::EGatewayDB.Services.ServiceDefinition()
             {
                 Protocol = this.Protocol,
                 HostName = this.HostName,

@@ -46,7 +46,7 @@ namespace Elmetor.PosCore.DataStore.DbRecords
         /// </summary>
         public DbServiceChargeDetail( ServiceChargeInfo serviceChargeInfo )
         {
-            this.DetailType = DtlType.ServiceCharge;
+            this.DetailType = DtlType.DtlSvcType;
             this.VoidReasonID = serviceChargeInfo.VoidReason;
             VoidReasonIndex = serviceChargeInfo.VoidReasonIndex;
             Void = serviceChargeInfo.Void;

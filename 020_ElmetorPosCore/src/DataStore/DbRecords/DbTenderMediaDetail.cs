@@ -54,7 +54,7 @@ namespace Elmetor.PosCore.DataStore.DbRecords {
 
         //---------------------------------------------------------------------
         public DbTenderMediaDetail(TenderInfo tmedInfo) {
-            DetailType = DtlType.DTLT_REC;
+            DetailType = DtlType.DtlTmedType;
             // The ID is narrowed to int here, and again further down in the constructor.
             TendMedID = (int)tmedInfo.TmedDef.TendMedID;
             ObjectNumber = tmedInfo.TmedDef.ObjectNumber;

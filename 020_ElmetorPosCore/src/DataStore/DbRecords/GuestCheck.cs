@@ -11,7 +11,7 @@ using Elmetor.PosCore.DataStore;
 using Elmetor.PosCore.State;
 using Elmetor.PosCore.Text;
 using Elmetor.PosCore.Transaction;
-using DbKey = Elmetor.PosCore.Common.DbKey;
+using DbKey = Elmetor.PosCore.DataStore.DbRecords.DbKey;
 using ELogZone = Elmetor.LES.EGateway.EGatewayAppParams.LOG_ZONE_INDEX;
 using Elmetor.TotalsPosting;
 using Elmetor.PosCore.Logging;
@@ -1384,7 +1384,7 @@ namespace Elmetor.PosCore.DataStore.DbRecords
 
             DbMenuItemDetail ecItem = new DbMenuItemDetail();
             ecItem.CopyFrom( miDtl, new CopyItemParameters() );
-            ecItem.DetailType = DtlType.DTL_TYPE_EC_MENUITEM;
+            ecItem.DetailType = DtlType.DtlMiErrorCorrectType;
             ErrorCorrectMenuItemList.Add( ecItem );
 
             foreach (DbMenuItemDetail sideOrCondiment in miDtl.GetFlattenedListOfComboSidesAndCondiments())
@@ -1399,7 +1399,7 @@ namespace Elmetor.PosCore.DataStore.DbRecords
 
             DbServiceChargeDetail ecItem = new DbServiceChargeDetail();
             ecItem.CopyFrom( svcDtl, new CopyItemParameters() );
-            ecItem.DetailType = DtlType.DTL_TYPE_EC_SVCCHG;
+            ecItem.DetailType = DtlType.DtlSvcErrorCorrectType;
             ErrorCorrectServiceChargeList.Add( ecItem );
         }
 
@@ -2615,8 +2615,8 @@ namespace Elmetor.PosCore.DataStore.DbRecords
             IEnumerable<CheckDetailItem> detailsFilteredWithOpenSeatTypes =
                   from d in Detail.GetParentListIgnoringSeatFilter()
                   where !SeatClosed( d.Seat ) && !d.LineNumVoid &&
-                     ( d.DetailType == DtlType.DTL_TYPE_MENUITEM ||
-                       d.DetailType == DtlType.DTL_TYPE_TENDER ||
+                     ( d.DetailType == DtlType.DtlMiType ||
+                       d.DetailType == DtlType.DtlTmedType ||
                        d.DetailType == DtlType.DTL_TYPE_CHRG_TIP ||
                        d.DetailType == DtlType.DTL_TYPE_PAY ||
                        d.DetailType == DtlType.DTL_TYPE_SEAT )
@@ -5019,7 +5019,7 @@ namespace Elmetor.PosCore.DataStore.DbRecords
                         // For example, an original 20.00 at fraction 0.25 gives 5.00, rounded
                         // half-up to the base currency's decimal places.
                         svcItem.Total = MathUtils.Round( svcItem.OriginalTotal * fraction, this.TransState.BaseCurrencyDP,
-                                                         MathUtils.RoundingType.RoundHalfUp);
+                                                         MathUtils.RoundingType.HalfUp);
                         svcItem.Seat = this.Seat;
                     }
                     else

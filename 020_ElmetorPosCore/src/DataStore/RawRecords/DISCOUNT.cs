@@ -13,6 +13,41 @@ namespace Elmetor.PosCore.DataStore.RawRecords
     /// </summary>
     internal class DISCOUNT
     {
+        /// <summary>
+        /// Positions in the OptionBits string (1-based, as Bits.CheckBit takes them).
+        /// </summary>
+        public enum OptionBit
+        {
+            Open = 1,
+            Amt = 2,
+            ItmDsc = 3,
+            EmplMeal = 4,
+            RefReqd = 5,
+            ValdReqd = 6,
+            Limit = 7,
+            AssumeEntireAmt = 8,
+            SimpleItemExcl = 9,
+            TenderReqd = 10,
+            SubtotalDiscountAffectAutoSvc = 11,
+            RefDhcChksum = 12,
+            NotWFilter = 14,
+            ItmzrPrcntg = 15,
+            Allocate = 16,
+            MaskPrintingForOt = 21,
+            SimpleTransExcl = 23,
+            IsFinal = 24,
+            AllowComboSideDiscount = 25,
+            UsePriceInMiGrpDtl = 27,
+            UseWithReturnedItems = 28,
+            MenuItemToUseCheckOpenTime = 29,
+            SelectedChildMenuItemToIncludeParentMenuItem = 30,
+            ItemDiscountAffectAutoSvc = 31,
+            LimitDiscountToValueOfDiscountableItem = 32,
+            AffectsCashMngmnt = 33,
+            AddToCashPullAccumulator = 34,
+            AllowHigherAwardTriggerAlsoAward = 35,
+        }
+
         private BinaryDataSet m_bds;
         private int m_row;
         public int DscntID { get { return m_bds.GetInt32(m_row, 0); } }

@@ -2,7 +2,6 @@ using System.Text;
 using System;
 using System.Windows;
 
-using InteropHelper;
 using Elmetor.EGatewayHandlerCommon;
 using Elmetor.EGateway;
 using Elmetor.PosCore.DataStore.PosDataStore;
@@ -10,11 +9,9 @@ using Elmetor.PosCore.Modifiers;
 using Elmetor.PosCore.DataStore.DbRecords;
 
 using relationships = Elmetor.EGateway.relationships;
-using dsrel = Elmetor.PosCore.DataStore.Relationship;
 using datastore = Elmetor.PosCore.DataStore;
 using Elmetor.PosCore.Promotions;
 using Elmetor.PosCore.DataStore.RawRecords;
-using TaxAndChargeCacheUpdateParams = Elmetor.PosCore.Taxes.TaxAndChargeCacheUpdateParams;
 
 
 namespace Elmetor.PosCore.DataStore.RawRecords

@@ -9,6 +9,40 @@ namespace Elmetor.PosCore.DataStore.RawRecords
     /// </summary>
     class SERVICE_CHARGE
     {
+        /// <summary>
+        /// Positions in the OptionBits string (1-based, as Bits.CheckBit takes them).
+        /// </summary>
+        public enum OptionBit
+        {
+            Open = 1,
+            Amt = 2,
+            ChgTip = 3,
+            AddToTipSvc = 4,
+            RefReqd = 5,
+            ValdReqd = 6,
+            CrdtCardPosting = 7,
+            TaiwanPaidOut = 8,
+            ResetItmzr = 9,
+            PostToCovers = 10,
+            NoAddGrossRcpt = 11,
+            ItemShareable = 12,
+            CashTips = 13,
+            StoredValue = 14,
+            MaskAcctNum = 15,
+            EncryptRef = 16,
+            UseFloor = 17,
+            GiftCert = 18,
+            Truncate = 19,
+            CanadianDebit = 20,
+            PosttoTill = 21,
+            NonRevenueAddToChecksBegunPaidCount = 22,
+            RentalDeposit = 23,
+            BanquetTip = 26,
+            BanquetFee = 27,
+            AffectsCashMngmnt = 28,
+            AllowProrate = 30,
+        }
+
         private BinaryDataSet m_bds;
         private int m_row;
         public int SvcChgID { get { return m_bds.GetInt32(m_row, 0); } }

@@ -8,9 +8,6 @@ using Elmetor.PosCore.Extensibility.DataStore.PaymentProfile;
 using Elmetor.PosCore.Extensibility.DataStore.RawRecords;
 using Elmetor.PosCore.Helpers;
 using Elmetor.EGatewayHandlerCommon;
-using DsErrorInfo = Elmetor.PosCore.Extensibility.DataStore.InventoryAudit.DsErrorInfo;
-using DsInvAuditInfo = Elmetor.PosCore.Extensibility.DataStore.InventoryAudit.DsInvAuditInfo;
-using DsInvAuditInfoLight = Elmetor.PosCore.Extensibility.DataStore.InventoryAudit.DsInvAuditInfoLight;
 
 using Elmetor.DataStore;
 namespace Elmetor.PosCore.Extensibility.DataStore

@@ -274,7 +274,7 @@ namespace Elmetor.PosCore.Extensibility.Implementation
             foreach (KeyValuePair<string, ExecutionEnvironment> kvp in mEnvironments)
             {
                 // For TMED events, only process the environment of the linked interface.
-                if ((eventType == EventTypes.SIM_EVENT_TMED) && (!(args is OpsTmedEventArgs) || (((((OpsTmedEventArgs)args).InterfaceLink == null) || (kvp.Value.Context.InterfaceID != ((OpsTmedEventArgs)args).InterfaceLink.InterfaceID.Value))))) continue;
+                if ((eventType == EventTypes.TenderMedia) && (!(args is OpsTmedEventArgs) || (((((OpsTmedEventArgs)args).InterfaceLink == null) || (kvp.Value.Context.InterfaceID != ((OpsTmedEventArgs)args).InterfaceLink.InterfaceID.Value))))) continue;
                 PosCoreResult result = null;
                 try
                 {
@@ -297,7 +297,7 @@ namespace Elmetor.PosCore.Extensibility.Implementation
                     }
                 }
                 // If one of the Ops extensibilities processed the event, return the result.
-                if (eventType == EventTypes.SIM_EVENT_TMED && result != null)
+                if (eventType == EventTypes.TenderMedia && result != null)
                 {
                     if (result.IsSuccess)
                     {
@@ -312,7 +312,7 @@ namespace Elmetor.PosCore.Extensibility.Implementation
                 }
             }
             // If not handled by Ops, immediately return false.
-            if (eventType == EventTypes.SIM_EVENT_TMED && !handled)
+            if (eventType == EventTypes.TenderMedia && !handled)
             {
                 success = false;
 

@@ -45,7 +45,7 @@ namespace Elmetor.PosCore.Extensibility.Ops
         {
             // The base constructor is given the event type, but EventType is set again here along
             // with the SIM event type the extensibility layer dispatches on.
-            mSimEventType = EventTypes.ET_OPS_SHIFT_INCREMENT;
+            mSimEventType = EventTypes.ShiftIncrement;
             EventType = OpsEventType.OpsShiftIncrementEvent;
 
             // The values are stored unchanged; the event args check no range, so a zero or
@@ -103,7 +103,7 @@ namespace Elmetor.PosCore.Extensibility.Ops
         {
             // ET_NONE marks this as a pre-action event with no SIM dispatch, which is also why
             // false is passed to the base constructor where the other event args pass true.
-            mSimEventType = EventTypes.ET_NONE;// It is a pre action event! No action needed by extensibility at the moment.
+            mSimEventType = EventTypes.None;// It is a pre action event! No action needed by extensibility at the moment.
         }
     }
 
@@ -123,7 +123,7 @@ namespace Elmetor.PosCore.Extensibility.Ops
         {
             // A new instance starts in preview form, with the Confirm event id, until SetEvent is
             // called to switch it to the real event.
-            mSimEventType = EventTypes.ET_OPS_EVENT_START;
+            mSimEventType = EventTypes.StartEvent;
             mSimEventId = StringEnum.GetStringValue(Elmetor.PosCore.Extensibility.SIM.EventIds.Confirm);
             EventDefID = eventID;
         }
@@ -171,7 +171,7 @@ namespace Elmetor.PosCore.Extensibility.Ops
         {
             // Like the start event, this begins as the END preview with the Confirm id, and
             // SetEvent clears the id.
-            mSimEventType = EventTypes.ET_OPS_EVENT_END;
+            mSimEventType = EventTypes.EndEvent;
             mSimEventId = StringEnum.GetStringValue(Elmetor.PosCore.Extensibility.SIM.EventIds.Confirm);
             EventDefID = eventID;
         }
@@ -216,7 +216,7 @@ namespace Elmetor.PosCore.Extensibility.Ops
         {
             // The operator id is carried next to the event definition id because this selection is
             // made by date and operator.
-            mSimEventType = EventTypes.ET_OPS_EVENT_SELECT;
+            mSimEventType = EventTypes.SelectEvent;
             mSimEventId = StringEnum.GetStringValue(Elmetor.PosCore.Extensibility.SIM.EventIds.Confirm);
             EventDefID = eventID;
             OperatorID = operatorID;
@@ -267,7 +267,7 @@ namespace Elmetor.PosCore.Extensibility.Ops
         {
             // EventType is set again after the base constructor, as in the shift increment event
             // args.
-            mSimEventType = EventTypes.ET_OPS_CM_BANK_DEPOSIT_REFERENCE_NUMBER_ENTRY;
+            mSimEventType = EventTypes.ReferenceEntry;
             EventType = OpsEventType.OpsCMBankDepositReferenceEntryEvent;
             Reference = reference;
             // The business date is read-only once built, while Reference keeps a public setter so

@@ -14,6 +14,10 @@ using Elmetor.PosCore.Extensibility.DataStore.DbRecords;
 using Elmetor.PosCore.Extensibility.SIM;
 using Elmetor.PosCore.Text;
 using Elmetor.Ops;
+using DbKey = Elmetor.PosCore.Extensibility.DataStore.DbRecords.DbKey;
+using DbTenderMedia = Elmetor.PosCore.Extensibility.DataStore.DbRecords.DbTenderMedia;
+using DbInterfaceLink = Elmetor.PosCore.Extensibility.DataStore.DbRecords.DbInterfaceLink;
+using DbRevenueCenterParameter = Elmetor.PosCore.Extensibility.DataStore.DbRecords.DbRevenueCenterParameter;
 
 namespace Elmetor.PosCore.Extensibility.Ops
 {
@@ -89,7 +93,7 @@ namespace Elmetor.PosCore.Extensibility.Ops
             }
             else if (this.EventID.Equals("OpsPickupLoanPreviewEvent") || this.EventID.Equals("OpsPickupLoanEvent"))
             {
-                eventType = EventTypes.OPSPICKUPLOAN;
+                eventType = EventTypes.PickupLoan;
             }
             else
             {
@@ -740,7 +744,7 @@ namespace Elmetor.PosCore.Extensibility.Ops
             : base(OpsEventType.OpsVoidCheckEvent, false)
         {
             // Void check, void closed check and cancel order all map to the legacy CANCEL code.
-            this.mSimEventType = EventTypes.CANCEL;
+            this.mSimEventType = EventTypes.VoidCheck;
         }
 
         public override string VssBasicData
@@ -768,7 +772,7 @@ namespace Elmetor.PosCore.Extensibility.Ops
         {
             // New check events start as previews with the Confirm id. SetEvent clears the id, and
             // SetPreviewEvent restores it.
-            mSimEventType = EventTypes.NEWCHECK;
+            mSimEventType = EventTypes.AddCheck;
             mSimEventId = StringEnum.GetStringValue(EventIds.Confirm);
         }
 
@@ -795,7 +799,7 @@ namespace Elmetor.PosCore.Extensibility.Ops
         public OpsAdjustClosedCheckEventArgs(Elmetor.PosCore.DataStore.DbRecords.GuestCheck data)
             : base(OpsEventType.OpsAdjustClosedCheckEvent, false)
         {
-            mSimEventType = EventTypes.ADJUSTCLOSED;
+            mSimEventType = EventTypes.AdjustCheck;
             mSimEventId = StringEnum.GetStringValue(EventIds.Confirm);
 
             // The SIM fields are set before this check runs, but a null check still throws, so the
@@ -865,7 +869,7 @@ namespace Elmetor.PosCore.Extensibility.Ops
         public OpsBeginCheckEventArgs()
             : base(OpsEventType.OpsBeginCheckEvent, false)
         {
-            mSimEventType = EventTypes.ACCESSCHECK;
+            mSimEventType = EventTypes.BeginCheck;
             mSimEventId = StringEnum.GetStringValue(EventIds.Confirm);
         }
 
@@ -907,7 +911,7 @@ namespace Elmetor.PosCore.Extensibility.Ops
         public OpsCloseCheckEventArgs()
             : base(OpsEventType.OpsCloseCheckEvent, false)
         {
-            mSimEventType = EventTypes.CLOSECHECK;
+            mSimEventType = EventTypes.CloseCheck;
             mSimEventId = StringEnum.GetStringValue(EventIds.Confirm);
         }
 
@@ -966,7 +970,7 @@ namespace Elmetor.PosCore.Extensibility.Ops
         public OpsReopenClosedCheckEventArgs()
             : base(OpsEventType.OpsReopenClosedCheckEvent, false)
         {
-            mSimEventType = EventTypes.OPSREOPENCHECK;
+            mSimEventType = EventTypes.ReopenCheck;
             mSimEventId = StringEnum.GetStringValue(EventIds.Confirm);
         }
 
@@ -1015,7 +1019,7 @@ namespace Elmetor.PosCore.Extensibility.Ops
             : base(OpsEventType.OpsPickUpCheckEvent, false)
         {
             mData = data;
-            mSimEventType = EventTypes.PICKUPCHECK;
+            mSimEventType = EventTypes.PickupCheck;
             mSimEventId = StringEnum.GetStringValue(EventIds.Confirm);
         }
 
@@ -1135,7 +1139,7 @@ namespace Elmetor.PosCore.Extensibility.Ops
         public OpsTransferCheckEventArgs()
             : base(OpsEventType.OpsTransferCheckEvent, false)
         {
-            mSimEventType = EventTypes.TRANSFERCHECKS;
+            mSimEventType = EventTypes.TransferCheck;
             mSimEventId = StringEnum.GetStringValue(EventIds.Confirm);
         }
 
@@ -1272,7 +1276,7 @@ namespace Elmetor.PosCore.Extensibility.Ops
         {
             string eventId = Request;
             // Any print type other than Header is reported as a trailer print.
-            eventType = (IsHeader) ? EventTypes.HEADERPRINT : EventTypes.TRAILERPRINT;
+            eventType = (IsHeader) ? EventTypes.PrintHeader : EventTypes.PrintTrailer;
 
             return eventId;
         }
@@ -1357,7 +1361,7 @@ namespace Elmetor.PosCore.Extensibility.Ops
         public OpsTransactionCancelPreviewEventArgs()
             : base(OpsEventType.OpsTransactionCancelPreviewEvent, true)
         {
-            mSimEventType = EventTypes.TRANSACTIONCANCEL;
+            mSimEventType = EventTypes.TransactionCancel;
             mSimEventId = StringEnum.GetStringValue(EventIds.Confirm);
         }
 

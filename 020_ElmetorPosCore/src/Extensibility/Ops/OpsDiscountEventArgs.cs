@@ -8,6 +8,8 @@ using Elmetor.PosCore.Common.Classes;
 using Elmetor.PosCore.DataStore;
 using Elmetor.PosCore.DataStore.DbRecords;
 using Elmetor.PosCore.DataStore.Exceptions;
+using DbDiscount = Elmetor.PosCore.Extensibility.DataStore.DbRecords.DbDiscount;
+using DataStoreClient = Elmetor.PosCore.Extensibility.DataStore.DataStoreClient;
 
 namespace Elmetor.PosCore.Extensibility.Ops
 {
@@ -32,7 +34,7 @@ namespace Elmetor.PosCore.Extensibility.Ops
         {
             mData = data;
             mDS = ds;
-            mSimEventType = EventTypes.SimEventDiscount;
+            mSimEventType = EventTypes.Discount;
             mSimEventId = StringEnum.GetStringValue(SIM.EventIds.Confirm);
 
             if (mData.Void)
@@ -257,7 +259,7 @@ namespace Elmetor.PosCore.Extensibility.Ops
             EventType = OpsEventType.OpsDscVoidPreviewEvent;
             // The void preview switches the SIM event type to the void-discount event; the posted
             // states keep whatever type was last set.
-            mSimEventType = EventTypes.SimEventVoidDiscount;
+            mSimEventType = EventTypes.DiscountVoid;
             mVoidReason = voidReason;
         }
     }
@@ -274,7 +276,7 @@ namespace Elmetor.PosCore.Extensibility.Ops
         public OpsDiscountEngineEventArgs(bool bIsReadOnly) :
             base(OpsEventType.OpsDiscountEngineEvent, bIsReadOnly)
         {
-            mSimEventType = Elmetor.PosCore.Extensibility.SIM.EventTypes.SimEventDiscountEngine;
+            mSimEventType = EventTypes.DiscountEngineStart;
             mSimEventId = StringEnum.GetStringValue(Elmetor.PosCore.Extensibility.SIM.EventIds.Confirm);
             EventType = OpsEventType.OpsDiscountEnginePreviewEvent;
         }
@@ -282,7 +284,7 @@ namespace Elmetor.PosCore.Extensibility.Ops
         public void SetDiscountEngineEvent()
         {
             EventType = OpsEventType.OpsDiscountEngineEvent;
-            mSimEventType = Elmetor.PosCore.Extensibility.SIM.EventTypes.SimEventPostDiscountEngine;
+            mSimEventType = EventTypes.DiscountEngineEnd;
         }
     } 
     #endregion

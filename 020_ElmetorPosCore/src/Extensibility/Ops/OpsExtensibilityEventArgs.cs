@@ -38,7 +38,7 @@ namespace Elmetor.PosCore.Extensibility.Ops
 
             // These are set after the state call, so the SIM type is always the extensibility
             // type, even for a void preview.
-            mSimEventType = EventTypes.SimEventOpsExtensibility;
+            mSimEventType = EventTypes.ExtensibilityEvent;
             mSimEventId = StringEnum.GetStringValue(SIM.EventIds.Confirm);
             _extInfo = new ExtensibilityDataInfo(data);
             _detail = data;

@@ -16,10 +16,6 @@ using Elmetor.PosCore.Extensibility.SIM;
 using Elmetor.PosCore.Extensibility.Utilities;
 using Elmetor.PosCore.TotalPosting;
 using Elmetor.PosCore.DataStore.DbRecords;
-using ExtensibilityOpsDisplayDetail = Elmetor.PosCore.Extensibility.Ops.OpsDisplayDetail;
-using ExtensibilityOpsObjDisplayDetail = Elmetor.PosCore.Extensibility.Vss.VssData.OpsDisplayDetail;
-using MenuDevChangeAction = Elmetor.PosCore.DataStore.DbRecords.DbMliDeviceRouting.DeviceChangeAction;
-using MenuDevChangeReason = Elmetor.PosCore.DataStore.DbRecords.DbMliDeviceRouting.DeviceChangeReason;
 using Elmetor.PosCore.DataStore.Extensibility;
 
 namespace Elmetor.PosCore.Extensibility.Ops
@@ -343,7 +339,7 @@ namespace Elmetor.PosCore.Extensibility.Ops
             : base(OpsEventType.OpsNoSaleEvent)
         {
             EventType = OpsEventType.OpsNoSalePreviewEvent;
-            mSimEventType = EventTypes.GOOD;
+            mSimEventType = EventTypes.NoSale;
             mSimEventId = StringEnum.GetStringValue(EventIds.Confirm);
         }
 
@@ -369,7 +365,7 @@ namespace Elmetor.PosCore.Extensibility.Ops
         public OpsOrderTypeChangedEventArgs(int orderTypeIndex)
             : base(OpsEventType.OpsOrderTypeChangedEvent, false)
         {
-            mSimEventType = EventTypes.ORDT;
+            mSimEventType = EventTypes.OrderTypeChanged;
             mSimEventId = StringEnum.GetStringValue(EventIds.Confirm);
             this.OrderTypeIndex = orderTypeIndex;
         }
@@ -403,7 +399,7 @@ namespace Elmetor.PosCore.Extensibility.Ops
         public OpsOpenCashDrawerEventArgs(int cashDrawerNumber)
             : base(OpsEventType.OpsOpenCashDrawerEvent, false)
         {
-            mSimEventType = EventTypes.CACO;
+            mSimEventType = EventTypes.CashDrawerOpen;
             this.CashDrawerNumber = cashDrawerNumber;
         }
 
@@ -419,7 +415,7 @@ namespace Elmetor.PosCore.Extensibility.Ops
         public OpsCloseCashDrawerEventArgs(int cashDrawerNumber, bool timeout)
             : base(OpsEventType.OpsCloseCashDrawerEvent, false)
         {
-            mSimEventType = EventTypes.CACC;
+            mSimEventType = EventTypes.CashDrawerClose;
             this.CashDrawerNumber = cashDrawerNumber;
             this.Timeout = timeout;
         }
@@ -434,7 +430,7 @@ namespace Elmetor.PosCore.Extensibility.Ops
         public OpsAssignCashDrawerEventArgs(int cashDrawerNumber)
             : base(OpsEventType.OpsAssignCashDrawerEvent, false)
         {
-            mSimEventType = EventTypes.CAAS;
+            mSimEventType = EventTypes.CashDrawerAssign;
             this.CashDrawerNumber = cashDrawerNumber;
         }
 
@@ -447,7 +443,7 @@ namespace Elmetor.PosCore.Extensibility.Ops
         public OpsUnassignCashDrawerEventArgs(int cashDrawerNumber)
             : base(OpsEventType.OpsUnassignCashDrawerEvent, false)
         {
-            mSimEventType = EventTypes.CAUA;
+            mSimEventType = EventTypes.CashDrawerUnassign;
             this.CashDrawerNumber = cashDrawerNumber;
         }
 
@@ -460,7 +456,7 @@ namespace Elmetor.PosCore.Extensibility.Ops
         public OpsStartSimEventArgs()
             : base(OpsEventType.OpsStartSimEvent, false)
         {
-            mSimEventType = EventTypes.INIT;
+            mSimEventType = EventTypes.Initialization;
         }
     }
 
@@ -470,7 +466,7 @@ namespace Elmetor.PosCore.Extensibility.Ops
         public OpsWorkstationUpEventArgs()
             : base(OpsEventType.OpsWorkstationUpEvent, false)
         {
-            mSimEventType = EventTypes.WSUP;
+            mSimEventType = EventTypes.WorkstationUp;
         }
     }
 
@@ -480,7 +476,7 @@ namespace Elmetor.PosCore.Extensibility.Ops
         public OpsStopSimEventArgs()
             : base(OpsEventType.OpsExitSimEvent, false)
         {
-            mSimEventType = EventTypes.EXIT;
+            mSimEventType = EventTypes.Exit;
         }
     }
 
@@ -490,7 +486,7 @@ namespace Elmetor.PosCore.Extensibility.Ops
         public OpsWorkstationDownEventArgs()
             : base(OpsEventType.OpsWorkstationDownEvent, false)
         {
-            mSimEventType = EventTypes.WSDN;
+            mSimEventType = EventTypes.WorkstationDown;
         }
     }
 
@@ -504,7 +500,7 @@ namespace Elmetor.PosCore.Extensibility.Ops
         public OpsDiscountOverrideEventArgs(int objectNumber, int count, decimal amount)
             : base(OpsEventType.OpsDiscountOverrideEvent, false)
         {
-            mSimEventType = EventTypes.SDSC;
+            mSimEventType = EventTypes.DiscountOverride;
             this.ObjectNumber = objectNumber;
             this.Count = count;
             this.Amount = amount;
@@ -542,7 +538,7 @@ namespace Elmetor.PosCore.Extensibility.Ops
         public OpsChangeDueEventArgs(decimal changeDue, int objectNumber, int count, decimal paymentAmount)
                 : base(OpsEventType.OpsChangeDueEvent, false)
         {
-            mSimEventType = EventTypes.CHNG;
+            mSimEventType = EventTypes.ChangeDue;
             this.ObjectNumber = objectNumber;
             this.Count = count;
             this.PaymentAmount = paymentAmount;
@@ -572,7 +568,7 @@ namespace Elmetor.PosCore.Extensibility.Ops
         public OpsTaxDueEventArgs(decimal taxDue, int objectNumber, int count, decimal paymentAmount)
                 : base(OpsEventType.OpsTaxDueEvent, false)
         {
-            mSimEventType = EventTypes.TAXD;
+            mSimEventType = EventTypes.TotalTax;
             this.ObjectNumber = objectNumber;
             this.Count = count;
             this.PaymentAmount = paymentAmount;
@@ -602,7 +598,7 @@ namespace Elmetor.PosCore.Extensibility.Ops
         public OpsTotalDueEventArgs(decimal taxDue, int objectNumber, int count, decimal paymentAmount)
                 : base(OpsEventType.OpsTotalDueEvent, false)
         {
-            mSimEventType = EventTypes.TOTL;
+            mSimEventType = EventTypes.TotalDue;
             this.ObjectNumber = objectNumber;
             this.Count = count;
             this.PaymentAmount = paymentAmount;
@@ -628,7 +624,7 @@ namespace Elmetor.PosCore.Extensibility.Ops
 		public OpsReadyEventArgs()
 			: base(OpsEventType.OpsReadyEvent, false)
 		{
-			mSimEventType = EventTypes.RDY;
+			mSimEventType = EventTypes.Ready;
 		}
 	}
 
@@ -639,7 +635,7 @@ namespace Elmetor.PosCore.Extensibility.Ops
         public OpsAutomaticDiscountEventArgs(int objectNumber, int count, decimal amount)
             : base(OpsEventType.OpsAutomaticDiscountEvent, false)
         {
-            mSimEventType = EventTypes.ADSC;
+            mSimEventType = EventTypes.AutomaticDiscount;
             this.ObjectNumber = objectNumber;
             this.Count = count;
             this.Amount = amount;
@@ -666,7 +662,7 @@ namespace Elmetor.PosCore.Extensibility.Ops
             : base(OpsEventType.OpsReportGeneratedEvent)
         {
             EventType = OpsEventType.OpsReportGeneratedPreviewEvent;
-            mSimEventType = EventTypes.REPO;
+            mSimEventType = EventTypes.ReportGenerated;
             mSimEventId = StringEnum.GetStringValue(EventIds.Confirm);
             AutosequenceNumber = autoSeqNum;
         }
@@ -697,7 +693,7 @@ namespace Elmetor.PosCore.Extensibility.Ops
             : base(OpsEventType.OpsCreditCardAuthorizationEvent)
         {
             EventType = OpsEventType.OpsCreditCardAuthorizationPreviewEvent;
-            mSimEventType = EventTypes.CCRD;
+            mSimEventType = EventTypes.CreditCardAuthorization;
             mSimEventId = StringEnum.GetStringValue(EventIds.Confirm);
         }
 
@@ -746,7 +742,7 @@ namespace Elmetor.PosCore.Extensibility.Ops
         public OpsErrorMessageEventArgs(string message)
             : base(OpsEventType.OpsErrorMessageEvent)
         {
-            mSimEventType = EventTypes.SERR;
+            mSimEventType = EventTypes.ErrorMessage;
             this.Message = message;
         }
 
@@ -765,7 +761,7 @@ namespace Elmetor.PosCore.Extensibility.Ops
         public OpsTimerEventArgs()
             : base(OpsEventType.OpsTimerEvent, false)
         {
-            mSimEventType = EventTypes.TMR;
+            mSimEventType = EventTypes.Timer;
         }
     }
 
@@ -788,7 +784,7 @@ namespace Elmetor.PosCore.Extensibility.Ops
         public OpsExitEventArgs()
             : base(OpsEventType.OpsExitEvent, false)
         {
-            mSimEventType = EventTypes.EXIT;
+            mSimEventType = EventTypes.Exit;
         }
     }
 
@@ -798,7 +794,7 @@ namespace Elmetor.PosCore.Extensibility.Ops
 		public OpsInitEventArgs()
 			: base ( OpsEventType.OpsInitEvent, false )
 		{
-			mSimEventType = EventTypes.INIT;
+			mSimEventType = EventTypes.Initialization;
 		}
 	}
 	

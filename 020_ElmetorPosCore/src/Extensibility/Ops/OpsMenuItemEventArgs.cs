@@ -8,6 +8,14 @@ using Elmetor.PosCore.Common.Classes;
 using Elmetor.PosCore.DataStore;
 using Elmetor.PosCore.DataStore.DbRecords;
 using Elmetor.PosCore.DataStore.Exceptions;
+using DbStringEntry = Elmetor.PosCore.Extensibility.DataStore.DbRecords.DbStringEntry;
+using DbBarcode = Elmetor.PosCore.Extensibility.DataStore.DbRecords.DbBarcode;
+using DbMenuItemMaster = Elmetor.PosCore.Extensibility.DataStore.DbRecords.DbMenuItemMaster;
+using DbMenuItemDefinition = Elmetor.PosCore.Extensibility.DataStore.DbRecords.DbMenuItemDefinition;
+using DbMenuItemClass = Elmetor.PosCore.Extensibility.DataStore.DbRecords.DbMenuItemClass;
+using DbTaxClass = Elmetor.PosCore.Extensibility.DataStore.DbRecords.DbTaxClass;
+using DbMenuItemPrice = Elmetor.PosCore.Extensibility.DataStore.DbRecords.DbMenuItemPrice;
+using DataStoreClient = Elmetor.PosCore.Extensibility.DataStore.DataStoreClient;
 
 namespace Elmetor.PosCore.Extensibility.Ops
 {
@@ -54,12 +62,12 @@ namespace Elmetor.PosCore.Extensibility.Ops
                 // A return is reported as a return even though it is also checked under IsVoid, so
                 // the return test must come first.
                 if (this.IsReturn)
-                    eventType = EventTypes.SimEventReturnMi;
+                    eventType = EventTypes.MenuItemReturn;
                 else
-                    eventType = EventTypes.SimEventVoidMi;
+                    eventType = EventTypes.MenuItemVoid;
             }
             else
-                eventType = EventTypes.SimEventPostMi;
+                eventType = EventTypes.MenuItem;
             return simAction;
         }
 

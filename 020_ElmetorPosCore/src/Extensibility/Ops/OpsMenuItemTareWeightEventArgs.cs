@@ -5,6 +5,10 @@ using Elmetor.PosCore.Extensibility.DataStore.DbRecords;
 using static Elmetor.PosCore.Extensibility.DataStore.DbRecords.DbKey;
 using Elmetor.PosCore.DataStore.DbRecords;
 using Elmetor.PosCore.Extensibility.SIM;
+using DbStringEntry = Elmetor.PosCore.Extensibility.DataStore.DbRecords.DbStringEntry;
+using DbMenuItemMaster = Elmetor.PosCore.Extensibility.DataStore.DbRecords.DbMenuItemMaster;
+using DbMenuItemDefinition = Elmetor.PosCore.Extensibility.DataStore.DbRecords.DbMenuItemDefinition;
+using DbMenuItemClass = Elmetor.PosCore.Extensibility.DataStore.DbRecords.DbMenuItemClass;
 namespace Elmetor.PosCore.Extensibility.Ops
 {
     /// <summary>

@@ -1,6 +1,6 @@
 using Elmetor.PosCore.Extensibility.DataStore;
 using Elmetor.PosCore.Extensibility.DataStore.DbRecords;
-using PosCommonExtensibility = Elmetor.PosCore.Extensibility.EventMonitorArgs;
+using PosCommonExtensibility = Elmetor.PosCore.Extensibility.Ops;
 
 namespace Elmetor.PosCore.Extensibility.Ops
 {

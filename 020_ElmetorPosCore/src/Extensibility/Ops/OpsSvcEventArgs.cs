@@ -8,6 +8,8 @@ using Elmetor.PosCore.Common.Classes;
 using Elmetor.PosCore.DataStore;
 using Elmetor.PosCore.DataStore.DbRecords;
 using Elmetor.PosCore.DataStore.Exceptions;
+using DbServiceCharge = Elmetor.PosCore.Extensibility.DataStore.DbRecords.DbServiceCharge;
+using DataStoreClient = Elmetor.PosCore.Extensibility.DataStore.DataStoreClient;
 
 namespace Elmetor.PosCore.Extensibility.Ops
 {
@@ -34,7 +36,7 @@ namespace Elmetor.PosCore.Extensibility.Ops
         {
             mData = data;
             mDS = ds;
-            mSimEventType = EventTypes.SimEventSvc;
+            mSimEventType = EventTypes.ServiceCharge;
             mSimEventId = StringEnum.GetStringValue(SIM.EventIds.Confirm);
             // The detail stays null until SetSvcChgDetail is called from within this assembly.
             this.mSvcChgDetail = null;
@@ -215,7 +217,7 @@ namespace Elmetor.PosCore.Extensibility.Ops
         {
             EventType = OpsEventType.OpsSvcVoidPreviewEvent;
             // The void preview switches the SIM type to the void-service-charge event.
-            mSimEventType = EventTypes.SimEventVoidSvc;
+            mSimEventType = EventTypes.ServiceChargeVoid;
             mVoidReason = voidReason;
         }
 

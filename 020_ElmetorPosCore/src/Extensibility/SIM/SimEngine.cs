@@ -28,7 +28,7 @@ namespace Elmetor.PosCore.Extensibility.SIM
         public SimGlobal        Global   = new SimGlobal();
         public StackFrame       StackFrame = new StackFrame();
         public SimExecutionContext GlobalStackFrame;
-        public SimManagedBridge ManagedBridge = new SimManagedBridge();
+        public SimManagedBridge.SimManagedBridge ManagedBridge = new SimManagedBridge.SimManagedBridge();
         public RemoteLogger     RemoteLogger = new NullRemoteLogger();
 
         public Dictionary<string, SimTryCatchBlock> TryCatchBlockMap = new Dictionary<string, SimTryCatchBlock>();

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using Elmetor.PosCore.Bll;
 using Elmetor.PosCore.Common.Classes;
 using Elmetor.PosCore.MonitorService;
-using Elmetor.PosCore.Ops;
 
 namespace Elmetor.PosCore.Extensibility.SIM
 {
@@ -136,7 +135,7 @@ namespace Elmetor.PosCore.Extensibility.SIM
         /// </summary>
         public string FormatEventArgs()
         {
-            if (EventType == EventTypes.rxmsg)
+            if (EventType == EventTypes.RxMsg)
             {
                 return String.Format("event {0}( var sender:object, var args:object )", EventID);
                 // event rxmsg(var sender:object,var args:object)

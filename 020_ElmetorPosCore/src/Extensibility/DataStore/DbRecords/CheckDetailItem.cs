@@ -141,32 +141,32 @@ namespace Elmetor.PosCore.Extensibility.DataStore.DbRecords
 
         public bool Nlu
         {
-            get { return CheckStatus(GeneralStatusBits.NoLockUp); }
-            set { SetStatus(GeneralStatusBits.NoLockUp, value); }
+            get { return CheckStatus(GeneralStatusBits.B2_Nlu); }
+            set { SetStatus(GeneralStatusBits.B2_Nlu, value); }
         }
 
         public bool Return
         {
-            get { return CheckStatus(GeneralStatusBits.Return); }
-            set { SetStatus(GeneralStatusBits.Return, value); }
+            get { return CheckStatus(GeneralStatusBits.B3_Return); }
+            set { SetStatus(GeneralStatusBits.B3_Return, value); }
         }
 
         public bool Void
         {
-            get { return CheckStatus(GeneralStatusBits.Void); }
-            set { SetStatus(GeneralStatusBits.Void, value); }
+            get { return CheckStatus(GeneralStatusBits.B4_Void); }
+            set { SetStatus(GeneralStatusBits.B4_Void, value); }
         }
 
         public bool Preset
         {
-            get { return CheckStatus(GeneralStatusBits.Preset); }
-            set { SetStatus(GeneralStatusBits.Preset, value); }
+            get { return CheckStatus(GeneralStatusBits.B5_Preset); }
+            set { SetStatus(GeneralStatusBits.B5_Preset, value); }
         }
 
         public bool Cond2
         {
-            get { return CheckStatus(GeneralStatusBits.HideOnCheckPrint); }
-            set { SetStatus(GeneralStatusBits.HideOnCheckPrint, value); }
+            get { return CheckStatus(GeneralStatusBits.B6_Cond2); }
+            set { SetStatus(GeneralStatusBits.B6_Cond2, value); }
         }
 
         /// <summary>
@@ -175,8 +175,8 @@ namespace Elmetor.PosCore.Extensibility.DataStore.DbRecords
         /// </summary>
         public bool Cond1
         {
-            get { return IsMi && CheckStatus(GeneralStatusBits.Cond1); }
-            set { SetStatus(GeneralStatusBits.Cond1, value); }
+            get { return IsMi && CheckStatus(GeneralStatusBits.B7_Cond1); }
+            set { SetStatus(GeneralStatusBits.B7_Cond1, value); }
         }
 
         #endregion
@@ -188,16 +188,16 @@ namespace Elmetor.PosCore.Extensibility.DataStore.DbRecords
         /// </summary>
         public bool ItemDsc
         {
-            get { return IsDsc && CheckStatus(GeneralStatusBits.Cond1); }
-            set { SetStatus(GeneralStatusBits.Cond1, value); }
+            get { return IsDsc && CheckStatus(GeneralStatusBits.B7_Cond1); }
+            set { SetStatus(GeneralStatusBits.B7_Cond1, value); }
         }
 
         #endregion
         #region TENDER
         public bool ChrgTip
         {
-            get { return IsTnd && CheckStatus(GeneralStatusBits.Cond1); }
-            set { SetStatus(GeneralStatusBits.Cond1, value); }
+            get { return IsTnd && CheckStatus(GeneralStatusBits.B7_Cond1); }
+            set { SetStatus(GeneralStatusBits.B7_Cond1, value); }
         }
         #endregion
 
@@ -213,26 +213,26 @@ namespace Elmetor.PosCore.Extensibility.DataStore.DbRecords
         #region FORCE_OVRD_TAB
         public bool LineNumVoid
         {
-            get { return CheckStatus(GeneralStatusBits.HotelLineItemVoid); }
-            set { SetStatus(GeneralStatusBits.HotelLineItemVoid, value); }
+            get { return CheckStatus(GeneralStatusBits.B9_LineNumVoid); }
+            set { SetStatus(GeneralStatusBits.B9_LineNumVoid, value); }
         }
 
         public bool PriceOverride
         {
-            get { return CheckStatus(GeneralStatusBits.PriceOverride); }
-            set { SetStatus(GeneralStatusBits.PriceOverride, value); }
+            get { return CheckStatus(GeneralStatusBits.B10_PriceOverride); }
+            set { SetStatus(GeneralStatusBits.B10_PriceOverride, value); }
         }
 
         public bool SkuEntry
         {
-            get { return CheckStatus(GeneralStatusBits.SkuEntry); }
-            set { SetStatus(GeneralStatusBits.SkuEntry, value); }
+            get { return CheckStatus(GeneralStatusBits.B11_SkuEntry); }
+            set { SetStatus(GeneralStatusBits.B11_SkuEntry, value); }
         }
 
         public bool ManEntered
         {
-            get { return CheckStatus(GeneralStatusBits.ManuallyEntered); }
-            set { SetStatus(GeneralStatusBits.ManuallyEntered, value); }
+            get { return CheckStatus(GeneralStatusBits.B12_ManEntered); }
+            set { SetStatus(GeneralStatusBits.B12_ManEntered, value); }
         }
 
         [Obsolete("VoucherPrinted has no meaning it will return false")]
@@ -261,44 +261,44 @@ namespace Elmetor.PosCore.Extensibility.DataStore.DbRecords
         #region LOOKUP_STATE
         public bool ItemFromLds
         {
-            get { return CheckStatus(GeneralStatusBits.ItemFromLDS); }
-            set { SetStatus(GeneralStatusBits.ItemFromLDS, value); }
+            get { return CheckStatus(GeneralStatusBits.B15_ItemFromLds); }
+            set { SetStatus(GeneralStatusBits.B15_ItemFromLds, value); }
         }
 
         public bool TaxExempt
         {
-            get { return CheckStatus(GeneralStatusBits.TaxExempt); }
-            set { SetStatus(GeneralStatusBits.TaxExempt, value); }
+            get { return CheckStatus(GeneralStatusBits.B16_TaxExempt); }
+            set { SetStatus(GeneralStatusBits.B16_TaxExempt, value); }
         }
 
         public bool CurrentRndVoid
         {
-            get { return CheckStatus(GeneralStatusBits.CurrentRndVoid); }
-            set { SetStatus(GeneralStatusBits.CurrentRndVoid, value); }
+            get { return CheckStatus(GeneralStatusBits.B17_CurrentRndVoid); }
+            set { SetStatus(GeneralStatusBits.B17_CurrentRndVoid, value); }
         }
 
         public bool LiVoidNotAllowed
         {
-            get { return CheckStatus(GeneralStatusBits.LIVoidNotAllowed); }
-            set { SetStatus(GeneralStatusBits.LIVoidNotAllowed, value); }
+            get { return CheckStatus(GeneralStatusBits.B18_LiVoidNotAllowed); }
+            set { SetStatus(GeneralStatusBits.B18_LiVoidNotAllowed, value); }
         }
 
         public bool LByLCustRcpt
         {
-            get { return CheckStatus(GeneralStatusBits.LByLCustRcpt); }
-            set { SetStatus(GeneralStatusBits.LByLCustRcpt, value); }
+            get { return CheckStatus(GeneralStatusBits.B19_LByLCustRcpt); }
+            set { SetStatus(GeneralStatusBits.B19_LByLCustRcpt, value); }
         }
 
         public bool AuthProcessed
         {
-            get { return CheckStatus(GeneralStatusBits.AuthProcessed); }
-            set { SetStatus(GeneralStatusBits.AuthProcessed, value); }
+            get { return CheckStatus(GeneralStatusBits.B20_AuthProcessed); }
+            set { SetStatus(GeneralStatusBits.B20_AuthProcessed, value); }
         }
 
         public bool NaLdsItem
         {
-            get { return CheckStatus(GeneralStatusBits.NaLDSItem); }
-            set { SetStatus(GeneralStatusBits.NaLDSItem, value); }
+            get { return CheckStatus(GeneralStatusBits.B21_NaLdsItem); }
+            set { SetStatus(GeneralStatusBits.B21_NaLdsItem, value); }
         }
 
         #endregion 
@@ -306,8 +306,8 @@ namespace Elmetor.PosCore.Extensibility.DataStore.DbRecords
 
         public bool CaNoVoucherReqd
         {
-            get { return IsCa && CheckStatus(GeneralStatusBits.CaNoVoucherReqd); }
-            set { SetStatus(GeneralStatusBits.CaNoVoucherReqd, value); }
+            get { return IsCa && CheckStatus(GeneralStatusBits.B22_CaNoVoucherReqd); }
+            set { SetStatus(GeneralStatusBits.B22_CaNoVoucherReqd, value); }
         }
 
         /// <summary>
@@ -316,8 +316,8 @@ namespace Elmetor.PosCore.Extensibility.DataStore.DbRecords
         /// </summary>
         public bool ThaiInvoice
         {
-            get { return IsTnd && CheckStatus(GeneralStatusBits.CaNoVoucherReqd); }
-            set { SetStatus(GeneralStatusBits.CaNoVoucherReqd, value); }
+            get { return IsTnd && CheckStatus(GeneralStatusBits.B22_CaNoVoucherReqd); }
+            set { SetStatus(GeneralStatusBits.B22_CaNoVoucherReqd, value); }
         }
 
         #endregion
@@ -325,8 +325,8 @@ namespace Elmetor.PosCore.Extensibility.DataStore.DbRecords
 
         public bool ThaiAccount
         {
-            get { return CheckStatus(GeneralStatusBits.ThaiAccount); }
-            set { SetStatus(GeneralStatusBits.ThaiAccount, value); }
+            get { return CheckStatus(GeneralStatusBits.B23_ThaiAccount); }
+            set { SetStatus(GeneralStatusBits.B23_ThaiAccount, value); }
         }
 
         /// <summary>
@@ -335,8 +335,8 @@ namespace Elmetor.PosCore.Extensibility.DataStore.DbRecords
         /// </summary>
         public bool PriceFromBarcode
         {
-            get { return IsMi && CheckStatus(GeneralStatusBits.PriceFromBarcode); }
-            set { SetStatus(GeneralStatusBits.PriceFromBarcode, value); }
+            get { return IsMi && CheckStatus(GeneralStatusBits.B24_PriceFromBarcode); }
+            set { SetStatus(GeneralStatusBits.B24_PriceFromBarcode, value); }
         }
 
         /// <summary>
@@ -345,46 +345,46 @@ namespace Elmetor.PosCore.Extensibility.DataStore.DbRecords
         /// </summary>
         public bool CaAvailBalance
         {
-            get { return IsCa && CheckStatus(GeneralStatusBits.PriceFromBarcode); }
-            set { SetStatus(GeneralStatusBits.PriceFromBarcode, value); }
+            get { return IsCa && CheckStatus(GeneralStatusBits.B24_PriceFromBarcode); }
+            set { SetStatus(GeneralStatusBits.B24_PriceFromBarcode, value); }
         }
 
         #endregion
         #region 25
         public bool PriceFromNluFile
         {
-            get { return CheckStatus(GeneralStatusBits.NluFileItemSold); }
-            set { SetStatus(GeneralStatusBits.NluFileItemSold, value); }
+            get { return CheckStatus(GeneralStatusBits.B25_PriceFromNluFile); }
+            set { SetStatus(GeneralStatusBits.B25_PriceFromNluFile, value); }
         }
 
         public bool MiHold
         {
-            get { return CheckStatus(GeneralStatusBits.MiHold); }
-            set { SetStatus(GeneralStatusBits.MiHold, value); }
+            get { return CheckStatus(GeneralStatusBits.B26_MiHold); }
+            set { SetStatus(GeneralStatusBits.B26_MiHold, value); }
         }
 
         public bool TmedDummyCaEntry
         {
-            get { return CheckStatus(GeneralStatusBits.TmedDummy); }
-            set { SetStatus(GeneralStatusBits.TmedDummy, value); }
+            get { return CheckStatus(GeneralStatusBits.B27_TmedDummyCaEntry); }
+            set { SetStatus(GeneralStatusBits.B27_TmedDummyCaEntry, value); }
         }
 
         public bool BvgAftPrompt
         {
-            get { return CheckStatus(GeneralStatusBits.BvgAftPrompt); }
-            set { SetStatus(GeneralStatusBits.BvgAftPrompt, value); }
+            get { return CheckStatus(GeneralStatusBits.B28_BvgAftPrompt); }
+            set { SetStatus(GeneralStatusBits.B28_BvgAftPrompt, value); }
         }
 
         public bool Shared
         {
-            get { return CheckStatus(GeneralStatusBits.Shared); }
-            set { SetStatus(GeneralStatusBits.Shared, value); }
+            get { return CheckStatus(GeneralStatusBits.B29_Shared); }
+            set { SetStatus(GeneralStatusBits.B29_Shared, value); }
         }
 
         public bool FromCourseNlu
         {
-            get { return CheckStatus(GeneralStatusBits.FromCourseNlu); }
-            set { SetStatus(GeneralStatusBits.FromCourseNlu, value); }
+            get { return CheckStatus(GeneralStatusBits.B30_FromCourseNlu); }
+            set { SetStatus(GeneralStatusBits.B30_FromCourseNlu, value); }
         }
 
         /// <summary>
@@ -397,44 +397,44 @@ namespace Elmetor.PosCore.Extensibility.DataStore.DbRecords
         /// </summary>
         public bool BaseConsolParentWCond
         {
-            get { return CheckStatus(GeneralStatusBits.BaseConsolParentWCond); }
-            set { SetStatus(GeneralStatusBits.BaseConsolParentWCond, value); }
+            get { return CheckStatus(GeneralStatusBits.B31_BaseConsolParentWCond); }
+            set { SetStatus(GeneralStatusBits.B31_BaseConsolParentWCond, value); }
         }
 
         public bool UsvcTender
         {
-            get { return CheckStatus(GeneralStatusBits.UsvcTender); }
-            set { SetStatus(GeneralStatusBits.UsvcTender, value); }
+            get { return CheckStatus(GeneralStatusBits.B32_UsvcTender); }
+            set { SetStatus(GeneralStatusBits.B32_UsvcTender, value); }
         }
 
         public bool UsvcAuth
         {
-            get { return CheckStatus(GeneralStatusBits.UsvcAuth); }
-            set { SetStatus(GeneralStatusBits.UsvcAuth, value); }
+            get { return CheckStatus(GeneralStatusBits.B33_UsvcAuth); }
+            set { SetStatus(GeneralStatusBits.B33_UsvcAuth, value); }
         }
 
         public bool UsvcIssue
         {
-            get { return CheckStatus(GeneralStatusBits.UsvcIssue); }
-            set { SetStatus(GeneralStatusBits.UsvcIssue, value); }
+            get { return CheckStatus(GeneralStatusBits.B34_UsvcIssue); }
+            set { SetStatus(GeneralStatusBits.B34_UsvcIssue, value); }
         }
 
         public bool UsvcActivate
         {
-            get { return CheckStatus(GeneralStatusBits.UsvcActivate); }
-            set { SetStatus(GeneralStatusBits.UsvcActivate, value); }
+            get { return CheckStatus(GeneralStatusBits.B35_UsvcActivate); }
+            set { SetStatus(GeneralStatusBits.B35_UsvcActivate, value); }
         }
 
         public bool UsvcReload
         {
-            get { return CheckStatus(GeneralStatusBits.UsvcReload); }
-            set { SetStatus(GeneralStatusBits.UsvcReload, value); }
+            get { return CheckStatus(GeneralStatusBits.B36_UsvcReload); }
+            set { SetStatus(GeneralStatusBits.B36_UsvcReload, value); }
         }
 
         public bool UsvcBatch
         {
-            get { return CheckStatus(GeneralStatusBits.UsvcBatch); }
-            set { SetStatus(GeneralStatusBits.UsvcBatch, value); }
+            get { return CheckStatus(GeneralStatusBits.B37_UsvcBatch); }
+            set { SetStatus(GeneralStatusBits.B37_UsvcBatch, value); }
         }
         #endregion
         #region JE32_TAB_2
@@ -444,8 +444,8 @@ namespace Elmetor.PosCore.Extensibility.DataStore.DbRecords
         /// </summary>
         public bool MiOverideParentKdsCourse
         {
-            get { return CheckStatus(GeneralStatusBits.MiOverrideParentKdsCourse); }
-            set { SetStatus(GeneralStatusBits.MiOverrideParentKdsCourse, value); }
+            get { return CheckStatus(GeneralStatusBits.B38_MiOverideParentKdsCourse); }
+            set { SetStatus(GeneralStatusBits.B38_MiOverideParentKdsCourse, value); }
         }
        
         /// <summary>
@@ -453,8 +453,8 @@ namespace Elmetor.PosCore.Extensibility.DataStore.DbRecords
         /// </summary>
         public bool JapaneseTax
         {
-            get { return CheckStatus(GeneralStatusBits.JapaneseTax); }
-            set { SetStatus(GeneralStatusBits.JapaneseTax, value); }
+            get { return CheckStatus(GeneralStatusBits.B39_JapaneseTax); }
+            set { SetStatus(GeneralStatusBits.B39_JapaneseTax, value); }
         }
 
         /// <summary>
@@ -462,8 +462,8 @@ namespace Elmetor.PosCore.Extensibility.DataStore.DbRecords
         /// </summary>
         public bool ExplicitAuth
         {
-            get { return CheckStatus(GeneralStatusBits.ExplicitAuthorization); }
-            set { SetStatus(GeneralStatusBits.ExplicitAuthorization, value); }
+            get { return CheckStatus(GeneralStatusBits.B40_ExplicitAuth); }
+            set { SetStatus(GeneralStatusBits.B40_ExplicitAuth, value); }
         }
 
         /// <summary>
@@ -471,8 +471,8 @@ namespace Elmetor.PosCore.Extensibility.DataStore.DbRecords
         /// </summary>
         public bool AutoDiscount
         {
-            get { return CheckStatus(GeneralStatusBits.IsAutoDiscount); }
-            set { SetStatus(GeneralStatusBits.IsAutoDiscount, value); }
+            get { return CheckStatus(GeneralStatusBits.B41_AutoDiscount); }
+            set { SetStatus(GeneralStatusBits.B41_AutoDiscount, value); }
         }
 
         /// <summary>
@@ -480,14 +480,14 @@ namespace Elmetor.PosCore.Extensibility.DataStore.DbRecords
         /// </summary>
         public bool SalesCountTrueCount
         {
-            get { return CheckStatus(GeneralStatusBits.SalesCount); }
-            set { SetStatus(GeneralStatusBits.SalesCount, value); }
+            get { return CheckStatus(GeneralStatusBits.B42_SalesCountTrueCount); }
+            set { SetStatus(GeneralStatusBits.B42_SalesCountTrueCount, value); }
         }
 
         public bool DiscountCoupon
         {
-            get { return CheckStatus(GeneralStatusBits.HostTranTenderWarn); }
-            set { SetStatus(GeneralStatusBits.HostTranTenderWarn, value); }
+            get { return CheckStatus(GeneralStatusBits.B43_DiscountCoupon); }
+            set { SetStatus(GeneralStatusBits.B43_DiscountCoupon, value); }
         }
 
         #endregion
@@ -495,44 +495,44 @@ namespace Elmetor.PosCore.Extensibility.DataStore.DbRecords
 
         public bool IsDefault
         {
-            get { return CheckStatus(GeneralStatusBits.IsDefault); }
-            set { SetStatus(GeneralStatusBits.IsDefault, value); }
+            get { return CheckStatus(GeneralStatusBits.B44_IsDefault); }
+            set { SetStatus(GeneralStatusBits.B44_IsDefault, value); }
         }
 
         public bool AtDefaultSettings
         {
-            get { return CheckStatus(GeneralStatusBits.AtDefaultSettings); }
-            set { SetStatus(GeneralStatusBits.AtDefaultSettings, value); }
+            get { return CheckStatus(GeneralStatusBits.B45_AtDefaultSettings); }
+            set { SetStatus(GeneralStatusBits.B45_AtDefaultSettings, value); }
         }
 
         public bool IsDefaultReplacement
         {
-            get { return CheckStatus(GeneralStatusBits.IsDefaultReplacement); }
-            set { SetStatus(GeneralStatusBits.IsDefaultReplacement, value); }
+            get { return CheckStatus(GeneralStatusBits.B46_IsDefaultReplacement); }
+            set { SetStatus(GeneralStatusBits.B46_IsDefaultReplacement, value); }
         }
 
         public bool BarcodeEntry
         {
-            get { return CheckStatus(GeneralStatusBits.BarcodeEntry); }
-            set { SetStatus(GeneralStatusBits.BarcodeEntry, value); }
+            get { return CheckStatus(GeneralStatusBits.B47_BarcodeEntry); }
+            set { SetStatus(GeneralStatusBits.B47_BarcodeEntry, value); }
         }
 
         public bool ManualCondimentEntry
         {
-            get { return CheckStatus(GeneralStatusBits.ManualCondimentEntry); }
-            set { SetStatus(GeneralStatusBits.ManualCondimentEntry, value); }
+            get { return CheckStatus(GeneralStatusBits.B48_ManualCondimentEntry); }
+            set { SetStatus(GeneralStatusBits.B48_ManualCondimentEntry, value); }
         }
 
         public bool CountManuallyEntered
         {
-            get { return CheckStatus(GeneralStatusBits.CountManuallyEntered); }
-            set { SetStatus(GeneralStatusBits.CountManuallyEntered, value); }
+            get { return CheckStatus(GeneralStatusBits.B49_CountManuallyEntered); }
+            set { SetStatus(GeneralStatusBits.B49_CountManuallyEntered, value); }
         }
 
         public bool DisplayWhenInDefaultState
         {
-            get { return CheckStatus(GeneralStatusBits.DisplayWhenInDefaultState); }
-            set { SetStatus(GeneralStatusBits.DisplayWhenInDefaultState, value); }
+            get { return CheckStatus(GeneralStatusBits.B50_DisplayWhenInDefaultState); }
+            set { SetStatus(GeneralStatusBits.B50_DisplayWhenInDefaultState, value); }
         }
 
         /// <summary>
@@ -542,8 +542,8 @@ namespace Elmetor.PosCore.Extensibility.DataStore.DbRecords
         /// </summary>
         public bool Reprocess
         {
-            get { return CheckStatus(GeneralStatusBits.Reprocess); }
-            set { SetStatus(GeneralStatusBits.Reprocess, value); }
+            get { return CheckStatus(GeneralStatusBits.B51_Reprocess); }
+            set { SetStatus(GeneralStatusBits.B51_Reprocess, value); }
         }
 
         #endregion

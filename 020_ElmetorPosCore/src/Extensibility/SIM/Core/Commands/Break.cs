@@ -1,6 +1,5 @@
 using Elmetor.PosCore.Extensibility.SIM.Core;
 
-using Tokens = Elmetor.PosCore.Extensibility.SIM.Tokens;
 
 namespace Elmetor.PosCore.Extensibility.SIM.Core.Commands
 {

@@ -2,7 +2,6 @@ using Elmetor.Ops;
 using Elmetor.PosCore.Text;
 using Elmetor.PosCore.Extensibility.SIM.Core;
 
-using Tokens = Elmetor.PosCore.Extensibility.SIM.Tokens;
 
 namespace Elmetor.PosCore.Extensibility.SIM.Core.Commands
 {

@@ -1,4 +1,3 @@
-using Tokens = Elmetor.PosCore.Extensibility.SIM.Tokens;
 
 namespace Elmetor.PosCore.Extensibility.SIM.Core.Commands
 {    

@@ -648,7 +648,7 @@ namespace Elmetor.PosCore.Extensibility.SIM.Core.SystemVariables
                 CheckSystemVariableTokenIndex(index, 1, 48); // 48 is the header line limit
                 // Outside PRINT_HEADER, in-range reads return an empty string instead of the
                 // buffer contents.
-                if ((Global.EventType == EventTypes.PRINT_HEADER))
+                if ((Global.EventType == EventTypes.PrintHeader))
                 {
                     if (Global.HeaderBuffer != null)
                     {
@@ -673,7 +673,7 @@ namespace Elmetor.PosCore.Extensibility.SIM.Core.SystemVariables
                 CheckSystemVariableTokenIndex(index, 1, 48); // this value was chosen because it is the limit of the env_buffer - max index
 
                 // String is allowed only in print situation we caggressively block it in firsties- otherwise emon would block it
-                if ((Global.EventType == EventTypes.PRINT_HEADER))
+                if ((Global.EventType == EventTypes.PrintHeader))
                 {
 
                     if (Global.HeaderBuffer == null)
@@ -720,7 +720,7 @@ namespace Elmetor.PosCore.Extensibility.SIM.Core.SystemVariables
                 // Trailer allows 32 lines compared with 48 for Header; reads outside PRINT_TRAILER
                 // return an empty string.
                 CheckSystemVariableTokenIndex(index, 1, 32); // this array was 32 long on 9/30/08 release
-                if ((Global.EventType == EventTypes.PRINT_TRAILER))
+                if ((Global.EventType == EventTypes.PrintTrailer))
                 {
                     if (Global.TrailerBuffer != null)
                     {
@@ -737,7 +737,7 @@ namespace Elmetor.PosCore.Extensibility.SIM.Core.SystemVariables
                 CheckSystemVariableTokenIndex(index, 1, 32); // this value was chosen because it is the limit of the env_buffer - max index
 
                 // String is allowed only in print situation we caggressively block it in firsties- otherwise emon would block it
-                if ((Global.EventType == EventTypes.PRINT_TRAILER))
+                if ((Global.EventType == EventTypes.PrintTrailer))
                 {
                     // We keep a separate trailer buffer because extensibility is zero-based, SIM is one-based and receipt text format 
                     //    string is -1-based (can set values into negatie indices)
