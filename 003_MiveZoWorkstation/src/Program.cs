@@ -16,7 +16,7 @@ namespace MiveZo.Workstation
         static void Main(string[] args)
         {
             // The command-line arguments are ignored; the same launch option is always sent.
-            NamedPipeClientSendOptions(new[] { "--launch=1" });
+            NamedPipeClientSendOptions(new[] { "--Launch=1" });
         }
         private static void NamedPipeClientSendOptions(string[] args)
         {

@@ -280,6 +280,7 @@ namespace MiveZo.Workstation
             this.checkEnableAutoUpdates.TabIndex = 2;
             this.checkEnableAutoUpdates.Text = "&Automatically check and install updates at:";
             this.checkEnableAutoUpdates.UseVisualStyleBackColor = true;
+            this.checkEnableAutoUpdates.CheckedChanged += new System.EventHandler(this.checkEnableAutoUpdates_CheckedChanged);
             // 
             // AutoUpdateTimePicker
             // 

@@ -31,6 +31,7 @@ namespace MiveZo.Workstation
         private const string WORKSTATION_PIPENAME = "{69E9D65A-3A78-42C2-9B18-ADEC7D5B128C}";
         private static bool _firstApplicationInstance = false;
         private static Mutex _mutexApplication;
+        private static FileStream _instanceLock;
         private static NamedPipeServerStream _namedPipeServerStream = null;
         private static void BuildSystemTrayIcon()
         {
@@ -273,15 +274,15 @@ namespace MiveZo.Workstation
                 Log.Debug("Checking for Software Updates");
 
                 info = await ServiceClient.CheckPendingUpdateAsync();
-                // Only NO_UPDATES leads to the update prompt. Every other status ends in a log
+                // Only NO_ERROR leads to the update prompt. Every other status ends in a log
                 // entry and, unless this check came from startup, a message box.
-                if (info.Status != UPDATE_STATUS.NO_UPDATES)
+                if (info.Status != UPDATE_STATUS.NO_ERROR)
                 {
                     // Cancellation is checked after each await. If the application exits while the
                     // service call is pending, nothing further is shown or started.
                     cancellationToken.ThrowIfCancellationRequested();
 
-                    if (info.Status == UPDATE_STATUS.ALREADY_LATEST)
+                    if (info.Status == UPDATE_STATUS.LATEST_VERSION)
                     {
                         Log.Error("Software is already the latest");
                         if (!FromStartup)
@@ -289,7 +290,7 @@ namespace MiveZo.Workstation
                             NotifyMsgBox("Check for updates", "The currently installed software is the latest version available.\n", MessageBoxIcon.Information);
                         }
                     }
-                    else if (info.Status == UPDATE_STATUS.NO_UPDATE_FUNCTIONAL)
+                    else if (info.Status == UPDATE_STATUS.NO_UPDATE)
                     {
                         Log.Error("Software could not be updated right now");
                         if (!FromStartup)
@@ -297,7 +298,7 @@ namespace MiveZo.Workstation
                             NotifyMsgBox("Check for updates", "The updater was unable to determine if there are any updates at this time.  Try again later.\n", MessageBoxIcon.Information);
                         }
                     }
-                    else if (info.Status == UPDATE_STATUS.UNKNOWN_ERROR)
+                    else if (info.Status == UPDATE_STATUS.ERROR_FAILED)
                     {
                         Log.Error("Checking for Software Updates had an error");
                         if (!FromStartup)
@@ -305,7 +306,7 @@ namespace MiveZo.Workstation
                             NotifyMsgBox("Check for updates", "The updater encountered an error while checking for updates.  Try again later.\n", MessageBoxIcon.Information);
                         }
                     }
-                    else if (info.Status == UPDATE_STATUS.SVC_UNRESPONSIVE)
+                    else if (info.Status == UPDATE_STATUS.ERROR_TIMEOUT)
                     {
                         if (!FromStartup)
                         {
@@ -359,33 +360,33 @@ namespace MiveZo.Workstation
                 Log.Debug($"Downloading software update: {info.LocalFilename}, from URL: {info.UpdateURL}");
                 info.Status = await downloadProgress.DownloadSoftwareImageAsync(info, "Downloading Software Update...", settings, cancellationToken);
 
-                // After the download, NO_UPDATES is the status that leads to installation. Every
+                // After the download, NO_ERROR is the status that leads to installation. Every
                 // other status is reported as a download error.
-                if (info.Status != UPDATE_STATUS.NO_UPDATES)
+                if (info.Status != UPDATE_STATUS.NO_ERROR)
                 {
                     cancellationToken.ThrowIfCancellationRequested();
 
-                    if (info.Status == UPDATE_STATUS.DWNLD_TRANSFER_ERR)
+                    if (info.Status == UPDATE_STATUS.ERROR_FAILED)
                     {
                         Log.Debug("Failed during transfer of software update image");
                         NotifyMsgBox("Download Error", "Failed to download software update.  Try again later\n");
                     }
-                    else if (info.Status == UPDATE_STATUS.DWNLD_TIMEOUT_ERR)
+                    else if (info.Status == UPDATE_STATUS.ERROR_TIMEOUT)
                     {
                         Log.Debug("Timeout during transfer of software update image");
                         NotifyMsgBox("Timeout Error", "Failed to download software update.  Try again later\n");
                     }
-                    else if (info.Status == UPDATE_STATUS.DWNLD_HDR_ERROR)
+                    else if (info.Status == UPDATE_STATUS.ERROR_EMPTY)
                     {
                         Log.Debug("Unable to retrieve software update image header");
                         NotifyMsgBox("Download Error", "The software update image header was empty.\n");
                     }
-                    else if (info.Status == UPDATE_STATUS.DWNLD_EXCEPTION_ERR)
+                    else if (info.Status == UPDATE_STATUS.ERROR_EXCEPTION)
                     {
                         Log.Debug("There was an exception in the update image download");
                         NotifyMsgBox("Download Error", "An exception was encountered while transferring update image.\n");
                     }
-                    else if (info.Status != UPDATE_STATUS.DWNLD_USER_CANCEL)
+                    else if (info.Status != UPDATE_STATUS.ERROR_CANCELLED)
                     {
                         Log.Debug($"Unknown error ({info.Status}) during transfer of software update image");
                         NotifyMsgBox("Download Error", "An unknown error occurred while transferring update image.\n");
@@ -549,7 +550,7 @@ namespace MiveZo.Workstation
             namedPipeSecurity.AddAccessRule(namedPipeAccessRule);
             // The current user's owner SID gets full control when it is available. If Owner is
             // null, only the two rules above apply.
-            SecurityIdentifier sidOwner = WindowsIdentity.GetCurrent().Owner;
+            SecurityIdentifier sidOwner = Environment.OSVersion.Platform == PlatformID.Win32NT ? WindowsIdentity.GetCurrent().Owner : null;
             if (sidOwner != null)
             {
                 namedPipeAccessRule = new PipeAccessRule(sidOwner, PipeAccessRights.FullControl, AccessControlType.Allow);
@@ -560,7 +561,7 @@ namespace MiveZo.Workstation
             // process would throw, which is why the callback disposes the stream before calling
             // this again. The stream is asynchronous so BeginWaitForConnection does not block the
             // UI thread.
-            _namedPipeServerStream = new NamedPipeServerStream(WORKSTATION_PIPENAME, PipeDirection.In, 1, PipeTransmissionMode.Byte, PipeOptions.Asynchronous, 0, 0, namedPipeSecurity);
+            _namedPipeServerStream = new NamedPipeServerStream(WORKSTATION_PIPENAME, PipeDirection.In, 1, PipeTransmissionMode.Byte, PipeOptions.Asynchronous, 0, 0, Environment.OSVersion.Platform == PlatformID.Win32NT ? namedPipeSecurity : null);
             // The stream is passed as state, but the callback reads the static field. The field
             // must still point at this stream when the callback runs.
             _namedPipeServerStream.BeginWaitForConnection(new AsyncCallback(NamedPipeServerConnectionCallback), _namedPipeServerStream);
@@ -680,6 +681,12 @@ namespace MiveZo.Workstation
                 // stays held for the life of the process. The out parameter is true only for the
                 // process that created it.
                 _mutexApplication = new Mutex(true, WORKSTATION_MUTEX, out _firstApplicationInstance);
+                // Mono's named mutex is per process: elsewhere a lock on a file of that name stands in for it.
+                if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                {
+                    _instanceLock = new FileStream(Path.Combine(Path.GetTempPath(), WORKSTATION_MUTEX), FileMode.OpenOrCreate);
+                    try { _instanceLock.Lock(0, 1); } catch (IOException) { _firstApplicationInstance = false; }
+                }
             }
             return _firstApplicationInstance;
         }
