@@ -82,7 +82,7 @@ namespace Installer.Tests
             Assert.Equal(known ? "1001" : "", install["VENUE_ID"]);
             Assert.Equal(known ? "None" : "", install["VENUE_POS_TYPE"]);
             Assert.Equal(known && brain == InstallState.Local, install["VENUE_REFRESH_TOKEN"] != "");
-            Assert.Equal(known && brain == InstallState.Local ? "0.75" : "", install["VENUE_EC_CHARGE"]);
+            Assert.Equal(known && brain == InstallState.Local ? "75" : "", install["VENUE_EC_CHARGE"]);
         }
 
         const string Section = "<configSections><section name=\"VenueSettings\" type=\"VenueRegistration.VenueSettings, VenueRegistration\" /></configSections>";

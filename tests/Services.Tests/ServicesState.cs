@@ -65,6 +65,7 @@ namespace MiveZo.Services.Tests
             if (faketime != null)
             {
                 psi.EnvironmentVariables["FAKETIME"] = "@" + faketime;
+                psi.EnvironmentVariables["DONT_FAKE_MONOTONIC"] = "1"; // Mono sleeps on the monotonic clock: only the wall clock moves
                 psi.EnvironmentVariables["LD_PRELOAD"] = Directory.GetDirectories("/usr/lib", "*-linux-gnu").Select(d => Path.Combine(d, "faketime/libfaketimeMT.so.1")).FirstOrDefault(File.Exists)
                     ?? throw new InvalidOperationException("libfaketime is not installed (015_MiveZo/setup.sh)");
             }
