@@ -85,17 +85,17 @@ namespace Elmetor.PosCore.Extensibility.DataStore
 				// is used. Both take the same file, location, filter and select list.
 				if ( _LiveDatabaseReads )
 					{
-					bds = m_DbDataStore.ReadOneRecordDirect ( rawFile: "EXTENSION_APPLICATION_CONTENT" ,
-					                                          locationID: hierStrucID ,
+					bds = m_DbDataStore.ReadOneRecordDirect ( fileName: "EXTENSION_APPLICATION_CONTENT" ,
+					                                          hierStrucID: hierStrucID ,
 					                                          filter: filter ,
-					                                          selectProperties: selectProperties ) ;
+					                                          columns: selectProperties ) ;
 					}
 				else
 					{
-					bds = m_DbDataStore.ReadOneRecord ( rawFile: "EXTENSION_APPLICATION_CONTENT" ,
-					                                    locationID: hierStrucID ,
+					bds = m_DbDataStore.ReadOneRecord ( fileName: "EXTENSION_APPLICATION_CONTENT" ,
+					                                    hierStrucID: hierStrucID ,
 					                                    filter: filter ,
-					                                    selectProperties: selectProperties ) ;
+					                                    columns: selectProperties ) ;
 					}
 
 				// A null data set is replaced by an empty one, so the row count check below works
@@ -106,13 +106,13 @@ namespace Elmetor.PosCore.Extensibility.DataStore
 				if ( bds.Rows > 0 )
 					{
 					Elmetor.PosCore.Extensibility.DataStore.RawRecords.EXTENSION_APPLICATION_CONTENT extensionApplicationContent = new RawRecords.EXTENSION_APPLICATION_CONTENT ( bds: bds ,
-					                                                                                                              index: 0 ) ;
+					                                                                                                              row: 0 ) ;
 
 					// The record key comes from the row's content ID column, not from the
 					// arguments passed in.
-					toReturn = DbExtensionApplicationContentFactory.Create ( dataStore: this ,
-					                                                          dbKey: extensionApplicationContent.ExtensionApplicationContentID ,
-					                                                          other: extensionApplicationContent ) ;
+					toReturn = DbExtensionApplicationContentFactory.Create ( ds: this ,
+					                                                          extensionApplicationContentID: extensionApplicationContent.ExtensionApplicationContentID ,
+					                                                          source: extensionApplicationContent ) ;
 					}
 
 				// A null result here means zero rows, which is reported as ObjectNotFound rather
@@ -121,7 +121,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
 					{
 					ProcessOperationFailure ( result: result ,
 					                          status: DataStoreStatus.ObjectNotFound ,
-					                          message: null ,
+					                          desc: null ,
 					                          rawFileType: RawFileType.EXTENSION_APPLICATION_CONTENT ) ;
 					}
 				else
@@ -134,7 +134,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
 				// Exceptions from the read or the factory are recorded on the result and not
 				// rethrown. The caller sees only a null return.
 				ProcessOperationException ( result: result ,
-				                            exception: exception ) ;
+				                            ex: exception ) ;
 				}
 			finally
 				{
@@ -191,12 +191,12 @@ namespace Elmetor.PosCore.Extensibility.DataStore
 					{
 					// No location and no select list are given. The filter on the ID is the only
 					// constraint.
-					bds = m_DbDataStore.ReadOneRecordDirect ( rawFile: "EXTENSION_APPLICATION" ,
+					bds = m_DbDataStore.ReadOneRecordDirect ( fileName: "EXTENSION_APPLICATION" ,
 					                                          filter: filter) ;
 					}
 				else
 					{
-					bds = m_DbDataStore.ReadOneRecord ( rawFile: "EXTENSION_APPLICATION" ,
+					bds = m_DbDataStore.ReadOneRecord ( fileName: "EXTENSION_APPLICATION" ,
 					                                    filter: filter) ;
 					}
 
@@ -207,19 +207,19 @@ namespace Elmetor.PosCore.Extensibility.DataStore
 				if ( bds.Rows > 0 )
 					{
 					Elmetor.PosCore.Extensibility.DataStore.RawRecords.EXTENSION_APPLICATION extensionApplication = new RawRecords.EXTENSION_APPLICATION ( bds: bds ,
-					                                                                                                              index: 0 ) ;
+					                                                                                                              row: 0 ) ;
 
 					// The key is the ExtensionApplicationID column of the row that was read.
-					toReturn = DbExtensionApplicationFactory.Create ( dataStore: this ,
-					                                                          dbKey: extensionApplication.ExtensionApplicationID ,
-					                                                          other: extensionApplication ) ;
+					toReturn = DbExtensionApplicationFactory.Create ( ds: this ,
+					                                                          extensionApplicationID: extensionApplication.ExtensionApplicationID ,
+					                                                          source: extensionApplication ) ;
 					}
 
 				if ( toReturn == null )
 					{
 					ProcessOperationFailure ( result: result ,
 					                          status: DataStoreStatus.ObjectNotFound ,
-					                          message: null ,
+					                          desc: null ,
 					                          rawFileType: RawFileType.EXTENSION_APPLICATION ) ;
 					}
 				else
@@ -230,7 +230,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
 			catch ( Exception exception )
 				{
 				ProcessOperationException ( result: result ,
-				                            exception: exception ) ;
+				                            ex: exception ) ;
 				}
 			finally
 				{
@@ -298,17 +298,17 @@ namespace Elmetor.PosCore.Extensibility.DataStore
 					{
 					// Without a filter, every record at the location is returned, and each row
 					// carries the Name column.
-					bds = m_DbDataStore.ReadRecordsDirect ( rawFile: "EXTENSION_APPLICATION" ,
-					                                        locationID: hierStrucID ,
+					bds = m_DbDataStore.ReadRecordsDirect ( fileName: "EXTENSION_APPLICATION" ,
+					                                        hierStrucID: hierStrucID ,
 					                                        filter: filter ,
-					                                        selectProperties: selectProperties) ;
+					                                        columns: selectProperties) ;
 					}
 				else
 					{
-					bds = m_DbDataStore.ReadRecords ( rawFile: "EXTENSION_APPLICATION" ,
-					                                  locationID: hierStrucID ,
+					bds = m_DbDataStore.ReadRecords ( fileName: "EXTENSION_APPLICATION" ,
+					                                  hierStrucID: hierStrucID ,
 					                                  filter: filter ,
-					                                  selectProperties: selectProperties) ;
+					                                  columns: selectProperties) ;
 					}
 
 				// With an empty set the loop below runs zero times, and success is still reported.
@@ -318,11 +318,11 @@ namespace Elmetor.PosCore.Extensibility.DataStore
 				for ( int index = 0 ; index < bds.Rows ; index++ )
 					{
 					Elmetor.PosCore.Extensibility.DataStore.RawRecords.EXTENSION_APPLICATION extApp = new RawRecords.EXTENSION_APPLICATION ( bds: bds ,
-					                                                                                                              index: index ) ;
+					                                                                                                              row: index ) ;
 
-					toReturn.Add ( DbExtensionApplicationFactory.Create ( dataStore: this ,
-					                                                          dbKey: extApp.ExtensionApplicationID ,
-					                                                          other: extApp ) ) ;
+					toReturn.Add ( DbExtensionApplicationFactory.Create ( ds: this ,
+					                                                          extensionApplicationID: extApp.ExtensionApplicationID ,
+					                                                          source: extApp ) ) ;
 					}
 
 				// Success is reported even when the list is empty. An empty result is not treated
@@ -332,7 +332,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
 			catch ( Exception exception )
 				{
 				ProcessOperationException ( result: result ,
-				                            exception: exception ) ;
+				                            ex: exception ) ;
 				}
 			finally
 				{
@@ -395,17 +395,17 @@ namespace Elmetor.PosCore.Extensibility.DataStore
 
 				if ( _LiveDatabaseReads )
 					{
-					bds = m_DbDataStore.ReadRecordsDirect ( rawFile: "EXTENSION_APPLICATION" ,
-					                                        locationID: hierStrucID ,
+					bds = m_DbDataStore.ReadRecordsDirect ( fileName: "EXTENSION_APPLICATION" ,
+					                                        hierStrucID: hierStrucID ,
 					                                        filter: filter ,
-					                                        selectProperties: selectProperties) ;
+					                                        columns: selectProperties) ;
 					}
 				else
 					{
-					bds = m_DbDataStore.ReadRecords ( rawFile: "EXTENSION_APPLICATION" ,
-					                                  locationID: hierStrucID ,
+					bds = m_DbDataStore.ReadRecords ( fileName: "EXTENSION_APPLICATION" ,
+					                                  hierStrucID: hierStrucID ,
 					                                  filter: filter ,
-					                                  selectProperties: selectProperties) ;
+					                                  columns: selectProperties) ;
 					}
 
 				// With an empty set the loop below runs zero times, and success is still reported.
@@ -414,11 +414,11 @@ namespace Elmetor.PosCore.Extensibility.DataStore
 				for ( int index = 0 ; index < bds.Rows ; index++ )
 					{
 					Elmetor.PosCore.Extensibility.DataStore.RawRecords.EXTENSION_APPLICATION extApp = new RawRecords.EXTENSION_APPLICATION ( bds: bds ,
-					                                                                                                              index: index ) ;
+					                                                                                                              row: index ) ;
 
-					toReturn.Add ( DbExtensionApplicationFactory.Create ( dataStore: this ,
-					                                                          dbKey: extApp.ExtensionApplicationID ,
-					                                                          other: extApp ) ) ;
+					toReturn.Add ( DbExtensionApplicationFactory.Create ( ds: this ,
+					                                                          extensionApplicationID: extApp.ExtensionApplicationID ,
+					                                                          source: extApp ) ) ;
 					}
 
 				// Success is reported even when the list is empty.
@@ -427,7 +427,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
 			catch ( Exception exception )
 				{
 				ProcessOperationException ( result: result ,
-				                            exception: exception ) ;
+				                            ex: exception ) ;
 				}
 			finally
 				{
@@ -494,19 +494,19 @@ namespace Elmetor.PosCore.Extensibility.DataStore
 
 				if ( _LiveDatabaseReads )
 					{
-					bds = m_DbDataStore.ReadOneRecordDirect ( rawFile: "EXTENSION_APPLICATION" ,
-					                                          locationID: hierStrucID ,
+					bds = m_DbDataStore.ReadOneRecordDirect ( fileName: "EXTENSION_APPLICATION" ,
+					                                          hierStrucID: hierStrucID ,
 					                                          filter: filter ,
-					                                          selectProperties: selectProperties ) ;
+					                                          columns: selectProperties ) ;
 					}
 				else
 					{
 					// The name filter combined with the location decides which row is returned.
 					// Only the first row is used.
-					bds = m_DbDataStore.ReadOneRecord ( rawFile: "EXTENSION_APPLICATION" ,
-					                                    locationID: hierStrucID ,
+					bds = m_DbDataStore.ReadOneRecord ( fileName: "EXTENSION_APPLICATION" ,
+					                                    hierStrucID: hierStrucID ,
 					                                    filter: filter ,
-					                                    selectProperties: selectProperties ) ;
+					                                    columns: selectProperties ) ;
 					}
 
 				// An empty set stands in for a null read so that a missing record ends up as
@@ -516,11 +516,11 @@ namespace Elmetor.PosCore.Extensibility.DataStore
 				if ( bds.Rows > 0 )
 					{
 					Elmetor.PosCore.Extensibility.DataStore.RawRecords.EXTENSION_APPLICATION extensionApplication = new RawRecords.EXTENSION_APPLICATION ( bds: bds ,
-					                                                                                                              index: 0 ) ;
+					                                                                                                              row: 0 ) ;
 
-					toReturn = DbExtensionApplicationFactory.Create ( dataStore: this ,
-					                                                          dbKey: extensionApplication.ExtensionApplicationID ,
-					                                                          other: extensionApplication ) ;
+					toReturn = DbExtensionApplicationFactory.Create ( ds: this ,
+					                                                          extensionApplicationID: extensionApplication.ExtensionApplicationID ,
+					                                                          source: extensionApplication ) ;
 					}
 
 				// Zero rows are reported as ObjectNotFound for the EXTENSION_APPLICATION file.
@@ -528,7 +528,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
 					{
 					ProcessOperationFailure ( result: result ,
 					                          status: DataStoreStatus.ObjectNotFound ,
-					                          message: null ,
+					                          desc: null ,
 					                          rawFileType: RawFileType.EXTENSION_APPLICATION ) ;
 					}
 				else
@@ -539,7 +539,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
 			catch ( Exception exception )
 				{
 				ProcessOperationException ( result: result ,
-				                            exception: exception ) ;
+				                            ex: exception ) ;
 				}
 			finally
 				{
@@ -591,12 +591,12 @@ namespace Elmetor.PosCore.Extensibility.DataStore
 				if ( _LiveDatabaseReads )
 					{
 					// No location is given, so the ID filter is the only constraint.
-					bds = m_DbDataStore.ReadOneRecordDirect ( rawFile: "VOID_REASON" ,
+					bds = m_DbDataStore.ReadOneRecordDirect ( fileName: "VOID_REASON" ,
 					                                          filter: filter) ;
 					}
 				else
 					{
-					bds = m_DbDataStore.ReadOneRecord ( rawFile: "VOID_REASON" ,
+					bds = m_DbDataStore.ReadOneRecord ( fileName: "VOID_REASON" ,
 					                                    filter: filter) ;
 					}
 
@@ -607,11 +607,11 @@ namespace Elmetor.PosCore.Extensibility.DataStore
 				if ( bds.Rows > 0 )
 					{
 					Elmetor.PosCore.Extensibility.DataStore.RawRecords.VOID_REASON voidReason = new RawRecords.VOID_REASON ( bds: bds ,
-					                                                                                                              index: 0 ) ;
+					                                                                                                              row: 0 ) ;
 
-					toReturn = DbVoidReasonFactory.Create ( dataStore: this ,
-					                                                          dbKey: voidReason.VoidReasonID ,
-					                                                          other: voidReason ) ;
+					toReturn = DbVoidReasonFactory.Create ( ds: this ,
+					                                                          voidReasonID: voidReason.VoidReasonID ,
+					                                                          source: voidReason ) ;
 					}
 
 				// Zero rows are reported as ObjectNotFound for the VOID_REASON file.
@@ -619,7 +619,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
 					{
 					ProcessOperationFailure ( result: result ,
 					                          status: DataStoreStatus.ObjectNotFound ,
-					                          message: null ,
+					                          desc: null ,
 					                          rawFileType: RawFileType.VOID_REASON ) ;
 					}
 				else
@@ -630,7 +630,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
 			catch ( Exception exception )
 				{
 				ProcessOperationException ( result: result ,
-				                            exception: exception ) ;
+				                            ex: exception ) ;
 				}
 			finally
 				{
@@ -691,17 +691,17 @@ namespace Elmetor.PosCore.Extensibility.DataStore
 
 				if ( _LiveDatabaseReads )
 					{
-					bds = m_DbDataStore.ReadRecordsDirect ( rawFile: "VOID_REASON" ,
-					                                        locationID: hierStrucID ,
+					bds = m_DbDataStore.ReadRecordsDirect ( fileName: "VOID_REASON" ,
+					                                        hierStrucID: hierStrucID ,
 					                                        filter: filter ,
-					                                        selectProperties: selectProperties) ;
+					                                        columns: selectProperties) ;
 					}
 				else
 					{
-					bds = m_DbDataStore.ReadRecords ( rawFile: "VOID_REASON" ,
-					                                  locationID: hierStrucID ,
+					bds = m_DbDataStore.ReadRecords ( fileName: "VOID_REASON" ,
+					                                  hierStrucID: hierStrucID ,
 					                                  filter: filter ,
-					                                  selectProperties: selectProperties) ;
+					                                  columns: selectProperties) ;
 					}
 
 				// With an empty set the loop below runs zero times, and success is still reported.
@@ -710,11 +710,11 @@ namespace Elmetor.PosCore.Extensibility.DataStore
 				for ( int index = 0 ; index < bds.Rows ; index++ )
 					{
 					Elmetor.PosCore.Extensibility.DataStore.RawRecords.VOID_REASON vr = new RawRecords.VOID_REASON ( bds: bds ,
-					                                                                                                              index: index ) ;
+					                                                                                                              row: index ) ;
 
-					toReturn.Add ( DbVoidReasonFactory.Create ( dataStore: this ,
-					                                                          dbKey: vr.VoidReasonID ,
-					                                                          other: vr ) ) ;
+					toReturn.Add ( DbVoidReasonFactory.Create ( ds: this ,
+					                                                          voidReasonID: vr.VoidReasonID ,
+					                                                          source: vr ) ) ;
 					}
 
 				// Success is reported even when no void reasons exist.
@@ -723,7 +723,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
 			catch ( Exception exception )
 				{
 				ProcessOperationException ( result: result ,
-				                            exception: exception ) ;
+				                            ex: exception ) ;
 				}
 			finally
 				{
@@ -778,12 +778,12 @@ namespace Elmetor.PosCore.Extensibility.DataStore
 
 				if ( _LiveDatabaseReads )
 					{
-					bds = m_DbDataStore.ReadRecordsDirect ( rawFile: "EXTENSION_DATA_PROPERTY" ,
+					bds = m_DbDataStore.ReadRecordsDirect ( fileName: "EXTENSION_DATA_PROPERTY" ,
 					                                        filter: filter) ;
 					}
 				else
 					{
-					bds = m_DbDataStore.ReadRecords ( rawFile: "EXTENSION_DATA_PROPERTY" ,
+					bds = m_DbDataStore.ReadRecords ( fileName: "EXTENSION_DATA_PROPERTY" ,
 					                                  filter: filter) ;
 					}
 
@@ -793,12 +793,12 @@ namespace Elmetor.PosCore.Extensibility.DataStore
 				for ( int index = 0 ; index < bds.Rows ; index++ )
 					{
 					Elmetor.PosCore.Extensibility.DataStore.RawRecords.EXTENSION_DATA_PROPERTY extDataProperty = new RawRecords.EXTENSION_DATA_PROPERTY ( bds: bds ,
-					                                                                                                              index: index ) ;
+					                                                                                                              row: index ) ;
 
 					// Each record is keyed by its own ExtensionDataPropertyID column.
-					toReturn.Add ( DbExtensionDataPropertyFactory.Create ( dataStore: this ,
-					                                                          dbKey: extDataProperty.ExtensionDataPropertyID ,
-					                                                          other: extDataProperty ) ) ;
+					toReturn.Add ( DbExtensionDataPropertyFactory.Create ( ds: this ,
+					                                                          extensionDataPropertyID: extDataProperty.ExtensionDataPropertyID ,
+					                                                          source: extDataProperty ) ) ;
 					}
 
 				// Success is reported even when the table has no custom data fields.
@@ -807,7 +807,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
 			catch ( Exception exception )
 				{
 				ProcessOperationException ( result: result ,
-				                            exception: exception ) ;
+				                            ex: exception ) ;
 				}
 			finally
 				{
@@ -865,12 +865,12 @@ namespace Elmetor.PosCore.Extensibility.DataStore
 
 				if ( _LiveDatabaseReads )
 					{
-					bds = m_DbDataStore.ReadOneRecordDirect ( rawFile: "EXTENSION_DATA_PROPERTY" ,
+					bds = m_DbDataStore.ReadOneRecordDirect ( fileName: "EXTENSION_DATA_PROPERTY" ,
 					                                          filter: filter) ;
 					}
 				else
 					{
-					bds = m_DbDataStore.ReadOneRecord ( rawFile: "EXTENSION_DATA_PROPERTY" ,
+					bds = m_DbDataStore.ReadOneRecord ( fileName: "EXTENSION_DATA_PROPERTY" ,
 					                                    filter: filter) ;
 					}
 
@@ -881,11 +881,11 @@ namespace Elmetor.PosCore.Extensibility.DataStore
 				if ( bds.Rows > 0 )
 					{
 					Elmetor.PosCore.Extensibility.DataStore.RawRecords.EXTENSION_DATA_PROPERTY extensionDataProperty = new RawRecords.EXTENSION_DATA_PROPERTY ( bds: bds ,
-					                                                                                                              index: 0 ) ;
+					                                                                                                              row: 0 ) ;
 
-					toReturn = DbExtensionDataPropertyFactory.Create ( dataStore: this ,
-					                                                          dbKey: extensionDataProperty.ExtensionDataPropertyID ,
-					                                                          other: extensionDataProperty ) ;
+					toReturn = DbExtensionDataPropertyFactory.Create ( ds: this ,
+					                                                          extensionDataPropertyID: extensionDataProperty.ExtensionDataPropertyID ,
+					                                                          source: extensionDataProperty ) ;
 					}
 
 				// Zero rows are reported as ObjectNotFound for the EXTENSION_DATA_PROPERTY file.
@@ -893,7 +893,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
 					{
 					ProcessOperationFailure ( result: result ,
 					                          status: DataStoreStatus.ObjectNotFound ,
-					                          message: null ,
+					                          desc: null ,
 					                          rawFileType: RawFileType.EXTENSION_DATA_PROPERTY ) ;
 					}
 				else
@@ -904,7 +904,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
 			catch ( Exception exception )
 				{
 				ProcessOperationException ( result: result ,
-				                            exception: exception ) ;
+				                            ex: exception ) ;
 				}
 			finally
 				{
@@ -963,12 +963,12 @@ namespace Elmetor.PosCore.Extensibility.DataStore
 				if ( _LiveDatabaseReads )
 					{
 					// No location is given, so the two ID filters are the only constraint.
-					bds = m_DbDataStore.ReadOneRecordDirect ( rawFile: "EXTENSION_DATA_VALUE" ,
+					bds = m_DbDataStore.ReadOneRecordDirect ( fileName: "EXTENSION_DATA_VALUE" ,
 					                                          filter: filter) ;
 					}
 				else
 					{
-					bds = m_DbDataStore.ReadOneRecord ( rawFile: "EXTENSION_DATA_VALUE" ,
+					bds = m_DbDataStore.ReadOneRecord ( fileName: "EXTENSION_DATA_VALUE" ,
 					                                    filter: filter) ;
 					}
 
@@ -979,13 +979,13 @@ namespace Elmetor.PosCore.Extensibility.DataStore
 				if ( bds.Rows > 0 )
 					{
 					Elmetor.PosCore.Extensibility.DataStore.RawRecords.EXTENSION_DATA_VALUE extensionDataValue = new RawRecords.EXTENSION_DATA_VALUE ( bds: bds ,
-					                                                                                                              index: 0 ) ;
+					                                                                                                              row: 0 ) ;
 
 					// The key is the value's own ExtensionDataValueID column, not either of the
 					// IDs passed in.
-					toReturn = DbExtensionDataValueFactory.Create ( dataStore: this ,
-					                                                          dbKey: extensionDataValue.ExtensionDataValueID ,
-					                                                          other: extensionDataValue ) ;
+					toReturn = DbExtensionDataValueFactory.Create ( ds: this ,
+					                                                          extensionDataValueID: extensionDataValue.ExtensionDataValueID ,
+					                                                          source: extensionDataValue ) ;
 					}
 
 				// Zero rows are reported as ObjectNotFound for the EXTENSION_DATA_VALUE file.
@@ -993,7 +993,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
 					{
 					ProcessOperationFailure ( result: result ,
 					                          status: DataStoreStatus.ObjectNotFound ,
-					                          message: null ,
+					                          desc: null ,
 					                          rawFileType: RawFileType.EXTENSION_DATA_VALUE ) ;
 					}
 				else
@@ -1004,7 +1004,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
 			catch ( Exception exception )
 				{
 				ProcessOperationException ( result: result ,
-				                            exception: exception ) ;
+				                            ex: exception ) ;
 				}
 			finally
 				{
@@ -1069,17 +1069,17 @@ namespace Elmetor.PosCore.Extensibility.DataStore
 
 				if ( _LiveDatabaseReads )
 					{
-					bds = m_DbDataStore.ReadOneRecordDirect ( rawFile: "ASSEMBLY_CONFIG" ,
-					                                          locationID: hierStrucID ,
+					bds = m_DbDataStore.ReadOneRecordDirect ( fileName: "ASSEMBLY_CONFIG" ,
+					                                          hierStrucID: hierStrucID ,
 					                                          filter: filter ,
-					                                          selectProperties: selectProperties ) ;
+					                                          columns: selectProperties ) ;
 					}
 				else
 					{
-					bds = m_DbDataStore.ReadOneRecord ( rawFile: "ASSEMBLY_CONFIG" ,
-					                                    locationID: hierStrucID ,
+					bds = m_DbDataStore.ReadOneRecord ( fileName: "ASSEMBLY_CONFIG" ,
+					                                    hierStrucID: hierStrucID ,
 					                                    filter: filter ,
-					                                    selectProperties: selectProperties ) ;
+					                                    columns: selectProperties ) ;
 					}
 
 				// An empty set stands in for a null read so that a missing record ends up as
@@ -1089,13 +1089,13 @@ namespace Elmetor.PosCore.Extensibility.DataStore
 				if ( bds.Rows > 0 )
 					{
 					Elmetor.PosCore.Extensibility.DataStore.RawRecords.ASSEMBLY_CONFIG assemblyConfig = new RawRecords.ASSEMBLY_CONFIG ( bds: bds ,
-					                                                                                                              index: 0 ) ;
+					                                                                                                              row: 0 ) ;
 
 					// The key is the row's AssemblyConfigID column, not the object number used to
 					// find it.
-					toReturn = DbAssemblyConfigFactory.Create ( dataStore: this ,
-					                                                          dbKey: assemblyConfig.AssemblyConfigID ,
-					                                                          other: assemblyConfig ) ;
+					toReturn = DbAssemblyConfigFactory.Create ( ds: this ,
+					                                                          assemblyConfigID: assemblyConfig.AssemblyConfigID ,
+					                                                          source: assemblyConfig ) ;
 					}
 
 				// Zero rows are reported as ObjectNotFound for the ASSEMBLY_CONFIG file.
@@ -1103,7 +1103,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
 					{
 					ProcessOperationFailure ( result: result ,
 					                          status: DataStoreStatus.ObjectNotFound ,
-					                          message: null ,
+					                          desc: null ,
 					                          rawFileType: RawFileType.ASSEMBLY_CONFIG ) ;
 					}
 				else
@@ -1114,7 +1114,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
 			catch ( Exception exception )
 				{
 				ProcessOperationException ( result: result ,
-				                            exception: exception ) ;
+				                            ex: exception ) ;
 				}
 			finally
 				{
@@ -1177,17 +1177,17 @@ namespace Elmetor.PosCore.Extensibility.DataStore
 
 				if ( _LiveDatabaseReads )
 					{
-					bds = m_DbDataStore.ReadRecordsDirect ( rawFile: "ASSEMBLY_CONFIG" ,
-					                                        locationID: hierStrucID ,
+					bds = m_DbDataStore.ReadRecordsDirect ( fileName: "ASSEMBLY_CONFIG" ,
+					                                        hierStrucID: hierStrucID ,
 					                                        filter: filter ,
-					                                        selectProperties: selectProperties) ;
+					                                        columns: selectProperties) ;
 					}
 				else
 					{
-					bds = m_DbDataStore.ReadRecords ( rawFile: "ASSEMBLY_CONFIG" ,
-					                                  locationID: hierStrucID ,
+					bds = m_DbDataStore.ReadRecords ( fileName: "ASSEMBLY_CONFIG" ,
+					                                  hierStrucID: hierStrucID ,
 					                                  filter: filter ,
-					                                  selectProperties: selectProperties) ;
+					                                  columns: selectProperties) ;
 					}
 
 				// With an empty set the loop below runs zero times, and success is still reported.
@@ -1196,11 +1196,11 @@ namespace Elmetor.PosCore.Extensibility.DataStore
 				for ( int index = 0 ; index < bds.Rows ; index++ )
 					{
 					Elmetor.PosCore.Extensibility.DataStore.RawRecords.ASSEMBLY_CONFIG ac = new RawRecords.ASSEMBLY_CONFIG ( bds: bds ,
-					                                                                                                              index: index ) ;
+					                                                                                                              row: index ) ;
 
-					toReturn.Add ( DbAssemblyConfigFactory.Create ( dataStore: this ,
-					                                                          dbKey: ac.AssemblyConfigID ,
-					                                                          other: ac ) ) ;
+					toReturn.Add ( DbAssemblyConfigFactory.Create ( ds: this ,
+					                                                          assemblyConfigID: ac.AssemblyConfigID ,
+					                                                          source: ac ) ) ;
 					}
 
 				// Success is reported even when the location has no assembly settings.
@@ -1209,7 +1209,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
 			catch ( Exception exception )
 				{
 				ProcessOperationException ( result: result ,
-				                            exception: exception ) ;
+				                            ex: exception ) ;
 				}
 			finally
 				{

@@ -18,7 +18,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
                 return this.ReadCurrencyByNumInterceptor(revCtrID, objectNumber);
             }
             Elmetor.PosCore.Extensibility.DataStore.DataStoreResult result = this.AllocateResult();
-            result.DbRecordType = Elmetor.PosCore.Extensibility.DataStore.DbRecords.DbRecordType.DbCurrency;
+            result.DbRecordType = Elmetor.PosCore.Extensibility.DataStore.DbRecordType.DbCurrency;
             result.Function = "ReadCurrencyByNum";
             Elmetor.DataStore.DataStoreFilter filter = new Elmetor.DataStore.DataStoreFilter();
             List<string> lstFields = new List<string>();
@@ -39,7 +39,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
             // Logging happens before the try, so the call is logged even when the read then
             // throws. An exception from LogAccessor itself is outside the try, so it is not caught
             // here and the finally block does not run for it.
-            if (this.m_AccessorLoggingLevel > (int)0)
+            if (m_AccessorLoggingLevel > (int)0)
                 this.LogAccessor(result);
             try
             {
@@ -68,7 +68,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
                     CURRENCY rec = new CURRENCY(bdsResult, 0);
                     // The key comes from the CurrencyID stored in the row, not from the object
                     // number the caller passed.
-                    DbCurrency dbRec = DbCurrencyFactory.Create(this, (DbKey.CurrencyID)rec.CurrencyID, rec);
+                    DbCurrency dbRec = DbCurrencyFactory.Create(this, rec.CurrencyID, rec);
                     this.ProcessOperationSuccess();
                     return dbRec;
                 }
@@ -110,7 +110,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
                 return this.ReadAllCurrencyInterceptor();
             }
             Elmetor.PosCore.Extensibility.DataStore.DataStoreResult result = this.AllocateResult();
-            result.DbRecordType = Elmetor.PosCore.Extensibility.DataStore.DbRecords.DbRecordType.DbCurrency;
+            result.DbRecordType = Elmetor.PosCore.Extensibility.DataStore.DbRecordType.DbCurrency;
             result.Function = "ReadAllCurrency";
             Elmetor.DataStore.DataStoreFilter filter = new Elmetor.DataStore.DataStoreFilter();
             List<string> lstFields = new List<string>();
@@ -121,7 +121,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
             {
                 lstFields.Add("ObjectNumber");
             }
-            if (this.m_AccessorLoggingLevel > (int)0)
+            if (m_AccessorLoggingLevel > (int)0)
                 this.LogAccessor(result);
             try
             {
@@ -144,7 +144,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
                 for (int i = 0; i < bdsResult.Rows; ++i)
                 {
                     CURRENCY rec = new CURRENCY(bdsResult, i);
-                    lstResult.Add(DbCurrencyFactory.Create(this, (DbKey.CurrencyID)rec.CurrencyID, rec));
+                    lstResult.Add(DbCurrencyFactory.Create(this, rec.CurrencyID, rec));
                 }
                 this.ProcessOperationSuccess();
                 // The list is built in full before success is recorded, so an exception in the
@@ -175,7 +175,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
                 return this.ReadCurrencyInstanceByIDInterceptor(currInstID);
             }
             Elmetor.PosCore.Extensibility.DataStore.DataStoreResult result = this.AllocateResult();
-            result.DbRecordType = Elmetor.PosCore.Extensibility.DataStore.DbRecords.DbRecordType.DbCurrencyInstance;
+            result.DbRecordType = Elmetor.PosCore.Extensibility.DataStore.DbRecordType.DbCurrencyInstance;
             result.Function = "ReadCurrencyInstanceByID";
             Elmetor.DataStore.DataStoreFilter filter = new Elmetor.DataStore.DataStoreFilter();
             List<string> lstFields = new List<string>();
@@ -183,7 +183,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
             // The typed key is cast to int for the filter and to long for the logged arguments.
             // Ids outside the int range would wrap in the filter but not in the log.
             filter.Add("CurrInstID", System.TypeCode.Int32, (int)(DbKey.CurrInstID)currInstID);
-            if (this.m_AccessorLoggingLevel > (int)0)
+            if (m_AccessorLoggingLevel > (int)0)
                 this.LogAccessor(result);
             try
             {
@@ -204,7 +204,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
                 if (bdsResult.Rows > 0)
                 {
                     CURRENCY_INSTANCE rec = new CURRENCY_INSTANCE(bdsResult, 0);
-                    DbCurrencyInstance dbRec = DbCurrencyInstanceFactory.Create(this, (DbKey.CurrInstID)rec.CurrInstID, rec);
+                    DbCurrencyInstance dbRec = DbCurrencyInstanceFactory.Create(this, rec.CurrInstID, rec);
                     this.ProcessOperationSuccess();
                     return dbRec;
                 }
@@ -240,7 +240,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
                 return this.ReadCurrencyInstanceByIndexInterceptor(currInstIndex);
             }
             Elmetor.PosCore.Extensibility.DataStore.DataStoreResult result = this.AllocateResult();
-            result.DbRecordType = Elmetor.PosCore.Extensibility.DataStore.DbRecords.DbRecordType.DbCurrencyInstance;
+            result.DbRecordType = Elmetor.PosCore.Extensibility.DataStore.DbRecordType.DbCurrencyInstance;
             result.Function = "ReadCurrencyInstanceByIndex";
             Elmetor.DataStore.DataStoreFilter filter = new Elmetor.DataStore.DataStoreFilter();
             List<string> lstFields = new List<string>();
@@ -253,7 +253,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
             {
                 lstFields.Add("CurrInstIndex");
             }
-            if (this.m_AccessorLoggingLevel > (int)0)
+            if (m_AccessorLoggingLevel > (int)0)
                 this.LogAccessor(result);
             try
             {
@@ -274,7 +274,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
                 {
                     // When several instances share the index, the first row returned wins.
                     CURRENCY_INSTANCE rec = new CURRENCY_INSTANCE(bdsResult, 0);
-                    DbCurrencyInstance dbRec = DbCurrencyInstanceFactory.Create(this, (DbKey.CurrInstID)rec.CurrInstID, rec);
+                    DbCurrencyInstance dbRec = DbCurrencyInstanceFactory.Create(this, rec.CurrInstID, rec);
                     this.ProcessOperationSuccess();
                     return dbRec;
                 }
@@ -310,7 +310,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
                 return this.ReadCurrencyInstanceByCurrencyIDInterceptor(currid);
             }
             Elmetor.PosCore.Extensibility.DataStore.DataStoreResult result = this.AllocateResult();
-            result.DbRecordType = Elmetor.PosCore.Extensibility.DataStore.DbRecords.DbRecordType.DbCurrencyInstance;
+            result.DbRecordType = Elmetor.PosCore.Extensibility.DataStore.DbRecordType.DbCurrencyInstance;
             result.Function = "ReadCurrencyInstanceByCurrencyID";
             Elmetor.DataStore.DataStoreFilter filter = new Elmetor.DataStore.DataStoreFilter();
             List<string> lstFields = new List<string>();
@@ -324,7 +324,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
             {
                 lstFields.Add("CurrInstIndex");
             }
-            if (this.m_AccessorLoggingLevel > (int)0)
+            if (m_AccessorLoggingLevel > (int)0)
                 this.LogAccessor(result);
             try
             {
@@ -346,7 +346,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
                     CURRENCY_INSTANCE rec = new CURRENCY_INSTANCE(bdsResult, 0);
                     // The returned record is keyed by the row's CurrInstID, not by the currency id
                     // that was searched on.
-                    DbCurrencyInstance dbRec = DbCurrencyInstanceFactory.Create(this, (DbKey.CurrInstID)rec.CurrInstID, rec);
+                    DbCurrencyInstance dbRec = DbCurrencyInstanceFactory.Create(this, rec.CurrInstID, rec);
                     this.ProcessOperationSuccess();
                     return dbRec;
                 }
@@ -381,7 +381,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
                 return this.ReadAllCurrencyInstancesInterceptor();
             }
             Elmetor.PosCore.Extensibility.DataStore.DataStoreResult result = this.AllocateResult();
-            result.DbRecordType = Elmetor.PosCore.Extensibility.DataStore.DbRecords.DbRecordType.DbCurrencyInstance;
+            result.DbRecordType = Elmetor.PosCore.Extensibility.DataStore.DbRecordType.DbCurrencyInstance;
             result.Function = "ReadAllCurrencyInstances";
             Elmetor.DataStore.DataStoreFilter filter = new Elmetor.DataStore.DataStoreFilter();
             List<string> lstFields = new List<string>();
@@ -391,7 +391,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
             {
                 lstFields.Add("CurrInstIndex");
             }
-            if (this.m_AccessorLoggingLevel > (int)0)
+            if (m_AccessorLoggingLevel > (int)0)
                 this.LogAccessor(result);
             try
             {
@@ -412,7 +412,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
                 for (int i = 0; i < bdsResult.Rows; ++i)
                 {
                     CURRENCY_INSTANCE rec = new CURRENCY_INSTANCE(bdsResult, i);
-                    lstResult.Add(DbCurrencyInstanceFactory.Create(this, (DbKey.CurrInstID)rec.CurrInstID, rec));
+                    lstResult.Add(DbCurrencyInstanceFactory.Create(this, rec.CurrInstID, rec));
                 }
                 this.ProcessOperationSuccess();
                 return lstResult;
@@ -439,11 +439,11 @@ namespace Elmetor.PosCore.Extensibility.DataStore
                 return this.ReadCurrencyParameterInterceptor();
             }
             Elmetor.PosCore.Extensibility.DataStore.DataStoreResult result = this.AllocateResult();
-            result.DbRecordType = Elmetor.PosCore.Extensibility.DataStore.DbRecords.DbRecordType.DbCurrencyParameters;
+            result.DbRecordType = Elmetor.PosCore.Extensibility.DataStore.DbRecordType.DbCurrencyParameters;
             result.Function = "ReadCurrencyParameter";
             Elmetor.DataStore.DataStoreFilter filter = new Elmetor.DataStore.DataStoreFilter();
             List<string> lstFields = new List<string>();
-            if (this.m_AccessorLoggingLevel > (int)0)
+            if (m_AccessorLoggingLevel > (int)0)
                 this.LogAccessor(result);
             try
             {
@@ -477,7 +477,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
                 return this.ReadCurrencyConversionByNumberInterceptor(objectNumber);
             }
             Elmetor.PosCore.Extensibility.DataStore.DataStoreResult result = this.AllocateResult();
-            result.DbRecordType = Elmetor.PosCore.Extensibility.DataStore.DbRecords.DbRecordType.DbCurrencyConversion;
+            result.DbRecordType = Elmetor.PosCore.Extensibility.DataStore.DbRecordType.DbCurrencyConversion;
             result.Function = "ReadCurrencyConversionByNumber";
             Elmetor.DataStore.DataStoreFilter filter = new Elmetor.DataStore.DataStoreFilter();
             List<string> lstFields = new List<string>();
@@ -490,7 +490,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
             {
                 lstFields.Add("ObjectNumber");
             }
-            if (this.m_AccessorLoggingLevel > (int)0)
+            if (m_AccessorLoggingLevel > (int)0)
                 this.LogAccessor(result);
             try
             {
@@ -510,7 +510,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
                 if (bdsResult.Rows > 0)
                 {
                     CURRENCY_CONVERSION rec = new CURRENCY_CONVERSION(bdsResult, 0);
-                    DbCurrencyConversion dbRec = DbCurrencyConversionFactory.Create(this, (DbKey.CurrConvID)rec.CurrConvID, rec);
+                    DbCurrencyConversion dbRec = DbCurrencyConversionFactory.Create(this, rec.CurrConvID, rec);
                     this.ProcessOperationSuccess();
                     return dbRec;
                 }
@@ -548,7 +548,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
                 return this.ReadCurrencyConversionInterceptor(currencyID, destCurrencyID);
             }
             Elmetor.PosCore.Extensibility.DataStore.DataStoreResult result = this.AllocateResult();
-            result.DbRecordType = Elmetor.PosCore.Extensibility.DataStore.DbRecords.DbRecordType.DbCurrencyConversion;
+            result.DbRecordType = Elmetor.PosCore.Extensibility.DataStore.DbRecordType.DbCurrencyConversion;
             result.Function = "ReadCurrencyConversion";
             Elmetor.DataStore.DataStoreFilter filter = new Elmetor.DataStore.DataStoreFilter();
             List<string> lstFields = new List<string>();
@@ -563,7 +563,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
             {
                 lstFields.Add("ObjectNumber");
             }
-            if (this.m_AccessorLoggingLevel > (int)0)
+            if (m_AccessorLoggingLevel > (int)0)
                 this.LogAccessor(result);
             try
             {
@@ -584,7 +584,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
                 {
                     CURRENCY_CONVERSION rec = new CURRENCY_CONVERSION(bdsResult, 0);
                     // The result is keyed by the row's CurrConvID.
-                    DbCurrencyConversion dbRec = DbCurrencyConversionFactory.Create(this, (DbKey.CurrConvID)rec.CurrConvID, rec);
+                    DbCurrencyConversion dbRec = DbCurrencyConversionFactory.Create(this, rec.CurrConvID, rec);
                     this.ProcessOperationSuccess();
                     return dbRec;
                 }
@@ -620,14 +620,14 @@ namespace Elmetor.PosCore.Extensibility.DataStore
                 return this.ReadCurrencyConversionsByCurrencyIDInterceptor(currencyID);
             }
             Elmetor.PosCore.Extensibility.DataStore.DataStoreResult result = this.AllocateResult();
-            result.DbRecordType = Elmetor.PosCore.Extensibility.DataStore.DbRecords.DbRecordType.DbCurrencyConversion;
+            result.DbRecordType = Elmetor.PosCore.Extensibility.DataStore.DbRecordType.DbCurrencyConversion;
             result.Function = "ReadCurrencyConversionsByCurrencyID";
             Elmetor.DataStore.DataStoreFilter filter = new Elmetor.DataStore.DataStoreFilter();
             List<string> lstFields = new List<string>();
             result.Arguments.Add("currencyID", (long)((DbKey.CurrencyID)currencyID));
             // Only the source column is filtered; DestCurrencyID is unconstrained.
             filter.Add("CurrencyID", System.TypeCode.Int32, (int)(DbKey.CurrencyID)currencyID);
-            if (this.m_AccessorLoggingLevel > (int)0)
+            if (m_AccessorLoggingLevel > (int)0)
                 this.LogAccessor(result);
             try
             {
@@ -648,7 +648,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
                 for (int i = 0; i < bdsResult.Rows; ++i)
                 {
                     CURRENCY_CONVERSION rec = new CURRENCY_CONVERSION(bdsResult, i);
-                    lstResult.Add(DbCurrencyConversionFactory.Create(this, (DbKey.CurrConvID)rec.CurrConvID, rec));
+                    lstResult.Add(DbCurrencyConversionFactory.Create(this, rec.CurrConvID, rec));
                 }
                 this.ProcessOperationSuccess();
                 return lstResult;
@@ -676,14 +676,14 @@ namespace Elmetor.PosCore.Extensibility.DataStore
                 return this.ReadCurrencyConversionsByDestCurrencyIDInterceptor(destCurrencyID);
             }
             Elmetor.PosCore.Extensibility.DataStore.DataStoreResult result = this.AllocateResult();
-            result.DbRecordType = Elmetor.PosCore.Extensibility.DataStore.DbRecords.DbRecordType.DbCurrencyConversion;
+            result.DbRecordType = Elmetor.PosCore.Extensibility.DataStore.DbRecordType.DbCurrencyConversion;
             result.Function = "ReadCurrencyConversionsByDestCurrencyID";
             Elmetor.DataStore.DataStoreFilter filter = new Elmetor.DataStore.DataStoreFilter();
             List<string> lstFields = new List<string>();
             result.Arguments.Add("destCurrencyID", (long)((DbKey.CurrencyID)destCurrencyID));
             // Only the destination column is filtered; CurrencyID is unconstrained.
             filter.Add("DestCurrencyID", System.TypeCode.Int32, (int)(DbKey.CurrencyID)destCurrencyID);
-            if (this.m_AccessorLoggingLevel > (int)0)
+            if (m_AccessorLoggingLevel > (int)0)
                 this.LogAccessor(result);
             try
             {
@@ -704,7 +704,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
                 for (int i = 0; i < bdsResult.Rows; ++i)
                 {
                     CURRENCY_CONVERSION rec = new CURRENCY_CONVERSION(bdsResult, i);
-                    lstResult.Add(DbCurrencyConversionFactory.Create(this, (DbKey.CurrConvID)rec.CurrConvID, rec));
+                    lstResult.Add(DbCurrencyConversionFactory.Create(this, rec.CurrConvID, rec));
                 }
                 this.ProcessOperationSuccess();
                 return lstResult;
@@ -731,13 +731,13 @@ namespace Elmetor.PosCore.Extensibility.DataStore
                 return this.ReadAllCurrencyConversionsInterceptor(currConvID);
             }
             Elmetor.PosCore.Extensibility.DataStore.DataStoreResult result = this.AllocateResult();
-            result.DbRecordType = Elmetor.PosCore.Extensibility.DataStore.DbRecords.DbRecordType.DbCurrencyConversion;
+            result.DbRecordType = Elmetor.PosCore.Extensibility.DataStore.DbRecordType.DbCurrencyConversion;
             result.Function = "ReadAllCurrencyConversions";
             Elmetor.DataStore.DataStoreFilter filter = new Elmetor.DataStore.DataStoreFilter();
             List<string> lstFields = new List<string>();
             result.Arguments.Add("currConvID", (long)((DbKey.CurrConvID)currConvID));
             filter.Add("CurrConvID", System.TypeCode.Int32, (int)(DbKey.CurrConvID)currConvID);
-            if (this.m_AccessorLoggingLevel > (int)0)
+            if (m_AccessorLoggingLevel > (int)0)
                 this.LogAccessor(result);
             try
             {
@@ -758,7 +758,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
                 for (int i = 0; i < bdsResult.Rows; ++i)
                 {
                     CURRENCY_CONVERSION rec = new CURRENCY_CONVERSION(bdsResult, i);
-                    lstResult.Add(DbCurrencyConversionFactory.Create(this, (DbKey.CurrConvID)rec.CurrConvID, rec));
+                    lstResult.Add(DbCurrencyConversionFactory.Create(this, rec.CurrConvID, rec));
                 }
                 this.ProcessOperationSuccess();
                 return lstResult;
@@ -785,7 +785,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
                 return this.ReadLanguageInformationInterceptor();
             }
             Elmetor.PosCore.Extensibility.DataStore.DataStoreResult result = this.AllocateResult();
-            result.DbRecordType = Elmetor.PosCore.Extensibility.DataStore.DbRecords.DbRecordType.DbLanguageInformation;
+            result.DbRecordType = Elmetor.PosCore.Extensibility.DataStore.DbRecordType.DbLanguageInformation;
             result.Function = "ReadLanguageInformation";
             Elmetor.DataStore.DataStoreFilter filter = new Elmetor.DataStore.DataStoreFilter();
             List<string> lstFields = new List<string>();
@@ -795,7 +795,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
             {
                 lstFields.Add("ObjectNumber");
             }
-            if (this.m_AccessorLoggingLevel > (int)0)
+            if (m_AccessorLoggingLevel > (int)0)
                 this.LogAccessor(result);
             try
             {
@@ -818,7 +818,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
                     LANGUAGE_INFORMATION rec = new LANGUAGE_INFORMATION(bdsResult, i);
                     // The LangID from the row becomes the record key; duplicate LangIDs produce
                     // duplicate entries.
-                    lstResult.Add(DbLanguageInformationFactory.Create(this, (DbKey.LangID)rec.LangID, rec));
+                    lstResult.Add(DbLanguageInformationFactory.Create(this, rec.LangID, rec));
                 }
                 this.ProcessOperationSuccess();
                 return lstResult;

@@ -199,7 +199,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
                 {
                     CASHIER _CASHIER = new CASHIER(_ROW, 0); /* Table */
                     // The factory is keyed by CashierID taken from the row.
-                    aDbCashier = DbCashierFactory.Create(this, (Int64) _CASHIER.CashierID, _CASHIER);
+                    aDbCashier = DbCashierFactory.Create(this, _CASHIER.CashierID, _CASHIER);
                 }
 
                 //#END-IF REC.eof
@@ -307,7 +307,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
                     CASHIER _CASHIER = new CASHIER(_ROW, 0); /* Table */
                     // The returned object is keyed by the row's CashierID, not by the object
                     // number that was searched.
-                    aDbCashier = DbCashierFactory.Create(this, (Int64) _CASHIER.CashierID, _CASHIER);
+                    aDbCashier = DbCashierFactory.Create(this, _CASHIER.CashierID, _CASHIER);
                 }
 
                 //#END-IF REC.eof
@@ -415,7 +415,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
                 for (int _i = 0; _i < _ROW.Rows; _i++)
                 {
                     CASHIER _CASHIER = new CASHIER(_ROW, _i); /* Table Browse Set */
-                    aDbCashierList.Add(DbCashierFactory.Create(this, (Int64) _CASHIER.CashierID, _CASHIER));
+                    aDbCashierList.Add(DbCashierFactory.Create(this, _CASHIER.CashierID, _CASHIER));
                 }
             // Zero rows still count as success. The list accessors never report ObjectNotFound.
             ProcessOperationSuccess();
@@ -505,7 +505,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
                 {
                     TIME_PERIOD _TIME_PERIOD = new TIME_PERIOD(_ROW, 0); /* Table */
                     // The factory is keyed by the row's TimePeriodID.
-                    aDbTimePeriod = DbTimePeriodFactory.Create(this, (Int64) _TIME_PERIOD.TimePeriodID, _TIME_PERIOD);
+                    aDbTimePeriod = DbTimePeriodFactory.Create(this, _TIME_PERIOD.TimePeriodID, _TIME_PERIOD);
                 }
 
                 //#END-IF REC.eof
@@ -605,7 +605,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
                 {
                     TIME_PERIOD _TIME_PERIOD = new TIME_PERIOD(_ROW, 0); /* Table */
                     // The result is keyed by the row's TimePeriodID, not by the object number.
-                    aDbTimePeriod = DbTimePeriodFactory.Create(this, (Int64) _TIME_PERIOD.TimePeriodID, _TIME_PERIOD);
+                    aDbTimePeriod = DbTimePeriodFactory.Create(this, _TIME_PERIOD.TimePeriodID, _TIME_PERIOD);
                 }
 
                 //#END-IF REC.eof
@@ -707,7 +707,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
                 for (int _i = 0; _i < _ROW.Rows; _i++)
                 {
                     TIME_PERIOD _TIME_PERIOD = new TIME_PERIOD(_ROW, _i); /* Table Browse Set */
-                    aDbTimePeriodList.Add(DbTimePeriodFactory.Create(this, (Int64) _TIME_PERIOD.TimePeriodID, _TIME_PERIOD));
+                    aDbTimePeriodList.Add(DbTimePeriodFactory.Create(this, _TIME_PERIOD.TimePeriodID, _TIME_PERIOD));
                 }
             // An empty result is still reported as success.
             ProcessOperationSuccess();
@@ -796,7 +796,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
                 {
                     SERVING_PERIOD _SERVING_PERIOD = new SERVING_PERIOD(_ROW, 0); /* Table */
                     // The result is keyed by the row's ServingPeriodID.
-                    aDbServingPeriod = DbServingPeriodFactory.Create(this, (Int64) _SERVING_PERIOD.ServingPeriodID, _SERVING_PERIOD);
+                    aDbServingPeriod = DbServingPeriodFactory.Create(this, _SERVING_PERIOD.ServingPeriodID, _SERVING_PERIOD);
                 }
 
                 //#END-IF REC.eof
@@ -894,7 +894,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
                 {
                     SERVING_PERIOD _SERVING_PERIOD = new SERVING_PERIOD(_ROW, 0); /* Table */
                     // The result is keyed by the row's ServingPeriodID.
-                    aDbServingPeriod = DbServingPeriodFactory.Create(this, (Int64) _SERVING_PERIOD.ServingPeriodID, _SERVING_PERIOD);
+                    aDbServingPeriod = DbServingPeriodFactory.Create(this, _SERVING_PERIOD.ServingPeriodID, _SERVING_PERIOD);
                 }
 
                 //#END-IF REC.eof
@@ -997,7 +997,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
                 for (int _i = 0; _i < _ROW.Rows; _i++)
                 {
                     SERVING_PERIOD _SERVING_PERIOD = new SERVING_PERIOD(_ROW, _i); /* Table Browse Set */
-                    aDbServingPeriodList.Add(DbServingPeriodFactory.Create(this, (Int64) _SERVING_PERIOD.ServingPeriodID, _SERVING_PERIOD));
+                    aDbServingPeriodList.Add(DbServingPeriodFactory.Create(this, _SERVING_PERIOD.ServingPeriodID, _SERVING_PERIOD));
                 }
             // Zero rows still count as success.
             ProcessOperationSuccess();
@@ -1101,7 +1101,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
                 for (int _i = 0; _i < _ROW.Rows; _i++)
                 {
                     SERVING_PERIOD _SERVING_PERIOD = new SERVING_PERIOD(_ROW, _i); /* Table Browse Set */
-                    aDbServingPeriodList.Add(DbServingPeriodFactory.Create(this, (Int64) _SERVING_PERIOD.ServingPeriodID, _SERVING_PERIOD));
+                    aDbServingPeriodList.Add(DbServingPeriodFactory.Create(this, _SERVING_PERIOD.ServingPeriodID, _SERVING_PERIOD));
                 }
             // An empty list is still reported as success.
             ProcessOperationSuccess();
@@ -1198,7 +1198,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
                     ROUTING_GROUP _ROUTING_GROUP = new ROUTING_GROUP(_ROW, 0); /* Table */
                     // The result is keyed by the row's RoutingGroupID, not by the object number
                     // that was searched.
-                    aDbRoutingGroup = DbRoutingGroupFactory.Create(this, (Int64) _ROUTING_GROUP.RoutingGroupID, _ROUTING_GROUP);
+                    aDbRoutingGroup = DbRoutingGroupFactory.Create(this, _ROUTING_GROUP.RoutingGroupID, _ROUTING_GROUP);
                 }
 
                 //#END-IF REC.eof
@@ -1299,7 +1299,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
                 for (int _i = 0; _i < _ROW.Rows; _i++)
                 {
                     ROUTING_GROUP _ROUTING_GROUP = new ROUTING_GROUP(_ROW, _i); /* Table Browse Set */
-                    aDbRoutingGroupList.Add(DbRoutingGroupFactory.Create(this, (Int64) _ROUTING_GROUP.RoutingGroupID, _ROUTING_GROUP));
+                    aDbRoutingGroupList.Add(DbRoutingGroupFactory.Create(this, _ROUTING_GROUP.RoutingGroupID, _ROUTING_GROUP));
                 }
             // An empty list is reported as success, not as not-found.
             ProcessOperationSuccess();

@@ -99,7 +99,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
             // The revenue center is turned into a hierarchy ID here, after the arguments are
             // recorded. If the conversion throws, it does so outside the try block, so the result
             // is neither failed nor completed.
-            long hierStrucID = DataStoreClient.RevCtrID_To_HierStrucID(revCtrID);
+            long hierStrucID = RevCtrID_To_HierStrucID(revCtrID);
             // The literal is never empty, so this condition always holds and "ObjectNumber" is
             // always the only index column.
             if ("ObjectNumber".Length > 0)
@@ -165,7 +165,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
             var filter = new Elmetor.DataStore.DataStoreFilter();
             var index = new System.Collections.Generic.List<string>();
             dataStoreResult.Arguments.Add("revCtrID", (long)revCtrID);
-            long hierStrucID = DataStoreClient.RevCtrID_To_HierStrucID(revCtrID);
+            long hierStrucID = RevCtrID_To_HierStrucID(revCtrID);
             if ("ObjectNumber".Length > 0)
                 index.Add("ObjectNumber");
             if (DataStoreClient.m_AccessorLoggingLevel > 0)
@@ -227,7 +227,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
             result.Arguments.Add("revCtrID", (long)revCtrID);
             result.Arguments.Add("objectNumber", (long)objectNumber);
             filter.Add("ObjectNumber", System.TypeCode.Int32, (object)objectNumber);
-            long hierStrucID = DataStoreClient.RevCtrID_To_HierStrucID(revCtrID);
+            long hierStrucID = RevCtrID_To_HierStrucID(revCtrID);
             // Always true, for the same reason as in the other by-number reads, so ObjectNumber is
             // the index.
             if ("ObjectNumber".Length > 0)
@@ -288,7 +288,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
             var filter = new Elmetor.DataStore.DataStoreFilter();
             var index = new System.Collections.Generic.List<string>();
             dataStoreResult.Arguments.Add("revCtrID", (long)revCtrID);
-            long hierStrucID = DataStoreClient.RevCtrID_To_HierStrucID(revCtrID);
+            long hierStrucID = RevCtrID_To_HierStrucID(revCtrID);
             if ("ObjectNumber".Length > 0)
                 index.Add("ObjectNumber");
             if (DataStoreClient.m_AccessorLoggingLevel > 0)
@@ -346,7 +346,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
             result.Arguments.Add("revCtrID", (long)revCtrID);
             result.Arguments.Add("objectNumber", (long)objectNumber);
             filter.Add("ObjectNumber", System.TypeCode.Int32, (object)objectNumber);
-            long hierStrucID = DataStoreClient.RevCtrID_To_HierStrucID(revCtrID);
+            long hierStrucID = RevCtrID_To_HierStrucID(revCtrID);
             if ("ObjectNumber".Length > 0)
                 index.Add("ObjectNumber");
             if (DataStoreClient.m_AccessorLoggingLevel > 0)
@@ -404,7 +404,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
             var filter = new Elmetor.DataStore.DataStoreFilter();
             var index = new System.Collections.Generic.List<string>();
             dataStoreResult.Arguments.Add("revCtrID", (long)revCtrID);
-            long hierStrucID = DataStoreClient.RevCtrID_To_HierStrucID(revCtrID);
+            long hierStrucID = RevCtrID_To_HierStrucID(revCtrID);
             if ("ObjectNumber".Length > 0)
                 index.Add("ObjectNumber");
             if (DataStoreClient.m_AccessorLoggingLevel > 0)
@@ -516,7 +516,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
             result.Arguments.Add("objectNumber", (long)objectNumber);
             filter.Add("ObjectNumber", System.TypeCode.Int32, (object)objectNumber);
             // Computed outside the try block, so if it throws, the result is never completed.
-            long hierStrucID = DataStoreClient.RevCtrID_To_HierStrucID(revCtrID);
+            long hierStrucID = RevCtrID_To_HierStrucID(revCtrID);
             if ("ObjectNumber".Length > 0)
                 index.Add("ObjectNumber");
             if (DataStoreClient.m_AccessorLoggingLevel > 0)
@@ -628,7 +628,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
             result.Arguments.Add("revCtrID", (long)revCtrID);
             result.Arguments.Add("objectNumber", (long)objectNumber);
             filter.Add("ObjectNumber", System.TypeCode.Int32, (object)objectNumber);
-            long hierStrucID = DataStoreClient.RevCtrID_To_HierStrucID(revCtrID);
+            long hierStrucID = RevCtrID_To_HierStrucID(revCtrID);
             if ("ObjectNumber".Length > 0)
                 index.Add("ObjectNumber");
             if (DataStoreClient.m_AccessorLoggingLevel > 0)
@@ -685,7 +685,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
             var filter = new Elmetor.DataStore.DataStoreFilter();
             var index = new System.Collections.Generic.List<string>();
             dataStoreResult.Arguments.Add("revCtrID", (long)revCtrID);
-            long hierStrucID = DataStoreClient.RevCtrID_To_HierStrucID(revCtrID);
+            long hierStrucID = RevCtrID_To_HierStrucID(revCtrID);
             if ("ObjectNumber".Length > 0)
                 index.Add("ObjectNumber");
             if (DataStoreClient.m_AccessorLoggingLevel > 0)
@@ -744,7 +744,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
             result.Arguments.Add("revCtrID", (long)revCtrID);
             result.Arguments.Add("objectNumber", (long)objectNumber);
             filter.Add("ObjectNumber", System.TypeCode.Int32, (object)objectNumber);
-            long hierStrucID = DataStoreClient.RevCtrID_To_HierStrucID(revCtrID);
+            long hierStrucID = RevCtrID_To_HierStrucID(revCtrID);
             if ("ObjectNumber".Length > 0)
                 index.Add("ObjectNumber");
             if (DataStoreClient.m_AccessorLoggingLevel > 0)

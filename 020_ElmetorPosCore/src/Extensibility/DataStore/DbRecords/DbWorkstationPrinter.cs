@@ -38,7 +38,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore.DbRecords
             
             // A raw numeric value is cast without checking, so a value that is not a defined
             // PrinterType member is still stored.
-            PrinterType = (Elmetor.PosCore.Extensibility.DataStore.DbRecords.PrinterType)rawRecord.PrinterType;
+            PrinterType = (Elmetor.PosCore.Extensibility.DataStore.PrinterType)rawRecord.PrinterType;
             
             // The device, printer and printer group keys are each rebuilt from the raw row.
             DeviceID = new DbKey.DeviceID(rawRecord.DeviceID);
