@@ -71,19 +71,19 @@ namespace Elmetor.PosCore.DataStore
                 {
                     bds =
                        m_DbDataStore.ReadOneRecordDirect(
-                            RawFileType.CM_COUNTSHEET_PAGE, dbOwner, filter,
+                            RawFileType.CM_COUNTSHEET_PAGE.ToString(), dbOwner, filter,
                             cachedIndexTypeName);
                 }
                 else
                 {
                     bds =
                         m_DbDataStore.ReadOneRecord(
-                            RawFileType.CM_COUNTSHEET_PAGE, dbOwner, filter,
+                            RawFileType.CM_COUNTSHEET_PAGE.ToString(), dbOwner, filter,
                             cachedIndexTypeName);
                 }
                 // A null result is replaced with an empty set, so the Rows test below sees 0 and
                 // the not-found path runs instead of a NullReferenceException.
-                if (null == bds) bds = m_DbDataStore.EmptyBDS(RawFileType.CM_COUNTSHEET_PAGE);
+                if (null == bds) bds = m_DbDataStore.EmptyBDS(RawFileType.CM_COUNTSHEET_PAGE.ToString());
                 Debug.Assert(null != bds, "BinaryDataSet is null");
 
                 // Only row 0 is used. If the filter matches more than one row, the rest are
@@ -194,17 +194,17 @@ namespace Elmetor.PosCore.DataStore
                 {
                    bds =
                        m_DbDataStore.ReadRecordsDirect(
-                            RawFileType.CM_COUNTSHEET_PAGE, dbOwner, filter,
+                            RawFileType.CM_COUNTSHEET_PAGE.ToString(), dbOwner, filter,
                             cachedIndexTypeName);
                 }
                 else
                 {
                     bds =
                         m_DbDataStore.ReadRecords(
-                            RawFileType.CM_COUNTSHEET_PAGE, dbOwner, filter,
+                            RawFileType.CM_COUNTSHEET_PAGE.ToString(), dbOwner, filter,
                             cachedIndexTypeName);
                 }
-                if (null == bds) bds = m_DbDataStore.EmptyBDS(RawFileType.CM_COUNTSHEET_PAGE);
+                if (null == bds) bds = m_DbDataStore.EmptyBDS(RawFileType.CM_COUNTSHEET_PAGE.ToString());
                 Debug.Assert(null != bds, "BinaryDataSet is null");
 
                 // The column index is resolved once, outside the loop. Every row's ID is read from
@@ -330,17 +330,17 @@ namespace Elmetor.PosCore.DataStore
                 {
                    bds =
                        m_DbDataStore.ReadRecordsDirect(
-                            RawFileType.CM_COUNTSHEET_PAGE, dbOwner, filter,
+                            RawFileType.CM_COUNTSHEET_PAGE.ToString(), dbOwner, filter,
                             cachedIndexTypeName);
                 }
                 else
                 {
                     bds =
                         m_DbDataStore.ReadRecords(
-                            RawFileType.CM_COUNTSHEET_PAGE, dbOwner, filter,
+                            RawFileType.CM_COUNTSHEET_PAGE.ToString(), dbOwner, filter,
                             cachedIndexTypeName);
                 }
-                if (null == bds) bds = m_DbDataStore.EmptyBDS(RawFileType.CM_COUNTSHEET_PAGE);
+                if (null == bds) bds = m_DbDataStore.EmptyBDS(RawFileType.CM_COUNTSHEET_PAGE.ToString());
                 Debug.Assert(null != bds, "BinaryDataSet is null");
 
                 int fieldIndex_CmCountsheetPageId =
@@ -441,15 +441,15 @@ namespace Elmetor.PosCore.DataStore
                     // revCtrID.
                     bds =
                        m_DbDataStore.ReadOneRecordDirect(
-                            RawFileType.CM_COUNTSHEET_GROUP, filter);
+                            RawFileType.CM_COUNTSHEET_GROUP.ToString(), filter);
                 }
                 else
                 {
                     bds =
                         m_DbDataStore.ReadOneRecord(
-                            RawFileType.CM_COUNTSHEET_GROUP, filter);
+                            RawFileType.CM_COUNTSHEET_GROUP.ToString(), filter);
                 }
-                if (null == bds) bds = m_DbDataStore.EmptyBDS(RawFileType.CM_COUNTSHEET_GROUP);
+                if (null == bds) bds = m_DbDataStore.EmptyBDS(RawFileType.CM_COUNTSHEET_GROUP.ToString());
                 Debug.Assert(null != bds, "BinaryDataSet is null");
 
                 if (bds.Rows > 0)
@@ -537,17 +537,17 @@ namespace Elmetor.PosCore.DataStore
                 {
                    bds =
                        m_DbDataStore.ReadOneRecordDirect(
-                            RawFileType.CM_COUNTSHEET_GROUP, dbOwner, filter,
+                            RawFileType.CM_COUNTSHEET_GROUP.ToString(), dbOwner, filter,
                             cachedIndexTypeName);
                 }
                 else
                 {
                     bds =
                         m_DbDataStore.ReadOneRecord(
-                            RawFileType.CM_COUNTSHEET_GROUP, dbOwner, filter,
+                            RawFileType.CM_COUNTSHEET_GROUP.ToString(), dbOwner, filter,
                             cachedIndexTypeName);
                 }
-                if (null == bds) bds = m_DbDataStore.EmptyBDS(RawFileType.CM_COUNTSHEET_GROUP);
+                if (null == bds) bds = m_DbDataStore.EmptyBDS(RawFileType.CM_COUNTSHEET_GROUP.ToString());
                 Debug.Assert(null != bds, "BinaryDataSet is null");
 
                 if (bds.Rows > 0)
@@ -644,17 +644,17 @@ namespace Elmetor.PosCore.DataStore
                 {
                    bds =
                        m_DbDataStore.ReadRecordsDirect(
-                            RawFileType.CM_COUNTSHEET_GROUP, dbOwner, filter,
+                            RawFileType.CM_COUNTSHEET_GROUP.ToString(), dbOwner, filter,
                             cachedIndexTypeName);
                 }
                 else
                 {
                     bds =
                         m_DbDataStore.ReadRecords(
-                            RawFileType.CM_COUNTSHEET_GROUP, dbOwner, filter,
+                            RawFileType.CM_COUNTSHEET_GROUP.ToString(), dbOwner, filter,
                             cachedIndexTypeName);
                 }
-                if (null == bds) bds = m_DbDataStore.EmptyBDS(RawFileType.CM_COUNTSHEET_GROUP);
+                if (null == bds) bds = m_DbDataStore.EmptyBDS(RawFileType.CM_COUNTSHEET_GROUP.ToString());
                 Debug.Assert(null != bds, "BinaryDataSet is null");
 
                 int fieldIndex_CmCountsheetGroupId =
@@ -764,17 +764,17 @@ namespace Elmetor.PosCore.DataStore
                 {
                    bds =
                        m_DbDataStore.ReadRecordsDirect(
-                            RawFileType.CM_COUNTSHEET_GROUP, dbOwner, filter,
+                            RawFileType.CM_COUNTSHEET_GROUP.ToString(), dbOwner, filter,
                             cachedIndexTypeName);
                 }
                 else
                 {
                     bds =
                         m_DbDataStore.ReadRecords(
-                            RawFileType.CM_COUNTSHEET_GROUP, dbOwner, filter,
+                            RawFileType.CM_COUNTSHEET_GROUP.ToString(), dbOwner, filter,
                             cachedIndexTypeName);
                 }
-                if (null == bds) bds = m_DbDataStore.EmptyBDS(RawFileType.CM_COUNTSHEET_GROUP);
+                if (null == bds) bds = m_DbDataStore.EmptyBDS(RawFileType.CM_COUNTSHEET_GROUP.ToString());
                 Debug.Assert(null != bds, "BinaryDataSet is null");
 
                 int fieldIndex_CmCountsheetGroupId =
@@ -871,15 +871,15 @@ namespace Elmetor.PosCore.DataStore
                     // detail ID filter.
                     bds =
                        m_DbDataStore.ReadOneRecordDirect(
-                            RawFileType.CM_COUNTSHEET_GROUP_DETAIL, filter);
+                            RawFileType.CM_COUNTSHEET_GROUP_DETAIL.ToString(), filter);
                 }
                 else
                 {
                     bds =
                         m_DbDataStore.ReadOneRecord(
-                            RawFileType.CM_COUNTSHEET_GROUP_DETAIL, filter);
+                            RawFileType.CM_COUNTSHEET_GROUP_DETAIL.ToString(), filter);
                 }
-                if (null == bds) bds = m_DbDataStore.EmptyBDS(RawFileType.CM_COUNTSHEET_GROUP_DETAIL);
+                if (null == bds) bds = m_DbDataStore.EmptyBDS(RawFileType.CM_COUNTSHEET_GROUP_DETAIL.ToString());
                 Debug.Assert(null != bds, "BinaryDataSet is null");
 
                 if (bds.Rows > 0)

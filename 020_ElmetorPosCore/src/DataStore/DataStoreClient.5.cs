@@ -434,7 +434,7 @@ namespace Elmetor.PosCore.DataStore
 		/// <returns></returns>
 		public int GetNextLanguage(int langID)
 		{
-			DbRecordList<DbLanguage> langs = ReadLanguages();
+			DbLanguages langs = ReadLanguages();
 			// Returns 0 if langID is not found.
 			return langs.GetNext(langID);	// 0 if not found
 		}
@@ -444,7 +444,7 @@ namespace Elmetor.PosCore.DataStore
 		/// </summary>
 		public int HierStrucID_To_RevCtrID(long hierStrucId)
 		{
-			DbVHierarchy[] hierArray = ReadAllVHierarchy();
+			List<DbVHierarchy> hierArray = ReadAllVHierarchy();
 			foreach (DbVHierarchy v in hierArray)
 				if (v.HierStrucID.Value == hierStrucId)
 					return v.RevCtrID;

@@ -35,7 +35,7 @@ namespace Elmetor.PosCore.DataStore
         public delegate StdDlgButtonType ShowErrorMessage(string formCaption, string errorMessage, StdDlgButtonType formButtonType, StdDlgIconType iconType);
 
         //Used to silently load data from ServicePointData.xml on data pull failure in FOH
-        private static readonly bool m_SilentOfflineLoad = AppSettings.GetInstance().GetValue(AppSettingsKeyConstants.SILENT_OFFLINE_LOAD, false);
+        private static bool m_SilentOfflineLoad = AppSettings.GetInstance().GetValue(AppSettingsKeyConstants.SILENT_OFFLINE_LOAD, false);
 
         /// <summary>
         /// Static, so the logging level is shared by every client instance.

@@ -9,15 +9,15 @@ namespace Elmetor.DataStore
     {
         BinaryDataSet ReadOneRecord(string fileName, DataStoreFilter filter);
         BinaryDataSet ReadOneRecord(string fileName, long hierStrucID, DataStoreFilter filter);
-        BinaryDataSet ReadOneRecord(string fileName, long hierStrucID, DataStoreFilter filter, List<string> columns);
+        BinaryDataSet ReadOneRecord(string fileName, long hierStrucID, DataStoreFilter filter, List<string> sortKeys);
         BinaryDataSet ReadRecords(string fileName, DataStoreFilter filter);
-        BinaryDataSet ReadRecords(string fileName, long hierStrucID, DataStoreFilter filter, List<string> columns);
+        BinaryDataSet ReadRecords(string fileName, long hierStrucID, DataStoreFilter filter, List<string> sortKeys);
         BinaryDataSet ReadOneRecordDirect(string fileName, DataStoreFilter filter);
-        BinaryDataSet ReadOneRecordDirect(string fileName, long hierStrucID, DataStoreFilter filter, List<string> columns);
+        BinaryDataSet ReadOneRecordDirect(string fileName, long hierStrucID, DataStoreFilter filter, List<string> sortKeys);
         BinaryDataSet ReadRecordsDirect(string fileName, DataStoreFilter filter);
-        BinaryDataSet ReadRecordsDirect(string fileName, long hierStrucID, DataStoreFilter filter, List<string> columns);
+        BinaryDataSet ReadRecordsDirect(string fileName, long hierStrucID, DataStoreFilter filter, List<string> sortKeys);
         BinaryDataSet ReadRecordsFromDb(string fileName, DataStoreFilter filter);
-        BinaryDataSet ReadRecordsFromDb(string fileName, long hierStrucID, DataStoreFilter filter, List<string> columns);
+        BinaryDataSet ReadRecordsFromDb(string fileName, long hierStrucID, DataStoreFilter filter, List<string> sortKeys);
         BinaryDataSet EmptyBDS(string fileName);
 
         bool IsOffline { get; set; }
@@ -31,7 +31,7 @@ namespace Elmetor.DataStore
         event SubscribeProcessHandler OnReloadFile;
         event DataStoreEffectivityChangeCallback EffectivityChangeCallback;
 
-        void DownloadFile(string fileName, long hierStrucID, DataStoreFilter filter, bool doDownload);
+        void DownloadFile(string fileName, long hierStrucID, Dictionary<long, int> ancestors, bool doDownload, bool delete = false);
         void SyncFileStructure(string fileName);
         Dictionary<long, int> GetAncestorHierarchies(long hierStrucID);
         long RvcToHierStrucID(int revCtrID);

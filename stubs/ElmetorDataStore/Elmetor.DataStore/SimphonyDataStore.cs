@@ -11,7 +11,13 @@ using SimphonyUtilities.Settings;
 
 namespace Elmetor.DataStore
 {
-    public class SimphonyDataStore : IDataStore
+    /// <summary>The store's common part: the descriptor of the batch that last loaded it (e.g. "OPS").</summary>
+    public abstract class DbDataStore
+    {
+        public string mDescriptor;
+    }
+
+    public class SimphonyDataStore : DbDataStore, IDataStore
     {
         private const int SchemaVersion = 1;
 
@@ -81,38 +87,40 @@ namespace Elmetor.DataStore
             lock (_tables) { return _tables.TryGetValue(fileName, out t) ? t : null; }
         }
 
-        /// <summary>Rows of the file that meet the filter and belong to the hierarchy or one of its ancestors (when given and the file has HierStrucID).</summary>
-        private BinaryDataSet Select(string fileName, long hierStrucID, DataStoreFilter filter, List<string> columns, int max)
+        /// <summary>Rows of the file that meet the filter and belong to the hierarchy or one of its ancestors (when given and the file has HierStrucID), ordered by the sort keys.</summary>
+        private BinaryDataSet Select(string fileName, long hierStrucID, DataStoreFilter filter, List<string> sortKeys, int max)
         {
             BinaryDataSet table = Table(fileName);
             if (table == null) return EmptyBDS(fileName);
             int hierCol = table.GetColIndexByName("HierStrucID");
             Dictionary<long, int> ancestors = hierStrucID != 0 && hierCol >= 0 ? GetAncestorHierarchies(hierStrucID) : null;
-            int[] cols = columns != null && columns.Count > 0
-                ? columns.Select(c => table.GetColIndexByName(c)).Where(i => i >= 0).ToArray()
-                : Enumerable.Range(0, table.Columns).ToArray();
-            BinaryDataSet result = new BinaryDataSet(table.TableName, cols.Select(table.GetColumnName).ToArray(), cols.Select(table.GetColumnType).ToArray());
-            for (int r = 0; r < table.Rows && result.Rows < max; r++)
+            int[] keys = sortKeys == null ? new int[0] : sortKeys.Select(c => table.GetColIndexByName(c)).Where(i => i >= 0).ToArray();
+            IEnumerable<object[]> rows = Enumerable.Range(0, table.Rows)
+                .Where(r => filter == null || filter.Matches(table, r))
+                .Where(r => ancestors == null || ancestors.ContainsKey(table.GetInt64(r, hierCol)))
+                .Select(r => table.GetRow(r));
+            if (keys.Length > 0)
             {
-                if (filter != null && !filter.Matches(table, r)) continue;
-                if (ancestors != null && !ancestors.ContainsKey(table.GetInt64(r, hierCol))) continue;
-                object[] row = table.GetRow(r);
-                result.AddRow(cols.Select(c => row[c]).ToArray());
+                IOrderedEnumerable<object[]> sorted = rows.OrderBy(row => row[keys[0]] as IComparable);
+                foreach (int k in keys.Skip(1)) sorted = sorted.ThenBy(row => row[k] as IComparable);
+                rows = sorted;
             }
+            BinaryDataSet result = EmptyBDS(fileName);
+            foreach (object[] row in rows.Take(max)) result.AddRow(row);
             return result;
         }
 
         public BinaryDataSet ReadOneRecord(string fileName, DataStoreFilter filter) { return Select(fileName, 0, filter, null, 1); }
         public BinaryDataSet ReadOneRecord(string fileName, long hierStrucID, DataStoreFilter filter) { return Select(fileName, hierStrucID, filter, null, 1); }
-        public BinaryDataSet ReadOneRecord(string fileName, long hierStrucID, DataStoreFilter filter, List<string> columns) { return Select(fileName, hierStrucID, filter, columns, 1); }
+        public BinaryDataSet ReadOneRecord(string fileName, long hierStrucID, DataStoreFilter filter, List<string> sortKeys) { return Select(fileName, hierStrucID, filter, sortKeys, 1); }
         public BinaryDataSet ReadRecords(string fileName, DataStoreFilter filter) { return Select(fileName, 0, filter, null, int.MaxValue); }
-        public BinaryDataSet ReadRecords(string fileName, long hierStrucID, DataStoreFilter filter, List<string> columns) { return Select(fileName, hierStrucID, filter, columns, int.MaxValue); }
+        public BinaryDataSet ReadRecords(string fileName, long hierStrucID, DataStoreFilter filter, List<string> sortKeys) { return Select(fileName, hierStrucID, filter, sortKeys, int.MaxValue); }
         public BinaryDataSet ReadOneRecordDirect(string fileName, DataStoreFilter filter) { return Select(fileName, 0, filter, null, 1); }
-        public BinaryDataSet ReadOneRecordDirect(string fileName, long hierStrucID, DataStoreFilter filter, List<string> columns) { return Select(fileName, hierStrucID, filter, columns, 1); }
+        public BinaryDataSet ReadOneRecordDirect(string fileName, long hierStrucID, DataStoreFilter filter, List<string> sortKeys) { return Select(fileName, hierStrucID, filter, sortKeys, 1); }
         public BinaryDataSet ReadRecordsDirect(string fileName, DataStoreFilter filter) { return Select(fileName, 0, filter, null, int.MaxValue); }
-        public BinaryDataSet ReadRecordsDirect(string fileName, long hierStrucID, DataStoreFilter filter, List<string> columns) { return Select(fileName, hierStrucID, filter, columns, int.MaxValue); }
+        public BinaryDataSet ReadRecordsDirect(string fileName, long hierStrucID, DataStoreFilter filter, List<string> sortKeys) { return Select(fileName, hierStrucID, filter, sortKeys, int.MaxValue); }
         public BinaryDataSet ReadRecordsFromDb(string fileName, DataStoreFilter filter) { return Select(fileName, 0, filter, null, int.MaxValue); }
-        public BinaryDataSet ReadRecordsFromDb(string fileName, long hierStrucID, DataStoreFilter filter, List<string> columns) { return Select(fileName, hierStrucID, filter, columns, int.MaxValue); }
+        public BinaryDataSet ReadRecordsFromDb(string fileName, long hierStrucID, DataStoreFilter filter, List<string> sortKeys) { return Select(fileName, hierStrucID, filter, sortKeys, int.MaxValue); }
 
         /// <summary>No rows, with the file's columns (none for an unknown file).</summary>
         public BinaryDataSet EmptyBDS(string fileName)
@@ -150,7 +158,7 @@ namespace Elmetor.DataStore
         }
 
         /// <summary>No server to download from: the file is made known (empty when the store has no such table).</summary>
-        public void DownloadFile(string fileName, long hierStrucID, DataStoreFilter filter, bool doDownload)
+        public void DownloadFile(string fileName, long hierStrucID, Dictionary<long, int> ancestors, bool doDownload, bool delete = false)
         {
             SyncFileStructure(fileName);
         }
@@ -245,6 +253,7 @@ namespace Elmetor.DataStore
         /// <summary>The tables are in memory already; each file to upload is reported to the callback.</summary>
         public void FinishBatch(BatchArguments args)
         {
+            mDescriptor = args.Descriptor;
             if (args.FilesToUploadToMemory == null || args.Callback == null) return;
             foreach (string file in args.FilesToUploadToMemory) args.Callback(file);
         }

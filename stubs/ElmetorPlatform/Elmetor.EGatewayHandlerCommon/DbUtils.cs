@@ -29,6 +29,15 @@ namespace Elmetor.EGatewayHandlerCommon
         }
     }
 
+    /// <summary>Names of the configuration tables, as the data store files are called.</summary>
+    public static class DbStrings
+    {
+        public const string Table_KDS_ORDER_DEVICE_PARAMETERS = "KDS_ORDER_DEVICE_PARAMETERS";
+        public const string Table_ORDER_DEVICE = "ORDER_DEVICE";
+        public const string Table_ORDER_TYPE_PARAMETER = "ORDER_TYPE_PARAMETER";
+        public const string Table_REVENUE_CENTER = "REVENUE_CENTER";
+    }
+
     public class DbParams
     {
         private readonly DatabaseSourceType _source;

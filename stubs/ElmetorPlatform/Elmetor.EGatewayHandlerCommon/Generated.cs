@@ -306,14 +306,6 @@ namespace Elmetor.EGatewayHandlerCommon
 
     }
 
-    public enum DbStrings
-    {
-        Table_KDS_ORDER_DEVICE_PARAMETERS = 1,
-        Table_ORDER_DEVICE = 2,
-        Table_ORDER_TYPE_PARAMETER = 3,
-        Table_REVENUE_CENTER = 4,
-    }
-
     public enum DetailStatusBits
     {
         Hold = 1,

@@ -456,11 +456,6 @@ namespace Elmetor.LES.EGateway
         public object Directory;
     }
 
-    public partial class RunGenericHandler
-    {
-
-    }
-
     public static partial class ServiceAuthenticator
     {
     }

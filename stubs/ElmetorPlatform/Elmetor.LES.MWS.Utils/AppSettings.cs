@@ -11,11 +11,17 @@ namespace Elmetor.LES.MWS.Utils
 {
     public class AppSettings
     {
-        public enum EAppSettingFileChoice { Default, Local, Shared }
+        public enum EAppSettingFileChoice { eAppSettings_USER_MACHINE }
 
         private static readonly AppSettings sInstance = new AppSettings();
 
         public static AppSettings GetInstance() { return sInstance; }
+
+        /// <summary>Writes the setting for this machine; later reads of the key see it.</summary>
+        public void SetValue(EAppSettingFileChoice file, string key, string value)
+        {
+            EGatewayEnvironment.Instance.SetConfigValue(key, value);
+        }
 
         public string GetValue(string key)
         {
@@ -43,19 +49,19 @@ namespace Elmetor.LES.MWS.Utils
     public class StopWatch
     {
         private static readonly StopWatch sInstance = new StopWatch();
-        private readonly Dictionary<long, Stopwatch> mRunning = new Dictionary<long, Stopwatch>();
-        private long mLastId;
+        private readonly Dictionary<int, Stopwatch> mRunning = new Dictionary<int, Stopwatch>();
+        private int mLastId;
 
         public static StopWatch GetInstance() { return sInstance; }
 
-        public long DtlTimingStart(string name)
+        public int DtlTimingStart(string name)
         {
-            long id = Interlocked.Increment(ref mLastId);
+            int id = Interlocked.Increment(ref mLastId);
             lock (mRunning) mRunning[id] = Stopwatch.StartNew();
             return id;
         }
 
-        public void DtlTimingStop(long id, string name)
+        public void DtlTimingStop(int id, string name)
         {
             Stopwatch sw;
             lock (mRunning)

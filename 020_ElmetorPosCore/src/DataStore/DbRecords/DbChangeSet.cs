@@ -5,6 +5,8 @@ namespace Elmetor.PosCore.DataStore.DbRecords
 {
     public class DbChangeSet : DbRecordBase
     {
+        public const string TableName = "CHANGE_SET";
+
         /// <summary>
         /// Empty until Create fills it, so an unknown change set gives an empty list rather than
         /// null.

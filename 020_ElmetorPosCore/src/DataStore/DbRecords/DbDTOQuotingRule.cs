@@ -6,6 +6,8 @@ namespace Elmetor.PosCore.DataStore.DbRecords
 {
     public class DbDTOQuotingRule : DbRecordBase
     {
+        public const string TableName = "DTO_QUOTING_RULE";
+
         public DbKey.QuotingRuleID QuotingRuleID;
         public DbKey.HierStrucID HierStrucID;
         public int ObjectNumber;

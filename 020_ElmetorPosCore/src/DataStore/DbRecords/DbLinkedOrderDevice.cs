@@ -6,6 +6,8 @@ namespace Elmetor.PosCore.DataStore.DbRecords
     /// </summary>
     public class DbLinkedOrderDevice : DbRecordBase
     {
+        public const string TableName = "KDS_LINKED_ORDER_DEVICES";
+
         public DbKey.KdsLinkedOrderDeviceId KdsLinkedOrderDeviceId;
         public DbKey.HierStrucID HierStrucID;
         public DbKey.KdsOrderDeviceParamsID KdsOrderDeviceParamsID;

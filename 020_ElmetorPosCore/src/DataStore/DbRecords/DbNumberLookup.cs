@@ -4,6 +4,8 @@ namespace Elmetor.PosCore.DataStore.DbRecords
 {
     public class DbNumberLookup : DbRecordBase
     {
+        public const string TableName = "NUMBER_LOOKUP";
+
         public DbKey.NluID NluID;
         public DbKey.HierStrucID HierStrucID;
         public short NluIndex;

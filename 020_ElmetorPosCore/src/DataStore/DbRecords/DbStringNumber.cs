@@ -8,6 +8,8 @@ namespace Elmetor.PosCore.DataStore.DbRecords
     /// </summary>
     public class DbStringNumber : DbRecordBase
     {
+        public const string TableName = "STRING_NUMBERS";
+
         #region referenced records
 
         /// <summary>

@@ -10,6 +10,8 @@ namespace Elmetor.PosCore.DataStore.RawRecords
     /// </summary>
     internal class AUTOFIRE_PARAMETER
     {
+        public const string TableName = "AUTOFIRE_PARAMETER";
+
         /// <summary>
         /// Row view over a binary data set; each getter reads its column on demand.
         /// </summary>

@@ -10,6 +10,13 @@ namespace Elmetor.PosCore.DataStore.RawRecords
     /// </summary>
     internal class BARCODE
     {
+        public const string TableName = "BARCODE";
+
+        internal static class Column
+        {
+            public const string BarcodeID = "BarcodeID";
+        }
+
         /// <summary>
         /// Row view over a binary data set; columns are read by fixed index on each access.
         /// </summary>

@@ -10,6 +10,14 @@ namespace Elmetor.PosCore.DataStore.RawRecords
     /// </summary>
     internal class BARCODE_FORMAT
     {
+        public const string TableName = "BARCODE_FORMAT";
+
+        internal static class Column
+        {
+            public const string BarcodeFormatID = "BarcodeFormatID";
+            public const string BarcodeFormatSetID = "BarcodeFormatSetID";
+        }
+
         /// <summary>
         /// Row view over a binary data set with fixed column indexes.
         /// </summary>

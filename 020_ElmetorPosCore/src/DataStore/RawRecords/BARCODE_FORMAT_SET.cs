@@ -10,6 +10,13 @@ namespace Elmetor.PosCore.DataStore.RawRecords
     /// </summary>
     internal class BARCODE_FORMAT_SET
     {
+        public const string TableName = "BARCODE_FORMAT_SET";
+
+        internal static class Column
+        {
+            public const string BarcodeFormatSetID = "BarcodeFormatSetID";
+        }
+
         /// <summary>
         /// Row view over a binary data set; values are read on each access.
         /// </summary>

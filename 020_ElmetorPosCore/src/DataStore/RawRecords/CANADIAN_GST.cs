@@ -10,6 +10,15 @@ namespace Elmetor.PosCore.DataStore.RawRecords
     /// </summary>
     internal class CANADIAN_GST
     {
+        public const string TableName = "CANADIAN_GST";
+
+        internal static class Column
+        {
+            public const string ChangeStamp = "ChangeStamp";
+            public const string GstID = "GstID";
+            public const string TaxIndex = "TaxIndex";
+        }
+
         /// <summary>
         /// Row view over a binary data set; columns are read by fixed index.
         /// </summary>

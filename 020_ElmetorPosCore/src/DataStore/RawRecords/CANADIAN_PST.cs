@@ -10,6 +10,15 @@ namespace Elmetor.PosCore.DataStore.RawRecords
     /// </summary>
     internal class CANADIAN_PST
     {
+        public const string TableName = "CANADIAN_PST";
+
+        internal static class Column
+        {
+            public const string ChangeStamp = "ChangeStamp";
+            public const string PstID = "PstID";
+            public const string TaxIndex = "TaxIndex";
+        }
+
         /// <summary>
         /// Row view over a binary data set; each getter reads its column when called.
         /// </summary>

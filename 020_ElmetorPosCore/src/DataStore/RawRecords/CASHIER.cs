@@ -10,6 +10,13 @@ namespace Elmetor.PosCore.DataStore.RawRecords
     /// </summary>
     internal class CASHIER
     {
+        public const string TableName = "CASHIER";
+
+        internal static class Column
+        {
+            public const string CashierID = "CashierID";
+        }
+
         /// <summary>
         /// Row view over a binary data set; values are fetched per access.
         /// </summary>

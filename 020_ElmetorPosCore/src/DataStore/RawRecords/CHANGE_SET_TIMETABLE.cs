@@ -11,6 +11,13 @@ namespace Elmetor.PosCore.DataStore.RawRecords
     /// </summary>
     internal class CHANGE_SET_TIMETABLE
     {
+        public const string TableName = "CHANGE_SET_TIMETABLE";
+
+        internal static class Column
+        {
+            public const string ChangeSetID = "ChangeSetID";
+        }
+
         /// <summary>
         /// Row view over a binary data set; unlike most tables the hierarchy ID is last, at column
         /// 7, not column 1.

@@ -10,6 +10,8 @@ namespace Elmetor.PosCore.DataStore.RawRecords
     /// </summary>
     internal class CHARGE_TENDER_PARAMETER
     {
+        public const string TableName = "CHARGE_TENDER_PARAMETER";
+
         /// <summary>
         /// Row view over a binary data set; each getter reads its column on demand.
         /// </summary>

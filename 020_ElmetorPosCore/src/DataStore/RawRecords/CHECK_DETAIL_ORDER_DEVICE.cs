@@ -10,6 +10,13 @@ namespace Elmetor.PosCore.DataStore.RawRecords
     /// </summary>
     internal class CHECK_DETAIL_ORDER_DEVICE
     {
+        public const string TableName = "CHECK_DETAIL_ORDER_DEVICE";
+
+        internal static class Column
+        {
+            public const string CheckDetailOrdDvcID = "CheckDetailOrdDvcID";
+        }
+
         /// <summary>
         /// Row view over a binary data set; this table has no hierarchy column.
         /// </summary>

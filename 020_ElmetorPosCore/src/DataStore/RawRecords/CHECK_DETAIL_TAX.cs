@@ -10,6 +10,13 @@ namespace Elmetor.PosCore.DataStore.RawRecords
     /// </summary>
     internal class CHECK_DETAIL_TAX
     {
+        public const string TableName = "CHECK_DETAIL_TAX";
+
+        internal static class Column
+        {
+            public const string CheckDetailTaxID = "CheckDetailTaxID";
+        }
+
         /// <summary>
         /// Row view over a binary data set; no hierarchy column here either.
         /// </summary>

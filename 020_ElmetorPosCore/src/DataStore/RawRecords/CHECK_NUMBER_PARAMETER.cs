@@ -10,6 +10,8 @@ namespace Elmetor.PosCore.DataStore.RawRecords
     /// </summary>
     internal class CHECK_NUMBER_PARAMETER
     {
+        public const string TableName = "CHECK_NUMBER_PARAMETER";
+
         /// <summary>
         /// Row view over a binary data set; columns are read by fixed index.
         /// </summary>

@@ -11,6 +11,13 @@ namespace Elmetor.PosCore.DataStore.RawRecords
     /// </summary>
     internal class CLEAR_TOTALS
     {
+        public const string TableName = "CLEAR_TOTALS";
+
+        internal static class Column
+        {
+            public const string ClearTotalsID = "ClearTotalsID";
+        }
+
         /// <summary>
         /// Row view over a binary data set; values are read on each access.
         /// </summary>

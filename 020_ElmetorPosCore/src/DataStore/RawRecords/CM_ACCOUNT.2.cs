@@ -10,6 +10,13 @@ namespace Elmetor.PosCore.DataStore.RawRecords
     /// </summary>
     internal class CM_ACCOUNT
     {
+        public const string TableName = "CM_ACCOUNT";
+
+        internal static class Column
+        {
+            public const string CmAccountID = "CmAccountID";
+        }
+
         /// <summary>
         /// Row view over a binary data set with fixed column indexes.
         /// </summary>

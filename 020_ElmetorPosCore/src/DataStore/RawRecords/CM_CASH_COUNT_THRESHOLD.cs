@@ -10,6 +10,13 @@ namespace Elmetor.PosCore.DataStore.RawRecords
     /// </summary>
     internal class CM_CASH_COUNT_THRESHOLD
     {
+        public const string TableName = "CM_CASH_COUNT_THRESHOLD";
+
+        internal static class Column
+        {
+            public const string CmCashCountThresholdID = "CmCashCountThresholdID";
+        }
+
         /// <summary>
         /// Row view over a binary data set; each getter reads its column when called.
         /// </summary>

@@ -10,6 +10,14 @@ namespace Elmetor.PosCore.DataStore.RawRecords
     /// </summary>
     internal class CM_CASH_COUNT_THRSHLD_CLS
     {
+        public const string TableName = "CM_CASH_COUNT_THRSHLD_CLS";
+
+        internal static class Column
+        {
+            public const string CmCashCountThresholdClassID = "CmCashCountThresholdClassID";
+            public const string CmCashCountThresholdID = "CmCashCountThresholdID";
+        }
+
         /// <summary>
         /// Row view over a binary data set; this class-level row points back to its parent
         /// threshold by ID.

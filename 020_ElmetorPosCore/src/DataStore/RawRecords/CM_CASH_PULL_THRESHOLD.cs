@@ -10,6 +10,13 @@ namespace Elmetor.PosCore.DataStore.RawRecords
     /// </summary>
     internal class CM_CASH_PULL_THRESHOLD
     {
+        public const string TableName = "CM_CASH_PULL_THRESHOLD";
+
+        internal static class Column
+        {
+            public const string CmCashPullThresholdID = "CmCashPullThresholdID";
+        }
+
         /// <summary>
         /// Row view over a binary data set with fixed column indexes.
         /// </summary>

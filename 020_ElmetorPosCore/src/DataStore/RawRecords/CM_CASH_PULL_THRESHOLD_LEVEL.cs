@@ -10,6 +10,14 @@ namespace Elmetor.PosCore.DataStore.RawRecords
     /// </summary>
     internal class CM_CASH_PULL_THRESHOLD_LEVEL
     {
+        public const string TableName = "CM_CASH_PULL_THRESHOLD_LEVEL";
+
+        internal static class Column
+        {
+            public const string CmCashPullThresholdID = "CmCashPullThresholdID";
+            public const string CmCashPullThresholdLevelID = "CmCashPullThresholdLevelID";
+        }
+
         /// <summary>
         /// Row view over a binary data set; each level row belongs to a pull threshold.
         /// </summary>

@@ -10,6 +10,13 @@ namespace Elmetor.PosCore.DataStore.RawRecords
     /// </summary>
     internal class CM_COUNTSHEET
     {
+        public const string TableName = "CM_COUNTSHEET";
+
+        internal static class Column
+        {
+            public const string CmCountSheetID = "CmCountSheetID";
+        }
+
         /// <summary>
         /// Row view over a binary data set; values are fetched per access.
         /// </summary>

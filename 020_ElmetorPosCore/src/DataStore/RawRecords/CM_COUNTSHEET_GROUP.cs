@@ -10,6 +10,13 @@ namespace Elmetor.PosCore.DataStore.RawRecords
     /// </summary>
     internal class CM_COUNTSHEET_GROUP
     {
+        public const string TableName = "CM_COUNTSHEET_GROUP";
+
+        internal static class Column
+        {
+            public const string CmCountsheetGroupID = "CmCountsheetGroupID";
+        }
+
         /// <summary>
         /// Row view over a binary data set; the parent count sheet ID is at column 1, ahead of the
         /// hierarchy ID at column 2.

@@ -11,6 +11,13 @@ namespace Elmetor.PosCore.DataStore.RawRecords
     [SuppressMessage("StyleCop.CSharp.MaintainabilityRules", "SA1401:FieldsMustBePrivate", Justification = "BinaryDataSet is a defacto collection and should be exposed as a value.")]
     internal class CM_COUNTSHEET_GROUP_DETAIL
     {
+        public const string TableName = "CM_COUNTSHEET_GROUP_DETAIL";
+
+        internal static class Column
+        {
+            public const string CmCountsheetGroupDetailID = "CmCountsheetGroupDetailID";
+        }
+
         /// <summary>
         /// Column ordinals are fixed positions in the row layout; inserting or reordering a
         /// property here must not change the index it reads.

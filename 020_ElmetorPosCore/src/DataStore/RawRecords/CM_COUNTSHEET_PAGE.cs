@@ -11,6 +11,13 @@ namespace Elmetor.PosCore.DataStore.RawRecords
     [SuppressMessage("StyleCop.CSharp.MaintainabilityRules", "SA1401:FieldsMustBePrivate", Justification = "BinaryDataSet is a defacto collection and should be exposed as a value.")]
     internal class CM_COUNTSHEET_PAGE
     {
+        public const string TableName = "CM_COUNTSHEET_PAGE";
+
+        internal static class Column
+        {
+            public const string CmCountsheetPageID = "CmCountsheetPageID";
+        }
+
         public long CmCountsheetPageID
         {
             get { return m_bds.GetInt64(m_row, 0); }

@@ -11,6 +11,13 @@ namespace Elmetor.PosCore.DataStore.RawRecords
     [SuppressMessage("StyleCop.CSharp.MaintainabilityRules", "SA1401:FieldsMustBePrivate", Justification = "BinaryDataSet is a defacto collection and should be exposed as a value.")]
     internal class CM_ITEM
     {
+        public const string TableName = "CM_ITEM";
+
+        internal static class Column
+        {
+            public const string CmItemID = "CmItemID";
+        }
+
         public long CmItemID
         {
             get { return m_bds.GetInt64(m_row, 0); }

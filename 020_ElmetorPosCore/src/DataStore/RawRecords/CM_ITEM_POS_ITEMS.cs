@@ -11,6 +11,13 @@ namespace Elmetor.PosCore.DataStore.RawRecords
     [SuppressMessage("StyleCop.CSharp.MaintainabilityRules", "SA1401:FieldsMustBePrivate", Justification = "BinaryDataSet is a defacto collection and should be exposed as a value.")]
     internal class CM_ITEM_POS_ITEMS
     {
+        public const string TableName = "CM_ITEM_POS_ITEMS";
+
+        internal static class Column
+        {
+            public const string CmItemBehaviorID = "CmItemBehaviorID";
+        }
+
         public long CmItemItemsID
         {
             get { return m_bds.GetInt64(m_row, 0); }

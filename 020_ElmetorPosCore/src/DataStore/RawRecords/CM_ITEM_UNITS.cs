@@ -10,6 +10,13 @@ namespace Elmetor.PosCore.DataStore.RawRecords
     [SuppressMessage("StyleCop.CSharp.MaintainabilityRules", "SA1401:FieldsMustBePrivate", Justification = "BinaryDataSet is a defacto collection and should be exposed as a value.")]
     internal class CM_ITEM_UNITS
     {
+        public const string TableName = "CM_ITEM_UNITS";
+
+        internal static class Column
+        {
+            public const string CmItemUnitID = "CmItemUnitID";
+        }
+
         public long CmItemUnitID
         {
             get { return m_bds.GetInt64(m_row, 0); }

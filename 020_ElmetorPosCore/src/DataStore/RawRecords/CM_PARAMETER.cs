@@ -10,6 +10,8 @@ namespace Elmetor.PosCore.DataStore.RawRecords
     [SuppressMessage("StyleCop.CSharp.MaintainabilityRules", "SA1401:FieldsMustBePrivate", Justification = "BinaryDataSet is a defacto collection and should be exposed as a value.")]
     internal class CM_PARAMETER
     {
+        public const string TableName = "CM_PARAMETER";
+
         public long CMParameterID
         {
             get { return m_bds.GetInt64(m_row, 0); }

@@ -11,6 +11,13 @@ namespace Elmetor.PosCore.DataStore.RawRecords
     [SuppressMessage("StyleCop.CSharp.MaintainabilityRules", "SA1401:FieldsMustBePrivate", Justification = "BinaryDataSet is a defacto collection and should be exposed as a value.")]
     internal class CM_PAR_LEVEL
     {
+        public const string TableName = "CM_PAR_LEVEL";
+
+        internal static class Column
+        {
+            public const string CmParLevelID = "CmParLevelID";
+        }
+
         public long CmParLevelID
         {
             get { return m_bds.GetInt64(m_row, 0); }

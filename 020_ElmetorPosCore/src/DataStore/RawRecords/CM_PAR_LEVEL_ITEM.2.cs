@@ -12,6 +12,14 @@ namespace Elmetor.PosCore.DataStore.RawRecords
     [SuppressMessage("StyleCop.CSharp.MaintainabilityRules", "SA1401:FieldsMustBePrivate", Justification = "BinaryDataSet is a defacto collection and should be exposed as a value.")]
     internal class CM_PAR_LEVEL_ITEM
     {
+        public const string TableName = "CM_PAR_LEVEL_ITEM";
+
+        internal static class Column
+        {
+            public const string CmParLeveItemID = "CmParLeveItemID";
+            public const string CmParLevelID = "CmParLevelID";
+        }
+
         public long CmParLeveItemID
         {
             get { return m_bds.GetInt64(m_row, 0); }

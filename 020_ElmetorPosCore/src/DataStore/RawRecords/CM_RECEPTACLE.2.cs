@@ -10,6 +10,13 @@ namespace Elmetor.PosCore.DataStore.RawRecords
     [SuppressMessage("StyleCop.CSharp.MaintainabilityRules", "SA1401:FieldsMustBePrivate", Justification = "BinaryDataSet is a defacto collection and should be exposed as a value.")]
     internal class CM_RECEPTACLE
     {
+        public const string TableName = "CM_RECEPTACLE";
+
+        internal static class Column
+        {
+            public const string CmReceptacleID = "CmReceptacleID";
+        }
+
         public long CmReceptacleID
         {
             get { return m_bds.GetInt64(m_row, 0); }

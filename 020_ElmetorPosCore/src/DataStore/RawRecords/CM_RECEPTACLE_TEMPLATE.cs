@@ -11,6 +11,13 @@ namespace Elmetor.PosCore.DataStore.RawRecords
     [SuppressMessage("StyleCop.CSharp.MaintainabilityRules", "SA1401:FieldsMustBePrivate", Justification = "BinaryDataSet is a defacto collection and should be exposed as a value.")]
     internal class CM_RECEPTACLE_TEMPLATE
     {
+        public const string TableName = "CM_RECEPTACLE_TEMPLATE";
+
+        internal static class Column
+        {
+            public const string CmReceptacleTemplateID = "CmReceptacleTemplateID";
+        }
+
         public long CmReceptacleTemplateID
         {
             get { return m_bds.GetInt64(m_row, 0); }

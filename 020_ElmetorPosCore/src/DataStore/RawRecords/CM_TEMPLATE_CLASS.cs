@@ -11,6 +11,14 @@ namespace Elmetor.PosCore.DataStore.RawRecords
     [SuppressMessage("StyleCop.CSharp.MaintainabilityRules", "SA1401:FieldsMustBePrivate", Justification = "BinaryDataSet is a defacto collection and should be exposed as a value.")]
     internal class CM_TEMPLATE_CLASS
     {
+        public const string TableName = "CM_TEMPLATE_CLASS";
+
+        internal static class Column
+        {
+            public const string CmReceptacleTemplateID = "CmReceptacleTemplateID";
+            public const string CmTemplateClassID = "CmTemplateClassID";
+        }
+
         public long CmTemplateClassID
         {
             get { return m_bds.GetInt64(m_row, 0); }

@@ -11,6 +11,10 @@ namespace Elmetor.PosCore.DataStore.RawRecords
     /// </summary>
     internal class CUSTOM_REPORT
     {
+        public const string CustomReportIDName = "CustomReportID";
+        public const string ObjectNumberName = "ObjectNumber";
+        public const string RevisionIDName = "RevisionID";
+
         private BinaryDataSet m_bds;
         private int m_row;
         public int CustomReportID { get { return m_bds.GetInt32(m_row,0); } }

@@ -9,6 +9,10 @@ namespace Elmetor.PosCore.DataStore.RawRecords
     /// </summary>
     internal class MAIN_MENU_LEVEL
     {
+        public const string MainMenuLvlIDName = "MainMenuLvlID";
+        public const string MenuLvlIndexName = "MenuLvlIndex";
+        public const string RevisionIDName = "RevisionID";
+
         /// <summary>
         /// Reads are deferred to each property access.
         /// </summary>

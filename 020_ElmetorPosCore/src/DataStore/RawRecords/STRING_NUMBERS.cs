@@ -7,6 +7,8 @@ namespace Elmetor.PosCore.DataStore.RawRecords
     /// </summary>
     class STRING_NUMBERS
     {
+        public const string StringNumberIDName = "StringNumberID";
+
         private BinaryDataSet m_bds;
         private int m_row;
         public long StringNumberID { get { return m_bds.GetInt64(m_row, 0); } }

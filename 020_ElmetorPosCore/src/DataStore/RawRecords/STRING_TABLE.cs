@@ -8,6 +8,10 @@ namespace Elmetor.PosCore.DataStore.RawRecords
     /// </summary>
     class STRING_TABLE
     {
+        public const string RevisionIDName = "RevisionID";
+        public const string StringIDName = "StringID";
+        public const string StringNumberIDName = "StringNumberID";
+
         private BinaryDataSet m_bds;
         private int m_row;
         public long StringID { get { return m_bds.GetInt64(m_row, 0); } }

@@ -9,6 +9,10 @@ namespace Elmetor.PosCore.DataStore.RawRecords
     /// </summary>
     class SUB_MENU_LEVEL
     {
+        public const string MenuLvlIndexName = "MenuLvlIndex";
+        public const string RevisionIDName = "RevisionID";
+        public const string SubMenuLvlIDName = "SubMenuLvlID";
+
         private BinaryDataSet m_bds;
         private int m_row;
         public int SubMenuLvlID { get { return m_bds.GetInt32(m_row, 0); } }
