@@ -8,6 +8,7 @@ using static Elmetor.PosCore.DataStore.DbRecords.DbKey;
 using Elmetor.PosCore.DataStore.RawRecords;
 using SimphonyUtilities.Settings;
 using System;
+using EMC.Data.Constants;
 using System.Collections.Generic;
 using System.Data;
 

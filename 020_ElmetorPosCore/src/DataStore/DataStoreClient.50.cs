@@ -25,6 +25,7 @@ using ELMETOR.INMWS.Data;
 using Elmetor.PitService;
 using System.Xml.Serialization;
 using Elmetor.LES.MWS.Utils;
+using Elmetor.Ops.PosCoreText;
 
 namespace Elmetor.PosCore.DataStore
 {
@@ -203,7 +204,7 @@ namespace Elmetor.PosCore.DataStore
             if (miMaster == null)
             {
                 CoreLogging.LogAlways("Cannot find master by object number: " + objNum.ToString());
-                throw new Exception(string.Format(PosCoreTransText.Text.GetString(EErrorsIds.eerrCannotReadMenuItemMaster), objNum.ToString()));
+                throw new Exception(string.Format(PosCoreTransText.Text.GetString(EErrorsIds.NoMasterByObj), objNum.ToString()));
             }
             // Wrapping the single master in a list lets the loop below run once; the break inside
             // only leaves the definition loop.
@@ -218,7 +219,7 @@ namespace Elmetor.PosCore.DataStore
                 {
                     CoreLogging.LogAlways("No definition record found for menu item Object " + objNum.ToString()
                         + ", with MenuItemMasterId " + master.MenuItemMasterID.ToString());
-                    throw new Exception(PosCoreTransText.Text.GetString(EErrorsIds.eerrMenuItemDefinitionNotFound));
+                    throw new Exception(PosCoreTransText.Text.GetString(EErrorsIds.NoMIDef));
                 }
 
                 foreach (var def in miDefinitions)
@@ -250,7 +251,7 @@ namespace Elmetor.PosCore.DataStore
                     if (miInstance.MiClass == null)
                     {
                         CoreLogging.LogAlways("Cannot read menu item class for MI object number: " + objNum.ToString());
-                        throw new Exception(string.Format(PosCoreTransText.Text.GetString(EErrorsIds.eerrCannotReadMenuItemClass), objNum.ToString()));
+                        throw new Exception(string.Format(PosCoreTransText.Text.GetString(EErrorsIds.NoMIClass), objNum.ToString()));
                     }
 
                     miInstance.MiTaxClass = m_DataStore.ReadTaxClassByNum(miInstance.MiClass.TaxClassObjNum);
@@ -270,7 +271,7 @@ namespace Elmetor.PosCore.DataStore
             // MiDefinition is assumed to start as null in the instance.
             if (miInstance.MiDefinition == null)
             {
-                throw new Exception(PosCoreTransText.Text.GetString(EErrorsIds.eerrMenuItemDefinitionNotFound) + " MiObjNum: " + objNum.ToString());
+                throw new Exception(PosCoreTransText.Text.GetString(EErrorsIds.NoMIDef) + " MiObjNum: " + objNum.ToString());
             }
             // Find the price associated with the definition
             if (miInstance.MiClass.MapPriceToSublvl)
@@ -348,7 +349,7 @@ namespace Elmetor.PosCore.DataStore
                 if (!miInfo.MiClass.AllowNonPriced)
                 {
                     CoreLogging.LogAlways("MenuItemPrice not found for menu item instance data " + miInfo.MiMaster.GetObjectNumber());
-                    throw new Exception(string.Format(PosCoreTransText.Text.GetString(EErrorsIds.eerrMenuItemPriceDefinitionNotFound), miInfo.MiMaster.GetObjectNumber()));
+                    throw new Exception(string.Format(PosCoreTransText.Text.GetString(EErrorsIds.NoMIPrice), miInfo.MiMaster.GetObjectNumber()));
                 }
                 else
                 {
@@ -376,6 +377,25 @@ namespace Elmetor.PosCore.DataStore
         public void Add(string name, long val)
         {
             Add(name, val.ToString());
+        }
+
+        /// <summary>
+        /// Sets the named argument as text, adding it when the list has none of that name.
+        /// </summary>
+        public object this[string name]
+        {
+            set
+            {
+                int i = FindIndex(a => a.Name == name);
+                if (i < 0)
+                {
+                    Add(name, Convert.ToString(value));
+                    return;
+                }
+                DataStoreArgument arg = this[i];
+                arg.Value = Convert.ToString(value);
+                this[i] = arg;
+            }
         }
     }
 

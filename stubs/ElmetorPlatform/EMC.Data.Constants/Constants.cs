@@ -16,6 +16,19 @@ namespace EMC.Data.Constants
         public const string LOCALE_INFORMATION = "LOCALE_INFORMATION";
     }
 
+    /// <summary>Raw file names that lookups (LUP_*) compare a reloaded file against.</summary>
+    public static class LupRawFile
+    {
+        public const string PRINT_CLASS = "PRINT_CLASS";
+        public const string TENDER_MEDIA = "TENDER_MEDIA";
+        public const string TENDER_MEDIA_ORDR_DVC = "TENDER_MEDIA_ORDR_DVC";
+        public const string TENDER_MEDIA_ORDR_DVC_DISABLED = "TENDER_MEDIA_ORDR_DVC_DISABLED";
+        public const string TENDER_MEDIA_MAIN_MENU_LEVEL = "TENDER_MEDIA_MAIN_MENU_LEVEL";
+        public const string TENDER_MEDIA_SUB_MENU_LEVEL = "TENDER_MEDIA_SUB_MENU_LEVEL";
+        public const string TENDER_MEDIA_TAX_EXEMPT = "TENDER_MEDIA_TAX_EXEMPT";
+        public const string TENDER_MEDIA_PREAMBLE = "TENDER_MEDIA_PREAMBLE";
+    }
+
     public enum ServiceType : short
     {
         Posting = 1,

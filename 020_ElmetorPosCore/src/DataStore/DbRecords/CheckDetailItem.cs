@@ -927,6 +927,16 @@ namespace Elmetor.PosCore.DataStore.DbRecords
 
             DTL_REF_NORMAL = 0,
             DTL_REF_PRICE,
+            REF_SAVE_PLAIN_TEXT,
+            REF_MASK_REFERENCE_VALUE,
+
+            EXT_DD_ENCRYPT = 0,
+            EXT_DD_INCLUDE_IN_BATCH,
+            EXT_PAYMENT_EXECUTED,
+            EXT_VOUCHER_USED_FOR_PAYMENT,
+            EXT_CONFIGURABLE_DETAIL,
+            EXT_AUTH_REVERSED,
+            EXT_PROPERTY_ENCRYPT,
 
         }
 

@@ -1,4 +1,5 @@
 using System;
+using EMC.Data.Constants;
 using System.Collections.Generic;
 using Elmetor.PosCore.Common;
 

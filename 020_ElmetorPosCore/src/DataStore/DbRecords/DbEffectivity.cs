@@ -1,4 +1,5 @@
 using System;
+using EMC.Data.Constants;
 using Elmetor.PosCore.Common;
 
 namespace Elmetor.PosCore.DataStore.DbRecords

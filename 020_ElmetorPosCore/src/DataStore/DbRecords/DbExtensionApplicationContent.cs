@@ -31,14 +31,14 @@ namespace Elmetor.PosCore.DataStore.DbRecords
         {
             get
             {
-                return OptionBits.CheckBit((int) ExtensionApplicationContentOptionBit.DoNotLoadDLL);
+                return OptionBits.CheckBit((int) ExtensionApplicationContentOptionBits.DoNotLoadDLL);
             }
         }
         public bool MainSIMContent
         {
             get
             {
-                return OptionBits.CheckBit((int) ExtensionApplicationContentOptionBit.MainSIMContent);
+                return OptionBits.CheckBit((int) ExtensionApplicationContentOptionBits.MainSIMContent);
             }
         }
 
@@ -46,7 +46,7 @@ namespace Elmetor.PosCore.DataStore.DbRecords
         {
             get
             {
-                return OptionBits.CheckBit((int) ExtensionApplicationContentOptionBit.WriteDLLIntoHandlersDirectory);
+                return OptionBits.CheckBit((int) ExtensionApplicationContentOptionBits.WriteDLLIntoHandlersDirectory);
             }
         }
 

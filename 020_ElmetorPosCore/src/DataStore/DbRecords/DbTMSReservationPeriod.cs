@@ -1,3 +1,4 @@
+using EMC.Data.Constants;
 using Elmetor.PosCore.Common;
 
 namespace Elmetor.PosCore.DataStore.DbRecords
