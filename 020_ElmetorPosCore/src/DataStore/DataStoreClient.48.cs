@@ -177,7 +177,7 @@ namespace Elmetor.PosCore.DataStore
             for (int i = 0; i < serviceList.Count; i++)
             {
                 DbService service = serviceList[i];
-                if (service.HierStrucID == hierStrucID && service.ServiceType == ServiceType.Posting)
+                if (service.HierStrucID == hierStrucID && service.ServiceType == (short)ServiceType.Posting)
                 {
                     ServiceDefinition sd = GetServiceDefinition(service.ServiceID, localServiceHostId);
                     if (sd != null)
@@ -360,7 +360,7 @@ namespace Elmetor.PosCore.DataStore
             for (int i = 0; i < serviceList.Count; i++)
             {
                 DbService service = serviceList[i];
-                if (service.HierStrucID == hierStrucID && service.ServiceType == ServiceType.PostingBackup)
+                if (service.HierStrucID == hierStrucID && service.ServiceType == (short)ServiceType.PostingBackup)
                 {
                     ServiceDefinition sd = GetServiceDefinition(service.ServiceID, localServiceHostId);
                     if (sd != null)
@@ -444,7 +444,7 @@ namespace Elmetor.PosCore.DataStore
             for (int i = 0; i < serviceList.Count; i++)
             {
                 DbService service = serviceList[i];
-                if (service.HierStrucID == hierStrucID && service.ServiceType == ServiceType.CashManagement)
+                if (service.HierStrucID == hierStrucID && service.ServiceType == (short)ServiceType.CashManagement)
                 {
                     ServiceDefinition sd = GetServiceDefinition(service.ServiceID, localServiceHostId);
                     if (sd != null)

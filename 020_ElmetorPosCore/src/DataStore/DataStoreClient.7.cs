@@ -707,7 +707,7 @@ namespace Elmetor.PosCore.DataStore
             DataStoreFilter filter = new DataStoreFilter();
             List<String> uniqueColumns = new List<string>();
 
-            HierStrucID hierStrucID = m_PropertyHierStrucID;
+            HierStrucID hierStrucID = new HierStrucID(m_PropertyHierStrucID);
 
             if (m_AccessorLoggingLevel > 0)
             {
@@ -799,7 +799,7 @@ namespace Elmetor.PosCore.DataStore
             DataStoreFilter filter = new DataStoreFilter();
             List<String> uniqueColumns = new List<string>();
 
-            HierStrucID hierStrucID = m_PropertyHierStrucID;
+            HierStrucID hierStrucID = new HierStrucID(m_PropertyHierStrucID);
 
             if (m_AccessorLoggingLevel > 0)
             {

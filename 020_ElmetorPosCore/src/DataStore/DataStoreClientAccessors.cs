@@ -697,15 +697,15 @@ namespace Elmetor.PosCore.DataStore
             {
                 // The list is copied into a new, typed list, so callers get their own list object
                 // holding the shared record instances.
-                System.Collections.Generic.List<Elmetor.PosCore.DataStore.DbRecords.DbDTOQuotingRule> lRecords
+                System.Collections.Generic.List<Elmetor.PosCore.DataStore.DbRecords.DbDTOQuotingRule> lCachedRecords
                     = new System.Collections.Generic.List<Elmetor.PosCore.DataStore.DbRecords.DbDTOQuotingRule>( lRecordSet.Count );
 
                 foreach ( DbDTOQuotingRule lRecord in lRecordSet ) 
                 {
-                    lRecords.Add( lRecord );
+                    lCachedRecords.Add( lRecord );
                 }
 
-                return lRecords;
+                return lCachedRecords;
             }
 
             DataStoreResult lResult = AllocateResult();
@@ -889,15 +889,15 @@ namespace Elmetor.PosCore.DataStore
 
             if ( lRecordSet != null )
             {
-                System.Collections.Generic.List<Elmetor.PosCore.DataStore.DbRecords.DbNumberLookup> lRecords
+                System.Collections.Generic.List<Elmetor.PosCore.DataStore.DbRecords.DbNumberLookup> lCachedRecords
                     = new System.Collections.Generic.List<Elmetor.PosCore.DataStore.DbRecords.DbNumberLookup>( lRecordSet.Count );
 
                 foreach ( DbNumberLookup lRecord in lRecordSet ) 
                 {
-                    lRecords.Add( lRecord );
+                    lCachedRecords.Add( lRecord );
                 }
 
-                return lRecords;
+                return lCachedRecords;
             }
 
             DataStoreResult lResult = AllocateResult();

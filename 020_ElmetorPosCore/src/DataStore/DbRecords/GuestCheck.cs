@@ -1664,7 +1664,7 @@ namespace Elmetor.PosCore.DataStore.DbRecords
         /// </summary>
         public CheckDetailItem AddNewParentItem( CheckDetailItem newItem )
         {
-            CheckDetailItem copy = this.Detail.AddNewParentItem(newItem, this);
+            CheckDetailItem copy = this.Detail.AddNewParentItem(newItem, this, false);
 
             this.IncrementSeatIfNeeded( copy );
             if (FilteringActive)
@@ -1856,31 +1856,31 @@ namespace Elmetor.PosCore.DataStore.DbRecords
                 reference.MaskReferenceEntry = tmItem.MaskAcctNum;
             }
 
-            return Detail.AddNewReference( parent, reference, this);
+            return Detail.AddNewReference( parent, reference, this, false);
         }
 
         //PCR: AddNewExtensibilityData
         public CheckDetailItem AddNewExtensibilityData( CheckDetailItem parent, DbExtensibilityDataDetail ext )
         {
-            return Detail.AddNewExtensibilityData( parent, ext, this );
+            return Detail.AddNewExtensibilityData( parent, ext, this, false);
         }
 
         // PCR: AddNewCondiment
         public int AddNewCondiment( DbMenuItemDetail parent, DbMenuItemDetail condiment )
         {
-            return Detail.AddNewCondiment( parent, condiment, this );
+            return Detail.AddNewCondiment( parent, condiment, this, false);
         }
 
         // PCR: AddNewComboSide
         public int AddNewComboSide( DbMenuItemDetail parent, DbMenuItemDetail comboSide )
         {
-            return Detail.AddNewComboSide( parent, comboSide, this );
+            return Detail.AddNewComboSide( parent, comboSide, this, false);
         }
 
         // PCR: AddNewFee
         public int AddNewFee( DbMenuItemDetail parent, DbServiceChargeDetail fee )
         {
-            return Detail.AddNewFee( parent, fee, this );
+            return Detail.AddNewFee( parent, fee, this, false);
         }
 
         public CRMLink GetCRMLink( short SeatNum)
@@ -2044,7 +2044,7 @@ namespace Elmetor.PosCore.DataStore.DbRecords
                 TF_COVERS_ENTERED = true;
             }
 
-            return Detail.AddNewParentItem( svcCharge, this );
+            return Detail.AddNewParentItem( svcCharge, this, false);
         }
 
         public PosCoreResult AddCaVoucherDetail( CheckDetailItem caVoucher, bool reprint, bool cancelled )
