@@ -8,6 +8,7 @@ using static Elmetor.PosCore.DataStore.DbRecords.DbKey;
 using Elmetor.PosCore.DataStore.RawRecords;
 using SimphonyUtilities.Settings;
 using System;
+using EMC.Data.Constants;
 using System.Collections.Generic;
 using System.Data;
 
@@ -176,7 +177,7 @@ namespace Elmetor.PosCore.DataStore
             for (int i = 0; i < serviceList.Count; i++)
             {
                 DbService service = serviceList[i];
-                if (service.HierStrucID == hierStrucID && service.ServiceType == ServiceType.Posting)
+                if (service.HierStrucID == hierStrucID && service.ServiceType == (short)ServiceType.Posting)
                 {
                     ServiceDefinition sd = GetServiceDefinition(service.ServiceID, localServiceHostId);
                     if (sd != null)
@@ -359,7 +360,7 @@ namespace Elmetor.PosCore.DataStore
             for (int i = 0; i < serviceList.Count; i++)
             {
                 DbService service = serviceList[i];
-                if (service.HierStrucID == hierStrucID && service.ServiceType == ServiceType.PostingBackup)
+                if (service.HierStrucID == hierStrucID && service.ServiceType == (short)ServiceType.PostingBackup)
                 {
                     ServiceDefinition sd = GetServiceDefinition(service.ServiceID, localServiceHostId);
                     if (sd != null)
@@ -443,7 +444,7 @@ namespace Elmetor.PosCore.DataStore
             for (int i = 0; i < serviceList.Count; i++)
             {
                 DbService service = serviceList[i];
-                if (service.HierStrucID == hierStrucID && service.ServiceType == ServiceType.CashManagement)
+                if (service.HierStrucID == hierStrucID && service.ServiceType == (short)ServiceType.CashManagement)
                 {
                     ServiceDefinition sd = GetServiceDefinition(service.ServiceID, localServiceHostId);
                     if (sd != null)
