@@ -46,11 +46,11 @@ namespace Elmetor.PosCore.Extensibility
 		/// </summary>
 		/// <param name="key"></param>
 		/// <param name="value"></param>
-		public override void Add(object key,object value) {if (_IsReadOnly) { throw new Exception(Text.PosCoreTransText.Text.GetString(Ops.PosCoreText.EExtensibilityErrorsIds.E_READONLY_HASH_ENTRY_CANNOTBE_SET)); } base.Add(key,value);	}
+		public override void Add(object key,object value) {if (_IsReadOnly) { throw new Exception(Text.PosCoreTransText.Text.GetString(PosCoreText.EExtensibilityErrorsIds.E_READONLY_HASH_ENTRY_CANNOTBE_SET)); } base.Add(key,value);	}
 		/// <summary>
 		/// Indexer
 		/// </summary>
 		/// <param name="key"></param>
-		public override object this[object key] { get {return base[key];} set {if (_IsReadOnly) { throw new Exception(Text.PosCoreTransText.Text.GetString(Ops.PosCoreText.EExtensibilityErrorsIds.E_READONLY_HASH_ENTRY_CANNOTBE_SET)); } base[key] = value;}}
+		public override object this[object key] { get {return base[key];} set {if (_IsReadOnly) { throw new Exception(Text.PosCoreTransText.Text.GetString(PosCoreText.EExtensibilityErrorsIds.E_READONLY_HASH_ENTRY_CANNOTBE_SET)); } base[key] = value;}}
 	} 
 }

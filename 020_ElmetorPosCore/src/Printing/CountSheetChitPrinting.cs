@@ -1,4 +1,5 @@
 using Elmetor.Ops;
+using Elmetor.Ops.PosCoreText;
 using Elmetor.PosCore.Common;
 using Elmetor.PosCore.DataStore.DbRecords;
 using Elmetor.PosCore.Print;

@@ -526,7 +526,7 @@ namespace Elmetor.PosCore.Printing
             // come from parent if primary device does not print this device index
             if (string.IsNullOrEmpty(itemInfo.pItemReference) &&
                 menuItemDetail.IsComboMealMainOrSide &&
-                !menuItemDetail.Parent.PrintsOnThisDevice((EDevice)((int)EDevice.ORD_1 + (mOrderDevice.OrdDvcIndex - 1))))
+                !menuItemDetail.Parent.PrintsOnThisDevice((EDevice)((int)EDevice.PL_RMT_ORDR_1 + (mOrderDevice.OrdDvcIndex - 1))))
             {
                 string overriddenOrderTypeName = mCheck.ReturnOverriddenOrderTypeName(menuItemDetail.Parent, mLangId, true);
                 if (!string.IsNullOrEmpty(overriddenOrderTypeName))

@@ -319,9 +319,12 @@ namespace Elmetor.EGatewayHandlerCommon
         Hold = 1,
     }
 
-    public enum EGatewayApps
+    public static class EGatewayApps
     {
-        EAppNumber = 1,
+        public enum EAppNumber
+        {
+            AN_PRINTING = 1,
+        }
     }
 
     public partial class FinancialCalendar
@@ -360,9 +363,9 @@ namespace Elmetor.EGatewayHandlerCommon
     {
     }
 
-    public enum PrinterActivity_t
+    public static class PrinterActivity_t
     {
-        PRINTER_ACTIVITY_NONE = 0,
+        public const int PRINTER_ACTIVITY_NONE = 0;
     }
 
     public partial class RvcHier

@@ -304,7 +304,7 @@ namespace Elmetor.LES.EGateway
 
     public partial class KdsActivateThemeMsg : SerializeableBase
     {
-        public int mActiveThemeID;
+        public long mActiveThemeID;
         public int mClientNum;
     }
 
@@ -320,26 +320,26 @@ namespace Elmetor.LES.EGateway
 
     public partial class KdsResponseCodeMsg : SerializeableBase
     {
-        public object mKdsRC;
+        public KdsRC mKdsRC;
     }
 
     public partial class KdsSendCheckOrderingMsg : SerializeableBase
     {
         public int mClientNum;
-        public int mOrderID;
+        public string mOrderID;
     }
 
     public partial class KdsSendCheckServicedMsg : SerializeableBase
     {
         public int mClientNum;
-        public int mOrderID;
+        public string mOrderID;
     }
 
     public partial class KdsSendCheckUpdateMsg : SerializeableBase
     {
-        public bool mCheckInfo;
-        public object chkImageBlock;
-        public object chkImageBlockLength;
+        public StrKdsCheckInfoEx2W mCheckInfo;
+        public string[] chkImageBlock;
+        public int chkImageBlockLength;
         public int mClientNum;
     }
 
@@ -347,15 +347,15 @@ namespace Elmetor.LES.EGateway
     {
         public StrKdsOrderInfoEx2W mOrder;
         public int mClientNum;
-        public int mOrderID;
+        public string mOrderID;
     }
 
     public partial class KdsSendSuborderMsg : SerializeableBase
     {
-        public List<object> mItemInfoList;
+        public ArrayList mItemInfoList;
         public StrKdsOrderInfoEx2W mOrder;
         public StrKdsSuborderInfoExW mSuborder;
-        public int mOrderID;
+        public string mOrderID;
         public int mClientNum;
     }
 
@@ -475,63 +475,63 @@ namespace Elmetor.LES.EGateway
 
     public partial class StrKdsCheckInfoEx2W
     {
-        public int pCheckGstCnt;
-        public int pCheckId;
-        public object pCheckIsCancelled;
-        public object pCheckIsPaid;
-        public object pCheckIsVIP;
+        public string pCheckGstCnt;
+        public string pCheckId;
+        public string pCheckIsCancelled;
+        public string pCheckIsPaid;
+        public string pCheckIsVIP;
         public string pCheckLabel1;
         public string pCheckLabel2;
         public string pCheckLabel3;
-        public DateTime pCheckOpenTime;
+        public string pCheckOpenTime;
         public string pCheckOperatorName;
-        public object pCheckSubttl;
-        public int pRvcId;
+        public string pCheckSubttl;
+        public string pRvcId;
         public string pTableId;
     }
 
     public partial class StrKdsItemInfoExW
     {
-        public int pItemId;
-        public object pItemReference;
-        public int pDiningCourseNum;
+        public string pItemId;
+        public string pItemReference;
+        public string pDiningCourseNum;
         public string pItemName;
-        public int pItemSeqNum;
-        public object pIsKdsSortPriority;
-        public object pIsVoid;
-        public int pOrderTypeId;
-        public int pParentItemId;
-        public DateTime pPrepTime;
-        public decimal pPrice;
-        public int pComboMealId;
-        public int pHighlightId;
-        public object pIsComboMeal;
-        public object pIsHighlighted;
-        public object pItemPriceLvl;
-        public object pItemPrintGrp;
-        public object pQuantity;
-        public int pSeatNumber;
-        public int pSharedQty;
+        public string pItemSeqNum;
+        public string pIsKdsSortPriority;
+        public string pIsVoid;
+        public string pOrderTypeId;
+        public string pParentItemId;
+        public string pPrepTime;
+        public string pPrice;
+        public string pComboMealId;
+        public string pHighlightId;
+        public string pIsComboMeal;
+        public string pIsHighlighted;
+        public string pItemPriceLvl;
+        public string pItemPrintGrp;
+        public string pQuantity;
+        public string pSeatNumber;
+        public string pSharedQty;
     }
 
     public partial class StrKdsOrderInfoEx2W
     {
         public StrKdsCheckInfoEx2W check;
-        public object pInsertAfterPaid;
-        public int pItemCount;
-        public object pOrderIsPaid;
-        public object pOrderIsRush;
-        public int pOrderTypeId;
+        public string pInsertAfterPaid;
+        public string pItemCount;
+        public string pOrderIsPaid;
+        public string pOrderIsRush;
+        public string pOrderTypeId;
         public string pTransOperatorName;
     }
 
     public partial class StrKdsSuborderInfoExW
     {
-        public int pItemCount;
-        public int pOrderDvcId;
-        public int pPanelId;
-        public object pReplaceSuborder;
-        public object pWorkstation;
+        public string pItemCount;
+        public string pOrderDvcId;
+        public string pPanelId;
+        public string pReplaceSuborder;
+        public string pWorkstation;
     }
 
     public static partial class StringUtil

@@ -23,8 +23,8 @@ namespace Elmetor.LES.MWS.Utils
     {
     }
 
-    public enum SpecialPrintingActivity
+    public static class SpecialPrintingActivity
     {
-        Default = 1,
+        public const int Default = 0;
     }
 }

@@ -66,17 +66,17 @@ namespace Elmetor.Payment
     {
         public string Device;
         public int PrinterID;
-        public int UnicodeFontId;
-        public object SpecialActivity;
-        public string Data;
+        public string UnicodeFontId;
+        public int SpecialActivity;
+        public byte[] Data;
         public bool IsUnicodePrinter;
         public string Configuration;
-        public object DataLength;
+        public int DataLength;
         public string Description;
-        public object LineFeedsPerFormFeed;
+        public short LineFeedsPerFormFeed;
         public string PrinterModel;
-        public object PrinterWidth;
+        public int PrinterWidth;
         public int TimeoutMs;
-        public List<object> TrailingLinefeeds;
+        public short TrailingLinefeeds;
     }
 }

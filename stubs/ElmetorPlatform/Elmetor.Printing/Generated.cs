@@ -52,7 +52,7 @@ namespace Elmetor.Printing
 
     public partial class PrintRequestReq : SerializeableBase
     {
-        public string PrinterData;
+        public PrinterData PrinterData;
         public string SendersUrl;
         public string Guid;
         public bool OnlyInitialize;
@@ -70,8 +70,8 @@ namespace Elmetor.Printing
 
     public partial class PrintStatusRsp : SerializeableBase
     {
-        public int RC;
-        public int SessionStatus;
+        public PrintingRC RC;
+        public ESessionStatus SessionStatus;
         public string Guid;
         public bool CancelKeyAllowed;
     }

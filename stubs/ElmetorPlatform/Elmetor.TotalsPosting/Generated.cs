@@ -486,7 +486,7 @@ namespace Elmetor.TotalsPosting
 
     public partial class CGwObjEnvelope : SerializeableBase
     {
-        public object serializedObject;
+        public string serializedObject;
     }
 
     public partial class CGwOpenOnSystemResp : SerializeableBase
