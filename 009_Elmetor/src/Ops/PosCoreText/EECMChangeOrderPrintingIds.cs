@@ -12,6 +12,12 @@ namespace Elmetor.Ops.PosCoreText
         Reference,
         Total,
         Submitted,
-        SubmittedBy
+        SubmittedBy,
+        AMOUNT,
+        COUNTED_CLASS,
+        PRINTED,
+        QUANTITY,
+        SUBMITTED_BY,
+        TOTAL,
     }
 }

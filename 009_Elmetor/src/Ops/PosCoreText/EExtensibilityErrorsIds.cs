@@ -130,5 +130,6 @@ namespace Elmetor.Ops.PosCoreText
         NullCheckError,
         PropertyCannotBeNull,
         SpecifiedOpsSubscriptionTypeDoesNotMatchTheEventArgsClass,
+        E_READONLY_HASH_ENTRY_CANNOTBE_SET,
     }
 }

@@ -727,6 +727,17 @@ namespace Elmetor.Ops.PosCoreText
         tid_tax_forgiven,
         tid_tax_forgiven_flag_id,
         tid_void_line_id,
+        CASH_DRAWER,
+        CASH_PULL_CHIT,
+        CHANGE_ORDER,
+        COUNT_SHEET,
+        OF,
+        PRINTTIME_LABEL,
+        REF,
+        SERVICE_HOST,
+        SIGNED_BY,
+        TENDER_CLASS,
+        VERIFIED_BY,
     }
     /// <summary>
     /// Implicit values from 0. SentToBackup (1) and SendToBackup (2) are separate members with
