@@ -191,7 +191,7 @@ namespace Elmetor.PosCore.Printing
                             ods.PrintJobGuid = job.Guid;
                             ods.Items = sortedList;
                             // isKitchen is true only for the backup print after a failed KDS send.
-                            bool result = PrintManager.SubmitUnsupervisedJob(job, isKitchen: fromBackupPrinterToKDS);
+                            bool result = PrintManager.SubmitUnsupervisedJob(job, isBackup: fromBackupPrinterToKDS);
                             if (!result)
                             {
                                 // A rejected submit leaves no job to track, so its status entry is

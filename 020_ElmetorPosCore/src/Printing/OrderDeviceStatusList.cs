@@ -165,7 +165,7 @@ namespace Elmetor.PosCore.Printing
                     // A missing or not-ready printer drops the entry rather than marking it
                     // failed, and every other error code marks it Failed.
                     if (rc == EGatewayRC.NoErr)
-                        orderDeviceStatus.Status = isBackup ? OrderDeviceAlertStatus.Backup : OrderDeviceAlertStatus.Ok;
+                        orderDeviceStatus.Status = isBackup ? OrderDeviceAlertStatus.SuccessBackup : OrderDeviceAlertStatus.SuccessPrimary;
                     else if (rc == EGatewayRC.NoPrinterOrNotReady)
                         _orderDeviceStatusList.Remove(orderDeviceStatus);
                     else
@@ -192,7 +192,7 @@ namespace Elmetor.PosCore.Printing
                         if (isBackup)
                             orderDeviceStatus.Status = OrderDeviceAlertStatus.PendingToBackup;
                         else
-                            orderDeviceStatus.Status = orderDeviceStatus.Status == OrderDeviceAlertStatus.PendingToBackup ? OrderDeviceAlertStatus.Backup : OrderDeviceAlertStatus.Ok;
+                            orderDeviceStatus.Status = orderDeviceStatus.Status == OrderDeviceAlertStatus.PendingToBackup ? OrderDeviceAlertStatus.SuccessBackup : OrderDeviceAlertStatus.SuccessPrimary;
                     }
                     else if (rc == EGatewayRC.NoPrinterOrNotReady)
                         _orderDeviceStatusList.Remove(orderDeviceStatus);

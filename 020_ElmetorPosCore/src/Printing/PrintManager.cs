@@ -52,7 +52,7 @@ namespace Elmetor.PosCore.Printing
         /// <param name="job">The job to be submittet to print</param>
         /// <param name="isBackup">True if this is a backup job</param>
         /// <returns></returns>
-        public static bool SubmitUnsupervisedJob(PrintJob job, bool isBackup)
+        public static bool SubmitUnsupervisedJob(PrintJob job, bool isBackup = false)
         {
             // In this debug mode nothing is queued and false is returned, the same result as an
             // empty job.

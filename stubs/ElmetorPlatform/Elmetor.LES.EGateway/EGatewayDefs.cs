@@ -235,6 +235,12 @@ namespace Elmetor.LES.EGateway
         eMsgType_WorkstationMessageAction_Req = 1120,
         eMsgType_WriteCheckPostSaleItems_Req = 1121,
         eMsgType_WriteJournalLogEntry_Req = 1122,
+        EMSG_KDS_ACTIVE_THEME_MSG = 1400,
+        EMSG_KDS_CLIENT_CHECK_ORDERING_REQUEST = 1401,
+        EMSG_KDS_CLIENT_CHECK_SERVICED_REQUEST = 1402,
+        EMSG_KDS_SEND_CHECK_UPDATE_MSG = 1403,
+        EMSG_KDS_SEND_REMOTE_DB_UPDATE_REQ_MSG = 1404,
+        EMSG_KDS_UPDATE_ORDER_STATUS_MSG = 1405,
     }
 
     /// <summary>Plain result codes of gateway calls.</summary>

@@ -43,19 +43,19 @@ namespace Elmetor.LES.MWS.Utils
     public class StopWatch
     {
         private static readonly StopWatch sInstance = new StopWatch();
-        private readonly Dictionary<long, Stopwatch> mRunning = new Dictionary<long, Stopwatch>();
-        private long mLastId;
+        private readonly Dictionary<int, Stopwatch> mRunning = new Dictionary<int, Stopwatch>();
+        private int mLastId;
 
         public static StopWatch GetInstance() { return sInstance; }
 
-        public long DtlTimingStart(string name)
+        public int DtlTimingStart(string name)
         {
-            long id = Interlocked.Increment(ref mLastId);
+            int id = Interlocked.Increment(ref mLastId);
             lock (mRunning) mRunning[id] = Stopwatch.StartNew();
             return id;
         }
 
-        public void DtlTimingStop(long id, string name)
+        public void DtlTimingStop(int id, string name)
         {
             Stopwatch sw;
             lock (mRunning)

@@ -478,10 +478,10 @@ namespace Elmetor.PosCore.Extensibility.Networking
                 catch (Exception ex)
                 {
                     string message = string.Format("Unable to load extensibility configuration string: name [{0}], value [{1}]", configName, configValue);
-                    LogUtils.LogToZone(ELogLevel.EDBGLOG_USER, "Extensibility", message);
+                    LogUtils.LogToZone(Elmetor.LES.EGateway.ELogLevel.EDBGLOG_USER, "Extensibility", message);
 
                     message = string.Format("{0}{1}{2}", ex.Message, Environment.NewLine, ex.StackTrace);
-                    LogUtils.LogToZone(ELogLevel.EDBGLOG_USER, "Extensibility", message);
+                    LogUtils.LogToZone(Elmetor.LES.EGateway.ELogLevel.EDBGLOG_USER, "Extensibility", message);
                     
                     // A bad logger setting is logged and then replaced by the no-op logger, so
                     // service creation does not fail because of it.

@@ -26,6 +26,7 @@ namespace Elmetor.PosCore.Extensibility.Printing
         public enum TextAlignment
         {
             None,
+            Normal = None,
             Left,
             Center,
             Right
