@@ -20,6 +20,7 @@ using Elmetor.PosCore.Common.Classes;
 using Elmetor.PosCore.Text;
 using SimphonyUtilities;
 using SimphonyUtilities.Tracking;
+using ApplicationProfiler = SimphonyUtilities.Tracking.ApplicationProfiler;
 using SimphonyUtilities.CPCPlatform;
 using Elmetor.PosCore.Common;
 

@@ -2140,7 +2140,7 @@ namespace Elmetor.PosCore.Printing
             SwitchLanguage(mPrimaryLangData);
         }
 
-        protected string GetBaseCncyWithDesc(decimal amount, bool skipCurrencySymbolInTotal)
+        protected string GetBaseCncyWithDesc(decimal amount, bool skipCurrencySymbolInTotal = false)
         {
             string s = mFormatter.BaseCncyWithDesc(amount, skipCurrencySymbolInTotal);
             ConvertNumericStringIfCustomNumerals(ref s);

@@ -3052,13 +3052,13 @@ namespace Elmetor.PosCore.Printing
                 {
                     GetFlagStringLength(currLine);
                 }
-                foreach (CheckDetailItem discount in mDefs.Check.Detail.GetActiveDiscountList())
+                foreach (DataStore.DbRecords.CheckDetailItem discount in mDefs.Check.Detail.GetActiveDiscountList())
                 {
                     SortedDetailBase temp = new SortedDetailBase(NumberFormatInfo.CurrentInfo);
                     temp.DetailItem = discount;
                     GetFlagStringLength(temp);                    
                 }
-                foreach (CheckDetailItem charge in mDefs.Check.Detail.GetServiceChargeList())
+                foreach (DataStore.DbRecords.CheckDetailItem charge in mDefs.Check.Detail.GetServiceChargeList())
                 {
                     SortedDetailBase temp = new SortedDetailBase(NumberFormatInfo.CurrentInfo);
                     temp.DetailItem = charge;

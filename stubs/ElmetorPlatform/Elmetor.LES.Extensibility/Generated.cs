@@ -21,16 +21,16 @@ namespace Elmetor.LES.Extensibility
 {
     public partial class CGwExtensibilityApplicationMessageReq : SerializeableBase
     {
-        public object Application;
-        public List<object> Arguments;
-        public object Command;
+        public string Application;
+        public string Arguments;
+        public string Command;
     }
 
     public partial class CGwExtensibilityApplicationMessageRsp : SerializeableBase
     {
-        public object Response;
+        public string Response;
         public int ResponseCode;
-        public int Status;
+        public CGwExtensibilityApplicationMessageStatus Status;
         public string Exception;
     }
 

@@ -169,13 +169,13 @@ namespace Elmetor.PosCore.Extensibility.Implementation
                 {
                     epi = kvp.Value.RaiseEvent(sender, args);
 
-                    if (epi == EventProcessingInstruction.Cancel)
+                    if (epi == EventProcessingInstruction.AbortEvent)
                     {
                         bRetVal = false;
                         break;
                     }
 
-                    if (epi == EventProcessingInstruction.StopProcessing)
+                    if (epi == EventProcessingInstruction.AbortEventMonitorProcessingAndContinueEvent)
                     {
                         break;
                     }

@@ -1010,7 +1010,7 @@ namespace Elmetor.PosCore.Extensibility.SIM
                         // every mapped event still runs.
                         if (args.IsPreview)
                         {
-                            instruction = EventProcessingInstruction.Cancel;
+                            instruction = EventProcessingInstruction.AbortEvent;
                             break;
                         }
                     }

@@ -154,7 +154,7 @@ namespace Elmetor.PosCore.Extensibility.SIM
                 // Any other script value type cannot be passed to .NET and stops the call with a
                 // type mismatch.
                 default:
-                    throw new Exception(Text.PosCoreTransText.Text.GetString(Ops.PosCoreText.EExtensibilityErrorsIds.TYPE_MISMATCH));
+                    throw new Exception(Text.PosCoreTransText.Text.GetString(PosCoreText.EExtensibilityErrorsIds.TYPE_MISMATCH));
             }
         }
 

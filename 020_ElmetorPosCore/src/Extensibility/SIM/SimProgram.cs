@@ -244,7 +244,7 @@ namespace Elmetor.PosCore.Extensibility.SIM
                 if (ec.AtEOL)
                     return false;
                 
-                ec.VerifyCurrentTokenType(SimTokenType.Colon, Text.PosCoreTransText.Text.GetString(Ops.PosCoreText.EExtensibilityErrorsIds.PARAMETER_LIST_IS_REQUIRED));
+                ec.VerifyCurrentTokenType(SimTokenType.Colon, Text.PosCoreTransText.Text.GetString(PosCoreText.EExtensibilityErrorsIds.PARAMETER_LIST_IS_REQUIRED));
                 if (ec.AtEOL)
                     throw new SimLineException(SimLineExceptionType.UnexpectedEndOfLineEncountered, ec);
 
