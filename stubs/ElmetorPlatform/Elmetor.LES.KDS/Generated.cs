@@ -45,9 +45,9 @@ namespace Elmetor.LES.KDS
 
     public partial class KdsRunnerChitAdditionalLines : SerializeableBase
     {
-        public object Doublewide;
-        public object Inverse;
-        public object Location;
+        public bool Doublewide;
+        public bool Inverse;
+        public int Location;
         public int MsgType;
     }
 }
