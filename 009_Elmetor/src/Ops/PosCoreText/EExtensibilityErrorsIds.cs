@@ -131,5 +131,7 @@ namespace Elmetor.Ops.PosCoreText
         PropertyCannotBeNull,
         SpecifiedOpsSubscriptionTypeDoesNotMatchTheEventArgsClass,
         E_READONLY_HASH_ENTRY_CANNOTBE_SET,
+        TYPE_MISMATCH,
+        PARAMETER_LIST_IS_REQUIRED,
     }
 }
