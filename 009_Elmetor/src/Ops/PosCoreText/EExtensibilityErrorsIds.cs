@@ -130,5 +130,8 @@ namespace Elmetor.Ops.PosCoreText
         NullCheckError,
         PropertyCannotBeNull,
         SpecifiedOpsSubscriptionTypeDoesNotMatchTheEventArgsClass,
+        E_READONLY_HASH_ENTRY_CANNOTBE_SET,
+        TYPE_MISMATCH,
+        PARAMETER_LIST_IS_REQUIRED,
     }
 }
