@@ -2521,7 +2521,7 @@ namespace Elmetor.PosCore.Common
 						foreach (Elmetor.TotalsPosting.CGwObjEnvelope req in rsp.mWorkstationActionMsgReqList)
 						{
 							WorkstationAction wksMessageAction = (WorkstationAction)Serializer.XmlToObject(req.serializedObject, typeof(WorkstationAction));
-							if (wksMessageAction != WorkstationAction.None)
+							if (wksMessageAction.RequestedAction != WorkstationActionType.None)
 							{
 								CoreLogging.Log(ELogLevel.eLogLevel_Info, "Received Workstation Action message: WorkstationMessageAction");
 								nInfo.NotificationTypes.Add(Elmetor.TotalsPosting.CGwWksNotificationType.WorkstationMessageAction);

@@ -167,7 +167,7 @@ namespace Elmetor.EGatewayHandlerCommon
     {
         public int mReceptacleCount;
         public object mReceptacleList;
-        public bool mReturnCode;
+        public CGwErrorCode mReturnCode;
     }
 
     public partial class CGwMenuLevelIndex : SerializeableBase

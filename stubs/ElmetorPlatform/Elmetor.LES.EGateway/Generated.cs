@@ -105,7 +105,7 @@ namespace Elmetor.LES.EGateway
     public partial class CGwGetNextTransNumResponse : SerializeableBase
     {
         public int TransactionNumber;
-        public bool mReturnCode;
+        public CGwErrorCode mReturnCode;
     }
 
     public partial class CGwGetWSCheckDataReq : SerializeableBase
@@ -173,7 +173,7 @@ namespace Elmetor.LES.EGateway
 
     public partial class CGwRemoveCheckRsp : SerializeableBase
     {
-        public bool mReturnCode;
+        public CGwErrorCode mReturnCode;
     }
 
     public enum CGwStatusBits

@@ -21,7 +21,7 @@ namespace Elmetor.TotalsPosting
 {
     public partial class CGwAcceptNotificationReq : SerializeableBase
     {
-        public object mAcceptList;
+        public List<int> mAcceptList;
         public int WorkstationID;
     }
 
@@ -45,7 +45,7 @@ namespace Elmetor.TotalsPosting
 
     public partial class CGwAddTableToCheckRsp : SerializeableBase
     {
-        public bool ReturnCode;
+        public CGwErrorCode ReturnCode;
     }
 
     public partial class CGwCancelOpenOnSystemReq : SerializeableBase
@@ -60,7 +60,7 @@ namespace Elmetor.TotalsPosting
     public partial class CGwCheck : SerializeableBase
     {
         public CGwCheckTotal total;
-        public object details;
+        public CGwCheckDetail[] details;
         public int rvcDbId;
         public int workstationDbId;
     }
@@ -143,7 +143,7 @@ namespace Elmetor.TotalsPosting
         public int CheckNumber;
         public bool CheckOpenTime;
         public long EmployeeID;
-        public string Guid;
+        public CGwDruid Guid;
         public object PendingAutoDiscount;
         public DateTime ServiceTotalTime;
         public object version;
@@ -260,7 +260,7 @@ namespace Elmetor.TotalsPosting
         public Guid RequestGuid;
         public bool UseRvcCheckNumbers;
         public bool AllowMultipleGroups;
-        public string Guid;
+        public CGwDruid Guid;
         public int RevCtrDbId;
         public bool SkipCheckNumberValidation;
         public int AlternateID;
@@ -281,7 +281,7 @@ namespace Elmetor.TotalsPosting
     {
         public int CheckNumber;
         public int GroupNum;
-        public bool ReturnCode;
+        public CGwErrorCode ReturnCode;
         public DateTime TableOpenTime;
     }
 
@@ -324,7 +324,7 @@ namespace Elmetor.TotalsPosting
 
     public partial class CGwFindTeamByObjectNumberReq : SerializeableBase
     {
-        public int HierID;
+        public long HierID;
         public int ObjectNumber;
     }
 
@@ -348,7 +348,7 @@ namespace Elmetor.TotalsPosting
         public string mSummaries;
         public List<object> mOtherSummaries;
         public bool mCheckCount;
-        public bool mReturnCode;
+        public CGwErrorCode mReturnCode;
         public int mWorkstationDbId;
     }
 
@@ -372,54 +372,54 @@ namespace Elmetor.TotalsPosting
 
     public partial class CGwGetUpdateStatusRequestsResp : SerializeableBase
     {
-        public bool mUpdateEmployeeTrainingReqList;
-        public object mAcceptList;
-        public object mClearMenuItemAvailabilityStatusReq;
-        public bool mAddEmployeeReqList;
-        public bool mAddEmployeeSignInidList;
-        public bool mAddEmpReqList;
-        public bool mCheckMenuItemAvailableReqList;
-        public bool mCheckPostingServiceDownReqList;
-        public object mGMSProcessRequestList;
-        public object mGmsTableSuggestDetailReqList;
-        public object mRemoveEmployeeSignInidList;
-        public object mSetEmplBankDeclaredReqList;
-        public object mStartOfDayReq;
-        public bool mUpdateActiveKdsControllerList;
-        public bool mUpdateActiveKitchenThemeReq;
-        public bool mUpdateBarcodeReqList;
-        public bool mUpdateCashierShiftReqList;
-        public bool mUpdateDiningTableCourseNumberAlertReqList;
-        public bool mUpdateDiningTableCourseNumReqList;
-        public bool mUpdateDiningTableCustomStateReqList;
-        public bool mUpdateDiningTableDirtyReqList;
-        public bool mUpdateDiningTableEmployeeIDReqList;
-        public bool mUpdateDiningTableGMSCurrentCoverCountReqList;
-        public bool mUpdateDiningTableMergeReqList;
-        public bool mUpdateDiningTableProgressReqList;
-        public bool mUpdateDiningTableSectionIDReqList;
-        public bool mUpdateDiningTableStateReqList;
-        public bool mUpdateDiningTableStatusReqList;
-        public bool mUpdateEmplCashierReqList;
-        public bool mUpdateEmployeeAvailibilityList;
-        public bool mUpdateEmployeeFingerReqList;
-        public bool mUpdateEmployeeIdNumberReqList;
-        public bool mUpdateEmployeePinReqList;
-        public bool mUpdateEmployeeShiftReqList;
-        public bool mUpdateEmployeeWorkloadReqList;
-        public bool mUpdateEmplRvcReqList;
-        public bool mUpdateMenuItemDefinitionReqList;
-        public bool mUpdateOperatorNextServerAvailabilityTime;
-        public bool mUpdateOrderDeviceRedirectReqList;
-        public bool mUpdatePendingTerminationReqList;
-        public bool mUpdatePreparationQuote;
-        public bool mUpdatePrinterLocalOptionBitsReqList;
-        public bool mUpdateRvcServingPeriodReqList;
-        public bool mUpdateTeamMemberListReqList;
-        public bool mUpdateUwsCashDrawerReqList;
-        public bool mUpdateUwsCashierReqList;
-        public bool mUpdateWsRoutingGroupReqList;
-        public object mWorkstationActionMsgReqList;
+        public List<CGwUpdateEmployeeTrainingReq> mUpdateEmployeeTrainingReqList;
+        public List<int> mAcceptList;
+        public CGwObjEnvelope mClearMenuItemAvailabilityStatusReq;
+        public List<CGwAddEmployeeReq> mAddEmployeeReqList;
+        public List<CGwAddEmployeeSignInid> mAddEmployeeSignInidList;
+        public List<CGwObjEnvelope> mAddEmpReqList;
+        public List<CGwCheckMenuItemAvailableReq> mCheckMenuItemAvailableReqList;
+        public List<CGwCheckPostingServiceDownReq> mCheckPostingServiceDownReqList;
+        public List<Elmetor.TableManagement.CGwGMSEnvelope> mGMSProcessRequestList;
+        public List<Elmetor.TableManagement.CGwGmsTableSuggestDetailReq> mGmsTableSuggestDetailReqList;
+        public List<CGwRemoveSignInId> mRemoveEmployeeSignInidList;
+        public List<CGwSetEmplBankDeclaredReq> mSetEmplBankDeclaredReqList;
+        public List<CGwObjEnvelope> mStartOfDayReq;
+        public List<CGwUpdateActiveKdsControllerReq> mUpdateActiveKdsControllerList;
+        public List<CGwUpdateActiveKitchenThemeReq> mUpdateActiveKitchenThemeReq;
+        public List<CGwObjEnvelope> mUpdateBarcodeReqList;
+        public List<CGwUpdateCashierShiftReq> mUpdateCashierShiftReqList;
+        public List<CGwUpdateDiningTableCourseNumberAlertReq> mUpdateDiningTableCourseNumberAlertReqList;
+        public List<CGwUpdateDiningTableCourseNumReq> mUpdateDiningTableCourseNumReqList;
+        public List<CGwUpdateDiningTableCustomStateReq> mUpdateDiningTableCustomStateReqList;
+        public List<CGwUpdateDiningTableDirtyReq> mUpdateDiningTableDirtyReqList;
+        public List<CGwUpdateDiningTableEmployeeIDReq> mUpdateDiningTableEmployeeIDReqList;
+        public List<CGwUpdateDiningTableGMSCurrentCoverCountReqList> mUpdateDiningTableGMSCurrentCoverCountReqList;
+        public List<CGwUpdateDiningTableMergeReq> mUpdateDiningTableMergeReqList;
+        public List<CGwUpdateDiningTableProgressReq> mUpdateDiningTableProgressReqList;
+        public List<CGwUpdateDiningTableSectionIDReq> mUpdateDiningTableSectionIDReqList;
+        public List<CGwUpdateDiningTableStateReq> mUpdateDiningTableStateReqList;
+        public List<CGwUpdateDiningTableStatusReq> mUpdateDiningTableStatusReqList;
+        public List<CGwUpdateEmplCashierReq> mUpdateEmplCashierReqList;
+        public List<CGwObjEnvelope> mUpdateEmployeeAvailibilityList;
+        public List<CGwUpdateEmployeeFingerReq> mUpdateEmployeeFingerReqList;
+        public List<CGwUpdateEmployeeIdNumberReq> mUpdateEmployeeIdNumberReqList;
+        public List<CGwUpdateEmployeePinReq> mUpdateEmployeePinReqList;
+        public List<CGwUpdateEmployeeShiftReq> mUpdateEmployeeShiftReqList;
+        public List<Elmetor.TableManagement.CGwTmsEmployeeWorkload> mUpdateEmployeeWorkloadReqList;
+        public List<CGwUpdateEmplRvcReq> mUpdateEmplRvcReqList;
+        public List<CGwObjEnvelope> mUpdateMenuItemDefinitionReqList;
+        public List<CGwUpdateOperatorNextServerAvailabilityTime> mUpdateOperatorNextServerAvailabilityTime;
+        public List<CGwUpdateOrderDeviceTempRedirectionReq> mUpdateOrderDeviceRedirectReqList;
+        public List<CGwUpdatePendingTerminationReq> mUpdatePendingTerminationReqList;
+        public List<CGwUpdatePreparationQuoteReq> mUpdatePreparationQuote;
+        public List<CGwUpdatePrinterLocalOptionBitsReq> mUpdatePrinterLocalOptionBitsReqList;
+        public List<CGwUpdateRvcServingPeriodReq> mUpdateRvcServingPeriodReqList;
+        public List<CGwObjEnvelope> mUpdateTeamMemberListReqList;
+        public List<CGwUpdateUwsCashDrawerReq> mUpdateUwsCashDrawerReqList;
+        public List<CGwUpdateUwsCashierReq> mUpdateUwsCashierReqList;
+        public List<CGwUpdateWsRoutingGroupReq> mUpdateWsRoutingGroupReqList;
+        public List<CGwObjEnvelope> mWorkstationActionMsgReqList;
         public bool mAddMenuItemDefinitionReqList;
     }
 
@@ -432,7 +432,7 @@ namespace Elmetor.TotalsPosting
 
     public partial class CGwGetWorstationRvcStatusRsp : SerializeableBase
     {
-        public object WorstationRvcStatusList;
+        public List<CGwGetWorstationRvcStatusData> WorstationRvcStatusList;
     }
 
     public partial class CGwJournalLogEntry : SerializeableBase
@@ -486,12 +486,12 @@ namespace Elmetor.TotalsPosting
 
     public partial class CGwObjEnvelope : SerializeableBase
     {
-        public object serializedObject;
+        public string serializedObject;
     }
 
     public partial class CGwOpenOnSystemResp : SerializeableBase
     {
-        public bool mReturnCode;
+        public CGwErrorCode mReturnCode;
         public int mWorkstationDbId;
         public int mLastWorkstationDbId;
     }
@@ -516,7 +516,7 @@ namespace Elmetor.TotalsPosting
         public bool mCheckInfo;
         public string mPostingQueueData;
         public object mPostingQueueLength;
-        public bool mReturnCode;
+        public CGwErrorCode mReturnCode;
     }
 
     public partial class CGwReadCheckReq : SerializeableBase
@@ -531,7 +531,7 @@ namespace Elmetor.TotalsPosting
     public partial class CGwReadCheckRsp : SerializeableBase
     {
         public CGwGetCheckSummaryRsp mChecks;
-        public bool mReturnCode;
+        public CGwErrorCode mReturnCode;
     }
 
     public partial class CGwReadCheckTotalsReq : SerializeableBase
@@ -569,7 +569,7 @@ namespace Elmetor.TotalsPosting
         public List<object> mNumberOfChecks;
         public List<object> mTotals;
         public int mLastPageChecksCount;
-        public bool mReturnCode;
+        public CGwErrorCode mReturnCode;
         public int mTotalChecksCount;
     }
 
@@ -607,7 +607,7 @@ namespace Elmetor.TotalsPosting
 
     public partial class CGwRsp : SerializeableBase
     {
-        public bool mReturnCode;
+        public CGwErrorCode mReturnCode;
     }
 
     public partial class CGwSale : SerializeableBase
@@ -624,7 +624,7 @@ namespace Elmetor.TotalsPosting
 
     public partial class CGwSaveCheckP2PRsp : SerializeableBase
     {
-        public bool mReturnCode;
+        public CGwErrorCode mReturnCode;
     }
 
     public partial class CGwSaveManagedRequestReq : SerializeableBase
@@ -666,22 +666,22 @@ namespace Elmetor.TotalsPosting
 
     public partial class CGwSyncShiftInfoReq : SerializeableBase
     {
-        public int mCashierID;
-        public int mEmployeeInstanceID;
+        public long mCashierID;
+        public long mEmployeeInstanceID;
         public long mHierStrucID;
-        public int mJobID;
-        public object mResetCshrOnBusDateChange;
-        public object mResetEmpOnBusDateChange;
-        public int mRevCtrID;
-        public int mTransCashierID;
-        public int mTransEmployeeInstanceID;
+        public long mJobID;
+        public bool mResetCshrOnBusDateChange;
+        public bool mResetEmpOnBusDateChange;
+        public long mRevCtrID;
+        public long mTransCashierID;
+        public long mTransEmployeeInstanceID;
         public int mWorkstationDbId;
     }
 
     public partial class CGwSyncShiftInfoRsp : SerializeableBase
     {
-        public string mNumShiftInfo;
-        public List<object> mShiftInfoArray;
+        public int mNumShiftInfo;
+        public CGwUpdateShiftRsp[] mShiftInfoArray;
     }
 
     public partial class CGwTipDeclared : SerializeableBase
@@ -898,8 +898,8 @@ namespace Elmetor.TotalsPosting
     {
         public int mShiftNumber;
         public int mJobID;
-        public object mLastIncUTC;
-        public bool mReturnCode;
+        public DateTime mLastIncUTC;
+        public CGwErrorCode mReturnCode;
         public int mRevCtrID;
     }
 
@@ -996,11 +996,12 @@ namespace Elmetor.TotalsPosting
         public bool mCreateCheck;
         public CGwDruid mNewGuid;
         public bool mOffline;
+        public bool mFirstWrite;
     }
 
     public partial class CGwWriteCheckRsp : SerializeableBase
     {
-        public bool mReturnCode;
+        public CGwErrorCode mReturnCode;
     }
 
     public partial class CGwXfer : SerializeableBase
