@@ -29,13 +29,13 @@ namespace Elmetor.CashManagement
         public string mReasonName;
         public CGwDruid mReceptacleGuid;
         public byte mReceptacleType;
-        public int mTransactionType;
+        public byte mTransactionType;
     }
 
     public partial class CGwICMTransactionDetail : SerializeableBase
     {
         public CGwDruid mReceptacleGuid;
-        public int mTransactionType;
+        public byte mTransactionType;
         public string mAccountName;
         public string mActivityInfo;
         public decimal mAmount;
@@ -60,7 +60,7 @@ namespace Elmetor.CashManagement
         public int mSessionID;
         public int mFailedCount;
         public int mReceptacleID;
-        public object mReference;
+        public string mReference;
         public int mSourceReceptacleID;
     }
 

@@ -30,45 +30,45 @@ namespace Elmetor.EGatewayHandlerCommon
 
     public partial class CGwCheckDetail : SerializeableBase
     {
-        public CGwDscAlloc dsc_alloc;
-        public decimal Denominator;
+        public global::Elmetor.EGatewayHandlerCommon.CGwDscAlloc dsc_alloc;
+        public int Denominator;
         public int DetailType;
         public int SalesCount;
-        public CGwDepositInfo deposit_info;
+        public global::Elmetor.TotalsPosting.CGwDepositInfo deposit_info;
         public int DetailLink;
-        public CGwDsc dsc;
+        public global::Elmetor.EGatewayHandlerCommon.CGwDsc dsc;
         public int empl_num;
-        public CGwExtensibilityData extensibility_data;
-        public CGwMi mi;
-        public decimal Numerator;
-        public CGwRefno refno;
+        public global::Elmetor.EGatewayHandlerCommon.CGwExtensibilityData extensibility_data;
+        public global::Elmetor.EGatewayHandlerCommon.CGwMi mi;
+        public int Numerator;
+        public global::Elmetor.EGatewayHandlerCommon.CGwRefno refno;
         public int Seat;
-        public CGwSvc svc;
-        public CGwTmed tmed;
+        public global::Elmetor.EGatewayHandlerCommon.CGwSvc svc;
+        public global::Elmetor.EGatewayHandlerCommon.CGwTmed tmed;
         public decimal Total;
         public int VoidLink;
         public long CheckDetailID;
         public long EmployeeID;
         public int EmployeeShiftNum;
         public int KdsDetailLink;
-        public int KdsOrderID;
-        public CGwMi miErr;
+        public string KdsOrderID;
+        public global::Elmetor.EGatewayHandlerCommon.CGwMi miErr;
         public int OwnerDetailLink;
         public int ParentDetailLink;
         public DateTime PostingTime;
         public int RevCtrID;
-        public int RoundNumber;
-        public int Status;
+        public short RoundNumber;
+        public byte[] Status;
         public int StoredValueCardID;
         public int StoredValueCardType;
-        public CGwSvc svcErr;
+        public global::Elmetor.EGatewayHandlerCommon.CGwSvc svcErr;
         public decimal TaxForgivenTotal;
         public int CashierID;
         public int CashierShiftNum;
-        public object dirty_flag;
-        public object numTaxTotals;
-        public object svc_link;
-        public CGwTaxTotals[] taxTotals;
+        public int dirty_flag;
+        public int numTaxTotals;
+        public int svc_link;
+        public global::Elmetor.EGatewayHandlerCommon.CGwTaxTotals[] taxTotals;
     }
 
     public partial class CGwDsc : SerializeableBase
@@ -79,16 +79,16 @@ namespace Elmetor.EGatewayHandlerCommon
         public int dsc_empl;
         public int dscDbId;
         public long dscEmplDbId;
-        public object itemizers;
+        public byte[] itemizers;
         public int obj;
-        public object pcnt;
+        public decimal pcnt;
         public byte priv_lvl;
-        public object prntr_lnk;
-        public object tax_type;
+        public byte[] prntr_lnk;
+        public byte[] tax_type;
         public int TillSessionID;
         public object type_def;
-        public object vat_ttl;
-        public object vat_ttl_ext;
+        public decimal vat_ttl;
+        public decimal vat_ttl_ext;
         public int auth_empl;
     }
 
@@ -104,58 +104,58 @@ namespace Elmetor.EGatewayHandlerCommon
 
     public partial class CGwExtensibilityData : SerializeableBase
     {
-        public string BinaryData;
+        public byte[] BinaryData;
         public string DisplayName;
-        public object Encrypt;
-        public string EncryptedBinaryData;
-        public string EncryptedStringData;
+        public bool Encrypt;
+        public byte[] EncryptedBinaryData;
+        public byte[] EncryptedStringData;
         public string ExtensibilityAppName;
         public string ExtensibilityDataName;
-        public int ExtensibilityDataType;
-        public List<object> PrintOptionBits;
-        public object SessionKey;
+        public string ExtensibilityDataType;
+        public string PrintOptionBits;
+        public byte[] SessionKey;
         public string StringData;
-        public int WsKeyID;
-        public object BinaryDataLen;
-        public object EncryptedBinaryDataLen;
-        public object EncryptedStringDataLen;
-        public object SessionKeyLen;
+        public long WsKeyID;
+        public int BinaryDataLen;
+        public int EncryptedBinaryDataLen;
+        public int EncryptedStringDataLen;
+        public int SessionKeyLen;
     }
 
     public partial class CGwFindCheckInfo : SerializeableBase
     {
-        public object mReadChkRsp;
+        public global::Elmetor.TotalsPosting.CGwReadCheckP2PRsp mReadChkRsp;
         public bool mCheckOpenOnWs;
         public string mLastKnownCapsRoundGuid;
-        public List<object> mLastRoundGuidSentToCaps;
+        public string mLastRoundGuidSentToCaps;
     }
 
     public partial class CGwFindCheckP2PReq : SerializeableBase
     {
-        public CGwReadCheckTotalsReq mParams;
-        public string mNeedCheckData;
-        public bool mCheckHandlingVersion;
+        public global::Elmetor.TotalsPosting.CGwReadCheckTotalsReq mParams;
+        public bool mNeedCheckData;
+        public int mCheckHandlingVersion;
         public string mInfo;
     }
 
     public partial class CGwFindCheckP2PRsp : SerializeableBase
     {
         public string mChecksFound;
-        public List<object> mWsIsOnlineToCaps;
+        public bool mWsIsOnlineToCaps;
     }
 
     public partial class CGwICMGetReceptacleDetailReq : SerializeableBase
     {
         public byte mReceptacleType;
         public bool mSpecificState;
-        public int mAssignedEmployeeId;
-        public int mAssignedOperatorId;
-        public int mAssignedWorkstationId;
+        public long mAssignedEmployeeId;
+        public long mAssignedOperatorId;
+        public long mAssignedWorkstationId;
         public DateTime mClosedDate;
-        public int mCmItemId;
+        public long mCmItemId;
         public bool mOpenReceptacles;
         public long mPropHierStrucId;
-        public int mReceptacleId;
+        public long mReceptacleId;
         public byte mReceptacleState;
         public bool mReturnBalance;
         public bool mReturnBankDepositClass;
@@ -167,63 +167,63 @@ namespace Elmetor.EGatewayHandlerCommon
     {
         public int mReceptacleCount;
         public object mReceptacleList;
-        public CGwErrorCode mReturnCode;
+        public global::Elmetor.LES.EGateway.CGwErrorCode mReturnCode;
     }
 
     public partial class CGwMenuLevelIndex : SerializeableBase
     {
-        public int MenuLvlIndex;
+        public short MenuLvlIndex;
         public short MenuLvlNumber;
     }
 
     public partial class CGwMi : SerializeableBase
     {
-        public CGwMenuLevelIndex[] MenuLevelIndices;
-        public byte void_reason_code;
+        public global::Elmetor.EGatewayHandlerCommon.CGwMenuLevelIndex[] MenuLevelIndices;
+        public int void_reason_code;
         public int auth_empl;
         public long AuthEmployeeID;
         public DateTime AutoFireTime;
         public int ComboMealGroupNumber;
-        public int ComboMealNumber;
+        public short ComboMealNumber;
         public int ComboMealSideGroupNumber;
         public int ComboMealSideId;
-        public int ComboMealSideNumber;
-        public int ComboMealSize;
+        public short ComboMealSideNumber;
+        public short ComboMealSize;
         public byte course_num;
         public byte def_seq_num;
         public int DefaultCount;
         public int DscntItmzrID;
-        public object ItemWeight;
-        public int MainMenuLvlIndex;
+        public decimal ItemWeight;
+        public short MainMenuLvlIndex;
         public long MenuItemDefID;
         public long MenuItemPriceID;
-        public int NluIndex;
-        public int NluNumber;
+        public short NluIndex;
+        public long NluNumber;
         public int obj;
         public string OptionBits;
         public DateTime OrderDeviceSentTime;
         public int OrderTypeDbId;
         public short PrefixType;
-        public object PrepCost;
-        public DateTime PrepTime;
-        public object PrintGroup;
-        public List<object> PrintOptionBits;
-        public byte PrivilegeLevel;
+        public decimal PrepCost;
+        public int PrepTime;
+        public short PrintGroup;
+        public byte[] PrintOptionBits;
+        public int PrivilegeLevel;
         public int RecipeNameID;
         public int RefillDetailId;
-        public int RelativeCount;
-        public int SlsItmzrIndex;
-        public int SubMenuLvlIndex;
-        public object Surcharge;
+        public decimal RelativeCount;
+        public short SlsItmzrIndex;
+        public short SubMenuLvlIndex;
+        public decimal Surcharge;
         public int SvcChgItmzrID;
-        public object TareWeight;
-        public bool TaxEnabled;
+        public decimal TareWeight;
+        public byte[] TaxEnabled;
         public int VoidReasonID;
         public byte[] course_mask;
-        public object mi_recipe;
+        public int mi_recipe;
         public byte pr_seq_num;
-        public object vat_ttl;
-        public object vat_ttl_ext;
+        public decimal vat_ttl;
+        public decimal vat_ttl_ext;
     }
 
     public partial class CGwRefno : SerializeableBase
@@ -234,30 +234,30 @@ namespace Elmetor.EGatewayHandlerCommon
 
     public partial class CGwSvc : SerializeableBase
     {
-        public int authEmplDbId;
+        public long authEmplDbId;
         public short DrawerNum;
-        public object itemizers;
+        public byte[] itemizers;
         public int obj;
-        public object pcnt;
+        public decimal pcnt;
         public byte priv_lvl;
-        public object prntr_lnk;
+        public byte[] prntr_lnk;
         public int svcDbId;
-        public object tax_type;
+        public byte[] tax_type;
         public int TillSessionID;
         public object type_def;
         public byte void_reason_code;
         public int voidReasonCodeDbId;
         public int auth_empl;
-        public object vat_ttl;
-        public object vat_ttl_ext;
+        public decimal vat_ttl;
+        public decimal vat_ttl_ext;
     }
 
     public partial class CGwTaxTotals : SerializeableBase
     {
-        public bool mCheckInclusiveTax;
+        public decimal mCheckInclusiveTax;
         public bool mIsInclusiveTax;
         public bool mIsUsTax;
-        public decimal mRate;
+        public int mRate;
         public decimal mTaxableTotal;
         public decimal mTaxCollectedTotal;
     }
@@ -271,20 +271,20 @@ namespace Elmetor.EGatewayHandlerCommon
         public decimal CurrencyAmount;
         public int CurrencyID;
         public short DrawerNum;
-        public List<object> ExemptTaxes;
+        public byte[] ExemptTaxes;
         public byte InterfaceIndex;
         public int meal_empl;
         public long MealEmployeeID;
         public int obj;
         public string OptionBits;
-        public List<object> PrintOptionBits;
+        public byte[] PrintOptionBits;
         public byte PrivilegeLevel;
-        public string SignatureGuid;
+        public global::Elmetor.LES.EGateway.CGwDruid SignatureGuid;
         public int TendMedID;
         public int TillSessionID;
         public int auth_empl;
         public int cncy_num;
-        public object cshr;
+        public int cshr;
         public int trans_num;
     }
 

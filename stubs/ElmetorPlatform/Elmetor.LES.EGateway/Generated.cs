@@ -35,7 +35,7 @@ namespace Elmetor.LES.EGateway
 
     public partial class CGwCAPSWsCheckSummary : SerializeableBase
     {
-        public CGwGetCheckSummaryRsp mChecks;
+        public global::Elmetor.TotalsPosting.CGwGetCheckSummaryRsp mChecks;
         public bool mOfflineToCaps;
         public bool mIsOtherService;
     }
@@ -46,18 +46,18 @@ namespace Elmetor.LES.EGateway
         public DateTime mTransTime;
         public DateTime mCheckOpenTime;
         public long mEmplDbId;
-        public CGwDruid mGuid;
+        public global::Elmetor.LES.EGateway.CGwDruid mGuid;
         public int mJournalID;
         public string mJournalText;
-        public Guid mRequestGuid;
-        public int mRvcDbId;
+        public System.Guid mRequestGuid;
+        public long mRvcDbId;
         public byte mType;
-        public int mUwsDbId;
+        public long mUwsDbId;
     }
 
     public partial class CGwChangeOrder : SerializeableBase
     {
-        public int mChangeOrderStatus;
+        public global::Elmetor.LES.EGateway.CMChangeOrderStatus mChangeOrderStatus;
         public int mCmChangeOrderID;
     }
 
@@ -65,7 +65,7 @@ namespace Elmetor.LES.EGateway
     {
         public decimal mAmount;
         public string mCmItemUnitName;
-        public object mQuantity;
+        public long mQuantity;
     }
 
     public partial class CGwCheckMenuItemAvailableRsp : SerializeableBase
@@ -75,7 +75,7 @@ namespace Elmetor.LES.EGateway
 
     public partial class CGwExtensibilityServiceRequest : SerializeableBase
     {
-        public string Data;
+        public byte[] Data;
         public object DataLength;
     }
 
@@ -86,26 +86,26 @@ namespace Elmetor.LES.EGateway
 
     public partial class CGwGetCAPSCheckDataReq : SerializeableBase
     {
-        public int mCurrentVersion;
-        public int mWsId;
+        public string mCurrentVersion;
+        public long mWsId;
     }
 
     public partial class CGwGetCAPSCheckDataRsp : SerializeableBase
     {
-        public string mSummaryData;
+        public global::Elmetor.LES.EGateway.CGwCAPSWsCheckSummary[] mSummaryData;
         public string mVersion;
         public int mSummaryCount;
     }
 
     public partial class CGwGetNextTransNumRequest : SerializeableBase
     {
-        public int mWorkstationID;
+        public long mWorkstationID;
     }
 
     public partial class CGwGetNextTransNumResponse : SerializeableBase
     {
         public int TransactionNumber;
-        public CGwErrorCode mReturnCode;
+        public global::Elmetor.LES.EGateway.CGwErrorCode mReturnCode;
     }
 
     public partial class CGwGetWSCheckDataReq : SerializeableBase
@@ -126,54 +126,54 @@ namespace Elmetor.LES.EGateway
 
     public partial class CGwMRequestEntry : SerializeableBase
     {
-        public object mReqState;
+        public int mReqState;
     }
 
     public partial class CGwPickupCAPSCheckReq : SerializeableBase
     {
-        public CGwDruid mGuid;
-        public object mbClaimOwnership;
-        public object mbDoNotNeedMRequests;
+        public global::Elmetor.LES.EGateway.CGwDruid mGuid;
+        public bool mbClaimOwnership;
+        public bool mbDoNotNeedMRequests;
         public bool mbIsOpenCheck;
         public bool mbMustAlreadyOwnCheck;
-        public object mbOverrideOfflineWs;
-        public object mbOverrideOpenOnSystem;
-        public object mbSilentOverride;
-        public bool mCheckHandlingVersion;
+        public bool mbOverrideOfflineWs;
+        public bool mbOverrideOpenOnSystem;
+        public bool mbSilentOverride;
+        public int mCheckHandlingVersion;
         public int mRevCtrDbId;
         public int mWsId;
     }
 
     public partial class CGwPickupCAPSCheckRsp : SerializeableBase
     {
-        public CGwCheck mCheck;
-        public object mCapsResult;
-        public int mCurrentOwnerWsId;
-        public int mPreviousOwnerWsId;
-        public int mbCapsIncrementedVersion;
+        public global::Elmetor.TotalsPosting.CGwReadCheckP2PRsp mCheck;
+        public global::Elmetor.LES.EGateway.CGwCAPSGetCheckResult mCapsResult;
+        public long mCurrentOwnerWsId;
+        public long mPreviousOwnerWsId;
+        public bool mbCapsIncrementedVersion;
         public string mInfo;
         public DateTime mLastCapsPickupTime;
     }
 
     public partial class CGwQueryLocalChecksStateReq : SerializeableBase
     {
-        public bool mCheckCount;
+        public int mCheckCount;
         public CGwRemoteCheckState[] mCheckStates;
     }
 
     public partial class CGwRemoteCheckState : SerializeableBase
     {
-        public bool mCheckGuid;
+        public global::Elmetor.LES.EGateway.CGwDruid mCheckGuid;
         public int mOwnerWsDbId;
         public int mRvcWsDbId;
         public object init;
-        public long mCheckNumber;
-        public object mState;
+        public int mCheckNumber;
+        public int mState;
     }
 
     public partial class CGwRemoveCheckRsp : SerializeableBase
     {
-        public CGwErrorCode mReturnCode;
+        public global::Elmetor.LES.EGateway.CGwErrorCode mReturnCode;
     }
 
     public enum CGwStatusBits
@@ -185,29 +185,29 @@ namespace Elmetor.LES.EGateway
 
     public partial class CGwTDDRequest : SerializeableBase
     {
-        public List<object> mTDDRequestData;
+        public System.Collections.ArrayList mTDDRequestData;
         public int mRequestingWorkstationID;
     }
 
     public partial class CGwTDDRequestData : SerializeableBase
     {
         public int mTransactionDataType;
-        public int mLocalRevisionNumber;
+        public long mLocalRevisionNumber;
         public bool mReturnForAllServices;
     }
 
     public partial class CGwTDDResponse : SerializeableBase
     {
-        public List<object> mDistrubutionData;
+        public System.Collections.ArrayList mDistrubutionData;
     }
 
     public partial class CGwTDDResponseData : SerializeableBase
     {
         public int mTransactionalDataType;
-        public int mCurrentRevisionNumber;
-        public List<object> mNotifications;
-        public int mRequestorsRevisionNumber;
-        public int mRevisionResultCode;
+        public long mCurrentRevisionNumber;
+        public System.Collections.ArrayList mNotifications;
+        public long mRequestorsRevisionNumber;
+        public global::Elmetor.LES.EGateway.TDD_REVISION_RESULT_CODE mRevisionResultCode;
     }
 
     public enum CMChangeOrderStatus
@@ -233,7 +233,7 @@ namespace Elmetor.LES.EGateway
 
     public partial class CapsCheckListChangeEventNotify
     {
-        public string mCapsCheckData;
+        public global::Elmetor.LES.EGateway.CGwGetCAPSCheckDataRsp mCapsCheckData;
     }
 
     public partial class CommonCreditCardModuleConfigBase
@@ -304,7 +304,7 @@ namespace Elmetor.LES.EGateway
 
     public partial class KdsActivateThemeMsg : SerializeableBase
     {
-        public int mActiveThemeID;
+        public long mActiveThemeID;
         public int mClientNum;
     }
 
@@ -320,42 +320,42 @@ namespace Elmetor.LES.EGateway
 
     public partial class KdsResponseCodeMsg : SerializeableBase
     {
-        public object mKdsRC;
+        public KdsRC mKdsRC;
     }
 
     public partial class KdsSendCheckOrderingMsg : SerializeableBase
     {
         public int mClientNum;
-        public int mOrderID;
+        public string mOrderID;
     }
 
     public partial class KdsSendCheckServicedMsg : SerializeableBase
     {
         public int mClientNum;
-        public int mOrderID;
+        public string mOrderID;
     }
 
     public partial class KdsSendCheckUpdateMsg : SerializeableBase
     {
-        public bool mCheckInfo;
-        public object chkImageBlock;
-        public object chkImageBlockLength;
+        public global::Elmetor.LES.EGateway.StrKdsCheckInfoEx2W mCheckInfo;
+        public string[] chkImageBlock;
+        public int chkImageBlockLength;
         public int mClientNum;
     }
 
     public partial class KdsSendOrderStatusUpdateMsg : SerializeableBase
     {
-        public StrKdsOrderInfoEx2W mOrder;
+        public global::Elmetor.LES.EGateway.StrKdsOrderInfoEx2W mOrder;
         public int mClientNum;
-        public int mOrderID;
+        public string mOrderID;
     }
 
     public partial class KdsSendSuborderMsg : SerializeableBase
     {
-        public List<object> mItemInfoList;
-        public StrKdsOrderInfoEx2W mOrder;
-        public StrKdsSuborderInfoExW mSuborder;
-        public int mOrderID;
+        public System.Collections.ArrayList mItemInfoList;
+        public global::Elmetor.LES.EGateway.StrKdsOrderInfoEx2W mOrder;
+        public global::Elmetor.LES.EGateway.StrKdsSuborderInfoExW mSuborder;
+        public string mOrderID;
         public int mClientNum;
     }
 
@@ -367,9 +367,9 @@ namespace Elmetor.LES.EGateway
     public partial class LoadableCreditCardDriverConfigBase
     {
         public string Name;
-        public string ExtraData;
-        public int MerchantNumber;
-        public int TerminalNumber;
+        public global::Elmetor.LES.EGateway.LoadableCreditCardDriverConfigBase ExtraData;
+        public string MerchantNumber;
+        public string TerminalNumber;
     }
 
     public partial class LoadableCreditCardModuleConfigBase
@@ -379,7 +379,7 @@ namespace Elmetor.LES.EGateway
 
     public partial class LoadableDriverConfigBase
     {
-        public int Type;
+        public string Type;
     }
 
     public partial class LoadablePmsDriverConfigBase
@@ -404,11 +404,11 @@ namespace Elmetor.LES.EGateway
         public object PayCommand;
         public bool SuppressDisplayName;
         public List<object> DataLabels;
-        public object AddressVerification;
-        public int CVVNumber;
-        public object NoCheckDetail;
-        public object PaymentAction;
-        public object PinBlock;
+        public string AddressVerification;
+        public string CVVNumber;
+        public bool NoCheckDetail;
+        public PaymentActionType PaymentAction;
+        public string PinBlock;
     }
 
     public partial class PayablePms
@@ -426,7 +426,7 @@ namespace Elmetor.LES.EGateway
 
     public partial class PaymentAssembly
     {
-        public object Path;
+        public string Path;
     }
 
     public static partial class PaymentBase
@@ -435,10 +435,10 @@ namespace Elmetor.LES.EGateway
 
     public partial class PaymentConfig
     {
-        public object PaymentDriverConfig;
-        public List<object> Configurations;
-        public List<object> Assemblies;
-        public object PaymentDeviceConfig;
+        public global::Elmetor.LES.EGateway.IPaymentDriverConfig PaymentDriverConfig;
+        public global::Elmetor.LES.EGateway.PaymentConfigBase[] Configurations;
+        public global::Elmetor.LES.EGateway.PaymentAssembly[] Assemblies;
+        public global::Elmetor.LES.EGateway.IPaymentDeviceConfig PaymentDeviceConfig;
     }
 
     public partial class PaymentConfigBase
@@ -453,7 +453,7 @@ namespace Elmetor.LES.EGateway
 
     public partial class PaymentRouter
     {
-        public object Directory;
+        public string Directory;
     }
 
     public partial class RunGenericHandler
@@ -475,63 +475,63 @@ namespace Elmetor.LES.EGateway
 
     public partial class StrKdsCheckInfoEx2W
     {
-        public int pCheckGstCnt;
-        public int pCheckId;
-        public object pCheckIsCancelled;
-        public object pCheckIsPaid;
-        public object pCheckIsVIP;
+        public string pCheckGstCnt;
+        public string pCheckId;
+        public string pCheckIsCancelled;
+        public string pCheckIsPaid;
+        public string pCheckIsVIP;
         public string pCheckLabel1;
         public string pCheckLabel2;
         public string pCheckLabel3;
-        public DateTime pCheckOpenTime;
+        public string pCheckOpenTime;
         public string pCheckOperatorName;
-        public object pCheckSubttl;
-        public int pRvcId;
+        public string pCheckSubttl;
+        public string pRvcId;
         public string pTableId;
     }
 
     public partial class StrKdsItemInfoExW
     {
-        public int pItemId;
-        public object pItemReference;
-        public int pDiningCourseNum;
+        public string pItemId;
+        public string pItemReference;
+        public string pDiningCourseNum;
         public string pItemName;
-        public int pItemSeqNum;
-        public object pIsKdsSortPriority;
-        public object pIsVoid;
-        public int pOrderTypeId;
-        public int pParentItemId;
-        public DateTime pPrepTime;
-        public decimal pPrice;
-        public int pComboMealId;
-        public int pHighlightId;
-        public object pIsComboMeal;
-        public object pIsHighlighted;
-        public object pItemPriceLvl;
-        public object pItemPrintGrp;
-        public object pQuantity;
-        public int pSeatNumber;
-        public int pSharedQty;
+        public string pItemSeqNum;
+        public string pIsKdsSortPriority;
+        public string pIsVoid;
+        public string pOrderTypeId;
+        public string pParentItemId;
+        public string pPrepTime;
+        public string pPrice;
+        public string pComboMealId;
+        public string pHighlightId;
+        public string pIsComboMeal;
+        public string pIsHighlighted;
+        public string pItemPriceLvl;
+        public string pItemPrintGrp;
+        public string pQuantity;
+        public string pSeatNumber;
+        public string pSharedQty;
     }
 
     public partial class StrKdsOrderInfoEx2W
     {
-        public StrKdsCheckInfoEx2W check;
-        public object pInsertAfterPaid;
-        public int pItemCount;
+        public global::Elmetor.LES.EGateway.StrKdsCheckInfoEx2W check;
+        public string pInsertAfterPaid;
+        public string pItemCount;
         public object pOrderIsPaid;
-        public object pOrderIsRush;
-        public int pOrderTypeId;
+        public string pOrderIsRush;
+        public string pOrderTypeId;
         public string pTransOperatorName;
     }
 
     public partial class StrKdsSuborderInfoExW
     {
-        public int pItemCount;
-        public int pOrderDvcId;
-        public int pPanelId;
-        public object pReplaceSuborder;
-        public object pWorkstation;
+        public string pItemCount;
+        public string pOrderDvcId;
+        public string pPanelId;
+        public string pReplaceSuborder;
+        public string pWorkstation;
     }
 
     public static partial class StringUtil
@@ -558,7 +558,7 @@ namespace Elmetor.LES.EGateway
         public int TblRequestDtlID;
         public int AbandonEmployeeID;
         public DateTime AbandonTime;
-        public DateTime ActualTurnTime;
+        public int ActualTurnTime;
         public object ApprovedBy;
         public DateTime ApprovedDate;
         public DateTime CancelDate;
@@ -605,7 +605,7 @@ namespace Elmetor.LES.EGateway
         public object SuggestPosition;
         public object TextDetail;
         public object UserTblSuggest;
-        public object WaitQuote;
+        public int WaitQuote;
     }
 
     public partial class TblRequestPreference

@@ -38,11 +38,11 @@ namespace Elmetor.Payment
     public partial class PayableBase
     {
         public bool EncryptData;
-        public string ResultData;
+        public object ResultData;
         public List<object> DataLabels;
         public object PaymentModule;
-        public int Version;
-        public object ReprocessRequired;
+        public decimal Version;
+        public bool ReprocessRequired;
     }
 
     public partial class PayableTenderedBase
@@ -59,24 +59,24 @@ namespace Elmetor.Payment
         public string MaskedCardNumber;
         public int TenderMediaId;
         public string TenderMediaName;
-        public int Version;
+        public decimal Version;
     }
 
     public partial class PrinterData
     {
         public string Device;
         public int PrinterID;
-        public int UnicodeFontId;
-        public object SpecialActivity;
-        public string Data;
+        public string UnicodeFontId;
+        public int SpecialActivity;
+        public byte[] Data;
         public bool IsUnicodePrinter;
         public string Configuration;
         public object DataLength;
         public string Description;
-        public object LineFeedsPerFormFeed;
+        public short LineFeedsPerFormFeed;
         public string PrinterModel;
-        public object PrinterWidth;
+        public int PrinterWidth;
         public int TimeoutMs;
-        public List<object> TrailingLinefeeds;
+        public short TrailingLinefeeds;
     }
 }

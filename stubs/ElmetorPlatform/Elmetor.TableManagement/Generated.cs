@@ -22,19 +22,19 @@ namespace Elmetor.TableManagement
     public partial class CGwGMSEnvelope : SerializeableBase
     {
         public string MethodName;
-        public object Package;
+        public string Package;
         public int VersionID;
         public int WorkstationID;
-        public int ResultCode;
+        public GMS_RESULT_CODE ResultCode;
     }
 
     public partial class CGwGmsTableSuggestDetailReq : SerializeableBase
     {
-        public int TblRequestDtlID;
+        public long TblRequestDtlID;
     }
 
     public partial class CGwTmsEmployeeWorkload : SerializeableBase
     {
-        public int OperatorID;
+        public long OperatorID;
     }
 }

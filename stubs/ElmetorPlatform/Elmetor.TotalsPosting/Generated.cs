@@ -29,13 +29,13 @@ namespace Elmetor.TotalsPosting
     {
         public bool mCreateAuditTrailEntry;
         public bool mDontNotify;
-        public int mEmployeeID;
+        public long mEmployeeID;
     }
 
     public partial class CGwAddEmployeeSignInid : SerializeableBase
     {
         public bool mDontNotify;
-        public int mEmployeeDbId;
+        public long mEmployeeDbId;
     }
 
     public partial class CGwAddTableToCheckReq : SerializeableBase
@@ -45,22 +45,22 @@ namespace Elmetor.TotalsPosting
 
     public partial class CGwAddTableToCheckRsp : SerializeableBase
     {
-        public CGwErrorCode ReturnCode;
+        public global::Elmetor.LES.EGateway.CGwErrorCode ReturnCode;
     }
 
     public partial class CGwCancelOpenOnSystemReq : SerializeableBase
     {
-        public Guid mRequestGuid;
-        public object mClosed;
-        public CGwDruid mGuid;
+        public System.Guid mRequestGuid;
+        public bool mClosed;
+        public global::Elmetor.LES.EGateway.CGwDruid mGuid;
         public int mRevCtrDbId;
         public int mWorkstationDbId;
     }
 
     public partial class CGwCheck : SerializeableBase
     {
-        public CGwCheckTotal total;
-        public CGwCheckDetail[] details;
+        public global::Elmetor.TotalsPosting.CGwCheckTotal total;
+        public global::Elmetor.EGatewayHandlerCommon.CGwCheckDetail[] details;
         public int rvcDbId;
         public int workstationDbId;
     }
@@ -68,7 +68,7 @@ namespace Elmetor.TotalsPosting
     public partial class CGwCheckMenuItemAvailableReq : SerializeableBase
     {
         public bool mDontNotify;
-        public int mMenuItemDbId;
+        public long mMenuItemDbId;
         public short mOrderCount;
         public int mWorkstationDbId;
     }
@@ -81,41 +81,41 @@ namespace Elmetor.TotalsPosting
     public partial class CGwCheckSummary : SerializeableBase
     {
         public CGwDruid mGuid;
-        public int mChkOwnerWsDbId;
-        public long mCheckNumber;
+        public long mChkOwnerWsDbId;
+        public int mCheckNumber;
         public int mRevCtrDbId;
         public int mWorkstationDbId;
-        public bool mCheckVersion;
+        public short mCheckVersion;
         public bool mIsAutofireCheck;
         public DateTime mServiceTotalTime;
-        public int mEmployeeDbId;
+        public long mEmployeeDbId;
         public DateTime mOrderStatusVersion;
         public decimal mAmountDueTotal;
         public int mOrderStatusID;
-        public object mTableObj;
+        public int mTableObj;
         public int mTeamID;
-        public int mDeliveryEmployeeID;
-        public object mEmployeeObj;
+        public long mDeliveryEmployeeID;
+        public int mEmployeeObj;
         public bool mIsSuspendedCheck;
-        public CGwDruid mRoundGuid;
-        public int mRoundNumber;
+        public global::Elmetor.LES.EGateway.CGwDruid mRoundGuid;
+        public short mRoundNumber;
         public bool mCheckIsUnassigned;
         public bool mIsWasteCheck;
-        public object mPendingAutoDiscount;
+        public decimal mPendingAutoDiscount;
         public bool mTmsCheck;
         public DateTime mActualDeliveryDateTime;
         public DateTime mActualPickupDateTime;
         public DateTime mAutofireTime;
-        public bool mCheckCloseTime;
-        public bool mCheckId;
-        public bool mCheckSuspendEmployee;
-        public bool mCheckTime;
-        public List<object> mCovers;
-        public object mCustomerInformation;
-        public DateTime mDeliveryQuoteTime;
-        public int mDeliveryQuoteType;
-        public object mGroup;
-        public object mIntendedPaymentMethod;
+        public DateTime mCheckCloseTime;
+        public string mCheckId;
+        public long mCheckSuspendEmployee;
+        public DateTime mCheckTime;
+        public int mCovers;
+        public string mCustomerInformation;
+        public int mDeliveryQuoteTime;
+        public short mDeliveryQuoteType;
+        public int mGroup;
+        public short mIntendedPaymentMethod;
         public bool mIsMenuItemOnHold;
         public bool mIsTrainingCheck;
         public object mItemsOnHold;
@@ -125,34 +125,34 @@ namespace Elmetor.TotalsPosting
         public int mOrderTypeDbId;
         public decimal mPaymentTotal;
         public DateTime mPickupPersonArrivalDateTime;
-        public DateTime mPickupQuoteTime;
-        public int mPickupQuoteType;
+        public int mPickupQuoteTime;
+        public short mPickupQuoteType;
         public DateTime mQuotedDeliveryDateTime;
         public DateTime mQuotedPickupDateTime;
         public DateTime mRequestedDeliveryDateTime;
         public DateTime mRequestedPickupDateTime;
         public object mServiceTtled;
         public int mTmsEmployeeDbId;
-        public object mTransferToEmployee;
+        public long mTransferToEmployee;
     }
 
     public partial class CGwCheckTotal : SerializeableBase
     {
-        public int Status;
+        public byte[] Status;
         public int LastWorkstationID;
         public int CheckNumber;
-        public bool CheckOpenTime;
+        public DateTime CheckOpenTime;
         public long EmployeeID;
-        public CGwDruid Guid;
-        public object PendingAutoDiscount;
+        public global::Elmetor.LES.EGateway.CGwDruid Guid;
+        public decimal PendingAutoDiscount;
         public DateTime ServiceTotalTime;
-        public object version;
+        public short version;
         public DateTime ActualDeliveryDateTime;
         public DateTime ActualPickupDateTime;
-        public int AlternateID;
+        public string AlternateID;
         public DateTime CheckCloseTime;
-        public List<object> Covers;
-        public DateTime DeliveryQuoteTime;
+        public int Covers;
+        public int DeliveryQuoteTime;
         public short DeliveryQuoteType;
         public decimal Due;
         public DateTime FireTime;
@@ -160,35 +160,35 @@ namespace Elmetor.TotalsPosting
         public short IntendedPaymentMethod;
         public int lang_id;
         public long LastEmployeeID;
-        public object numTaxTotals;
+        public int numTaxTotals;
         public DateTime OrderConfirmedDateTime;
         public int OrderStatusID;
         public int OrderTypeID;
         public decimal Payment;
         public DateTime PickupPersonArrivalDateTime;
-        public DateTime PickupQuoteTime;
+        public int PickupQuoteTime;
         public short PickupQuoteType;
         public DateTime QuotedDeliveryDateTime;
         public DateTime QuotedPickupDateTime;
         public DateTime RequestedDeliveryDateTime;
         public DateTime RequestedPickupDateTime;
         public int RevCtrDbId;
-        public CGwDruid RoundGuid;
-        public int RoundNumber;
+        public global::Elmetor.LES.EGateway.CGwDruid RoundGuid;
+        public short RoundNumber;
         public decimal SubTotal;
         public int TeamID;
-        public int TransferToEmployeeID;
+        public long TransferToEmployeeID;
         public int WorkstationID;
         public int AddedInCheckCount;
-        public CGwDruid AddedToCheckGuid;
+        public string AddedToCheckGuid;
         public int AddedToCheckNum;
         public int AddedToRevCtrID;
-        public object AutofirePrinterMask;
-        public object AutoGratuity;
+        public byte[] AutofirePrinterMask;
+        public decimal AutoGratuity;
         public int CashierID;
-        public List<object> CheckInclusiveTax;
+        public decimal CheckInclusiveTax;
         public long DeliveryEmployeeID;
-        public object Deposit;
+        public decimal Deposit;
         public int DiningTableID;
         public int DiningTableObjNum;
         public int EmployeeObjNum;
@@ -197,37 +197,37 @@ namespace Elmetor.TotalsPosting
         public string KdsOrderId;
         public int LineFind;
         public decimal MaxTotal;
-        public object mCustomerInformation;
-        public int mEventDefDtlID;
+        public string mCustomerInformation;
+        public long mEventDefDtlID;
         public int OrderMethodObjNum;
-        public object Other;
+        public decimal Other;
         public int PageNumber;
         public DateTime PickupTime;
         public int PrintCount;
-        public int PrintedRoundNumber;
-        public CGwDruid ReopenedFromCheckGuid;
+        public short PrintedRoundNumber;
+        public string ReopenedFromCheckGuid;
         public int ReopenedFromCheckNum;
-        public CGwDruid ReopenedToCheckGuid;
+        public string ReopenedToCheckGuid;
         public int ReopenedToCheckNum;
-        public object SeatsClosed;
-        public object SeatsPrinted;
+        public byte[] SeatsClosed;
+        public byte[] SeatsPrinted;
         public int ServingPeriodID;
-        public object ServingPeriodTaxMask;
-        public CGwDruid SplitFromCheckGuid;
+        public byte[] ServingPeriodTaxMask;
+        public string SplitFromCheckGuid;
         public int SplitFromCheckNum;
         public int SplitFromRevCtrID;
         public int SplitOutCheckCount;
         public DateTime TableOpenTime;
-        public string Tax;
+        public decimal Tax;
         public CGwTaxTotals[] taxTotals;
         public bool VoidedCheck;
-        public int CustomerId;
+        public string CustomerId;
         public int EventAreaObjNum;
         public int EventDefObjNum;
-        public int EventSubTypeId;
-        public int EventTypeId;
+        public long EventSubTypeId;
+        public long EventTypeId;
         public int LangID;
-        public List<object> OrderHistoryDetails;
+        public string OrderHistoryDetails;
         public int OrderTypeObjNum;
     }
 
@@ -257,38 +257,38 @@ namespace Elmetor.TotalsPosting
     {
         public int CheckNumber;
         public int DiningTableDbId;
-        public Guid RequestGuid;
+        public System.Guid RequestGuid;
         public bool UseRvcCheckNumbers;
         public bool AllowMultipleGroups;
-        public CGwDruid Guid;
+        public global::Elmetor.LES.EGateway.CGwDruid Guid;
         public int RevCtrDbId;
         public bool SkipCheckNumberValidation;
-        public int AlternateID;
-        public List<object> CanCreateMultipleGroups;
-        public bool CheckOpen;
-        public int EmployeeDbId;
-        public int GroupEventDefDtlID;
-        public int KdsOrderID;
+        public string AlternateID;
+        public bool CanCreateMultipleGroups;
+        public DateTime CheckOpen;
+        public long EmployeeDbId;
+        public long GroupEventDefDtlID;
+        public string KdsOrderID;
         public bool mOffline;
         public int OrderMethodObjNum;
-        public int OrderTypeDbId;
+        public long OrderTypeDbId;
         public int TeamID;
         public bool UseFirstAvailableGroup;
-        public int WorkstationDbId;
+        public long WorkstationDbId;
     }
 
     public partial class CGwCreateCheckRsp : SerializeableBase
     {
         public int CheckNumber;
         public int GroupNum;
-        public CGwErrorCode ReturnCode;
+        public global::Elmetor.LES.EGateway.CGwErrorCode ReturnCode;
         public DateTime TableOpenTime;
     }
 
     public partial class CGwDepositInfo : SerializeableBase
     {
         public int mDepositId;
-        public decimal mDepositAmount;
+        public sbyte mDepositAmount;
         public string mAddress;
         public string mFirstname;
         public string mLastname;
@@ -297,7 +297,7 @@ namespace Elmetor.TotalsPosting
         public string mDescription;
         public string mDepositNotes;
         public decimal mRefundAmount;
-        public bool mReturnNotes;
+        public string mReturnNotes;
         public long mCheckNumber;
         public DateTime mDateTimeUtc;
         public CGwDepositStatus mStatus;
@@ -330,13 +330,13 @@ namespace Elmetor.TotalsPosting
 
     public partial class CGwGetCheckSummaryReq : SerializeableBase
     {
-        public Guid mRequestGuid;
-        public long mCheckNumber;
+        public System.Guid mRequestGuid;
+        public int mCheckNumber;
         public bool mCurrentEmployee;
         public int mEmployeeDbId;
         public bool mIncludeNonCompleted;
         public bool mNotCurrentEmployee;
-        public int mRequestingWsDbId;
+        public long mRequestingWsDbId;
         public int mRevCtrDbId;
         public int mTmsEmployeeDbId;
         public bool mUnassignedChecksAllowed;
@@ -345,10 +345,10 @@ namespace Elmetor.TotalsPosting
 
     public partial class CGwGetCheckSummaryRsp : SerializeableBase
     {
-        public string mSummaries;
-        public List<object> mOtherSummaries;
-        public bool mCheckCount;
-        public CGwErrorCode mReturnCode;
+        public global::Elmetor.TotalsPosting.CGwCheckSummary[] mSummaries;
+        public System.Collections.Generic.IEnumerable<Elmetor.TotalsPosting.CGwCheckSummary> mOtherSummaries;
+        public int mCheckCount;
+        public global::Elmetor.LES.EGateway.CGwErrorCode mReturnCode;
         public int mWorkstationDbId;
     }
 
@@ -359,10 +359,10 @@ namespace Elmetor.TotalsPosting
 
     public partial class CGwGetOpenOnSystemWorkstation : SerializeableBase
     {
-        public object mClosed;
-        public CGwDruid mGuid;
+        public bool mClosed;
+        public global::Elmetor.LES.EGateway.CGwDruid mGuid;
         public int mRevCtrDbId;
-        public object mSkipOpenCloseTest;
+        public bool mSkipOpenCloseTest;
     }
 
     public partial class CGwGetUpdateStatusRequestsReq : SerializeableBase
@@ -374,7 +374,7 @@ namespace Elmetor.TotalsPosting
     {
         public List<CGwUpdateEmployeeTrainingReq> mUpdateEmployeeTrainingReqList;
         public List<int> mAcceptList;
-        public CGwObjEnvelope mClearMenuItemAvailabilityStatusReq;
+        public global::Elmetor.LES.EGateway.SerializeableBase mClearMenuItemAvailabilityStatusReq;
         public List<CGwAddEmployeeReq> mAddEmployeeReqList;
         public List<CGwAddEmployeeSignInid> mAddEmployeeSignInidList;
         public List<CGwObjEnvelope> mAddEmpReqList;
@@ -438,40 +438,40 @@ namespace Elmetor.TotalsPosting
     public partial class CGwJournalLogEntry : SerializeableBase
     {
         public string mJournalText;
-        public CGwDruid mGuid;
+        public global::Elmetor.LES.EGateway.CGwDruid mGuid;
         public DateTime mCheckOpenTime;
         public byte[] mStatus;
         public DateTime mTransTime;
         public int mJournalID;
-        public Guid mRequestGuid;
-        public int mRvcDbId;
-        public bool mCheckNum;
+        public System.Guid mRequestGuid;
+        public long mRvcDbId;
+        public int mCheckNum;
         public long mEmplDbId;
         public byte mType;
-        public int mUwsDbId;
+        public long mUwsDbId;
         public string mRefInfo;
     }
 
     public partial class CGwLogNoSaleReq : SerializeableBase
     {
-        public CGwNoSale mNoSale;
-        public Guid mRequestGuid;
-        public CGwJournalLogEntry mLog;
-        public object mNoSaleTransactionDetail;
+        public global::Elmetor.CashManagement.CGwNoSale mNoSale;
+        public System.Guid mRequestGuid;
+        public global::Elmetor.TotalsPosting.CGwJournalLogEntry mLog;
+        public global::Elmetor.CashManagement.CGwICMNoSaleDetail mNoSaleTransactionDetail;
     }
 
     public partial class CGwLogPickupLoanReq : SerializeableBase
     {
-        public object mPickupLoan;
-        public Guid mRequestGuid;
-        public CGwJournalLogEntry mLog;
+        public global::Elmetor.TotalsPosting.CGwPickupLoan mPickupLoan;
+        public System.Guid mRequestGuid;
+        public global::Elmetor.TotalsPosting.CGwJournalLogEntry mLog;
     }
 
     public partial class CGwLogTransactionCancelReq : SerializeableBase
     {
-        public object mTransactionCancel;
-        public Guid mRequestGuid;
-        public CGwJournalLogEntry mLog;
+        public global::Elmetor.TotalsPosting.CGwTransactionCancel mTransactionCancel;
+        public System.Guid mRequestGuid;
+        public global::Elmetor.TotalsPosting.CGwJournalLogEntry mLog;
     }
 
     public partial class CGwMenuItem : SerializeableBase
@@ -491,7 +491,7 @@ namespace Elmetor.TotalsPosting
 
     public partial class CGwOpenOnSystemResp : SerializeableBase
     {
-        public CGwErrorCode mReturnCode;
+        public global::Elmetor.LES.EGateway.CGwErrorCode mReturnCode;
         public int mWorkstationDbId;
         public int mLastWorkstationDbId;
     }
@@ -516,12 +516,12 @@ namespace Elmetor.TotalsPosting
         public bool mCheckInfo;
         public string mPostingQueueData;
         public object mPostingQueueLength;
-        public CGwErrorCode mReturnCode;
+        public global::Elmetor.LES.EGateway.CGwErrorCode mReturnCode;
     }
 
     public partial class CGwReadCheckReq : SerializeableBase
     {
-        public CGwDruid mGuid;
+        public global::Elmetor.LES.EGateway.CGwDruid mGuid;
         public int mRevCtrDbId;
         public bool mbIsOpenCheck;
         public bool mbNegateOpenFlagAndRereadIfChkNotFound;
@@ -530,8 +530,8 @@ namespace Elmetor.TotalsPosting
 
     public partial class CGwReadCheckRsp : SerializeableBase
     {
-        public CGwGetCheckSummaryRsp mChecks;
-        public CGwErrorCode mReturnCode;
+        public global::Elmetor.TotalsPosting.CGwCheck[] mChecks;
+        public global::Elmetor.LES.EGateway.CGwErrorCode mReturnCode;
     }
 
     public partial class CGwReadCheckTotalsReq : SerializeableBase
@@ -539,22 +539,22 @@ namespace Elmetor.TotalsPosting
         public DateTime mEndTime;
         public int mRevCtrDbId;
         public DateTime mStartTime;
-        public int mAlternateID;
-        public bool mCheckCount;
+        public string mAlternateID;
+        public int mCheckCount;
         public long mCheckNumber;
         public int mDiningTableDbId;
         public int mGroupNumber;
         public bool mIncludeVoidedChecks;
         public bool mIsCheckOpen;
         public int mWorkstationDbId;
-        public List<object> mChkOwnerIds;
-        public List<object> mClosedCheckDays;
+        public long[] mChkOwnerIds;
+        public short mClosedCheckDays;
         public decimal mMaxTotal;
         public decimal mMinTotal;
         public bool mSortDirection;
         public bool mCheckCloseOrderByDesc;
-        public bool mCheckGuid;
-        public List<object> mChkWorkstationIds;
+        public string mCheckGuid;
+        public long[] mChkWorkstationIds;
         public int mCurrentLangId;
         public bool mGetExtentedInfo;
         public bool mGetLastPage;
@@ -566,10 +566,10 @@ namespace Elmetor.TotalsPosting
 
     public partial class CGwReadCheckTotalsRsp : SerializeableBase
     {
-        public List<object> mNumberOfChecks;
-        public List<object> mTotals;
+        public int mNumberOfChecks;
+        public global::Elmetor.TotalsPosting.CGwCheckTotal[] mTotals;
         public int mLastPageChecksCount;
-        public CGwErrorCode mReturnCode;
+        public global::Elmetor.LES.EGateway.CGwErrorCode mReturnCode;
         public int mTotalChecksCount;
     }
 
@@ -594,7 +594,7 @@ namespace Elmetor.TotalsPosting
         public int mWorkstationDbId;
         public bool mbIsOpenCheck;
         public string mReason;
-        public bool mCheckHandlingVersion;
+        public int mCheckHandlingVersion;
         public int mRevCtrDbId;
         public bool mIsSyncDelete;
     }
@@ -602,12 +602,12 @@ namespace Elmetor.TotalsPosting
     public partial class CGwRemoveSignInId : SerializeableBase
     {
         public bool mDontNotify;
-        public int mEmployeeDbId;
+        public long mEmployeeDbId;
     }
 
     public partial class CGwRsp : SerializeableBase
     {
-        public CGwErrorCode mReturnCode;
+        public global::Elmetor.LES.EGateway.CGwErrorCode mReturnCode;
     }
 
     public partial class CGwSale : SerializeableBase
@@ -617,26 +617,26 @@ namespace Elmetor.TotalsPosting
 
     public partial class CGwSaveCheckP2PReq : SerializeableBase
     {
-        public CGwWriteCheckReq mWriteCheckReq;
+        public global::Elmetor.TotalsPosting.CGwWriteCheckReq mWriteCheckReq;
         public string mPostingQueueData;
         public object mPostingQueueLength;
     }
 
     public partial class CGwSaveCheckP2PRsp : SerializeableBase
     {
-        public CGwErrorCode mReturnCode;
+        public global::Elmetor.LES.EGateway.CGwErrorCode mReturnCode;
     }
 
     public partial class CGwSaveManagedRequestReq : SerializeableBase
     {
-        public string mReqData;
+        public byte[] mReqData;
         public int mReqDataSize;
-        public bool mCheckID;
-        public object mData1;
-        public CGwDruid mDataGuid;
+        public long mCheckID;
+        public long mData1;
+        public string mDataGuid;
         public int mRecordType;
         public DateTime mReqTime;
-        public Guid mRequestGuid;
+        public System.Guid mRequestGuid;
     }
 
     public partial class CGwServiceCharge : SerializeableBase
@@ -647,20 +647,20 @@ namespace Elmetor.TotalsPosting
     public partial class CGwSetEmplBankDeclaredReq : SerializeableBase
     {
         public bool mDontNotify;
-        public int mEmployeeDbId;
+        public long mEmployeeDbId;
     }
 
     public partial class CGwSetOpenOnSystemReq : SerializeableBase
     {
-        public object mClosed;
-        public CGwDruid mGuid;
-        public object mOverrideOpen;
-        public object mOverrideOwned;
-        public object mPickedUpFromPeer;
+        public bool mClosed;
+        public global::Elmetor.LES.EGateway.CGwDruid mGuid;
+        public bool mOverrideOpen;
+        public bool mOverrideOwned;
+        public bool mPickedUpFromPeer;
         public int mRevCtrDbId;
         public bool mSetCheckOverrideBit;
         public bool mSetVersion;
-        public string mVersion;
+        public short mVersion;
         public int mWorkstationDbId;
     }
 
@@ -681,19 +681,19 @@ namespace Elmetor.TotalsPosting
     public partial class CGwSyncShiftInfoRsp : SerializeableBase
     {
         public int mNumShiftInfo;
-        public CGwUpdateShiftRsp[] mShiftInfoArray;
+        public global::Elmetor.TotalsPosting.CGwUpdateShiftRsp[] mShiftInfoArray;
     }
 
     public partial class CGwTipDeclared : SerializeableBase
     {
-        public Guid mRequestGuid;
+        public System.Guid mRequestGuid;
         public DateTime mTransTime;
     }
 
     public partial class CGwTrainingSale : SerializeableBase
     {
-        public Guid mRequestGuid;
-        public object mData1;
+        public System.Guid mRequestGuid;
+        public int mData1;
         public bool mIsOffline;
         public int mRvcDbId;
         public decimal mTrainingTotal;
@@ -704,17 +704,17 @@ namespace Elmetor.TotalsPosting
 
     public partial class CGwTransactionCancel : SerializeableBase
     {
-        public CGwDruid mGuid;
+        public global::Elmetor.LES.EGateway.CGwDruid mGuid;
     }
 
     public partial class CGwUpdateActiveKdsControllerReq : SerializeableBase
     {
-        public int mKdsControllerID;
+        public long mKdsControllerID;
     }
 
     public partial class CGwUpdateActiveKitchenThemeReq : SerializeableBase
     {
-        public int mRvcID;
+        public long mRvcID;
     }
 
     public partial class CGwUpdateCashierShiftReq : SerializeableBase
@@ -722,7 +722,7 @@ namespace Elmetor.TotalsPosting
         public int mCashierID;
         public bool mDontNotify;
         public int mJobID;
-        public object mLastIncUTC;
+        public DateTime mLastIncUTC;
         public bool mQueryOnly;
         public int mRevCtrID;
         public int mShiftNumber;
@@ -731,15 +731,15 @@ namespace Elmetor.TotalsPosting
 
     public partial class CGwUpdateCheckHeaderReq : SerializeableBase
     {
-        public CGwDruid mGuid;
+        public global::Elmetor.LES.EGateway.CGwDruid mGuid;
         public int mWorkstationDbId;
-        public Guid mRequestGuid;
-        public int mEmployeeID;
+        public System.Guid mRequestGuid;
+        public long mEmployeeID;
         public int mPrintCount;
-        public CGwDruid mReopenedToGuid;
+        public global::Elmetor.LES.EGateway.CGwDruid mReopenedToGuid;
         public int mReopenedToNumber;
         public byte[] mStatus;
-        public int mTransferToEmployeeID;
+        public long mTransferToEmployeeID;
         public bool mUpdateEmployeeID;
         public bool mUpdatePrintCount;
         public bool mUpdateReopenedTo;
@@ -749,105 +749,105 @@ namespace Elmetor.TotalsPosting
 
     public partial class CGwUpdateDiningTableCourseNumReq : SerializeableBase
     {
-        public int mDiningTableDbId;
+        public long mDiningTableDbId;
         public bool mDontNotify;
     }
 
     public partial class CGwUpdateDiningTableCourseNumberAlertReq : SerializeableBase
     {
-        public int mDiningTableDbId;
+        public long mDiningTableDbId;
     }
 
     public partial class CGwUpdateDiningTableCustomStateReq : SerializeableBase
     {
-        public int mDiningTableDbId;
+        public long mDiningTableDbId;
         public bool mDontNotify;
     }
 
     public partial class CGwUpdateDiningTableDirtyReq : SerializeableBase
     {
-        public int mDiningTableDbId;
+        public long mDiningTableDbId;
         public bool mDontNotify;
     }
 
     public partial class CGwUpdateDiningTableEmployeeIDReq : SerializeableBase
     {
-        public int mDiningTableDbId;
+        public long mDiningTableDbId;
         public bool mDontNotify;
     }
 
     public partial class CGwUpdateDiningTableGMSCurrentCoverCountReqList : SerializeableBase
     {
-        public int mDiningTableDbId;
+        public long mDiningTableDbId;
         public bool mDontNotify;
     }
 
     public partial class CGwUpdateDiningTableMergeReq : SerializeableBase
     {
-        public int mDiningTableDbId;
+        public long mDiningTableDbId;
         public bool mDontNotify;
     }
 
     public partial class CGwUpdateDiningTableProgressReq : SerializeableBase
     {
-        public int mDiningTableDbId;
+        public long mDiningTableDbId;
         public bool mDontNotify;
     }
 
     public partial class CGwUpdateDiningTableSectionIDReq : SerializeableBase
     {
-        public int mDiningTableDbId;
+        public long mDiningTableDbId;
         public bool mDontNotify;
     }
 
     public partial class CGwUpdateDiningTableStateReq : SerializeableBase
     {
-        public int mDiningTableDbId;
+        public long mDiningTableDbId;
         public bool mDontNotify;
     }
 
     public partial class CGwUpdateDiningTableStatusReq : SerializeableBase
     {
-        public int mDiningTableDbId;
+        public long mDiningTableDbId;
         public bool mDontNotify;
     }
 
     public partial class CGwUpdateEmplCashierReq : SerializeableBase
     {
         public bool mDontNotify;
-        public int mOperatorDbId;
+        public long mOperatorDbId;
     }
 
     public partial class CGwUpdateEmplRvcReq : SerializeableBase
     {
         public bool mDontNotify;
-        public int mEmployeeDbId;
+        public long mEmployeeDbId;
     }
 
     public partial class CGwUpdateEmployeeFingerReq : SerializeableBase
     {
         public bool mDontNotify;
-        public int mEmployeeDbId;
+        public long mEmployeeDbId;
     }
 
     public partial class CGwUpdateEmployeeIdNumberReq : SerializeableBase
     {
         public bool mDontNotify;
-        public int mEmployeeDbId;
+        public long mEmployeeDbId;
     }
 
     public partial class CGwUpdateEmployeePinReq : SerializeableBase
     {
         public bool mDontNotify;
-        public int mEmployeeDbId;
+        public long mEmployeeDbId;
     }
 
     public partial class CGwUpdateEmployeeShiftReq : SerializeableBase
     {
         public bool mDontNotify;
-        public int mEmployeeInstanceID;
+        public long mEmployeeInstanceID;
         public int mJobID;
-        public object mLastIncUTC;
+        public DateTime mLastIncUTC;
         public bool mQueryOnly;
         public int mRevCtrID;
         public int mShiftNumber;
@@ -857,35 +857,35 @@ namespace Elmetor.TotalsPosting
     public partial class CGwUpdateEmployeeTrainingReq : SerializeableBase
     {
         public bool mDontNotify;
-        public int mEmployeeInstanceID;
+        public long mEmployeeInstanceID;
     }
 
     public partial class CGwUpdateOperatorNextServerAvailabilityTime : SerializeableBase
     {
-        public int mOperatorDbId;
+        public long mOperatorDbId;
     }
 
     public partial class CGwUpdateOrderDeviceTempRedirectionReq : SerializeableBase
     {
         public bool mDontNotify;
-        public int mOrderDeviceDbId;
+        public long mOrderDeviceDbId;
     }
 
     public partial class CGwUpdatePendingTerminationReq : SerializeableBase
     {
         public bool mDontNotify;
-        public int mEmployeeDbId;
+        public long mEmployeeDbId;
     }
 
     public partial class CGwUpdatePreparationQuoteReq : SerializeableBase
     {
-        public int mOrdTypeParamID;
+        public long mOrdTypeParamID;
     }
 
     public partial class CGwUpdatePrinterLocalOptionBitsReq : SerializeableBase
     {
         public bool mDontNotify;
-        public int mPrinterDbId;
+        public long mPrinterDbId;
     }
 
     public partial class CGwUpdateRvcServingPeriodReq : SerializeableBase
@@ -899,25 +899,25 @@ namespace Elmetor.TotalsPosting
         public int mShiftNumber;
         public int mJobID;
         public DateTime mLastIncUTC;
-        public CGwErrorCode mReturnCode;
+        public global::Elmetor.LES.EGateway.CGwErrorCode mReturnCode;
         public int mRevCtrID;
     }
 
     public partial class CGwUpdateUwsCashDrawerReq : SerializeableBase
     {
         public bool mDontNotify;
-        public int mWorkstationDbId;
+        public long mWorkstationDbId;
     }
 
     public partial class CGwUpdateUwsCashierReq : SerializeableBase
     {
         public bool mDontNotify;
-        public int mWorkstationDbId;
+        public long mWorkstationDbId;
     }
 
     public partial class CGwUpdateWsRoutingGroupReq : SerializeableBase
     {
-        public int mRoutingGroupId;
+        public long mRoutingGroupId;
         public bool mSendStatusNotification;
     }
 
@@ -984,37 +984,37 @@ namespace Elmetor.TotalsPosting
 
     public partial class CGwWriteCheckPostSaleReq : SerializeableBase
     {
-        public CGwWriteCheckReq mWriteCheckReq;
-        public object mSaleReq;
-        public Guid mRequestGuid;
-        public object mSplitCheckOperation;
+        public global::Elmetor.TotalsPosting.CGwWriteCheckReq mWriteCheckReq;
+        public global::Elmetor.TotalsPosting.CGwSale mSaleReq;
+        public System.Guid mRequestGuid;
+        public bool mSplitCheckOperation;
     }
 
     public partial class CGwWriteCheckReq : SerializeableBase
     {
-        public CGwCheck mCheck;
+        public global::Elmetor.TotalsPosting.CGwCheck mCheck;
         public bool mCreateCheck;
-        public CGwDruid mNewGuid;
+        public global::Elmetor.LES.EGateway.CGwDruid mNewGuid;
         public bool mOffline;
         public bool mFirstWrite;
     }
 
     public partial class CGwWriteCheckRsp : SerializeableBase
     {
-        public CGwErrorCode mReturnCode;
+        public global::Elmetor.LES.EGateway.CGwErrorCode mReturnCode;
     }
 
     public partial class CGwXfer : SerializeableBase
     {
-        public Guid mRequestGuid;
-        public object mEmpShiftNumTo;
-        public CGwDruid mGuid;
+        public System.Guid mRequestGuid;
+        public int mEmpShiftNumTo;
+        public global::Elmetor.LES.EGateway.CGwDruid mGuid;
         public bool mAddFlag;
-        public object mEmpShiftNumFrom;
+        public int mEmpShiftNumFrom;
         public int mEventAreaObjNum;
         public int mEventDefObjNum;
-        public int mEventSubTypeId;
-        public int mEventTypeId;
+        public long mEventSubTypeId;
+        public long mEventTypeId;
         public int mFromEmployeeDbId;
         public int mFromRvcDbId;
         public int mFromSprdDbId;
@@ -1050,9 +1050,9 @@ namespace Elmetor.TotalsPosting
 
     public partial class TPWriteCheckOptions
     {
-        public CGwDruid mReconciliationRequestGuid;
-        public int mReconciliationRequestMsgType;
-        public object mReconciliationRequestState;
+        public System.Guid mReconciliationRequestGuid;
+        public global::Elmetor.LES.EGateway.EMsgTypes mReconciliationRequestMsgType;
+        public global::Elmetor.EGatewayHandlerCommon.ManagedRequestsUtils.RequestState mReconciliationRequestState;
         public bool mReturnErrorIfCheckExists;
         public bool mAddCapsReconciliationRequest;
         public int mPreviousOwnerWsId;
