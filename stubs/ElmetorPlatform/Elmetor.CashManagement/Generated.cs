@@ -52,7 +52,22 @@ namespace Elmetor.CashManagement
 
     public partial class CGwNoSale : SerializeableBase
     {
-
+        public int mEmpShiftNum;
+        public int mCashierShiftNum;
+        public int mUwsID;
+        public bool mIsOffline;
+        public DateTime mTransTime;
+        public int mRvcDbId;
+        public long mTransEmplDbId;
+        public int mSprdDbId;
+        public long mReasonID;
+        public string mReasonName;
+        public short mDrawerNum;
+        public int mCashierDbId;
+        public int mEventDefObjNum;
+        public int mEventAreaObjNum;
+        public long mEventTypeId;
+        public long mEventSubTypeId;
     }
 
     public partial class CGwReceptacleDetail : SerializeableBase

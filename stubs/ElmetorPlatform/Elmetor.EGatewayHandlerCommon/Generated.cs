@@ -94,7 +94,8 @@ namespace Elmetor.EGatewayHandlerCommon
 
     public partial class CGwDscAlloc : SerializeableBase
     {
-
+        public int dscDtlLink;
+        public global::Elmetor.EGatewayHandlerCommon.CGwDscAllocEntry[] alloc;
     }
 
     public partial class CGwDscAllocEntry : SerializeableBase
@@ -140,7 +141,7 @@ namespace Elmetor.EGatewayHandlerCommon
 
     public partial class CGwFindCheckP2PRsp : SerializeableBase
     {
-        public string mChecksFound;
+        public global::Elmetor.EGatewayHandlerCommon.CGwFindCheckInfo[] mChecksFound;
         public bool mWsIsOnlineToCaps;
     }
 

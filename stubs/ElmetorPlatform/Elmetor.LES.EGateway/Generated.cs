@@ -121,7 +121,7 @@ namespace Elmetor.LES.EGateway
 
     public partial class CGwICMSetReceptacleDetailReq : SerializeableBase
     {
-        public object mReceptacleDetail;
+        public global::Elmetor.CashManagement.CGwReceptacleDetail mReceptacleDetail;
     }
 
     public partial class CGwMRequestEntry : SerializeableBase
@@ -158,7 +158,7 @@ namespace Elmetor.LES.EGateway
     public partial class CGwQueryLocalChecksStateReq : SerializeableBase
     {
         public int mCheckCount;
-        public CGwRemoteCheckState[] mCheckStates;
+        public global::Elmetor.LES.EGateway.CGwRemoteCheckState[] mCheckStates;
     }
 
     public partial class CGwRemoteCheckState : SerializeableBase
@@ -403,7 +403,7 @@ namespace Elmetor.LES.EGateway
         public object ECommand;
         public object PayCommand;
         public bool SuppressDisplayName;
-        public List<object> DataLabels;
+        public string[] DataLabels;
         public string AddressVerification;
         public string CVVNumber;
         public bool NoCheckDetail;
@@ -519,7 +519,7 @@ namespace Elmetor.LES.EGateway
         public global::Elmetor.LES.EGateway.StrKdsCheckInfoEx2W check;
         public string pInsertAfterPaid;
         public string pItemCount;
-        public object pOrderIsPaid;
+        public string pOrderIsPaid;
         public string pOrderIsRush;
         public string pOrderTypeId;
         public string pTransOperatorName;

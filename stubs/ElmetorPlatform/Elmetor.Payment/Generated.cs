@@ -39,7 +39,7 @@ namespace Elmetor.Payment
     {
         public bool EncryptData;
         public object ResultData;
-        public List<object> DataLabels;
+        public string[] DataLabels;
         public object PaymentModule;
         public decimal Version;
         public bool ReprocessRequired;
@@ -53,7 +53,7 @@ namespace Elmetor.Payment
 
     public partial class PaymentVoucherData
     {
-        public object ExternalVoucherSecondCopy;
+        public System.Collections.Generic.List<string> ExternalVoucherSecondCopy;
         public decimal AuthAmount;
         public string AuthCode;
         public string MaskedCardNumber;

@@ -219,7 +219,7 @@ namespace Elmetor.TotalsPosting
         public int SplitOutCheckCount;
         public DateTime TableOpenTime;
         public decimal Tax;
-        public CGwTaxTotals[] taxTotals;
+        public global::Elmetor.EGatewayHandlerCommon.CGwTaxTotals[] taxTotals;
         public bool VoidedCheck;
         public string CustomerId;
         public int EventAreaObjNum;
@@ -229,6 +229,9 @@ namespace Elmetor.TotalsPosting
         public int LangID;
         public string OrderHistoryDetails;
         public int OrderTypeObjNum;
+        public int MenuTime;
+        public int QueueTime;
+        public int MenuItemCount;
     }
 
     public partial class CGwCountChecksEventsReq : SerializeableBase
@@ -346,7 +349,7 @@ namespace Elmetor.TotalsPosting
     public partial class CGwGetCheckSummaryRsp : SerializeableBase
     {
         public global::Elmetor.TotalsPosting.CGwCheckSummary[] mSummaries;
-        public System.Collections.Generic.IEnumerable<Elmetor.TotalsPosting.CGwCheckSummary> mOtherSummaries;
+        public global::Elmetor.TotalsPosting.CGwCheckSummary[] mOtherSummaries;
         public int mCheckCount;
         public global::Elmetor.LES.EGateway.CGwErrorCode mReturnCode;
         public int mWorkstationDbId;
@@ -498,7 +501,30 @@ namespace Elmetor.TotalsPosting
 
     public partial class CGwPickupLoan : SerializeableBase
     {
-
+        public int mUwsID;
+        public bool mIsOffline;
+        public DateTime mTransTime;
+        public int mRvcDbId;
+        public long mEmpDbId;
+        public long mTtlsEmployeeDbId;
+        public int mCashierDbId;
+        public long mSprdDbId;
+        public int mTmedDbId;
+        public decimal mTmedTotal;
+        public int mVoidStatus;
+        public int mReasonId;
+        public bool mIsPickup;
+        public bool mIsTipsPaid;
+        public short mDrawNumber;
+        public global::Elmetor.CashManagement.CGwTillSession mTillSession;
+        public long mHierStrucId;
+        public global::Elmetor.CashManagement.CGwTillData mTillData;
+        public int mEventDefObjNum;
+        public int mEventAreaObjNum;
+        public long mEventTypeId;
+        public long mEventSubTypeId;
+        public int mEmpShiftNum;
+        public int mCashierShiftNum;
     }
 
     public partial class CGwReadCheckDetailReq : SerializeableBase
@@ -513,9 +539,9 @@ namespace Elmetor.TotalsPosting
 
     public partial class CGwReadCheckP2PRsp : SerializeableBase
     {
-        public bool mCheckInfo;
-        public string mPostingQueueData;
-        public object mPostingQueueLength;
+        public global::Elmetor.TotalsPosting.CGwReadCheckRsp mCheckInfo;
+        public global::Elmetor.LES.EGateway.CGwMRequestEntry[] mPostingQueueData;
+        public int mPostingQueueLength;
         public global::Elmetor.LES.EGateway.CGwErrorCode mReturnCode;
     }
 
@@ -612,14 +638,18 @@ namespace Elmetor.TotalsPosting
 
     public partial class CGwSale : SerializeableBase
     {
-
+        public long mRvcDbId;
+        public long mUwsID;
+        public long mTotalsEmplDbId;
+        public long mOrderTypeDbId;
+        public DateTime mTransTime;
     }
 
     public partial class CGwSaveCheckP2PReq : SerializeableBase
     {
         public global::Elmetor.TotalsPosting.CGwWriteCheckReq mWriteCheckReq;
-        public string mPostingQueueData;
-        public object mPostingQueueLength;
+        public global::Elmetor.LES.EGateway.CGwMRequestEntry[] mPostingQueueData;
+        public int mPostingQueueLength;
     }
 
     public partial class CGwSaveCheckP2PRsp : SerializeableBase
@@ -705,6 +735,25 @@ namespace Elmetor.TotalsPosting
     public partial class CGwTransactionCancel : SerializeableBase
     {
         public global::Elmetor.LES.EGateway.CGwDruid mGuid;
+        public int mUwsID;
+        public bool mIsOffline;
+        public DateTime mTransTime;
+        public int mRvcDbId;
+        public long mTransEmplDbId;
+        public int mSprdDbId;
+        public decimal mCancelTotal;
+        public int mEmplNum;
+        public long mTransactionCancelReasonCodeId;
+        public int mOrderTypeDbId;
+        public DateTime mCancellationDateTimeUtc;
+        public DateTime mCancelledQuoteDateTime;
+        public int mEventDefObjNum;
+        public int mEventAreaObjNum;
+        public long mEventTypeId;
+        public long mEventSubTypeId;
+        public int mEmpShiftNum;
+        public int mCashierDbId;
+        public int mCashierShiftNum;
     }
 
     public partial class CGwUpdateActiveKdsControllerReq : SerializeableBase
@@ -1015,7 +1064,7 @@ namespace Elmetor.TotalsPosting
         public int mEventDefObjNum;
         public long mEventSubTypeId;
         public long mEventTypeId;
-        public int mFromEmployeeDbId;
+        public long mFromEmployeeDbId;
         public int mFromRvcDbId;
         public int mFromSprdDbId;
         public bool mIsOffline;
@@ -1025,8 +1074,8 @@ namespace Elmetor.TotalsPosting
         public int mToSprdDbId;
         public DateTime mTransTime;
         public int mUwsID;
-        public int mXferEmpDbId;
-        public CGwDruid mXferGuid;
+        public long mXferEmpDbId;
+        public global::Elmetor.LES.EGateway.CGwDruid mXferGuid;
         public decimal mXferTotal;
         public object mXferWithinRvc;
     }
