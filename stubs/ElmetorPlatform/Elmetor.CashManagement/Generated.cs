@@ -81,7 +81,12 @@ namespace Elmetor.CashManagement
 
     public partial class CGwTillData : SerializeableBase
     {
-
+        public string mTillGuid;
+        public string mServerBankName;
+        public bool mAffectsCashPull;
+        public long mCmItemDbId;
+        public long mCashCmItemDbId;
+        public global::Elmetor.TotalsPosting.CGwJournalLogEntry mLog;
     }
 
     public partial class CGwTillSession : SerializeableBase

@@ -100,7 +100,13 @@ namespace Elmetor.EGatewayHandlerCommon
 
     public partial class CGwDscAllocEntry : SerializeableBase
     {
-
+        public decimal amount;
+        public decimal inclTax;
+        public bool includesMiTax;
+        public int itemLink;
+        public decimal VAT;
+        public decimal VATExt;
+        public int subItem;
     }
 
     public partial class CGwExtensibilityData : SerializeableBase
