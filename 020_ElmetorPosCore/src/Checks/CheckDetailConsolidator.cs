@@ -3,6 +3,7 @@ using Elmetor.PosCore.Common.Classes;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using Elmetor.LES.MWS.Utils;
 
 #region Elmetor.PosCore.Checks
 

@@ -68,7 +68,15 @@ namespace Elmetor.PosCore.Common
 		PL_RMT_ORDR_29,
 		PL_RMT_ORDR_30,
 		PL_RMT_ORDR_31,
-		PL_RMT_ORDR_32
+		PL_RMT_ORDR_32,
+		// Other names the callers use for the same values.
+		None = PL_NONE,
+		PL_ORDER_DEV_1 = PL_RMT_ORDR_1,
+		KDS_01 = PL_RMT_ORDR_1,
+		ORD_1 = PL_RMT_ORDR_1,
+		OrderDevice1 = PL_RMT_ORDR_1,
+		OrderDevice10 = PL_RMT_ORDR_10,
+		OrderDevice32 = PL_RMT_ORDR_32
 	}
 
 	public enum EventNotifyStatus

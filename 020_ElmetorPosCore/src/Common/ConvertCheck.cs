@@ -705,7 +705,7 @@ namespace Elmetor.PosCore.Common
 
         public static void CopyHeader(CGwCheckDetail dest, CheckDetailItem src)
         {
-            dest.DetailType = src.DetailType;
+            dest.DetailType = (int)src.DetailType;
             dest.Status = src.Status;
             dest.Seat = src.Seat;
             dest.SalesCount = src.SalesCount;
@@ -773,7 +773,7 @@ namespace Elmetor.PosCore.Common
                 CGwCheckDetail detailTransaction = new CGwCheckDetail();
                 detailTransaction.dsc_alloc = new CGwDscAlloc();
                 CopyHeader(detailTransaction, disc);
-                detailTransaction.DetailType = DtlType.DiscountAllocation;
+                detailTransaction.DetailType = (int)DtlType.DiscountAllocation;
                 detailTransaction.VoidLink = 0;
                 detailTransaction.dsc_alloc.dscDtlLink = disc.DetailLink;
                 detailTransaction.dsc_alloc.alloc = new CGwDscAllocEntry[disc.DiscAllocations.Count];
@@ -915,7 +915,7 @@ namespace Elmetor.PosCore.Common
         {
             CheckDetailItem detailItem = null;
 
-            switch(src.DetailType)
+            switch((DtlType)src.DetailType)
             {
                 case DtlType.DtlMiType:
                     AddOneMenuItem(guestCheck, src);
@@ -1065,7 +1065,7 @@ namespace Elmetor.PosCore.Common
 
         public static void CopyCommonParts(CheckDetailItem dest, CGwCheckDetail src)
         {
-            dest.DetailType = src.DetailType;
+            dest.DetailType = (DtlType)src.DetailType;
             dest.Status = src.Status;
             dest.Seat = src.Seat;
             // The original seat is set from the incoming seat.

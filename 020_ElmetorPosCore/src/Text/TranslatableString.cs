@@ -313,7 +313,7 @@ namespace Elmetor.PosCore.Text
                             // when the database had no text for the module. A database copy that
                             // is present but fails or has the wrong version does not fall back to
                             // the file.
-                            if (LoadFileFromDb(moduleName, language, defaultLangID, requiredVersion, errorList) == ETTLoadStatus.NotRead)
+                            if (LoadFileFromDb(moduleName, language, defaultLangID, requiredVersion, errorList) == ETTLoadStatus.TTL_NONE_LOADED)
                             {
                                 // Load the language file from disk when none was found in the DB
                                 LoadFileFromDisk(moduleName, language, fileName, defaultLangID, requiredVersion, errorList);
@@ -344,7 +344,7 @@ namespace Elmetor.PosCore.Text
         /// <returns>Status for the load operation</returns>
         private ETTLoadStatus LoadFileFromDisk(string moduleName, string fileName, int defaultLangID, decimal requiredVersion, List<string> errorList)
         {
-            ETTLoadStatus status = ETTLoadStatus.NotRead;
+            ETTLoadStatus status = ETTLoadStatus.TTL_NONE_LOADED;
 
             string file = fileName;
             
@@ -354,11 +354,11 @@ namespace Elmetor.PosCore.Text
             {
                 status = m_TranslatedText.Load(moduleName, file, path, defaultLangID, true, requiredVersion);
 
-                if (status == ETTLoadStatus.WrongVersion)
+                if (status == ETTLoadStatus.TTL_WRONG_VERSION)
                 {
                     errorList.Add(string.Format("Translation file {0}\\{1} is the wrong version.  Version {2} expected", path, file, requiredVersion));
                 }
-                else if (status != ETTLoadStatus.Success)
+                else if (status != ETTLoadStatus.TTL_SUCCESS)
                 {
                     errorList.Add(string.Format("Translation file {0}\\{1} cannot be read.", path, file));
                 }
@@ -377,7 +377,7 @@ namespace Elmetor.PosCore.Text
 
         private ETTLoadStatus LoadFileFromDisk(string moduleName, DbLanguageInformation language, string fileName, int defaultLangID, decimal requiredVersion, List<string> errorList)
         {
-            ETTLoadStatus status = ETTLoadStatus.NotRead;
+            ETTLoadStatus status = ETTLoadStatus.TTL_NONE_LOADED;
 
             string file = fileName;
 
@@ -400,11 +400,11 @@ namespace Elmetor.PosCore.Text
                 // Only the language whose ID equals defaultLangID is flagged as the default.
                 status = m_TranslatedText.Load(moduleName, file, path, (int)language.LangID, (int)language.LangID == defaultLangID, requiredVersion);
 
-                if (status == ETTLoadStatus.WrongVersion)
+                if (status == ETTLoadStatus.TTL_WRONG_VERSION)
                 {
                     errorList.Add(string.Format("Translation file {0}\\{1} is the wrong version.  Version {2} expected", path, file, requiredVersion));
                 }
-                else if (status != ETTLoadStatus.Success)
+                else if (status != ETTLoadStatus.TTL_SUCCESS)
                 {
                     errorList.Add(string.Format("Translation file {0}\\{1} cannot be read.", path, file));
                 }
@@ -423,7 +423,7 @@ namespace Elmetor.PosCore.Text
 
         private ETTLoadStatus LoadFileFromDb(string moduleName, DbLanguageInformation language, int defaultLangID, decimal requiredVersion, List<string> errorList)
         {
-            ETTLoadStatus status = ETTLoadStatus.NotRead;
+            ETTLoadStatus status = ETTLoadStatus.TTL_NONE_LOADED;
 
             byte[] bytes = null;
 
@@ -447,14 +447,14 @@ namespace Elmetor.PosCore.Text
                 {
                     status = m_TranslatedText.Load(moduleName, (int)language.LangID, (int)language.LangID == defaultLangID, requiredVersion, bytes);
                     
-                    if (status == ETTLoadStatus.WrongVersion)
+                    if (status == ETTLoadStatus.TTL_WRONG_VERSION)
                     {
                         errorList.Add(string.Format("Translation file in DB for language {0} module {1} is the wrong version. Version {2} expected", 
                             language.Name.ToString(),                         
                             moduleName,                            
                             requiredVersion));
                     }
-                    else if (status != ETTLoadStatus.Success)
+                    else if (status != ETTLoadStatus.TTL_SUCCESS)
                     {
                         errorList.Add(string.Format("Translation file in DB for language {0} module {1} cannot be read.",                             
                             language.Name.ToString(),                         

@@ -86,7 +86,7 @@ namespace Elmetor.EGatewayHandlerCommon
         public byte[] prntr_lnk;
         public byte[] tax_type;
         public int TillSessionID;
-        public object type_def;
+        public byte[] type_def;
         public decimal vat_ttl;
         public decimal vat_ttl_ext;
         public int auth_empl;
@@ -251,7 +251,7 @@ namespace Elmetor.EGatewayHandlerCommon
         public int svcDbId;
         public byte[] tax_type;
         public int TillSessionID;
-        public object type_def;
+        public byte[] type_def;
         public byte void_reason_code;
         public int voidReasonCodeDbId;
         public int auth_empl;
@@ -283,7 +283,7 @@ namespace Elmetor.EGatewayHandlerCommon
         public int meal_empl;
         public long MealEmployeeID;
         public int obj;
-        public string OptionBits;
+        public byte[] OptionBits;
         public byte[] PrintOptionBits;
         public byte PrivilegeLevel;
         public global::Elmetor.LES.EGateway.CGwDruid SignatureGuid;
@@ -381,9 +381,19 @@ namespace Elmetor.EGatewayHandlerCommon
     {
     }
 
+    /// <summary>A wait handle in the Win32 event's terms: manual- or auto-reset, initially set or not.</summary>
     public partial class WaitEvent
     {
+        private readonly System.Threading.EventWaitHandle mHandle;
 
+        public WaitEvent(bool manualReset, bool initialState)
+        {
+            mHandle = new System.Threading.EventWaitHandle(initialState, manualReset ? System.Threading.EventResetMode.ManualReset : System.Threading.EventResetMode.AutoReset);
+        }
+
+        public bool WaitOne(int timeoutMs) { return mHandle.WaitOne(timeoutMs); }
+        public bool Set() { return mHandle.Set(); }
+        public bool Reset() { return mHandle.Reset(); }
     }
 
     public static partial class Win32Class

@@ -75,6 +75,11 @@ namespace Elmetor.EGatewayHandlerCommon
             return level <= GetVerbosity(zone);
         }
 
+        public static bool ShouldLog(ELogLevel level)
+        {
+            return ShouldLog(level, null);
+        }
+
         public static bool ShouldLogDetailFlow(object zone)
         {
             return ShouldLog(ELogLevel.DETAILED_FLOW, zone);
@@ -145,10 +150,21 @@ namespace Elmetor.EGatewayHandlerCommon
     {
         public string LogContext = "";
         public string LogZone = "";
+        public ELogLevel LogLevel = ELogLevel.DEBUG;
 
         public bool ShouldLog()
         {
-            return LogUtils.ShouldLog(ELogLevel.DEBUG, LogZone);
+            return LogUtils.ShouldLog(LogLevel, LogZone);
+        }
+
+        public void Log(ELogLevel level, string text, ErrorCode errorCode)
+        {
+            LogUtils.Log(level, Prefix(text), LogZone, errorCode);
+        }
+
+        public void LogAlways(string text, Exception ex, ErrorCode errorCode)
+        {
+            LogUtils.LogException(Prefix(text), LogZone, ex, errorCode);
         }
 
         public void LogAlways(string text)
@@ -163,13 +179,13 @@ namespace Elmetor.EGatewayHandlerCommon
 
         public void LogMsg(string text)
         {
-            if (ShouldLog()) LogUtils.Log(ELogLevel.DEBUG, Prefix(text), LogZone);
+            if (ShouldLog()) LogUtils.Log(LogLevel, Prefix(text), LogZone);
         }
 
         /// <summary>Builds the text only when the zone logs debug messages.</summary>
         public void LogMsg(Func<string> text)
         {
-            if (ShouldLog()) LogUtils.Log(ELogLevel.DEBUG, Prefix(text()), LogZone);
+            if (ShouldLog()) LogUtils.Log(LogLevel, Prefix(text()), LogZone);
         }
 
         private string Prefix(string text)

@@ -60,6 +60,19 @@ namespace Elmetor.LES.EGateway
         {
             return GetClient(new NetCredentials("", "", url) { mServiceId = serviceId });
         }
+
+        /// <summary>The client of the url; with doNotStart none is started when there is none yet (null, initialized false).</summary>
+        public static EGatewayClient.EGatewayClientWS GetClient(string url, long serviceId, bool doNotStart, out bool initialized)
+        {
+            lock (sClients)
+            {
+                EGatewayClient.EGatewayClientWS client;
+                initialized = sClients.TryGetValue(url ?? "", out client);
+                if (initialized || doNotStart) return client;
+            }
+            initialized = true;
+            return GetClient(url, serviceId);
+        }
     }
 }
 

@@ -105,7 +105,7 @@ namespace Elmetor.LES.EGateway
         /// <summary>A response that carries a gateway return code.</summary>
         public interface ICGwResponse
         {
-            EGatewayRC ReturnCode { get; }
+            CGwErrorCode GetReturnCode();
         }
     }
 

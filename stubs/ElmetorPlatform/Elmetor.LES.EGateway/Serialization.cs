@@ -30,6 +30,12 @@ namespace Elmetor.LES.EGateway
             MemoryStreamSerializer.ReadInto(new BinaryReader(s, Encoding.UTF8), this, GetType());
         }
 
+        /// <summary>Creates an empty message of this message's own type.</summary>
+        public SerializeableBase CreateMemberNonStatic()
+        {
+            return (SerializeableBase)Activator.CreateInstance(GetType(), true);
+        }
+
         /// <summary>Creates an instance of a member's type (used when reading nested members).</summary>
         public static object CreateMemberNonStatic(Type t)
         {
@@ -70,7 +76,7 @@ namespace Elmetor.LES.EGateway
             foreach (FieldInfo f in Fields(t)) f.SetValue(o, ReadValue(r, f.FieldType));
         }
 
-        private static void WriteValue(BinaryWriter w, object v, Type t)
+        internal static void WriteValue(BinaryWriter w, object v, Type t)
         {
             if (t.IsEnum) { w.Write(Convert.ToInt64(v)); return; }
             switch (Type.GetTypeCode(t))
@@ -124,7 +130,7 @@ namespace Elmetor.LES.EGateway
             WriteObject(w, v, t);
         }
 
-        private static object ReadValue(BinaryReader r, Type t)
+        internal static object ReadValue(BinaryReader r, Type t)
         {
             if (t.IsEnum) return Enum.ToObject(t, r.ReadInt64());
             switch (Type.GetTypeCode(t))

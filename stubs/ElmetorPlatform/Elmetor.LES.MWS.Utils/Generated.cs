@@ -21,6 +21,16 @@ namespace Elmetor.LES.MWS.Utils
 {
     public static partial class GenericContainerUtils
     {
+        /// <summary>Pairs the items of two sequences by position, as long as both have items.</summary>
+        public static IEnumerable<KeyValuePair<T, T>> Zip<T>(IEnumerable<T> first, IEnumerable<T> second)
+        {
+            using (IEnumerator<T> a = first.GetEnumerator())
+            using (IEnumerator<T> b = second.GetEnumerator())
+            {
+                while (a.MoveNext() && b.MoveNext())
+                    yield return new KeyValuePair<T, T>(a.Current, b.Current);
+            }
+        }
     }
 
     public enum SpecialPrintingActivity

@@ -27,6 +27,7 @@ namespace Elmetor.LES.MWS.SystemServices.Jobs
         public int FirstTimeMs { get; set; }
         public int RecurrTimeMs { get; set; }
         public int Count { get; set; }
+        public string Name { get; set; }
 
         public abstract void Run();
     }

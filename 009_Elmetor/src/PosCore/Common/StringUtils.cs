@@ -105,7 +105,7 @@ namespace Elmetor.PosCore.Common
         }
 
         // Counts the Thai vowels in the string.
-        internal static int GetNumberOfThaiVowels(string text)
+        public static int GetNumberOfThaiVowels(string text)
         {
             int count = 0;
 

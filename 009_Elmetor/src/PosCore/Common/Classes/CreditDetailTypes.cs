@@ -6,6 +6,8 @@ namespace Elmetor.PosCore.Common.Classes
     public enum CreditDetailTypes
     {
         CreditAuthorization,
-        OPIDriver
+        OPIDriver,
+        Authorization,
+        Refund
     }
 }

@@ -21,6 +21,12 @@ namespace Elmetor.PosCore.Common.Classes
         NotDelivered = 90,
         Cancelled = 100,
         Complete = 110,
-        CourierAssignment = 200
+        CourierAssignment = 200,
+        // Automatic order-status transitions of order-type checks (see GetNextDTOOrderStatus).
+        UNDEFINED = -1,
+        ORDER_PUNCHED_SUCCESSFULLY = 300,
+        KITCHEN_RECEIVED = 310,
+        PRODUCTION_COMPLETED = 320,
+        CURBSIDE_CHECK_PAYMENT_COMPLETED = 330
     }
 }
