@@ -46,7 +46,7 @@ namespace Elmetor.PosCore.Common
             {
                 // Transport success is not enough: the response's own return code decides the
                 // result.
-                res = PosCoreResult.GwErrorToResult((EGatewayDefs.EGatewayRC)rsp.ReturnCode);
+                res = PosCoreResult.GwErrorToResult(rsp.ReturnCode);
             }
 
             if (res.IsSuccess)

@@ -1013,7 +1013,7 @@ namespace Elmetor.PosCore.Posting
             if (result.IsSuccess) {
                 // A missing open-on-system record is treated as busy, and both out ids stay at
                 // their defaults.
-                if (rsp.mReturnCode == EGatewayHandlerCommon.CGwErrorCode.cGW_RECORD_NOT_FOUND) {
+                if (rsp.mReturnCode == CGwErrorCode.cGW_RECORD_NOT_FOUND) {
                     result = new Elmetor.PosCore.Common.PosCoreResult(Elmetor.Ops.PosCoreText.EPosCoreResultIds.CHECK_BUSY);
                 } else {
                     opnOnSysWorkstationId = new Elmetor.PosCore.DataStore.DbRecords.DbKey.WorkstationID(rsp.mWorkstationDbId);

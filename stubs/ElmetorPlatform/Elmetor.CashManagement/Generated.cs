@@ -34,7 +34,7 @@ namespace Elmetor.CashManagement
 
     public partial class CGwICMTransactionDetail : SerializeableBase
     {
-        public CGwDruid mReceptacleGuid;
+        public string mReceptacleGuid;
         public byte mTransactionType;
         public string mAccountName;
         public string mActivityInfo;
@@ -99,9 +99,14 @@ namespace Elmetor.CashManagement
     {
     }
 
-    public enum CheckList
+    public static class CheckList
     {
-        SortDirectionOptions = 1,
+        /// <summary>The sort directions of a check list, as the list-sort directions they stand for.</summary>
+        public static class SortDirectionOptions
+        {
+            public const System.ComponentModel.ListSortDirection Ascending = System.ComponentModel.ListSortDirection.Ascending;
+            public const System.ComponentModel.ListSortDirection Descending = System.ComponentModel.ListSortDirection.Descending;
+        }
     }
 
     public enum JournalEventTypes

@@ -173,7 +173,7 @@ namespace Elmetor.EGatewayHandlerCommon
     public partial class CGwICMReceptacleDetailListResp : SerializeableBase
     {
         public int mReceptacleCount;
-        public object mReceptacleList;
+        public global::Elmetor.CashManagement.CGwReceptacleDetail[] mReceptacleList;
         public global::Elmetor.LES.EGateway.CGwErrorCode mReturnCode;
     }
 

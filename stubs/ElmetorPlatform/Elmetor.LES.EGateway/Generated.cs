@@ -164,7 +164,7 @@ namespace Elmetor.LES.EGateway
     public partial class CGwRemoteCheckState : SerializeableBase
     {
         public global::Elmetor.LES.EGateway.CGwDruid mCheckGuid;
-        public int mOwnerWsDbId;
+        public long mOwnerWsDbId;
         public int mRvcWsDbId;
         public object init;
         public int mCheckNumber;
@@ -225,10 +225,11 @@ namespace Elmetor.LES.EGateway
         POS_TYPE_TEND = 3,
     }
 
-    public enum CMTransactionType
+    /// <summary>Cash management transaction types as the byte codes the messages carry.</summary>
+    public static class CMTransactionType
     {
-        CM_CASH_IN_TRANSACTION = 1,
-        CM_CASH_OUT_TRANSACTION = 2,
+        public const byte CM_CASH_IN_TRANSACTION = 1;
+        public const byte CM_CASH_OUT_TRANSACTION = 2;
     }
 
     public partial class CapsCheckListChangeEventNotify

@@ -51,6 +51,13 @@ namespace Elmetor.LES.EGateway
             value = (T)MemoryStreamSerializer.ReadValue(reader, typeof(T));
         }
 
+        public static void Deserialize<T>(ref BinaryReader reader, ref System.Collections.ArrayList list)
+        {
+            List<T> items = null;
+            Deserialize<T>(ref reader, ref items);
+            list = items == null ? null : new System.Collections.ArrayList(items);
+        }
+
         public static void Deserialize<T>(ref BinaryReader reader, ref List<T> list)
         {
             list = (List<T>)MemoryStreamSerializer.ReadValue(reader, typeof(List<T>));

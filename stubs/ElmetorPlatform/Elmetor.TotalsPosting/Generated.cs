@@ -377,7 +377,6 @@ namespace Elmetor.TotalsPosting
     {
         public List<CGwUpdateEmployeeTrainingReq> mUpdateEmployeeTrainingReqList;
         public List<int> mAcceptList;
-        public global::Elmetor.LES.EGateway.SerializeableBase mClearMenuItemAvailabilityStatusReq;
         public List<CGwAddEmployeeReq> mAddEmployeeReqList;
         public List<CGwAddEmployeeSignInid> mAddEmployeeSignInidList;
         public List<CGwObjEnvelope> mAddEmpReqList;
@@ -424,6 +423,7 @@ namespace Elmetor.TotalsPosting
         public List<CGwUpdateWsRoutingGroupReq> mUpdateWsRoutingGroupReqList;
         public List<CGwObjEnvelope> mWorkstationActionMsgReqList;
         public bool mAddMenuItemDefinitionReqList;
+        public CGwObjEnvelope mClearMenuItemAvailabilityStatusReq;
     }
 
     public partial class CGwGetWorstationRvcStatusData : SerializeableBase
