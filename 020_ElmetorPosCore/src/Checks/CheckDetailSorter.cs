@@ -812,7 +812,7 @@ namespace Elmetor.PosCore.Checks
                 // We only want to us the components for display
                 bool displayComponent = item.IsComponentAvailable && mParameters.IncludeComponent && !item.PrintsOnThisDevice(mParameters.Device);
 
-                List<CheckDetailItem> flatComponentList = ((DbMenuItemDetail)item).GetFlattenedListOfComboSidesAndCondiments();
+                List<CheckDetailItem> flatComponentList = ((DbMenuItemDetail)item).GetFlattenedListOfComboSidesAndCondiments().ToList();
 
                 IEnumerable<CheckDetailItem> itemsWithPriorityOverrides =
                     flatComponentList.Where(mi => ((DbMenuItemDetail)mi).KDSSortPriorityAboveNormal);

@@ -652,7 +652,7 @@ namespace Elmetor.PosCore.Checks
             DbMenuItemDetail mi = sItem.DetailItem as DbMenuItemDetail;
             if (null != mi)
             {
-                List<DbMenuItemDetail> results = mi.GetFlattenedListOfComboSidesAndCondiments();
+                List<DbMenuItemDetail> results = mi.GetFlattenedListOfComboSidesAndCondiments().Cast<DbMenuItemDetail>().ToList();
                 foreach (DbMenuItemDetail m in results)
                 {
                     if (item.DetailLink == m.DetailLink)
@@ -744,7 +744,7 @@ namespace Elmetor.PosCore.Checks
 
                 if (sItem is MiSortedDetail)
                 {
-                    List<SortedDetailBase> sItemList = (sItem as MiSortedDetail).GetFlattenedMenuItemList();
+                    List<SortedDetailBase> sItemList = (sItem as MiSortedDetail).GetFlattenedMenuItemList().ToList();
                     foreach (SortedDetailBase e in sItemList)
                     {
                         if (e.DetailItem.DetailLink == item.DetailLink)

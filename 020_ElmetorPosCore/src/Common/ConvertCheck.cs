@@ -282,7 +282,7 @@ namespace Elmetor.PosCore.Common
             // PrevRnd still count in the per-rate split.
             CheckDetailTaxProrateHelper prorateHelper = ProrateDetailTaxes(src);
 
-            List<CheckDetailItem> flattenedCheckItems = src.Detail.GetFlattenedList();
+            List<CheckDetailItem> flattenedCheckItems = src.Detail.GetFlattenedList().ToList();
 
             foreach (var item in flattenedCheckItems)
             {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Elmetor.PosCore.DataStore.DbRecords;
 using Elmetor.PosCore.DataStore;
+using Elmetor.PosCore.Common;
 
 namespace Elmetor.PosCore.DiscountEngine
 {

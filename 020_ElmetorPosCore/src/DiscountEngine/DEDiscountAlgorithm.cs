@@ -623,7 +623,7 @@ namespace Elmetor.PosCore.DiscountEngine
 
         #region Debugging
  
-        public void DumpConfiguration(string discountType, long options)
+        public void DumpConfiguration(string discountType, long options = 0)
         {
             // Skips building log strings entirely when no logging is enabled.
             if (DELogger.LogAny() == false)

@@ -293,10 +293,18 @@ namespace Elmetor.LES.EGateway
 
     public interface IPaymentDeviceConfig
     {
+        PaymentAssembly[] DeviceAssemblies { get; set; }
+        LoadableCreditCardDeviceConfigBase[] DeviceConfigurations { get; set; }
+        bool WriteDeviceAssemblyListToFile();
+        bool WriteAllDeviceConfigurationsToFile();
     }
 
     public interface IPaymentDriverConfig
     {
+        PaymentAssembly[] DriverAssemblies { get; set; }
+        LoadableDriverConfigBase[] DriverConfigurations { get; set; }
+        bool WriteDriverAssemblyListToFile();
+        bool WriteAllDriverConfigurationsToFile();
     }
 
     public static partial class InitUtils
@@ -362,12 +370,10 @@ namespace Elmetor.LES.EGateway
 
     public partial class LoadableCreditCardDeviceConfigBase
     {
-        public string Name;
     }
 
     public partial class LoadableCreditCardDriverConfigBase
     {
-        public string Name;
         public global::Elmetor.LES.EGateway.LoadableCreditCardDriverConfigBase ExtraData;
         public string MerchantNumber;
         public string TerminalNumber;
@@ -385,7 +391,6 @@ namespace Elmetor.LES.EGateway
 
     public partial class LoadablePmsDriverConfigBase
     {
-        public string Name;
     }
 
     public partial class LoadablePmsModuleConfigBase
@@ -401,10 +406,8 @@ namespace Elmetor.LES.EGateway
 
     public partial class PayableCCDebit
     {
-        public object ECommand;
-        public object PayCommand;
+        public ECommand PayCommand;
         public bool SuppressDisplayName;
-        public string[] DataLabels;
         public string AddressVerification;
         public string CVVNumber;
         public bool NoCheckDetail;
@@ -428,6 +431,7 @@ namespace Elmetor.LES.EGateway
     public partial class PaymentAssembly
     {
         public string Path;
+        public string Name;
     }
 
     public static partial class PaymentBase

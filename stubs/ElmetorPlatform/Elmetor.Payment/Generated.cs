@@ -21,10 +21,12 @@ namespace Elmetor.Payment
 {
     public interface ILoadableCreditCardDevice
     {
+        Type GetConfigurationType();
     }
 
     public interface ILoadableCreditCardDriver
     {
+        Type GetConfigurationType();
     }
 
     public interface ILoadableCreditCardOPIDriver
@@ -33,6 +35,7 @@ namespace Elmetor.Payment
 
     public interface ILoadablePmsDriver
     {
+        Type GetConfigurationType();
     }
 
     public partial class PayableBase

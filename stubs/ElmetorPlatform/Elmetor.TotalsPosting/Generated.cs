@@ -344,6 +344,7 @@ namespace Elmetor.TotalsPosting
         public int mTmsEmployeeDbId;
         public bool mUnassignedChecksAllowed;
         public bool mUsingTeamService;
+        public bool mNotCurrentEmployeeAFChk;
     }
 
     public partial class CGwGetCheckSummaryRsp : SerializeableBase
