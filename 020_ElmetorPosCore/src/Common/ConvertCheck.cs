@@ -204,7 +204,7 @@ namespace Elmetor.PosCore.Common
             gc.ReopenedFromCheckGuid = src.ReopenedFromCheckGuid;
             gc.VoidedCheck = src.VoidedCheck;
             gc.ReopenedToCheckGuid = src.ReopenedToCheckGuid;
-            gc.KdsOrderId = (int) src.KdsOrderId;
+            gc.KdsOrderId = src.KdsOrderId;
             gc.SeatsClosed = src.SeatsClosed;
             gc.SeatsPrinted = src.SeatsPrinted;
             gc.Status = src.Status;

@@ -2080,7 +2080,7 @@ namespace Elmetor.PosCore.Posting
                 {
                     emplFirstName = auth_Emp.FirstName;
                     emplLastName = auth_Emp.LastName;
-                    emplID = auth_Emp.IdNumber;
+                    emplID = auth_Emp.IdNumber.ToString();
 
                     // Tabs and newlines make up one multi-line string held as a single line of the
                     // list. The 40-column padding then applies only to its last line.
@@ -2225,7 +2225,7 @@ namespace Elmetor.PosCore.Posting
             ClearLists();
 
             EJournalIds journalId = isSuspend ? EJournalIds.JOURNAL_ID_CHK_GRD_SUSPEND : EJournalIds.JOURNAL_ID_CHK_GRD_RESUMED;
-            JournalType journalType = isSuspend ? JournalType.CheckSuspend : JournalType.CheckResumed;
+            JournalType journalType = isSuspend ? JournalType.CheckSuspended : JournalType.CheckResumed;
 
             // Appends the workstation id straight after the localized text, with no separator.
             string wsNum = PosCoreTransText.Text.GetString(journalId) + mTransState.WorkstationId.ToString();

@@ -27,7 +27,7 @@ namespace Elmetor.CashManagement
         public long mHierStrucId;
         public int mReasonId;
         public string mReasonName;
-        public CGwDruid mReceptacleGuid;
+        public string mReceptacleGuid;
         public byte mReceptacleType;
         public byte mTransactionType;
     }
