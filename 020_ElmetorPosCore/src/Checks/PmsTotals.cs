@@ -320,7 +320,7 @@ namespace Elmetor.PosCore.Checks
         {
             if (amount != 0 && list.Count() > 0)
             {
-                list[list.Keys[0]] += amount;
+                list[list.Keys.First()] += amount;
             }
         }
     }

@@ -103,7 +103,7 @@ namespace Elmetor.PosCore.Posting
         /// Defaults to 0 until the transaction sets a drawer.
         /// </summary>
         internal int DrawerNumber = 0;
-        internal Descriptor Reason = null;
+        internal Descriptor Reason;
 
         // The class for which the adjustment is being made.
         internal DbCmItem AdjustedClass = null;
@@ -170,7 +170,7 @@ namespace Elmetor.PosCore.Posting
         internal bool CountAdjusted;
 
         // Description of Reason Code
-        internal Descriptor Reason = null;
+        internal Descriptor Reason;
 
         // Number of decimal places used for counts
         internal int DecimalPlaces = 0;
