@@ -1108,14 +1108,32 @@ namespace Elmetor.TotalsPosting
         public int mPreviousOwnerWsId;
     }
 
+    /// <summary>What a posting handler call works on: the request, the application parameters, the managed request state and the handler.</summary>
     public partial class TotalsPostingArgs
     {
+        public NetDatagram mDatagramIn;
+        public EGatewayAppParams mAppParams;
+        public ManagedRequestsUtils.RequestState mRequestState;
+        public TotalsPostingHandler mHandler;
+        public bool mIsEnterpriseServiceHost;
 
+        public TotalsPostingArgs(NetDatagram datagramIn, EGatewayAppParams appParams, ManagedRequestsUtils.RequestState requestState,
+            TotalsPostingHandler handler, bool isEnterpriseServiceHost)
+        {
+            mDatagramIn = datagramIn;
+            mAppParams = appParams;
+            mRequestState = requestState;
+            mHandler = handler;
+            mIsEnterpriseServiceHost = isEnterpriseServiceHost;
+        }
     }
 
     public partial class TotalsPostingHandler
     {
         public bool mIsEnterpriseServiceHost;
+
+        /// <summary>Gives the CAPS round guid last known for a check, and whether CAPS is online.</summary>
+        public delegate string GetLastKnownCapsRoundGuidDelegate(CGwDruid lastKnownCapsRoundGuid, out bool onlineToCaps);
     }
 
     public static partial class UpdateStatusFuncs
