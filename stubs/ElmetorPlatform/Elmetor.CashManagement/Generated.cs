@@ -27,15 +27,15 @@ namespace Elmetor.CashManagement
         public long mHierStrucId;
         public int mReasonId;
         public string mReasonName;
-        public CGwDruid mReceptacleGuid;
+        public string mReceptacleGuid;
         public byte mReceptacleType;
-        public int mTransactionType;
+        public byte mTransactionType;
     }
 
     public partial class CGwICMTransactionDetail : SerializeableBase
     {
-        public CGwDruid mReceptacleGuid;
-        public int mTransactionType;
+        public string mReceptacleGuid;
+        public byte mTransactionType;
         public string mAccountName;
         public string mActivityInfo;
         public decimal mAmount;
@@ -52,7 +52,22 @@ namespace Elmetor.CashManagement
 
     public partial class CGwNoSale : SerializeableBase
     {
-
+        public int mEmpShiftNum;
+        public int mCashierShiftNum;
+        public int mUwsID;
+        public bool mIsOffline;
+        public DateTime mTransTime;
+        public int mRvcDbId;
+        public long mTransEmplDbId;
+        public int mSprdDbId;
+        public long mReasonID;
+        public string mReasonName;
+        public short mDrawerNum;
+        public int mCashierDbId;
+        public int mEventDefObjNum;
+        public int mEventAreaObjNum;
+        public long mEventTypeId;
+        public long mEventSubTypeId;
     }
 
     public partial class CGwReceptacleDetail : SerializeableBase
@@ -60,13 +75,18 @@ namespace Elmetor.CashManagement
         public int mSessionID;
         public int mFailedCount;
         public int mReceptacleID;
-        public object mReference;
+        public string mReference;
         public int mSourceReceptacleID;
     }
 
     public partial class CGwTillData : SerializeableBase
     {
-
+        public string mTillGuid;
+        public string mServerBankName;
+        public bool mAffectsCashPull;
+        public long mCmItemDbId;
+        public long mCashCmItemDbId;
+        public global::Elmetor.TotalsPosting.CGwJournalLogEntry mLog;
     }
 
     public partial class CGwTillSession : SerializeableBase
@@ -79,9 +99,14 @@ namespace Elmetor.CashManagement
     {
     }
 
-    public enum CheckList
+    public static class CheckList
     {
-        SortDirectionOptions = 1,
+        /// <summary>The sort directions of a check list, as the list-sort directions they stand for.</summary>
+        public static class SortDirectionOptions
+        {
+            public const System.ComponentModel.ListSortDirection Ascending = System.ComponentModel.ListSortDirection.Ascending;
+            public const System.ComponentModel.ListSortDirection Descending = System.ComponentModel.ListSortDirection.Descending;
+        }
     }
 
     public enum JournalEventTypes

@@ -35,7 +35,7 @@ namespace Elmetor.LES.EGateway
 
     public partial class CGwCAPSWsCheckSummary : SerializeableBase
     {
-        public CGwGetCheckSummaryRsp mChecks;
+        public global::Elmetor.TotalsPosting.CGwGetCheckSummaryRsp mChecks;
         public bool mOfflineToCaps;
         public bool mIsOtherService;
     }
@@ -46,18 +46,18 @@ namespace Elmetor.LES.EGateway
         public DateTime mTransTime;
         public DateTime mCheckOpenTime;
         public long mEmplDbId;
-        public CGwDruid mGuid;
+        public global::Elmetor.LES.EGateway.CGwDruid mGuid;
         public int mJournalID;
         public string mJournalText;
-        public Guid mRequestGuid;
-        public int mRvcDbId;
+        public System.Guid mRequestGuid;
+        public long mRvcDbId;
         public byte mType;
-        public int mUwsDbId;
+        public long mUwsDbId;
     }
 
     public partial class CGwChangeOrder : SerializeableBase
     {
-        public int mChangeOrderStatus;
+        public global::Elmetor.LES.EGateway.CMChangeOrderStatus mChangeOrderStatus;
         public int mCmChangeOrderID;
     }
 
@@ -65,7 +65,7 @@ namespace Elmetor.LES.EGateway
     {
         public decimal mAmount;
         public string mCmItemUnitName;
-        public object mQuantity;
+        public long mQuantity;
     }
 
     public partial class CGwCheckMenuItemAvailableRsp : SerializeableBase
@@ -75,7 +75,7 @@ namespace Elmetor.LES.EGateway
 
     public partial class CGwExtensibilityServiceRequest : SerializeableBase
     {
-        public string Data;
+        public byte[] Data;
         public object DataLength;
     }
 
@@ -86,26 +86,26 @@ namespace Elmetor.LES.EGateway
 
     public partial class CGwGetCAPSCheckDataReq : SerializeableBase
     {
-        public int mCurrentVersion;
-        public int mWsId;
+        public string mCurrentVersion;
+        public long mWsId;
     }
 
     public partial class CGwGetCAPSCheckDataRsp : SerializeableBase
     {
-        public string mSummaryData;
+        public global::Elmetor.LES.EGateway.CGwCAPSWsCheckSummary[] mSummaryData;
         public string mVersion;
         public int mSummaryCount;
     }
 
     public partial class CGwGetNextTransNumRequest : SerializeableBase
     {
-        public int mWorkstationID;
+        public long mWorkstationID;
     }
 
     public partial class CGwGetNextTransNumResponse : SerializeableBase
     {
         public int TransactionNumber;
-        public bool mReturnCode;
+        public global::Elmetor.LES.EGateway.CGwErrorCode mReturnCode;
     }
 
     public partial class CGwGetWSCheckDataReq : SerializeableBase
@@ -121,59 +121,59 @@ namespace Elmetor.LES.EGateway
 
     public partial class CGwICMSetReceptacleDetailReq : SerializeableBase
     {
-        public object mReceptacleDetail;
+        public global::Elmetor.CashManagement.CGwReceptacleDetail mReceptacleDetail;
     }
 
     public partial class CGwMRequestEntry : SerializeableBase
     {
-        public object mReqState;
+        public int mReqState;
     }
 
     public partial class CGwPickupCAPSCheckReq : SerializeableBase
     {
-        public CGwDruid mGuid;
-        public object mbClaimOwnership;
-        public object mbDoNotNeedMRequests;
+        public global::Elmetor.LES.EGateway.CGwDruid mGuid;
+        public bool mbClaimOwnership;
+        public bool mbDoNotNeedMRequests;
         public bool mbIsOpenCheck;
         public bool mbMustAlreadyOwnCheck;
-        public object mbOverrideOfflineWs;
-        public object mbOverrideOpenOnSystem;
-        public object mbSilentOverride;
-        public bool mCheckHandlingVersion;
+        public bool mbOverrideOfflineWs;
+        public bool mbOverrideOpenOnSystem;
+        public bool mbSilentOverride;
+        public int mCheckHandlingVersion;
         public int mRevCtrDbId;
         public int mWsId;
     }
 
     public partial class CGwPickupCAPSCheckRsp : SerializeableBase
     {
-        public CGwCheck mCheck;
-        public object mCapsResult;
-        public int mCurrentOwnerWsId;
-        public int mPreviousOwnerWsId;
-        public int mbCapsIncrementedVersion;
+        public global::Elmetor.TotalsPosting.CGwReadCheckP2PRsp mCheck;
+        public global::Elmetor.LES.EGateway.CGwCAPSGetCheckResult mCapsResult;
+        public long mCurrentOwnerWsId;
+        public long mPreviousOwnerWsId;
+        public bool mbCapsIncrementedVersion;
         public string mInfo;
         public DateTime mLastCapsPickupTime;
     }
 
     public partial class CGwQueryLocalChecksStateReq : SerializeableBase
     {
-        public bool mCheckCount;
-        public CGwRemoteCheckState[] mCheckStates;
+        public int mCheckCount;
+        public global::Elmetor.LES.EGateway.CGwRemoteCheckState[] mCheckStates;
     }
 
     public partial class CGwRemoteCheckState : SerializeableBase
     {
-        public bool mCheckGuid;
-        public int mOwnerWsDbId;
+        public global::Elmetor.LES.EGateway.CGwDruid mCheckGuid;
+        public long mOwnerWsDbId;
         public int mRvcWsDbId;
         public object init;
-        public long mCheckNumber;
-        public object mState;
+        public int mCheckNumber;
+        public int mState;
     }
 
     public partial class CGwRemoveCheckRsp : SerializeableBase
     {
-        public bool mReturnCode;
+        public global::Elmetor.LES.EGateway.CGwErrorCode mReturnCode;
     }
 
     public enum CGwStatusBits
@@ -185,29 +185,29 @@ namespace Elmetor.LES.EGateway
 
     public partial class CGwTDDRequest : SerializeableBase
     {
-        public List<object> mTDDRequestData;
+        public System.Collections.ArrayList mTDDRequestData;
         public int mRequestingWorkstationID;
     }
 
     public partial class CGwTDDRequestData : SerializeableBase
     {
         public int mTransactionDataType;
-        public int mLocalRevisionNumber;
+        public long mLocalRevisionNumber;
         public bool mReturnForAllServices;
     }
 
     public partial class CGwTDDResponse : SerializeableBase
     {
-        public List<object> mDistrubutionData;
+        public System.Collections.ArrayList mDistrubutionData;
     }
 
     public partial class CGwTDDResponseData : SerializeableBase
     {
         public int mTransactionalDataType;
-        public int mCurrentRevisionNumber;
-        public List<object> mNotifications;
-        public int mRequestorsRevisionNumber;
-        public int mRevisionResultCode;
+        public long mCurrentRevisionNumber;
+        public System.Collections.ArrayList mNotifications;
+        public long mRequestorsRevisionNumber;
+        public global::Elmetor.LES.EGateway.TDD_REVISION_RESULT_CODE mRevisionResultCode;
     }
 
     public enum CMChangeOrderStatus
@@ -225,15 +225,16 @@ namespace Elmetor.LES.EGateway
         POS_TYPE_TEND = 3,
     }
 
-    public enum CMTransactionType
+    /// <summary>Cash management transaction types as the byte codes the messages carry.</summary>
+    public static class CMTransactionType
     {
-        CM_CASH_IN_TRANSACTION = 1,
-        CM_CASH_OUT_TRANSACTION = 2,
+        public const byte CM_CASH_IN_TRANSACTION = 1;
+        public const byte CM_CASH_OUT_TRANSACTION = 2;
     }
 
     public partial class CapsCheckListChangeEventNotify
     {
-        public string mCapsCheckData;
+        public global::Elmetor.LES.EGateway.CGwGetCAPSCheckDataRsp mCapsCheckData;
     }
 
     public partial class CommonCreditCardModuleConfigBase
@@ -292,10 +293,18 @@ namespace Elmetor.LES.EGateway
 
     public interface IPaymentDeviceConfig
     {
+        PaymentAssembly[] DeviceAssemblies { get; set; }
+        LoadableCreditCardDeviceConfigBase[] DeviceConfigurations { get; set; }
+        bool WriteDeviceAssemblyListToFile();
+        bool WriteAllDeviceConfigurationsToFile();
     }
 
     public interface IPaymentDriverConfig
     {
+        PaymentAssembly[] DriverAssemblies { get; set; }
+        LoadableDriverConfigBase[] DriverConfigurations { get; set; }
+        bool WriteDriverAssemblyListToFile();
+        bool WriteAllDriverConfigurationsToFile();
     }
 
     public static partial class InitUtils
@@ -345,7 +354,7 @@ namespace Elmetor.LES.EGateway
 
     public partial class KdsSendOrderStatusUpdateMsg : SerializeableBase
     {
-        public StrKdsOrderInfoEx2W mOrder;
+        public global::Elmetor.LES.EGateway.StrKdsOrderInfoEx2W mOrder;
         public int mClientNum;
         public string mOrderID;
     }
@@ -361,15 +370,13 @@ namespace Elmetor.LES.EGateway
 
     public partial class LoadableCreditCardDeviceConfigBase
     {
-        public string Name;
     }
 
     public partial class LoadableCreditCardDriverConfigBase
     {
-        public string Name;
-        public string ExtraData;
-        public int MerchantNumber;
-        public int TerminalNumber;
+        public global::Elmetor.LES.EGateway.LoadableCreditCardDriverConfigBase ExtraData;
+        public string MerchantNumber;
+        public string TerminalNumber;
     }
 
     public partial class LoadableCreditCardModuleConfigBase
@@ -379,12 +386,11 @@ namespace Elmetor.LES.EGateway
 
     public partial class LoadableDriverConfigBase
     {
-        public int Type;
+        public string Type;
     }
 
     public partial class LoadablePmsDriverConfigBase
     {
-        public string Name;
     }
 
     public partial class LoadablePmsModuleConfigBase
@@ -400,15 +406,13 @@ namespace Elmetor.LES.EGateway
 
     public partial class PayableCCDebit
     {
-        public object ECommand;
-        public object PayCommand;
+        public ECommand PayCommand;
         public bool SuppressDisplayName;
-        public List<object> DataLabels;
-        public object AddressVerification;
-        public int CVVNumber;
-        public object NoCheckDetail;
-        public object PaymentAction;
-        public object PinBlock;
+        public string AddressVerification;
+        public string CVVNumber;
+        public bool NoCheckDetail;
+        public PaymentActionType PaymentAction;
+        public string PinBlock;
     }
 
     public partial class PayablePms
@@ -426,7 +430,8 @@ namespace Elmetor.LES.EGateway
 
     public partial class PaymentAssembly
     {
-        public object Path;
+        public string Path;
+        public string Name;
     }
 
     public static partial class PaymentBase
@@ -435,10 +440,10 @@ namespace Elmetor.LES.EGateway
 
     public partial class PaymentConfig
     {
-        public object PaymentDriverConfig;
-        public List<object> Configurations;
-        public List<object> Assemblies;
-        public object PaymentDeviceConfig;
+        public global::Elmetor.LES.EGateway.IPaymentDriverConfig PaymentDriverConfig;
+        public global::Elmetor.LES.EGateway.PaymentConfigBase[] Configurations;
+        public global::Elmetor.LES.EGateway.PaymentAssembly[] Assemblies;
+        public global::Elmetor.LES.EGateway.IPaymentDeviceConfig PaymentDeviceConfig;
     }
 
     public partial class PaymentConfigBase
@@ -453,7 +458,7 @@ namespace Elmetor.LES.EGateway
 
     public partial class PaymentRouter
     {
-        public object Directory;
+        public string Directory;
     }
 
     public static partial class ServiceAuthenticator
@@ -553,7 +558,7 @@ namespace Elmetor.LES.EGateway
         public int TblRequestDtlID;
         public int AbandonEmployeeID;
         public DateTime AbandonTime;
-        public DateTime ActualTurnTime;
+        public int ActualTurnTime;
         public object ApprovedBy;
         public DateTime ApprovedDate;
         public DateTime CancelDate;
@@ -600,7 +605,7 @@ namespace Elmetor.LES.EGateway
         public object SuggestPosition;
         public object TextDetail;
         public object UserTblSuggest;
-        public object WaitQuote;
+        public int WaitQuote;
     }
 
     public partial class TblRequestPreference

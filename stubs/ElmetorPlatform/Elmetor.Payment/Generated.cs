@@ -21,10 +21,12 @@ namespace Elmetor.Payment
 {
     public interface ILoadableCreditCardDevice
     {
+        Type GetConfigurationType();
     }
 
     public interface ILoadableCreditCardDriver
     {
+        Type GetConfigurationType();
     }
 
     public interface ILoadableCreditCardOPIDriver
@@ -33,16 +35,17 @@ namespace Elmetor.Payment
 
     public interface ILoadablePmsDriver
     {
+        Type GetConfigurationType();
     }
 
     public partial class PayableBase
     {
         public bool EncryptData;
-        public string ResultData;
-        public List<object> DataLabels;
+        public object ResultData;
+        public string[] DataLabels;
         public object PaymentModule;
-        public int Version;
-        public object ReprocessRequired;
+        public decimal Version;
+        public bool ReprocessRequired;
     }
 
     public partial class PayableTenderedBase
@@ -53,13 +56,13 @@ namespace Elmetor.Payment
 
     public partial class PaymentVoucherData
     {
-        public object ExternalVoucherSecondCopy;
+        public System.Collections.Generic.List<string> ExternalVoucherSecondCopy;
         public decimal AuthAmount;
         public string AuthCode;
         public string MaskedCardNumber;
         public int TenderMediaId;
         public string TenderMediaName;
-        public int Version;
+        public decimal Version;
     }
 
     public partial class PrinterData

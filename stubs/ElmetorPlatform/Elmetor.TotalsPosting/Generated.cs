@@ -21,7 +21,7 @@ namespace Elmetor.TotalsPosting
 {
     public partial class CGwAcceptNotificationReq : SerializeableBase
     {
-        public object mAcceptList;
+        public List<int> mAcceptList;
         public int WorkstationID;
     }
 
@@ -29,13 +29,13 @@ namespace Elmetor.TotalsPosting
     {
         public bool mCreateAuditTrailEntry;
         public bool mDontNotify;
-        public int mEmployeeID;
+        public long mEmployeeID;
     }
 
     public partial class CGwAddEmployeeSignInid : SerializeableBase
     {
         public bool mDontNotify;
-        public int mEmployeeDbId;
+        public long mEmployeeDbId;
     }
 
     public partial class CGwAddTableToCheckReq : SerializeableBase
@@ -45,22 +45,22 @@ namespace Elmetor.TotalsPosting
 
     public partial class CGwAddTableToCheckRsp : SerializeableBase
     {
-        public bool ReturnCode;
+        public global::Elmetor.LES.EGateway.CGwErrorCode ReturnCode;
     }
 
     public partial class CGwCancelOpenOnSystemReq : SerializeableBase
     {
-        public Guid mRequestGuid;
-        public object mClosed;
-        public CGwDruid mGuid;
+        public System.Guid mRequestGuid;
+        public bool mClosed;
+        public global::Elmetor.LES.EGateway.CGwDruid mGuid;
         public int mRevCtrDbId;
         public int mWorkstationDbId;
     }
 
     public partial class CGwCheck : SerializeableBase
     {
-        public CGwCheckTotal total;
-        public object details;
+        public global::Elmetor.TotalsPosting.CGwCheckTotal total;
+        public global::Elmetor.EGatewayHandlerCommon.CGwCheckDetail[] details;
         public int rvcDbId;
         public int workstationDbId;
     }
@@ -68,7 +68,7 @@ namespace Elmetor.TotalsPosting
     public partial class CGwCheckMenuItemAvailableReq : SerializeableBase
     {
         public bool mDontNotify;
-        public int mMenuItemDbId;
+        public long mMenuItemDbId;
         public short mOrderCount;
         public int mWorkstationDbId;
     }
@@ -81,41 +81,41 @@ namespace Elmetor.TotalsPosting
     public partial class CGwCheckSummary : SerializeableBase
     {
         public CGwDruid mGuid;
-        public int mChkOwnerWsDbId;
-        public long mCheckNumber;
+        public long mChkOwnerWsDbId;
+        public int mCheckNumber;
         public int mRevCtrDbId;
         public int mWorkstationDbId;
-        public bool mCheckVersion;
+        public short mCheckVersion;
         public bool mIsAutofireCheck;
         public DateTime mServiceTotalTime;
-        public int mEmployeeDbId;
+        public long mEmployeeDbId;
         public DateTime mOrderStatusVersion;
         public decimal mAmountDueTotal;
         public int mOrderStatusID;
-        public object mTableObj;
+        public int mTableObj;
         public int mTeamID;
-        public int mDeliveryEmployeeID;
-        public object mEmployeeObj;
+        public long mDeliveryEmployeeID;
+        public int mEmployeeObj;
         public bool mIsSuspendedCheck;
-        public CGwDruid mRoundGuid;
-        public int mRoundNumber;
+        public global::Elmetor.LES.EGateway.CGwDruid mRoundGuid;
+        public short mRoundNumber;
         public bool mCheckIsUnassigned;
         public bool mIsWasteCheck;
-        public object mPendingAutoDiscount;
+        public decimal mPendingAutoDiscount;
         public bool mTmsCheck;
         public DateTime mActualDeliveryDateTime;
         public DateTime mActualPickupDateTime;
         public DateTime mAutofireTime;
-        public bool mCheckCloseTime;
-        public bool mCheckId;
-        public bool mCheckSuspendEmployee;
-        public bool mCheckTime;
-        public List<object> mCovers;
-        public object mCustomerInformation;
-        public DateTime mDeliveryQuoteTime;
-        public int mDeliveryQuoteType;
-        public object mGroup;
-        public object mIntendedPaymentMethod;
+        public DateTime mCheckCloseTime;
+        public string mCheckId;
+        public long mCheckSuspendEmployee;
+        public DateTime mCheckTime;
+        public int mCovers;
+        public string mCustomerInformation;
+        public int mDeliveryQuoteTime;
+        public short mDeliveryQuoteType;
+        public int mGroup;
+        public short mIntendedPaymentMethod;
         public bool mIsMenuItemOnHold;
         public bool mIsTrainingCheck;
         public object mItemsOnHold;
@@ -125,34 +125,34 @@ namespace Elmetor.TotalsPosting
         public int mOrderTypeDbId;
         public decimal mPaymentTotal;
         public DateTime mPickupPersonArrivalDateTime;
-        public DateTime mPickupQuoteTime;
-        public int mPickupQuoteType;
+        public int mPickupQuoteTime;
+        public short mPickupQuoteType;
         public DateTime mQuotedDeliveryDateTime;
         public DateTime mQuotedPickupDateTime;
         public DateTime mRequestedDeliveryDateTime;
         public DateTime mRequestedPickupDateTime;
         public object mServiceTtled;
         public int mTmsEmployeeDbId;
-        public object mTransferToEmployee;
+        public long mTransferToEmployee;
     }
 
     public partial class CGwCheckTotal : SerializeableBase
     {
-        public int Status;
+        public byte[] Status;
         public int LastWorkstationID;
         public int CheckNumber;
-        public bool CheckOpenTime;
+        public DateTime CheckOpenTime;
         public long EmployeeID;
-        public string Guid;
-        public object PendingAutoDiscount;
+        public global::Elmetor.LES.EGateway.CGwDruid Guid;
+        public decimal PendingAutoDiscount;
         public DateTime ServiceTotalTime;
-        public object version;
+        public short version;
         public DateTime ActualDeliveryDateTime;
         public DateTime ActualPickupDateTime;
-        public int AlternateID;
+        public string AlternateID;
         public DateTime CheckCloseTime;
-        public List<object> Covers;
-        public DateTime DeliveryQuoteTime;
+        public int Covers;
+        public int DeliveryQuoteTime;
         public short DeliveryQuoteType;
         public decimal Due;
         public DateTime FireTime;
@@ -160,35 +160,35 @@ namespace Elmetor.TotalsPosting
         public short IntendedPaymentMethod;
         public int lang_id;
         public long LastEmployeeID;
-        public object numTaxTotals;
+        public int numTaxTotals;
         public DateTime OrderConfirmedDateTime;
         public int OrderStatusID;
         public int OrderTypeID;
         public decimal Payment;
         public DateTime PickupPersonArrivalDateTime;
-        public DateTime PickupQuoteTime;
+        public int PickupQuoteTime;
         public short PickupQuoteType;
         public DateTime QuotedDeliveryDateTime;
         public DateTime QuotedPickupDateTime;
         public DateTime RequestedDeliveryDateTime;
         public DateTime RequestedPickupDateTime;
         public int RevCtrDbId;
-        public CGwDruid RoundGuid;
-        public int RoundNumber;
+        public global::Elmetor.LES.EGateway.CGwDruid RoundGuid;
+        public short RoundNumber;
         public decimal SubTotal;
         public int TeamID;
-        public int TransferToEmployeeID;
+        public long TransferToEmployeeID;
         public int WorkstationID;
         public int AddedInCheckCount;
-        public CGwDruid AddedToCheckGuid;
+        public string AddedToCheckGuid;
         public int AddedToCheckNum;
         public int AddedToRevCtrID;
-        public object AutofirePrinterMask;
-        public object AutoGratuity;
+        public byte[] AutofirePrinterMask;
+        public decimal AutoGratuity;
         public int CashierID;
-        public List<object> CheckInclusiveTax;
+        public decimal CheckInclusiveTax;
         public long DeliveryEmployeeID;
-        public object Deposit;
+        public decimal Deposit;
         public int DiningTableID;
         public int DiningTableObjNum;
         public int EmployeeObjNum;
@@ -197,38 +197,41 @@ namespace Elmetor.TotalsPosting
         public string KdsOrderId;
         public int LineFind;
         public decimal MaxTotal;
-        public object mCustomerInformation;
-        public int mEventDefDtlID;
+        public string mCustomerInformation;
+        public long mEventDefDtlID;
         public int OrderMethodObjNum;
-        public object Other;
+        public decimal Other;
         public int PageNumber;
         public DateTime PickupTime;
         public int PrintCount;
-        public int PrintedRoundNumber;
-        public CGwDruid ReopenedFromCheckGuid;
+        public short PrintedRoundNumber;
+        public string ReopenedFromCheckGuid;
         public int ReopenedFromCheckNum;
-        public CGwDruid ReopenedToCheckGuid;
+        public string ReopenedToCheckGuid;
         public int ReopenedToCheckNum;
-        public object SeatsClosed;
-        public object SeatsPrinted;
+        public byte[] SeatsClosed;
+        public byte[] SeatsPrinted;
         public int ServingPeriodID;
-        public object ServingPeriodTaxMask;
-        public CGwDruid SplitFromCheckGuid;
+        public byte[] ServingPeriodTaxMask;
+        public string SplitFromCheckGuid;
         public int SplitFromCheckNum;
         public int SplitFromRevCtrID;
         public int SplitOutCheckCount;
         public DateTime TableOpenTime;
-        public string Tax;
-        public CGwTaxTotals[] taxTotals;
+        public decimal Tax;
+        public global::Elmetor.EGatewayHandlerCommon.CGwTaxTotals[] taxTotals;
         public bool VoidedCheck;
-        public int CustomerId;
+        public string CustomerId;
         public int EventAreaObjNum;
         public int EventDefObjNum;
-        public int EventSubTypeId;
-        public int EventTypeId;
+        public long EventSubTypeId;
+        public long EventTypeId;
         public int LangID;
-        public List<object> OrderHistoryDetails;
+        public string OrderHistoryDetails;
         public int OrderTypeObjNum;
+        public int MenuTime;
+        public int QueueTime;
+        public int MenuItemCount;
     }
 
     public partial class CGwCountChecksEventsReq : SerializeableBase
@@ -257,38 +260,38 @@ namespace Elmetor.TotalsPosting
     {
         public int CheckNumber;
         public int DiningTableDbId;
-        public Guid RequestGuid;
+        public System.Guid RequestGuid;
         public bool UseRvcCheckNumbers;
         public bool AllowMultipleGroups;
-        public string Guid;
+        public global::Elmetor.LES.EGateway.CGwDruid Guid;
         public int RevCtrDbId;
         public bool SkipCheckNumberValidation;
-        public int AlternateID;
-        public List<object> CanCreateMultipleGroups;
-        public bool CheckOpen;
-        public int EmployeeDbId;
-        public int GroupEventDefDtlID;
-        public int KdsOrderID;
+        public string AlternateID;
+        public bool CanCreateMultipleGroups;
+        public DateTime CheckOpen;
+        public long EmployeeDbId;
+        public long GroupEventDefDtlID;
+        public string KdsOrderID;
         public bool mOffline;
         public int OrderMethodObjNum;
-        public int OrderTypeDbId;
+        public long OrderTypeDbId;
         public int TeamID;
         public bool UseFirstAvailableGroup;
-        public int WorkstationDbId;
+        public long WorkstationDbId;
     }
 
     public partial class CGwCreateCheckRsp : SerializeableBase
     {
         public int CheckNumber;
         public int GroupNum;
-        public bool ReturnCode;
+        public global::Elmetor.LES.EGateway.CGwErrorCode ReturnCode;
         public DateTime TableOpenTime;
     }
 
     public partial class CGwDepositInfo : SerializeableBase
     {
         public int mDepositId;
-        public decimal mDepositAmount;
+        public sbyte mDepositAmount;
         public string mAddress;
         public string mFirstname;
         public string mLastname;
@@ -297,7 +300,7 @@ namespace Elmetor.TotalsPosting
         public string mDescription;
         public string mDepositNotes;
         public decimal mRefundAmount;
-        public bool mReturnNotes;
+        public string mReturnNotes;
         public long mCheckNumber;
         public DateTime mDateTimeUtc;
         public CGwDepositStatus mStatus;
@@ -324,31 +327,32 @@ namespace Elmetor.TotalsPosting
 
     public partial class CGwFindTeamByObjectNumberReq : SerializeableBase
     {
-        public int HierID;
+        public long HierID;
         public int ObjectNumber;
     }
 
     public partial class CGwGetCheckSummaryReq : SerializeableBase
     {
-        public Guid mRequestGuid;
-        public long mCheckNumber;
+        public System.Guid mRequestGuid;
+        public int mCheckNumber;
         public bool mCurrentEmployee;
         public int mEmployeeDbId;
         public bool mIncludeNonCompleted;
         public bool mNotCurrentEmployee;
-        public int mRequestingWsDbId;
+        public long mRequestingWsDbId;
         public int mRevCtrDbId;
         public int mTmsEmployeeDbId;
         public bool mUnassignedChecksAllowed;
         public bool mUsingTeamService;
+        public bool mNotCurrentEmployeeAFChk;
     }
 
     public partial class CGwGetCheckSummaryRsp : SerializeableBase
     {
-        public string mSummaries;
-        public List<object> mOtherSummaries;
-        public bool mCheckCount;
-        public bool mReturnCode;
+        public global::Elmetor.TotalsPosting.CGwCheckSummary[] mSummaries;
+        public global::Elmetor.TotalsPosting.CGwCheckSummary[] mOtherSummaries;
+        public int mCheckCount;
+        public global::Elmetor.LES.EGateway.CGwErrorCode mReturnCode;
         public int mWorkstationDbId;
     }
 
@@ -359,10 +363,10 @@ namespace Elmetor.TotalsPosting
 
     public partial class CGwGetOpenOnSystemWorkstation : SerializeableBase
     {
-        public object mClosed;
-        public CGwDruid mGuid;
+        public bool mClosed;
+        public global::Elmetor.LES.EGateway.CGwDruid mGuid;
         public int mRevCtrDbId;
-        public object mSkipOpenCloseTest;
+        public bool mSkipOpenCloseTest;
     }
 
     public partial class CGwGetUpdateStatusRequestsReq : SerializeableBase
@@ -372,55 +376,55 @@ namespace Elmetor.TotalsPosting
 
     public partial class CGwGetUpdateStatusRequestsResp : SerializeableBase
     {
-        public bool mUpdateEmployeeTrainingReqList;
-        public object mAcceptList;
-        public object mClearMenuItemAvailabilityStatusReq;
-        public bool mAddEmployeeReqList;
-        public bool mAddEmployeeSignInidList;
-        public bool mAddEmpReqList;
-        public bool mCheckMenuItemAvailableReqList;
-        public bool mCheckPostingServiceDownReqList;
-        public object mGMSProcessRequestList;
-        public object mGmsTableSuggestDetailReqList;
-        public object mRemoveEmployeeSignInidList;
-        public object mSetEmplBankDeclaredReqList;
-        public object mStartOfDayReq;
-        public bool mUpdateActiveKdsControllerList;
-        public bool mUpdateActiveKitchenThemeReq;
-        public bool mUpdateBarcodeReqList;
-        public bool mUpdateCashierShiftReqList;
-        public bool mUpdateDiningTableCourseNumberAlertReqList;
-        public bool mUpdateDiningTableCourseNumReqList;
-        public bool mUpdateDiningTableCustomStateReqList;
-        public bool mUpdateDiningTableDirtyReqList;
-        public bool mUpdateDiningTableEmployeeIDReqList;
-        public bool mUpdateDiningTableGMSCurrentCoverCountReqList;
-        public bool mUpdateDiningTableMergeReqList;
-        public bool mUpdateDiningTableProgressReqList;
-        public bool mUpdateDiningTableSectionIDReqList;
-        public bool mUpdateDiningTableStateReqList;
-        public bool mUpdateDiningTableStatusReqList;
-        public bool mUpdateEmplCashierReqList;
-        public bool mUpdateEmployeeAvailibilityList;
-        public bool mUpdateEmployeeFingerReqList;
-        public bool mUpdateEmployeeIdNumberReqList;
-        public bool mUpdateEmployeePinReqList;
-        public bool mUpdateEmployeeShiftReqList;
-        public bool mUpdateEmployeeWorkloadReqList;
-        public bool mUpdateEmplRvcReqList;
-        public bool mUpdateMenuItemDefinitionReqList;
-        public bool mUpdateOperatorNextServerAvailabilityTime;
-        public bool mUpdateOrderDeviceRedirectReqList;
-        public bool mUpdatePendingTerminationReqList;
-        public bool mUpdatePreparationQuote;
-        public bool mUpdatePrinterLocalOptionBitsReqList;
-        public bool mUpdateRvcServingPeriodReqList;
-        public bool mUpdateTeamMemberListReqList;
-        public bool mUpdateUwsCashDrawerReqList;
-        public bool mUpdateUwsCashierReqList;
-        public bool mUpdateWsRoutingGroupReqList;
-        public object mWorkstationActionMsgReqList;
+        public List<CGwUpdateEmployeeTrainingReq> mUpdateEmployeeTrainingReqList;
+        public List<int> mAcceptList;
+        public List<CGwAddEmployeeReq> mAddEmployeeReqList;
+        public List<CGwAddEmployeeSignInid> mAddEmployeeSignInidList;
+        public List<CGwObjEnvelope> mAddEmpReqList;
+        public List<CGwCheckMenuItemAvailableReq> mCheckMenuItemAvailableReqList;
+        public List<CGwCheckPostingServiceDownReq> mCheckPostingServiceDownReqList;
+        public List<Elmetor.TableManagement.CGwGMSEnvelope> mGMSProcessRequestList;
+        public List<Elmetor.TableManagement.CGwGmsTableSuggestDetailReq> mGmsTableSuggestDetailReqList;
+        public List<CGwRemoveSignInId> mRemoveEmployeeSignInidList;
+        public List<CGwSetEmplBankDeclaredReq> mSetEmplBankDeclaredReqList;
+        public List<CGwObjEnvelope> mStartOfDayReq;
+        public List<CGwUpdateActiveKdsControllerReq> mUpdateActiveKdsControllerList;
+        public List<CGwUpdateActiveKitchenThemeReq> mUpdateActiveKitchenThemeReq;
+        public List<CGwObjEnvelope> mUpdateBarcodeReqList;
+        public List<CGwUpdateCashierShiftReq> mUpdateCashierShiftReqList;
+        public List<CGwUpdateDiningTableCourseNumberAlertReq> mUpdateDiningTableCourseNumberAlertReqList;
+        public List<CGwUpdateDiningTableCourseNumReq> mUpdateDiningTableCourseNumReqList;
+        public List<CGwUpdateDiningTableCustomStateReq> mUpdateDiningTableCustomStateReqList;
+        public List<CGwUpdateDiningTableDirtyReq> mUpdateDiningTableDirtyReqList;
+        public List<CGwUpdateDiningTableEmployeeIDReq> mUpdateDiningTableEmployeeIDReqList;
+        public List<CGwUpdateDiningTableGMSCurrentCoverCountReqList> mUpdateDiningTableGMSCurrentCoverCountReqList;
+        public List<CGwUpdateDiningTableMergeReq> mUpdateDiningTableMergeReqList;
+        public List<CGwUpdateDiningTableProgressReq> mUpdateDiningTableProgressReqList;
+        public List<CGwUpdateDiningTableSectionIDReq> mUpdateDiningTableSectionIDReqList;
+        public List<CGwUpdateDiningTableStateReq> mUpdateDiningTableStateReqList;
+        public List<CGwUpdateDiningTableStatusReq> mUpdateDiningTableStatusReqList;
+        public List<CGwUpdateEmplCashierReq> mUpdateEmplCashierReqList;
+        public List<CGwObjEnvelope> mUpdateEmployeeAvailibilityList;
+        public List<CGwUpdateEmployeeFingerReq> mUpdateEmployeeFingerReqList;
+        public List<CGwUpdateEmployeeIdNumberReq> mUpdateEmployeeIdNumberReqList;
+        public List<CGwUpdateEmployeePinReq> mUpdateEmployeePinReqList;
+        public List<CGwUpdateEmployeeShiftReq> mUpdateEmployeeShiftReqList;
+        public List<Elmetor.TableManagement.CGwTmsEmployeeWorkload> mUpdateEmployeeWorkloadReqList;
+        public List<CGwUpdateEmplRvcReq> mUpdateEmplRvcReqList;
+        public List<CGwObjEnvelope> mUpdateMenuItemDefinitionReqList;
+        public List<CGwUpdateOperatorNextServerAvailabilityTime> mUpdateOperatorNextServerAvailabilityTime;
+        public List<CGwUpdateOrderDeviceTempRedirectionReq> mUpdateOrderDeviceRedirectReqList;
+        public List<CGwUpdatePendingTerminationReq> mUpdatePendingTerminationReqList;
+        public List<CGwUpdatePreparationQuoteReq> mUpdatePreparationQuote;
+        public List<CGwUpdatePrinterLocalOptionBitsReq> mUpdatePrinterLocalOptionBitsReqList;
+        public List<CGwUpdateRvcServingPeriodReq> mUpdateRvcServingPeriodReqList;
+        public List<CGwObjEnvelope> mUpdateTeamMemberListReqList;
+        public List<CGwUpdateUwsCashDrawerReq> mUpdateUwsCashDrawerReqList;
+        public List<CGwUpdateUwsCashierReq> mUpdateUwsCashierReqList;
+        public List<CGwUpdateWsRoutingGroupReq> mUpdateWsRoutingGroupReqList;
+        public List<CGwObjEnvelope> mWorkstationActionMsgReqList;
         public bool mAddMenuItemDefinitionReqList;
+        public CGwObjEnvelope mClearMenuItemAvailabilityStatusReq;
     }
 
     public partial class CGwGetWorstationRvcStatusData : SerializeableBase
@@ -432,46 +436,46 @@ namespace Elmetor.TotalsPosting
 
     public partial class CGwGetWorstationRvcStatusRsp : SerializeableBase
     {
-        public object WorstationRvcStatusList;
+        public List<CGwGetWorstationRvcStatusData> WorstationRvcStatusList;
     }
 
     public partial class CGwJournalLogEntry : SerializeableBase
     {
         public string mJournalText;
-        public CGwDruid mGuid;
+        public global::Elmetor.LES.EGateway.CGwDruid mGuid;
         public DateTime mCheckOpenTime;
         public byte[] mStatus;
         public DateTime mTransTime;
         public int mJournalID;
-        public Guid mRequestGuid;
-        public int mRvcDbId;
-        public bool mCheckNum;
+        public System.Guid mRequestGuid;
+        public long mRvcDbId;
+        public int mCheckNum;
         public long mEmplDbId;
         public byte mType;
-        public int mUwsDbId;
+        public long mUwsDbId;
         public string mRefInfo;
     }
 
     public partial class CGwLogNoSaleReq : SerializeableBase
     {
-        public CGwNoSale mNoSale;
-        public Guid mRequestGuid;
-        public CGwJournalLogEntry mLog;
-        public object mNoSaleTransactionDetail;
+        public global::Elmetor.CashManagement.CGwNoSale mNoSale;
+        public System.Guid mRequestGuid;
+        public global::Elmetor.TotalsPosting.CGwJournalLogEntry mLog;
+        public global::Elmetor.CashManagement.CGwICMNoSaleDetail mNoSaleTransactionDetail;
     }
 
     public partial class CGwLogPickupLoanReq : SerializeableBase
     {
-        public object mPickupLoan;
-        public Guid mRequestGuid;
-        public CGwJournalLogEntry mLog;
+        public global::Elmetor.TotalsPosting.CGwPickupLoan mPickupLoan;
+        public System.Guid mRequestGuid;
+        public global::Elmetor.TotalsPosting.CGwJournalLogEntry mLog;
     }
 
     public partial class CGwLogTransactionCancelReq : SerializeableBase
     {
-        public object mTransactionCancel;
-        public Guid mRequestGuid;
-        public CGwJournalLogEntry mLog;
+        public global::Elmetor.TotalsPosting.CGwTransactionCancel mTransactionCancel;
+        public System.Guid mRequestGuid;
+        public global::Elmetor.TotalsPosting.CGwJournalLogEntry mLog;
     }
 
     public partial class CGwMenuItem : SerializeableBase
@@ -491,14 +495,37 @@ namespace Elmetor.TotalsPosting
 
     public partial class CGwOpenOnSystemResp : SerializeableBase
     {
-        public bool mReturnCode;
+        public global::Elmetor.LES.EGateway.CGwErrorCode mReturnCode;
         public int mWorkstationDbId;
         public int mLastWorkstationDbId;
     }
 
     public partial class CGwPickupLoan : SerializeableBase
     {
-
+        public int mUwsID;
+        public bool mIsOffline;
+        public DateTime mTransTime;
+        public int mRvcDbId;
+        public long mEmpDbId;
+        public long mTtlsEmployeeDbId;
+        public int mCashierDbId;
+        public long mSprdDbId;
+        public int mTmedDbId;
+        public decimal mTmedTotal;
+        public int mVoidStatus;
+        public int mReasonId;
+        public bool mIsPickup;
+        public bool mIsTipsPaid;
+        public short mDrawNumber;
+        public global::Elmetor.CashManagement.CGwTillSession mTillSession;
+        public long mHierStrucId;
+        public global::Elmetor.CashManagement.CGwTillData mTillData;
+        public int mEventDefObjNum;
+        public int mEventAreaObjNum;
+        public long mEventTypeId;
+        public long mEventSubTypeId;
+        public int mEmpShiftNum;
+        public int mCashierShiftNum;
     }
 
     public partial class CGwReadCheckDetailReq : SerializeableBase
@@ -513,15 +540,15 @@ namespace Elmetor.TotalsPosting
 
     public partial class CGwReadCheckP2PRsp : SerializeableBase
     {
-        public bool mCheckInfo;
-        public string mPostingQueueData;
-        public object mPostingQueueLength;
-        public bool mReturnCode;
+        public global::Elmetor.TotalsPosting.CGwReadCheckRsp mCheckInfo;
+        public global::Elmetor.LES.EGateway.CGwMRequestEntry[] mPostingQueueData;
+        public int mPostingQueueLength;
+        public global::Elmetor.LES.EGateway.CGwErrorCode mReturnCode;
     }
 
     public partial class CGwReadCheckReq : SerializeableBase
     {
-        public CGwDruid mGuid;
+        public global::Elmetor.LES.EGateway.CGwDruid mGuid;
         public int mRevCtrDbId;
         public bool mbIsOpenCheck;
         public bool mbNegateOpenFlagAndRereadIfChkNotFound;
@@ -530,8 +557,8 @@ namespace Elmetor.TotalsPosting
 
     public partial class CGwReadCheckRsp : SerializeableBase
     {
-        public CGwGetCheckSummaryRsp mChecks;
-        public bool mReturnCode;
+        public global::Elmetor.TotalsPosting.CGwCheck[] mChecks;
+        public global::Elmetor.LES.EGateway.CGwErrorCode mReturnCode;
     }
 
     public partial class CGwReadCheckTotalsReq : SerializeableBase
@@ -539,22 +566,22 @@ namespace Elmetor.TotalsPosting
         public DateTime mEndTime;
         public int mRevCtrDbId;
         public DateTime mStartTime;
-        public int mAlternateID;
-        public bool mCheckCount;
+        public string mAlternateID;
+        public int mCheckCount;
         public long mCheckNumber;
         public int mDiningTableDbId;
         public int mGroupNumber;
         public bool mIncludeVoidedChecks;
         public bool mIsCheckOpen;
         public int mWorkstationDbId;
-        public List<object> mChkOwnerIds;
-        public List<object> mClosedCheckDays;
+        public long[] mChkOwnerIds;
+        public short mClosedCheckDays;
         public decimal mMaxTotal;
         public decimal mMinTotal;
         public bool mSortDirection;
         public bool mCheckCloseOrderByDesc;
-        public bool mCheckGuid;
-        public List<object> mChkWorkstationIds;
+        public string mCheckGuid;
+        public long[] mChkWorkstationIds;
         public int mCurrentLangId;
         public bool mGetExtentedInfo;
         public bool mGetLastPage;
@@ -566,10 +593,10 @@ namespace Elmetor.TotalsPosting
 
     public partial class CGwReadCheckTotalsRsp : SerializeableBase
     {
-        public List<object> mNumberOfChecks;
-        public List<object> mTotals;
+        public int mNumberOfChecks;
+        public global::Elmetor.TotalsPosting.CGwCheckTotal[] mTotals;
         public int mLastPageChecksCount;
-        public bool mReturnCode;
+        public global::Elmetor.LES.EGateway.CGwErrorCode mReturnCode;
         public int mTotalChecksCount;
     }
 
@@ -594,7 +621,7 @@ namespace Elmetor.TotalsPosting
         public int mWorkstationDbId;
         public bool mbIsOpenCheck;
         public string mReason;
-        public bool mCheckHandlingVersion;
+        public int mCheckHandlingVersion;
         public int mRevCtrDbId;
         public bool mIsSyncDelete;
     }
@@ -602,41 +629,45 @@ namespace Elmetor.TotalsPosting
     public partial class CGwRemoveSignInId : SerializeableBase
     {
         public bool mDontNotify;
-        public int mEmployeeDbId;
+        public long mEmployeeDbId;
     }
 
     public partial class CGwRsp : SerializeableBase
     {
-        public bool mReturnCode;
+        public global::Elmetor.LES.EGateway.CGwErrorCode mReturnCode;
     }
 
     public partial class CGwSale : SerializeableBase
     {
-
+        public long mRvcDbId;
+        public long mUwsID;
+        public long mTotalsEmplDbId;
+        public long mOrderTypeDbId;
+        public DateTime mTransTime;
     }
 
     public partial class CGwSaveCheckP2PReq : SerializeableBase
     {
-        public CGwWriteCheckReq mWriteCheckReq;
-        public string mPostingQueueData;
-        public object mPostingQueueLength;
+        public global::Elmetor.TotalsPosting.CGwWriteCheckReq mWriteCheckReq;
+        public global::Elmetor.LES.EGateway.CGwMRequestEntry[] mPostingQueueData;
+        public int mPostingQueueLength;
     }
 
     public partial class CGwSaveCheckP2PRsp : SerializeableBase
     {
-        public bool mReturnCode;
+        public global::Elmetor.LES.EGateway.CGwErrorCode mReturnCode;
     }
 
     public partial class CGwSaveManagedRequestReq : SerializeableBase
     {
-        public string mReqData;
+        public byte[] mReqData;
         public int mReqDataSize;
-        public bool mCheckID;
-        public object mData1;
-        public CGwDruid mDataGuid;
+        public long mCheckID;
+        public long mData1;
+        public string mDataGuid;
         public int mRecordType;
         public DateTime mReqTime;
-        public Guid mRequestGuid;
+        public System.Guid mRequestGuid;
     }
 
     public partial class CGwServiceCharge : SerializeableBase
@@ -647,53 +678,53 @@ namespace Elmetor.TotalsPosting
     public partial class CGwSetEmplBankDeclaredReq : SerializeableBase
     {
         public bool mDontNotify;
-        public int mEmployeeDbId;
+        public long mEmployeeDbId;
     }
 
     public partial class CGwSetOpenOnSystemReq : SerializeableBase
     {
-        public object mClosed;
-        public CGwDruid mGuid;
-        public object mOverrideOpen;
-        public object mOverrideOwned;
-        public object mPickedUpFromPeer;
+        public bool mClosed;
+        public global::Elmetor.LES.EGateway.CGwDruid mGuid;
+        public bool mOverrideOpen;
+        public bool mOverrideOwned;
+        public bool mPickedUpFromPeer;
         public int mRevCtrDbId;
         public bool mSetCheckOverrideBit;
         public bool mSetVersion;
-        public string mVersion;
+        public short mVersion;
         public int mWorkstationDbId;
     }
 
     public partial class CGwSyncShiftInfoReq : SerializeableBase
     {
-        public int mCashierID;
-        public int mEmployeeInstanceID;
+        public long mCashierID;
+        public long mEmployeeInstanceID;
         public long mHierStrucID;
-        public int mJobID;
-        public object mResetCshrOnBusDateChange;
-        public object mResetEmpOnBusDateChange;
-        public int mRevCtrID;
-        public int mTransCashierID;
-        public int mTransEmployeeInstanceID;
+        public long mJobID;
+        public bool mResetCshrOnBusDateChange;
+        public bool mResetEmpOnBusDateChange;
+        public long mRevCtrID;
+        public long mTransCashierID;
+        public long mTransEmployeeInstanceID;
         public int mWorkstationDbId;
     }
 
     public partial class CGwSyncShiftInfoRsp : SerializeableBase
     {
-        public string mNumShiftInfo;
-        public List<object> mShiftInfoArray;
+        public int mNumShiftInfo;
+        public global::Elmetor.TotalsPosting.CGwUpdateShiftRsp[] mShiftInfoArray;
     }
 
     public partial class CGwTipDeclared : SerializeableBase
     {
-        public Guid mRequestGuid;
+        public System.Guid mRequestGuid;
         public DateTime mTransTime;
     }
 
     public partial class CGwTrainingSale : SerializeableBase
     {
-        public Guid mRequestGuid;
-        public object mData1;
+        public System.Guid mRequestGuid;
+        public int mData1;
         public bool mIsOffline;
         public int mRvcDbId;
         public decimal mTrainingTotal;
@@ -704,17 +735,36 @@ namespace Elmetor.TotalsPosting
 
     public partial class CGwTransactionCancel : SerializeableBase
     {
-        public CGwDruid mGuid;
+        public global::Elmetor.LES.EGateway.CGwDruid mGuid;
+        public int mUwsID;
+        public bool mIsOffline;
+        public DateTime mTransTime;
+        public int mRvcDbId;
+        public long mTransEmplDbId;
+        public int mSprdDbId;
+        public decimal mCancelTotal;
+        public int mEmplNum;
+        public long mTransactionCancelReasonCodeId;
+        public int mOrderTypeDbId;
+        public DateTime mCancellationDateTimeUtc;
+        public DateTime mCancelledQuoteDateTime;
+        public int mEventDefObjNum;
+        public int mEventAreaObjNum;
+        public long mEventTypeId;
+        public long mEventSubTypeId;
+        public int mEmpShiftNum;
+        public int mCashierDbId;
+        public int mCashierShiftNum;
     }
 
     public partial class CGwUpdateActiveKdsControllerReq : SerializeableBase
     {
-        public int mKdsControllerID;
+        public long mKdsControllerID;
     }
 
     public partial class CGwUpdateActiveKitchenThemeReq : SerializeableBase
     {
-        public int mRvcID;
+        public long mRvcID;
     }
 
     public partial class CGwUpdateCashierShiftReq : SerializeableBase
@@ -722,7 +772,7 @@ namespace Elmetor.TotalsPosting
         public int mCashierID;
         public bool mDontNotify;
         public int mJobID;
-        public object mLastIncUTC;
+        public DateTime mLastIncUTC;
         public bool mQueryOnly;
         public int mRevCtrID;
         public int mShiftNumber;
@@ -731,15 +781,15 @@ namespace Elmetor.TotalsPosting
 
     public partial class CGwUpdateCheckHeaderReq : SerializeableBase
     {
-        public CGwDruid mGuid;
+        public global::Elmetor.LES.EGateway.CGwDruid mGuid;
         public int mWorkstationDbId;
-        public Guid mRequestGuid;
-        public int mEmployeeID;
+        public System.Guid mRequestGuid;
+        public long mEmployeeID;
         public int mPrintCount;
-        public CGwDruid mReopenedToGuid;
+        public global::Elmetor.LES.EGateway.CGwDruid mReopenedToGuid;
         public int mReopenedToNumber;
         public byte[] mStatus;
-        public int mTransferToEmployeeID;
+        public long mTransferToEmployeeID;
         public bool mUpdateEmployeeID;
         public bool mUpdatePrintCount;
         public bool mUpdateReopenedTo;
@@ -749,105 +799,105 @@ namespace Elmetor.TotalsPosting
 
     public partial class CGwUpdateDiningTableCourseNumReq : SerializeableBase
     {
-        public int mDiningTableDbId;
+        public long mDiningTableDbId;
         public bool mDontNotify;
     }
 
     public partial class CGwUpdateDiningTableCourseNumberAlertReq : SerializeableBase
     {
-        public int mDiningTableDbId;
+        public long mDiningTableDbId;
     }
 
     public partial class CGwUpdateDiningTableCustomStateReq : SerializeableBase
     {
-        public int mDiningTableDbId;
+        public long mDiningTableDbId;
         public bool mDontNotify;
     }
 
     public partial class CGwUpdateDiningTableDirtyReq : SerializeableBase
     {
-        public int mDiningTableDbId;
+        public long mDiningTableDbId;
         public bool mDontNotify;
     }
 
     public partial class CGwUpdateDiningTableEmployeeIDReq : SerializeableBase
     {
-        public int mDiningTableDbId;
+        public long mDiningTableDbId;
         public bool mDontNotify;
     }
 
     public partial class CGwUpdateDiningTableGMSCurrentCoverCountReqList : SerializeableBase
     {
-        public int mDiningTableDbId;
+        public long mDiningTableDbId;
         public bool mDontNotify;
     }
 
     public partial class CGwUpdateDiningTableMergeReq : SerializeableBase
     {
-        public int mDiningTableDbId;
+        public long mDiningTableDbId;
         public bool mDontNotify;
     }
 
     public partial class CGwUpdateDiningTableProgressReq : SerializeableBase
     {
-        public int mDiningTableDbId;
+        public long mDiningTableDbId;
         public bool mDontNotify;
     }
 
     public partial class CGwUpdateDiningTableSectionIDReq : SerializeableBase
     {
-        public int mDiningTableDbId;
+        public long mDiningTableDbId;
         public bool mDontNotify;
     }
 
     public partial class CGwUpdateDiningTableStateReq : SerializeableBase
     {
-        public int mDiningTableDbId;
+        public long mDiningTableDbId;
         public bool mDontNotify;
     }
 
     public partial class CGwUpdateDiningTableStatusReq : SerializeableBase
     {
-        public int mDiningTableDbId;
+        public long mDiningTableDbId;
         public bool mDontNotify;
     }
 
     public partial class CGwUpdateEmplCashierReq : SerializeableBase
     {
         public bool mDontNotify;
-        public int mOperatorDbId;
+        public long mOperatorDbId;
     }
 
     public partial class CGwUpdateEmplRvcReq : SerializeableBase
     {
         public bool mDontNotify;
-        public int mEmployeeDbId;
+        public long mEmployeeDbId;
     }
 
     public partial class CGwUpdateEmployeeFingerReq : SerializeableBase
     {
         public bool mDontNotify;
-        public int mEmployeeDbId;
+        public long mEmployeeDbId;
     }
 
     public partial class CGwUpdateEmployeeIdNumberReq : SerializeableBase
     {
         public bool mDontNotify;
-        public int mEmployeeDbId;
+        public long mEmployeeDbId;
     }
 
     public partial class CGwUpdateEmployeePinReq : SerializeableBase
     {
         public bool mDontNotify;
-        public int mEmployeeDbId;
+        public long mEmployeeDbId;
     }
 
     public partial class CGwUpdateEmployeeShiftReq : SerializeableBase
     {
         public bool mDontNotify;
-        public int mEmployeeInstanceID;
+        public long mEmployeeInstanceID;
         public int mJobID;
-        public object mLastIncUTC;
+        public DateTime mLastIncUTC;
         public bool mQueryOnly;
         public int mRevCtrID;
         public int mShiftNumber;
@@ -857,35 +907,35 @@ namespace Elmetor.TotalsPosting
     public partial class CGwUpdateEmployeeTrainingReq : SerializeableBase
     {
         public bool mDontNotify;
-        public int mEmployeeInstanceID;
+        public long mEmployeeInstanceID;
     }
 
     public partial class CGwUpdateOperatorNextServerAvailabilityTime : SerializeableBase
     {
-        public int mOperatorDbId;
+        public long mOperatorDbId;
     }
 
     public partial class CGwUpdateOrderDeviceTempRedirectionReq : SerializeableBase
     {
         public bool mDontNotify;
-        public int mOrderDeviceDbId;
+        public long mOrderDeviceDbId;
     }
 
     public partial class CGwUpdatePendingTerminationReq : SerializeableBase
     {
         public bool mDontNotify;
-        public int mEmployeeDbId;
+        public long mEmployeeDbId;
     }
 
     public partial class CGwUpdatePreparationQuoteReq : SerializeableBase
     {
-        public int mOrdTypeParamID;
+        public long mOrdTypeParamID;
     }
 
     public partial class CGwUpdatePrinterLocalOptionBitsReq : SerializeableBase
     {
         public bool mDontNotify;
-        public int mPrinterDbId;
+        public long mPrinterDbId;
     }
 
     public partial class CGwUpdateRvcServingPeriodReq : SerializeableBase
@@ -898,26 +948,26 @@ namespace Elmetor.TotalsPosting
     {
         public int mShiftNumber;
         public int mJobID;
-        public object mLastIncUTC;
-        public bool mReturnCode;
+        public DateTime mLastIncUTC;
+        public global::Elmetor.LES.EGateway.CGwErrorCode mReturnCode;
         public int mRevCtrID;
     }
 
     public partial class CGwUpdateUwsCashDrawerReq : SerializeableBase
     {
         public bool mDontNotify;
-        public int mWorkstationDbId;
+        public long mWorkstationDbId;
     }
 
     public partial class CGwUpdateUwsCashierReq : SerializeableBase
     {
         public bool mDontNotify;
-        public int mWorkstationDbId;
+        public long mWorkstationDbId;
     }
 
     public partial class CGwUpdateWsRoutingGroupReq : SerializeableBase
     {
-        public int mRoutingGroupId;
+        public long mRoutingGroupId;
         public bool mSendStatusNotification;
     }
 
@@ -984,37 +1034,38 @@ namespace Elmetor.TotalsPosting
 
     public partial class CGwWriteCheckPostSaleReq : SerializeableBase
     {
-        public CGwWriteCheckReq mWriteCheckReq;
-        public object mSaleReq;
-        public Guid mRequestGuid;
-        public object mSplitCheckOperation;
+        public global::Elmetor.TotalsPosting.CGwWriteCheckReq mWriteCheckReq;
+        public global::Elmetor.TotalsPosting.CGwSale mSaleReq;
+        public System.Guid mRequestGuid;
+        public bool mSplitCheckOperation;
     }
 
     public partial class CGwWriteCheckReq : SerializeableBase
     {
-        public CGwCheck mCheck;
+        public global::Elmetor.TotalsPosting.CGwCheck mCheck;
         public bool mCreateCheck;
-        public CGwDruid mNewGuid;
+        public global::Elmetor.LES.EGateway.CGwDruid mNewGuid;
         public bool mOffline;
+        public bool mFirstWrite;
     }
 
     public partial class CGwWriteCheckRsp : SerializeableBase
     {
-        public bool mReturnCode;
+        public global::Elmetor.LES.EGateway.CGwErrorCode mReturnCode;
     }
 
     public partial class CGwXfer : SerializeableBase
     {
-        public Guid mRequestGuid;
-        public object mEmpShiftNumTo;
-        public CGwDruid mGuid;
+        public System.Guid mRequestGuid;
+        public int mEmpShiftNumTo;
+        public global::Elmetor.LES.EGateway.CGwDruid mGuid;
         public bool mAddFlag;
-        public object mEmpShiftNumFrom;
+        public int mEmpShiftNumFrom;
         public int mEventAreaObjNum;
         public int mEventDefObjNum;
-        public int mEventSubTypeId;
-        public int mEventTypeId;
-        public int mFromEmployeeDbId;
+        public long mEventSubTypeId;
+        public long mEventTypeId;
+        public long mFromEmployeeDbId;
         public int mFromRvcDbId;
         public int mFromSprdDbId;
         public bool mIsOffline;
@@ -1024,8 +1075,8 @@ namespace Elmetor.TotalsPosting
         public int mToSprdDbId;
         public DateTime mTransTime;
         public int mUwsID;
-        public int mXferEmpDbId;
-        public CGwDruid mXferGuid;
+        public long mXferEmpDbId;
+        public global::Elmetor.LES.EGateway.CGwDruid mXferGuid;
         public decimal mXferTotal;
         public object mXferWithinRvc;
     }
@@ -1049,22 +1100,40 @@ namespace Elmetor.TotalsPosting
 
     public partial class TPWriteCheckOptions
     {
-        public CGwDruid mReconciliationRequestGuid;
-        public int mReconciliationRequestMsgType;
-        public object mReconciliationRequestState;
+        public System.Guid mReconciliationRequestGuid;
+        public global::Elmetor.LES.EGateway.EMsgTypes mReconciliationRequestMsgType;
+        public global::Elmetor.EGatewayHandlerCommon.ManagedRequestsUtils.RequestState mReconciliationRequestState;
         public bool mReturnErrorIfCheckExists;
         public bool mAddCapsReconciliationRequest;
         public int mPreviousOwnerWsId;
     }
 
+    /// <summary>What a posting handler call works on: the request, the application parameters, the managed request state and the handler.</summary>
     public partial class TotalsPostingArgs
     {
+        public NetDatagram mDatagramIn;
+        public EGatewayAppParams mAppParams;
+        public ManagedRequestsUtils.RequestState mRequestState;
+        public TotalsPostingHandler mHandler;
+        public bool mIsEnterpriseServiceHost;
 
+        public TotalsPostingArgs(NetDatagram datagramIn, EGatewayAppParams appParams, ManagedRequestsUtils.RequestState requestState,
+            TotalsPostingHandler handler, bool isEnterpriseServiceHost)
+        {
+            mDatagramIn = datagramIn;
+            mAppParams = appParams;
+            mRequestState = requestState;
+            mHandler = handler;
+            mIsEnterpriseServiceHost = isEnterpriseServiceHost;
+        }
     }
 
     public partial class TotalsPostingHandler
     {
         public bool mIsEnterpriseServiceHost;
+
+        /// <summary>Gives the CAPS round guid last known for a check, and whether CAPS is online.</summary>
+        public delegate string GetLastKnownCapsRoundGuidDelegate(CGwDruid lastKnownCapsRoundGuid, out bool onlineToCaps);
     }
 
     public static partial class UpdateStatusFuncs
