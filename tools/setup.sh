@@ -6,6 +6,9 @@ need=()
 command -v mono >/dev/null || need+=(mono-complete)
 command -v xvfb-run >/dev/null || need+=(xvfb)
 command -v signcode >/dev/null || need+=(mono-devel)
+command -v gcc >/dev/null || need+=(gcc)
+command -v openssl >/dev/null || need+=(openssl)
+command -v update-ca-certificates >/dev/null || need+=(ca-certificates)
 if [ ${#need[@]} -gt 0 ]; then
     apt-get update -qq
     DEBIAN_FRONTEND=noninteractive apt-get install -y -qq "${need[@]}" >/dev/null
