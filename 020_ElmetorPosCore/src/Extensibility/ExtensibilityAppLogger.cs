@@ -28,7 +28,7 @@ namespace Elmetor.PosCore.Extensibility
             LogUtils.LogAlways(message, EGatewayAppParams.LOG_ZONE_INDEX.LZ_POSTCORE);
         }
 
-        public void Log(ELogLevel level, string message)
+        public void Log(Elmetor.LES.EGateway.ELogLevel level, string message)
         {
             LogUtils.Log(level, message, EGatewayAppParams.LOG_ZONE_INDEX.LZ_POSTCORE);
         }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Elmetor.PosCore.Checks;
 using Elmetor.PosCore.DataStore.DbRecords;
 using Elmetor.PosCore.Reporting;
@@ -44,7 +45,7 @@ namespace Elmetor.PosCore.Printing
                                 itemCount += miItem.Count;
                         }
 
-                        List<SortedDetailBase> flattenedList = miItem.GetFlattenedMenuItemList();
+                        List<SortedDetailBase> flattenedList = miItem.GetFlattenedMenuItemList().ToList();
                         // The cast in the loop header assumes every flattened entry is a menu item
                         // detail; any other type throws.
                         foreach (MiSortedDetail flattenedMiSortedDetail in flattenedList)

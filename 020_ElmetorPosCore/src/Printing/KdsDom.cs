@@ -192,7 +192,7 @@ namespace Elmetor.PosCore.Printing
 			FormatCheckInfo(msg.mOrder.check, checkState);
 			// Suborder 0 with no job describes the order as a whole rather than one device's
 			// suborder.
-			FormatOrderInfo(msg.mOrder, suborderId: 0, job: null);
+			FormatOrderInfo(msg.mOrder, 0, null);
 			SendMessageToKdsController(EMsgTypes.EMSG_KDS_UPDATE_ORDER_STATUS_MSG, msg);
 		}
 

@@ -163,7 +163,7 @@ namespace Elmetor.PosCore.Printing
                         menuItemCount = menuItemCount + sortedMenuItemDetail.Count;
                     }
                     //Condiments will be counted if the corresponding configuration is set at target item and if the condiment is to be counted.
-                    List<SortedDetailBase> condimentList = sortedMenuItemDetail.GetFlattenedMenuItemList();
+                    List<SortedDetailBase> condimentList = sortedMenuItemDetail.GetFlattenedMenuItemList().ToList();
                     foreach (SortedDetailBase condiment in condimentList)
                     {
                         DbMenuItemDetail condimentMenuItemDetail = ((MiSortedDetail)condiment).MenuItem;

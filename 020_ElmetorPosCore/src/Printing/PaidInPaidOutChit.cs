@@ -49,7 +49,7 @@ namespace Elmetor.PosCore.Printing
         {
             // Called with raiseBaseAmountEvent false so printing the slip raises no base amount
             // event.
-            GetBaseCncyWithDesc(mData.Amount, raiseBaseAmountEvent: false);
+            GetBaseCncyWithDesc(mData.Amount);
 
             AddLineLeftAndRightJustified(EPrintingIds.ChitPrintDate, System.DateTime.Now.ToString(), true);
             AddLineLeftAndRightJustified(EPrintingIds.ChitEmployee, mData.Employee.FullName, true);

@@ -250,8 +250,8 @@ namespace Elmetor.PosCore.Printing
                     return;
                 }
 
-                DeviceType deviceType = (mIsCustReceipt ? DeviceType.RECEIPT_PRINTER : DeviceType.GUEST_CHECK_PRINTER);
-                DetailFormatExtender customExtender = new DetailFormatExtender(mDefs.RvcDesc, mDefs.RvcConfig, mDefs.DS, mDefs.ExtensibilityModifyDetailData, mDefs.LangId);
+                DeviceType deviceType = (mIsCustReceipt ? DeviceType.CustomerReceipt : DeviceType.GuestCheck);
+                DetailFormatExtender customExtender = new DetailFormatExtender(mDefs.RvcDesc, mDefs.RvcConfig, mDefs.DS, mDefs.ExtensibilityModifyDetailData, mDefs.LangId, false);
                 customExtender.ExpandOrExtend(mSortedList, deviceType);
             }
             FormatForPrimaryAndBackupPrinters(out job);
@@ -338,13 +338,13 @@ namespace Elmetor.PosCore.Printing
                 mSortedList = conDetail;
             }
 
-            DeviceType deviceType = (DeviceType)(mIsCustReceipt ? DeviceType.GUEST_CHECK_PRINTER : DeviceType.RECEIPT_PRINTER);
+            DeviceType deviceType = (DeviceType)(mIsCustReceipt ? DeviceType.CustomerReceipt : DeviceType.GuestCheck);
             DetailFormatExtender customExtender 
                 = new Elmetor.PosCore.Printing.DetailFormatExtender(mDefs.RvcDesc, 
                                                                    mDefs.RvcConfig, 
                                                                    mDefs.DS, 
                                                                    mDefs.ExtensibilityModifyDetailData,
-                                                                   mDefs.LangId);
+                                                                   mDefs.LangId, false);
             customExtender.ExpandOrExtend(mSortedList, deviceType);
 
 

@@ -60,7 +60,7 @@ namespace Elmetor.PosCore.Printing
         internal void SetAlternateCheckNumber(GuestCheckPrintParameters parameters, PrintGuestCheck printer)
         {
             // The handler is told whether this is a customer receipt or a receipt/slip print.
-            Elmetor.PosCore.Extensibility.Ops.DeviceType type = printer.IsCustomerReceipt() ? Elmetor.PosCore.Extensibility.Ops.DeviceType.Customer : Elmetor.PosCore.Extensibility.Ops.DeviceType.ReceiptOrSlip;
+            Elmetor.PosCore.Extensibility.Ops.DeviceType type = printer.IsCustomerReceipt() ? Elmetor.PosCore.Extensibility.Ops.DeviceType.CustomerReceipt : Elmetor.PosCore.Extensibility.Ops.DeviceType.GuestCheck;
             Elmetor.PosCore.Extensibility.Ops.OpsGenerateAlternateCheckNumberEventArgs args = new Elmetor.PosCore.Extensibility.Ops.OpsGenerateAlternateCheckNumberEventArgs(this.Check.CheckNumber, type);
             // With no handler, or a handler that returns true, the number is read back from args,
             // so a handler can substitute its own; a handler returning false keeps the check's own

@@ -23,7 +23,7 @@ namespace Elmetor.Interop
     {
         public int DeclaredStringSize;
         public string StringValue;
-        public object IntValue;
+        public int IntValue;
     }
 
     public partial class DllParameterValue
@@ -34,14 +34,14 @@ namespace Elmetor.Interop
         public int ArrayCount;
         public string StringValue;
         public int DeclaredStringSize;
-        public object IntValue;
+        public int IntValue;
     }
 
     public partial class SIM_CallDllParams
     {
         public int ParamCount;
         public DllParameterValue[] ParamValues;
-        public object DllHandle;
+        public int DllHandle;
         public string FunctionName;
         public bool UseStdCall;
         public bool UseUnicodeStrings;
@@ -49,7 +49,7 @@ namespace Elmetor.Interop
 
     public partial class SIM_DllIdentifier
     {
-        public object DllHandle;
+        public int DllHandle;
         public string DllName;
     }
 

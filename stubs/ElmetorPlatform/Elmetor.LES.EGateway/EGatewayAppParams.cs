@@ -31,6 +31,7 @@ namespace Elmetor.LES.EGateway
             POSCORE = 22,
             POS_DATACENTER = 23,
             POS_PRG1 = 24,
+            PRINT_TO_EGATEWAY_FLOW = 30,
             PosCore = 25,
             VERBOSE_ZONE = 26,
             ZONE_EXTENSIBILITY = 27,

@@ -81,7 +81,7 @@ namespace Elmetor.LES.EGateway
 
     public partial class CGwExtensibilityServiceResponse : SerializeableBase
     {
-        public string Data;
+        public byte[] Data;
     }
 
     public partial class CGwGetCAPSCheckDataReq : SerializeableBase

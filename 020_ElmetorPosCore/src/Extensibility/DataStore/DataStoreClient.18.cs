@@ -88,14 +88,14 @@ namespace Elmetor.PosCore.Extensibility.DataStore
 					bds = m_DbDataStore.ReadOneRecordDirect ( fileName: "EXTENSION_APPLICATION_CONTENT" ,
 					                                          hierStrucID: hierStrucID ,
 					                                          filter: filter ,
-					                                          columns: selectProperties ) ;
+					                                          selectProperties ) ;
 					}
 				else
 					{
 					bds = m_DbDataStore.ReadOneRecord ( fileName: "EXTENSION_APPLICATION_CONTENT" ,
 					                                    hierStrucID: hierStrucID ,
 					                                    filter: filter ,
-					                                    columns: selectProperties ) ;
+					                                    selectProperties ) ;
 					}
 
 				// A null data set is replaced by an empty one, so the row count check below works
@@ -301,14 +301,14 @@ namespace Elmetor.PosCore.Extensibility.DataStore
 					bds = m_DbDataStore.ReadRecordsDirect ( fileName: "EXTENSION_APPLICATION" ,
 					                                        hierStrucID: hierStrucID ,
 					                                        filter: filter ,
-					                                        columns: selectProperties) ;
+					                                        selectProperties) ;
 					}
 				else
 					{
 					bds = m_DbDataStore.ReadRecords ( fileName: "EXTENSION_APPLICATION" ,
 					                                  hierStrucID: hierStrucID ,
 					                                  filter: filter ,
-					                                  columns: selectProperties) ;
+					                                  selectProperties) ;
 					}
 
 				// With an empty set the loop below runs zero times, and success is still reported.
@@ -398,14 +398,14 @@ namespace Elmetor.PosCore.Extensibility.DataStore
 					bds = m_DbDataStore.ReadRecordsDirect ( fileName: "EXTENSION_APPLICATION" ,
 					                                        hierStrucID: hierStrucID ,
 					                                        filter: filter ,
-					                                        columns: selectProperties) ;
+					                                        selectProperties) ;
 					}
 				else
 					{
 					bds = m_DbDataStore.ReadRecords ( fileName: "EXTENSION_APPLICATION" ,
 					                                  hierStrucID: hierStrucID ,
 					                                  filter: filter ,
-					                                  columns: selectProperties) ;
+					                                  selectProperties) ;
 					}
 
 				// With an empty set the loop below runs zero times, and success is still reported.
@@ -497,7 +497,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
 					bds = m_DbDataStore.ReadOneRecordDirect ( fileName: "EXTENSION_APPLICATION" ,
 					                                          hierStrucID: hierStrucID ,
 					                                          filter: filter ,
-					                                          columns: selectProperties ) ;
+					                                          selectProperties ) ;
 					}
 				else
 					{
@@ -506,7 +506,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
 					bds = m_DbDataStore.ReadOneRecord ( fileName: "EXTENSION_APPLICATION" ,
 					                                    hierStrucID: hierStrucID ,
 					                                    filter: filter ,
-					                                    columns: selectProperties ) ;
+					                                    selectProperties ) ;
 					}
 
 				// An empty set stands in for a null read so that a missing record ends up as
@@ -694,14 +694,14 @@ namespace Elmetor.PosCore.Extensibility.DataStore
 					bds = m_DbDataStore.ReadRecordsDirect ( fileName: "VOID_REASON" ,
 					                                        hierStrucID: hierStrucID ,
 					                                        filter: filter ,
-					                                        columns: selectProperties) ;
+					                                        selectProperties) ;
 					}
 				else
 					{
 					bds = m_DbDataStore.ReadRecords ( fileName: "VOID_REASON" ,
 					                                  hierStrucID: hierStrucID ,
 					                                  filter: filter ,
-					                                  columns: selectProperties) ;
+					                                  selectProperties) ;
 					}
 
 				// With an empty set the loop below runs zero times, and success is still reported.
@@ -1072,14 +1072,14 @@ namespace Elmetor.PosCore.Extensibility.DataStore
 					bds = m_DbDataStore.ReadOneRecordDirect ( fileName: "ASSEMBLY_CONFIG" ,
 					                                          hierStrucID: hierStrucID ,
 					                                          filter: filter ,
-					                                          columns: selectProperties ) ;
+					                                          selectProperties ) ;
 					}
 				else
 					{
 					bds = m_DbDataStore.ReadOneRecord ( fileName: "ASSEMBLY_CONFIG" ,
 					                                    hierStrucID: hierStrucID ,
 					                                    filter: filter ,
-					                                    columns: selectProperties ) ;
+					                                    selectProperties ) ;
 					}
 
 				// An empty set stands in for a null read so that a missing record ends up as
@@ -1180,14 +1180,14 @@ namespace Elmetor.PosCore.Extensibility.DataStore
 					bds = m_DbDataStore.ReadRecordsDirect ( fileName: "ASSEMBLY_CONFIG" ,
 					                                        hierStrucID: hierStrucID ,
 					                                        filter: filter ,
-					                                        columns: selectProperties) ;
+					                                        selectProperties) ;
 					}
 				else
 					{
 					bds = m_DbDataStore.ReadRecords ( fileName: "ASSEMBLY_CONFIG" ,
 					                                  hierStrucID: hierStrucID ,
 					                                  filter: filter ,
-					                                  columns: selectProperties) ;
+					                                  selectProperties) ;
 					}
 
 				// With an empty set the loop below runs zero times, and success is still reported.

@@ -123,7 +123,7 @@ namespace Elmetor.PosCore.Extensibility.Ops
             get
             {
                 if (mNameStringEntry != null)
-                    return mNameStringEntry.GetText();
+                    return mNameStringEntry.ToString();
 
                 // The name entry is built once from the definition's Name1 string number and
                 // reused; with no definition the name is empty.
@@ -131,7 +131,7 @@ namespace Elmetor.PosCore.Extensibility.Ops
                     mNameStringEntry = new DbStringEntry(mDS, mData.MiDefinition.Name1.StringNumberID);                    
 
                 if (mNameStringEntry != null)
-                    return mNameStringEntry.GetText();
+                    return mNameStringEntry.ToString();
                 return string.Empty;
             }
         }

@@ -16,7 +16,7 @@ namespace Elmetor.PosCore.Extensibility.Ops
         public bool OnActivation { get; private set; }
 
         public OpsNavigationItemSelectedArgs(string extensibilityKey, bool onActivation)
-            : base(PosCommonExtensibility.OpsEventType.OpsNavigationItemSelectedEvent, simEventRequired: true)
+            : base(PosCommonExtensibility.OpsEventType.OpsNavigationItemSelectedEvent, true)
         {
             this.ExtensibilityKey = extensibilityKey;
             this.OnActivation     = onActivation;

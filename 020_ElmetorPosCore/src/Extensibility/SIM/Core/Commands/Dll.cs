@@ -413,7 +413,7 @@ namespace Elmetor.PosCore.Extensibility.SIM.Core.Commands
         /// Every message is prefixed with "SIM: " so script engine entries can be picked out in the
         /// shared log.
         /// </summary>
-        public void Log(ELogLevel level, string s)
+        public void Log(Elmetor.LES.EGateway.ELogLevel level, string s)
         {
             string tempS = "SIM: " + s;
             LogUtils.Log(level, tempS, default(ErrorCode));
@@ -421,7 +421,7 @@ namespace Elmetor.PosCore.Extensibility.SIM.Core.Commands
 
         public void Log(string s)
         {
-            Log(default(ELogLevel), s);
+            Log(default(Elmetor.LES.EGateway.ELogLevel), s);
         }
     }
 
