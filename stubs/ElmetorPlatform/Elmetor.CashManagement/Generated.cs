@@ -95,8 +95,23 @@ namespace Elmetor.CashManagement
         public int TillSessionId;
     }
 
+    /// <summary>Till sessions of this host's cash management: the drawer each open session uses.</summary>
     public static partial class CashManagementPosting
     {
+        private static readonly Dictionary<int, short> sTillSessionDrawers = new Dictionary<int, short>();
+
+        /// <summary>Records the drawer a till session was opened on.</summary>
+        public static void SetTillSessionDrawer(int tillSessionId, short drawerNum)
+        {
+            lock (sTillSessionDrawers) { sTillSessionDrawers[tillSessionId] = drawerNum; }
+        }
+
+        /// <summary>The drawer of the till session; 0 (no drawer) for a session this host does not know.</summary>
+        public static short GetTillSessionDrawer(int tillSessionId)
+        {
+            short drawer;
+            lock (sTillSessionDrawers) { return sTillSessionDrawers.TryGetValue(tillSessionId, out drawer) ? drawer : (short)0; }
+        }
     }
 
     public static class CheckList
@@ -114,7 +129,4 @@ namespace Elmetor.CashManagement
         JNL_NOMINAL = 1,
     }
 
-    public static partial class PostSaleTotals
-    {
-    }
 }

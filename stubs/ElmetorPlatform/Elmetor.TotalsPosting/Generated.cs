@@ -1135,8 +1135,4 @@ namespace Elmetor.TotalsPosting
         /// <summary>Gives the CAPS round guid last known for a check, and whether CAPS is online.</summary>
         public delegate string GetLastKnownCapsRoundGuidDelegate(CGwDruid lastKnownCapsRoundGuid, out bool onlineToCaps);
     }
-
-    public static partial class UpdateStatusFuncs
-    {
-    }
 }

@@ -12,6 +12,12 @@ namespace Elmetor.PosCore.DataStore.DbRecords
   /// </summary>
   public class DbContentData : DbRecordBase
   {
+    /// <summary>Content types of ContentTypeID (26: encrypted configuration, as GetCustomerInformationClientConfiguration reads it).</summary>
+    public enum EContentType
+    {
+      DATACONTENTTYP_PmtDrvrEncryptCfg = 26,
+    }
+
     public DbKey.ContentDataID ContentDataID;
     public byte[] DataBlob;
     public string Source;
