@@ -280,13 +280,13 @@ namespace Elmetor.PosCore.DiscountEngine
 
                     switch (awardType)
                     {
-                        case DiscountAutoAward.AmountSubstitution:
+                        case DiscountAutoAward.AmountOff:
                             // Only the amount award changes prices here. Percent-off and price
                             // substitution do nothing in this algorithm.
                             ApplyAmountOffTriggeredItems();
                             break;
                         case DiscountAutoAward.PercentOff:
-                        case DiscountAutoAward.PriceSubstitution:
+                        case DiscountAutoAward.AmountSubstitution:
                             break;
                     }
 

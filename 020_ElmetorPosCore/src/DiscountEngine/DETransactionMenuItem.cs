@@ -104,7 +104,7 @@ namespace Elmetor.PosCore.DiscountEngine
             bool returnValue;
             // For the conditional allocation the item's own setting decides whether condiments
             // share the discount.
-            if (discount.AwardAllocation == DiscountAwardAllocation.ParentOnlyConditionallyCondiments)
+            if (discount.AwardAllocation == DiscountAwardAllocation.UseMenuItemProgramming)
             {
                 returnValue = !DetailPtr.DiscountAppliesToCondiments;
             }
@@ -118,7 +118,7 @@ namespace Elmetor.PosCore.DiscountEngine
         public static bool DiscountAppliesToParentAndCondiments(DbDiscount discount, DbMenuItemDetail DetailPtr)
         {
             bool returnValue;
-            if (discount.AwardAllocation == DiscountAwardAllocation.ParentOnlyConditionallyCondiments)
+            if (discount.AwardAllocation == DiscountAwardAllocation.UseMenuItemProgramming)
             {
                 returnValue = DetailPtr.DiscountAppliesToCondiments;
             }
@@ -141,7 +141,7 @@ namespace Elmetor.PosCore.DiscountEngine
                 return false;
             }
             bool returnValue;
-            if (discount.AwardAllocation == DiscountAwardAllocation.ParentOnlyConditionallyCondiments)
+            if (discount.AwardAllocation == DiscountAwardAllocation.UseMenuItemProgramming)
             {
                 returnValue = DetailPtr.DiscountAppliesToCondiments;
             }
@@ -166,7 +166,7 @@ namespace Elmetor.PosCore.DiscountEngine
         public static bool DiscountAppliesToCondiments(DiscountAwardAllocation awardApplication, DbMenuItemDetail DetailPtr)
         {
             bool returnValue;
-            if (awardApplication == DiscountAwardAllocation.ParentOnlyConditionallyCondiments)
+            if (awardApplication == DiscountAwardAllocation.UseMenuItemProgramming)
             {
                 returnValue = DetailPtr.DiscountAppliesToCondiments;
             }

@@ -17,7 +17,7 @@ namespace Elmetor.DataStore
         public string mDescriptor;
     }
 
-    public class SimphonyDataStore : DbDataStore, IDataStore
+    public partial class SimphonyDataStore : DbDataStore, IDataStore
     {
         private const int SchemaVersion = 1;
 
@@ -261,6 +261,7 @@ namespace Elmetor.DataStore
         /// <summary>Effectivity (dated rows) is not evaluated by this store; nothing changes, so no callback is made.</summary>
         public void EnableEffectivity(bool enable, bool runNow)
         {
+            EffectivityLog.Record(enable, runNow);
         }
 
         public void ReadDbVersions(out int tableSchemaVersion, out int softwareLocalVersion, out int tableDataVersion, out int serverSchemaVersion, out int serverDataVersion, out string checkTableSchemaErrors)

@@ -17,6 +17,14 @@ namespace Elmetor.EGatewayHandlerCommon
             return cmd;
         }
 
+        /// <summary>The same command, run inside the given transaction.</summary>
+        public static IDbCommand CreateCommandWithParam(DatabaseConnection connection, IDbTransaction trans, string sql)
+        {
+            IDbCommand cmd = CreateCommandWithParam(connection, sql);
+            cmd.Transaction = trans;
+            return cmd;
+        }
+
         public static int GetInt32(IDataReader reader, int col) { return reader.IsDBNull(col) ? 0 : Convert.ToInt32(reader.GetValue(col)); }
         public static long GetInt64(IDataReader reader, int col) { return reader.IsDBNull(col) ? 0L : Convert.ToInt64(reader.GetValue(col)); }
         public static string GetString(IDataReader reader, int col) { return reader.IsDBNull(col) ? null : Convert.ToString(reader.GetValue(col)); }

@@ -341,8 +341,14 @@ namespace Elmetor.EGatewayHandlerCommon
 
     }
 
+    /// <summary>The data store's runtime state: its state values, actions queued for workstations, workstation locks per revenue center.</summary>
     public interface IStateData
     {
+        System.Collections.Generic.Dictionary<object, object> GetStateData(object key);
+        System.Collections.Generic.Dictionary<short, string> GetWorkstationActions(int workstationID, short notificationType);
+        void AcceptWorkstationActions(int workstationID, short actionID, string actionData);
+        void UpdateLockUnlockStatus(int workstationID, System.Collections.Generic.List<string> rvcIDs, bool isLocked, QueryIndex queryIndex);
+        bool CheckWorkstationLockStatus(int workstationID, int rvcID, QueryIndex queryIndex);
     }
 
     public enum QueryIndex

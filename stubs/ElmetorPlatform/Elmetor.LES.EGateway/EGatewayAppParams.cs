@@ -7,6 +7,8 @@ namespace Elmetor.LES.EGateway
     {
         public enum LOG_ZONE_INDEX
         {
+            Main = 30,
+            Transaction = 31,
             APP_THREAD = 1,
             DATASTORE = 2,
             EGATEWAY_DETAIL = 3,

@@ -398,10 +398,11 @@ namespace Elmetor.LES.EGateway
 
     }
 
+    /// <summary>Order status numbers as the production events count them (none = Uninitialized, order entry = Open).</summary>
     public enum OrderStatusCodes
     {
         ORDER_STATUS_NONE = 0,
-        ORDER_STATUS_ORDER_ENTRY = 1,
+        ORDER_STATUS_ORDER_ENTRY = 10,
     }
 
     public partial class PayableCCDebit

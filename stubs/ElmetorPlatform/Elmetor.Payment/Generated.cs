@@ -31,6 +31,8 @@ namespace Elmetor.Payment
 
     public interface ILoadableCreditCardOPIDriver
     {
+        void InitializeConfiguration(LoadableDriverConfigBase driverConfig, CommonCreditCardModuleConfigBase moduleConfig);
+        void SendManualEODSettlementRequest(out string transactionNumber);
     }
 
     public interface ILoadablePmsDriver

@@ -291,7 +291,7 @@ namespace Elmetor.TotalsPosting
     public partial class CGwDepositInfo : SerializeableBase
     {
         public int mDepositId;
-        public sbyte mDepositAmount;
+        public decimal mDepositAmount;
         public string mAddress;
         public string mFirstname;
         public string mLastname;

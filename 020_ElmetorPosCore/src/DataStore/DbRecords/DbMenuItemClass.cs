@@ -73,11 +73,11 @@ namespace Elmetor.PosCore.DataStore.DbRecords
         }
 
         /// <summary>
-        /// Any category other than None marks this class as a condiment prefix.
+        /// Any category other than NOT_A_PREFIX marks this class as a condiment prefix.
         /// </summary>
         public bool IsACondimentPrefix
         {
-            get { return PrefixType != PrefixCategory.None; }
+            get { return PrefixType != PrefixCategory.NOT_A_PREFIX; }
         }
 
         /// <summary>

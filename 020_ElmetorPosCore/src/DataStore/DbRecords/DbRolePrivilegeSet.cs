@@ -27,7 +27,7 @@ namespace Elmetor.PosCore.DataStore.DbRecords
           {
              // The enum is cast to byte to match the type of PrivilegeType on the record. Records
              // of any other type never reach the dictionary.
-             if (privilege.PrivilegeType == (byte)PrivilegeType.Transaction)
+             if (privilege.PrivilegeType == (byte)PrivilegeType.OperationPrivilege)
              {
                 // An indexer set rather than Add, so a number that is already present does not
                 // throw.

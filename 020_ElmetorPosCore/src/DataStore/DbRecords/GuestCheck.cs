@@ -423,7 +423,7 @@ namespace Elmetor.PosCore.DataStore.DbRecords
 
             // Combo sides and condiments are allocated to the same subtotal discounts as their
             // parent.
-            List<DbMenuItemDetail> sidesCondimentsList = ( sourceCheckItem as DbMenuItemDetail ).GetFlattenedListOfComboSidesAndCondiments();
+            List<DbMenuItemDetail> sidesCondimentsList = ( sourceCheckItem as DbMenuItemDetail ).GetFlattenedListOfComboSidesAndCondiments().Cast<DbMenuItemDetail>().ToList();
             foreach (DbMenuItemDetail comboSideOrCondiment in sidesCondimentsList)
             {
                 this.AddSubtotalDetailItem( comboSideOrCondiment, detailCopyParameters, subtotalDiscountItems, returnDiscountList );
@@ -463,7 +463,7 @@ namespace Elmetor.PosCore.DataStore.DbRecords
 
         internal void AddDiscountAllocation( DbMenuItemDetail item, int oldDetailLink )
         {
-            List<CheckDetailItem> discounts = Detail.GetActiveDiscountList();
+            List<CheckDetailItem> discounts = Detail.GetActiveDiscountList().ToList();
 
             foreach (DbDiscountDetail discount in discounts)
             {
@@ -1695,7 +1695,7 @@ namespace Elmetor.PosCore.DataStore.DbRecords
         {
             return parent.ReferenceEntries.Find( delegate( DbReferenceDetail entry )
             {
-                return entry.SubTypeNum == (int)DbReferenceDetail.RefSubType.REF_TD_ID_TAX_EXEMPT;
+                return entry.SubTypeNum == (int)DbReferenceDetail.RefSubType.REF_TD_TXEX_REFNO;
             }
                 ) as DbReferenceDetail;
         }
@@ -1710,7 +1710,7 @@ namespace Elmetor.PosCore.DataStore.DbRecords
             // The index steps back after each removal so that the next entry is not skipped.
             for (int indx = 0; indx < parent.ReferenceEntries.Count; ++indx)
             {
-                if (parent.ReferenceEntries[indx].SubTypeNum == (int)DbReferenceDetail.RefSubType.REF_TD_ID_TAX_EXEMPT)
+                if (parent.ReferenceEntries[indx].SubTypeNum == (int)DbReferenceDetail.RefSubType.REF_TD_TXEX_REFNO)
                 {
                     parent.ReferenceEntries.RemoveAt( indx );
                     --indx;
@@ -2494,7 +2494,7 @@ namespace Elmetor.PosCore.DataStore.DbRecords
             {
                 // In filter mode the next seat is the last non-zero seat in the filter list. Seat
                 // 0 entries are skipped.
-                foreach (int seat in GenericContainerUtils.GetItemsInReverse(Detail.SeatFilter))
+                foreach (int seat in GenericListUtils.GetItemsInReverse(Detail.SeatFilter))
                 {
                     if (seat != 0)
                     {
@@ -4085,7 +4085,7 @@ namespace Elmetor.PosCore.DataStore.DbRecords
             }
 
             // Only DTO checks record status history, and "none" is not recorded as an event.
-            if (newOrderStatus == OrderStatusCodes.ORDER_STATUS_NONE)
+            if (newOrderStatus == (ProductionEvent)OrderStatusCodes.ORDER_STATUS_NONE)
             {
                 // Not a production event
                 return;
@@ -4149,7 +4149,7 @@ namespace Elmetor.PosCore.DataStore.DbRecords
             OrderStatusID = 0;
             ProductionStatusEvents = new List<StatusEvent>();
             ProductionStatus newProductionStatusHistory =
-                new ProductionStatus( OrderStatusCodes.ORDER_STATUS_NONE );
+                new ProductionStatus( (ProductionEvent)OrderStatusCodes.ORDER_STATUS_NONE );
             newProductionStatusHistory.ManualOverride = true;
             newProductionStatusHistory.CheckGuid = Guid;
             newProductionStatusHistory.EmployeeId = (long)EmployeeID;
@@ -4182,7 +4182,7 @@ namespace Elmetor.PosCore.DataStore.DbRecords
                 CustomerDetails = SanitizeCustomerDetails( customer );
             }
 
-            SetOrderStatusAndOrderStatusHistory( OrderStatusCodes.ORDER_STATUS_ORDER_ENTRY, -1 );
+            SetOrderStatusAndOrderStatusHistory( (ProductionEvent)OrderStatusCodes.ORDER_STATUS_ORDER_ENTRY, -1 );
         }
 
         //Extension of MCoreSvcs::SanitizeCustomerDetails
@@ -4405,7 +4405,7 @@ namespace Elmetor.PosCore.DataStore.DbRecords
                         }
                         else
                         {
-                            return new PosCoreResult( EPosCoreResultIds.EmpyeeNotMemberOfTeam, employee.ObjectNumber + "-" + employee.FullName, this.CheckTeam.TeamName );
+                            return new PosCoreResult( EPosCoreResultIds.EmpyeeNotMemberOfTeam, new object[] { employee.ObjectNumber + "-" + employee.FullName, this.CheckTeam.TeamName } );
                         }
                     }
                 }
@@ -4479,7 +4479,7 @@ namespace Elmetor.PosCore.DataStore.DbRecords
                     }
                     else
                     {
-                        return new PosCoreResult( EPosCoreResultIds.EmpyeeNotMemberOfTeam, employee.ObjectNumber + "-" + employee.FullName, this.CheckTeam.TeamName );
+                        return new PosCoreResult( EPosCoreResultIds.EmpyeeNotMemberOfTeam, new object[] { employee.ObjectNumber + "-" + employee.FullName, this.CheckTeam.TeamName } );
                     }
                 }
             }
@@ -5005,7 +5005,7 @@ namespace Elmetor.PosCore.DataStore.DbRecords
 
         public void UpdateManualServiceCharges()
         {
-            IEnumerable<DbServiceChargeDetail> svcItems = Detail.GetServiceChargeListIgnoringSeatFilter();
+            IEnumerable<DbServiceChargeDetail> svcItems = Detail.GetServiceChargeListIgnoringSeatFilter().Cast<DbServiceChargeDetail>();
             foreach (DbServiceChargeDetail svcItem in svcItems)
             {
                 decimal fraction = this.GetSvcFraction( svcItem);
@@ -5034,7 +5034,7 @@ namespace Elmetor.PosCore.DataStore.DbRecords
 
         public void AssignOriginalServiceChargeTotals()
         {
-            IEnumerable<DbServiceChargeDetail> svcItems = Detail.GetServiceChargeListIgnoringSeatFilter();
+            IEnumerable<DbServiceChargeDetail> svcItems = Detail.GetServiceChargeListIgnoringSeatFilter().Cast<DbServiceChargeDetail>();
             foreach (DbServiceChargeDetail svcItem in svcItems)
             {
                 if (svcItem.AllowProrate)

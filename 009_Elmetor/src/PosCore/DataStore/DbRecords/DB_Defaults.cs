@@ -18,6 +18,7 @@ namespace Elmetor.PosCore.DataStore.DbRecords
       DtlTrk1Type,                  DtlDepositType = 14,          DtlMiErrorCorrectType, DtlSvcErrorCorrectType,
       DtlSecureDataType = 19,       DtlExtensibilityDataType = 22,DtlDepositData = 23,
       // Numbers of the following are assigned here (free slots); no stored data names them.
+      Change = 17,
       DTL_TYPE_SEAT = 10, DTL_TYPE_CHRG_TIP = 11, DTL_TYPE_PAY = 12, DiscountAllocation = 13
    }
 
