@@ -85,6 +85,10 @@ namespace Elmetor.PosCore.Common
         /// OrderType Hold when the Tender Media is used
         /// </summary>
         HoldOrder,
+        /// <summary>
+        /// Held items are sorted onto the order chit
+        /// </summary>
+        ExcludeRecall,
     }
     #endregion TenderMediaHoldType
 }

@@ -411,7 +411,7 @@ namespace Elmetor.PosCore.Printing
         public int GetLanguagesLocaleId(int langId)
         {
             int locale = EN_US_LOCALEID;
-            Dictionary<int, DbLanguageInformation> languages = _dataStoreClient.ReadLanguages();
+            DbLanguages languages = _dataStoreClient.ReadLanguages();
             foreach (DbLanguageInformation lang in languages.Values)
             {
                 if (lang.LangID.Value == langId)

@@ -143,7 +143,7 @@ namespace Elmetor.PosCore.Printing
 
 			//If the primary device type is paging then swap the paging id with
 			//the primary printer id.
-			if (mRedirectOrderDevice.PrimaryType == OrderDeviceRecord.eOrderDeviceType.Paging)
+			if (mRedirectOrderDevice.IsKds())
 			{
 				primaryId = backupId;
 				backupId = new DbKey.PrinterID(0);
@@ -340,7 +340,7 @@ namespace Elmetor.PosCore.Printing
 				{
 					// OrdDvcIndex starts at 1 while mDeviceIndex starts at 0, so subtracting 1
 					// skips this device's own items.
-					if ((orderDevice.PrimaryType == OrderDeviceRecord.eOrderDeviceType.OrderDevice)
+					if (orderDevice.IsPrinter()
 						&& (orderDevice.BroadcastSecondaryItems)
 						&& ((orderDevice.OrdDvcIndex - 1) != mDeviceIndex)) //first pass through is 1
 					{

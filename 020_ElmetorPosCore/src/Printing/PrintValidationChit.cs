@@ -95,7 +95,7 @@ namespace Elmetor.PosCore.Printing
 					AddPaddedLine(mItem.TipsPaidToEmployee.NumPlusCheckName);
 				}
 							
-				var TenderSD = new TenderSortedDetail(mItem as DbTenderMediaDetail, mDefs.BaseCurrencyDp, numFmtInfo: mFormatter.NumFmtInfo);
+				var TenderSD = new TenderSortedDetail(mItem as DbTenderMediaDetail, mDefs.BaseCurrencyDp, null, mFormatter.NumFmtInfo);
 
 				TenderSD.FormattedAmount = GetCurrencyString(TenderSD.Amount);
 				TenderSD.FormattedCount = mDefs.RvcParm.Format.ShowItemPrice ? TenderSD.Count.ToString() : string.Empty;

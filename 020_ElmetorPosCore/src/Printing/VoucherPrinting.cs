@@ -82,7 +82,7 @@ namespace Elmetor.PosCore.Printing
                 printInfo.InitPrinterDefinitions(printDefs, (int)printInfo.GuestCheckAndCustomerDisplayLangId);
             else
                 printInfo.InitPrinterDefinitions(printDefs, langID);
-            PrintVoucher chitPrinter = new PrintVoucher(printDefs, data, printTipLine);
+            PrintVoucher chitPrinter = new PrintVoucher(printDefs, data, printTipLine, false);
             PrintJob printJob;
             List<string> print = new List<string>();
             try

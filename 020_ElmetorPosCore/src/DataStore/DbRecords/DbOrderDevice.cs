@@ -21,6 +21,7 @@ namespace Elmetor.PosCore.DataStore.DbRecords
 			DomOnNext = 2,
 			DomOnTender = 3,
 			DomDisable = 4,
+			DomFull = 5,
         }
 
         private enum RemoteType : int
