@@ -932,6 +932,19 @@ namespace Elmetor.PosCore.Extensibility.SIM
             return true;
         }
 
+        /// <summary>
+        /// Text for a system variable that cannot be evaluated as a value: the text of the object
+        /// it stands for.
+        /// </summary>
+        internal string fmt_unevaluable_system_variable(SimToken token)
+        {
+            variable_instance_type var_inst = new variable_instance_type();
+            var_inst.token = token;
+            var_inst.element = -1;
+            value_type value = GetSystemVariable(var_inst);
+            return value.Value == null ? string.Empty : value.Value.ToString();
+        }
+
         #region SIM Event Subscription mappings...
 
         /// <summary>

@@ -1126,6 +1126,23 @@ namespace Elmetor.PosCore.Extensibility.SIM
         }
 
         //
+        // Return the value of an internal ('%') variable; it is looked up by name like a system
+        // variable, the prefix dropped.
+        //
+        private value_type assign_internal_var_to_value(variable_instance_type var_inst)
+        {
+            return m_Engine.GetSystemVariable(var_inst);
+        }
+
+        //
+        // Internal variables are read-only.
+        //
+        private void assign_value_to_internal_var(variable_instance_type var_inst, value_type value)
+        {
+            throw new SimTokenException(SimTokenExceptionType.InternalVariableNotAssignable, this, var_inst.token);
+        }
+
+        //
         // For right now, the only call allowed is an intrinsic function...
         //
         private value_type isl_perform_function_call(SimToken functionToken)
@@ -2026,7 +2043,7 @@ namespace Elmetor.PosCore.Extensibility.SIM
             {
                 this.VerifyCurrentTokenType(SimTokenType.Comma, PosCoreTransText.Text.GetString(EExtensibilityErrorsIds.COMMA));
             }
-            else if (option == get_value_option_type.GT_NO_COMMA)
+            else if (option == get_value_option_type.GT_CHECK_FOR_END_OF_LINE)
             {
                 if (!this._atEOL)
                 {
@@ -3175,7 +3192,7 @@ namespace Elmetor.PosCore.Extensibility.SIM
         {
             // Builds an ASCII-character key whose number is the character's code.
             SimKey skey = new SimKey();
-            skey.KeyType = KeyType.ASCII_CHARACTER;
+            skey.KeyType = (int)Elmetor.EGatewayHandlerCommon.KeyType.ASCII_CHARACTER;
             skey.KeyNumber = character;
             return skey;
         }

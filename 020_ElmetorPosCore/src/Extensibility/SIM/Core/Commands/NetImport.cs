@@ -33,7 +33,7 @@ namespace Elmetor.PosCore.Extensibility.SIM.Core.Commands
             value_type path = null;
             string rootpath = Engine.MapRootPath();
 
-            rootpath = Elmetor.PosCore.ApplicationManager.GetDllPath(rootpath, Engine.Global.ApplicationKey);
+            rootpath = Elmetor.PosCore.Extensibility.ApplicationManager.GetDllPath(rootpath, Engine.Global.ApplicationKey);
 
             if (EC.Token.IsWordLc("from"))
             {

@@ -64,7 +64,7 @@ namespace Elmetor.PosCore.Extensibility.SIM.Core.Commands
 
             if (for_definition.loop_variable.context != context_type.IS_VARIABLE)
                 throw new SimLineException(SimLineExceptionType.LoopVariableMustBeVariable, EC);
-            if (for_definition.loop_variable.type != value_definition_type.EXP_INT && !for_definition.loop_variable.var_def.AutoType)
+            if (for_definition.loop_variable.type != value_definition_type.EXP_INTEGER && !for_definition.loop_variable.var_def.AutoType)
                 throw new SimLineException(SimLineExceptionType.LoopVariableMustBeInteger, EC);
 
             EC.VerifyCurrentTokenType(SimTokenType.Equals, PosCoreTransText.Text.GetString(PosCoreText.EExtensibilityErrorsIds.EXTENSIBILITY_ERROR_EXPECTING_EQUALS));
