@@ -1,0 +1,77 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Linq;
+using Elmetor.PosCore.Common;
+using Elmetor.PosCore.DataStore;
+using Elmetor.PosCore.Extensibility;
+using PosCoreHost;
+using Xunit;
+
+namespace PosCore.Tests
+{
+    /// <summary>The data store stand-in keeps one store per settings, so these share one configuration file.</summary>
+    [Collection("PosCore")]
+    public class PosCoreJobsTests
+    {
+        private static readonly Lazy<DataStoreClient> Ds = new Lazy<DataStoreClient>(() =>
+        {
+            string file = Path.Combine(Path.GetTempPath(), "poscore-tests-" + Guid.NewGuid() + ".xml");
+            Configuration.Write(file);
+            return Program.Open(file);
+        });
+
+        [Fact]
+        public void DataStoreClient_reads_raw_rows_into_records()
+        {
+            var tax = Ds.Value.ReadTaxRecords().Single();
+            Assert.Equal((1, 8.25m, "T1"), (tax.TaxIndex, tax.Percentage, tax.TaxCodes));
+            var emp = Ds.Value.ReadEmployeeByNum(101);
+            Assert.Equal("Ada Lovelace", emp.FirstName + " " + emp.LastName);
+            var dsc = Ds.Value.ReadDiscountByNum(10);
+            Assert.Equal((10m, 15m), (dsc.Percentage, dsc.TriggerTotal));
+        }
+
+        [Theory]
+        [InlineData(999)]
+        public void Missing_record_read_gives_null_and_ObjectNotFound(int number)
+        {
+            Assert.Null(Ds.Value.ReadServiceChargeByNum(number));
+            Assert.Equal(DataStoreStatus.ObjectNotFound, Ds.Value.LastDataStoreResult.Status);
+        }
+
+        [Fact]
+        public void Sim_script_runs_an_event_and_sets_a_host_variable()
+        {
+            string output = Sim.Run(Sim.Script, 1);
+            Assert.Contains("hosttip = [2.5125]", output);
+            Assert.Contains("ResultType = Success", output);
+        }
+
+        [Fact]
+        public void Sim_syntax_error_is_reported_not_run()
+        {
+            string output = Sim.Run("event inq : 1\n  if 1 = \nendevent\n", 1);
+            Assert.Contains("exception:", output);
+            Assert.DoesNotContain("ResultType = Success", output);
+        }
+
+        [Fact]
+        public void Python_script_runs_in_the_extension_host()
+        {
+            string file = Path.GetTempFileName();
+            ExecutionEnvironment env = ExecutionEnvironment.Create("PyTest", new Hashtable());
+            env.ExecutePythonScript(null, "py", "with open(r'" + file + "', 'w') as f: f.write('%.2f' % sum([12.5, 4.25]))", true);
+            Assert.Equal("16.75", File.ReadAllText(file));
+        }
+
+        [Fact]
+        public void LineBuilder_places_text_left_and_right_in_columns()
+        {
+            var lb = new LineBuilder(20);
+            lb.Add("Burger");
+            lb.AddRight("12.50", 20);
+            Assert.Equal("Burger         12.50", lb.Get());
+        }
+    }
+}
