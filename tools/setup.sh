@@ -15,5 +15,3 @@ if [ ${#need[@]} -gt 0 ]; then
 fi
 # The cloud stand-in: its hosts in /etc/hosts, its TLS certificate trusted by Mono (root).
 bash stubs/Cloud/setup.sh
-# ECServices' UpdateTimer tests run its clock under libfaketime.
-bash 015_MiveZo/setup.sh

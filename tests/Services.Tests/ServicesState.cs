@@ -51,8 +51,8 @@ namespace MiveZo.Services.Tests
             Assert.True(p.ExitCode == 0, "make-update.sh failed: " + p.StandardError.ReadToEnd());
         }
 
-        /// <summary>(Re)starts ECServices; settings: the ECServices.cfg content to start with (null: leave the file), faketime: a start time for libfaketime.</summary>
-        public void StartService(string settings, string faketime = null)
+        /// <summary>(Re)starts ECServices; settings: the ECServices.cfg content to start with (null: leave the file).</summary>
+        public void StartService(string settings)
         {
             StopService();
             if (settings != null)
@@ -62,13 +62,6 @@ namespace MiveZo.Services.Tests
             }
             var psi = new ProcessStartInfo("mono", "MiveZo.Services.exe") { WorkingDirectory = Bin, UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
             psi.EnvironmentVariables["MONO_REGISTRY_PATH"] = Path.Combine(Dir, "registry");
-            if (faketime != null)
-            {
-                psi.EnvironmentVariables["FAKETIME"] = "@" + faketime;
-                psi.EnvironmentVariables["DONT_FAKE_MONOTONIC"] = "1"; // Mono sleeps on the monotonic clock: only the wall clock moves
-                psi.EnvironmentVariables["LD_PRELOAD"] = Directory.GetDirectories("/usr/lib", "*-linux-gnu").Select(d => Path.Combine(d, "faketime/libfaketimeMT.so.1")).FirstOrDefault(File.Exists)
-                    ?? throw new InvalidOperationException("libfaketime is not installed (015_MiveZo/setup.sh)");
-            }
             var output = ServiceOutput = new StringBuilder();
             service = Process.Start(psi);
             service.OutputDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
