@@ -40,7 +40,7 @@ namespace MiveZo.Buttons.Tests
         {
             using (var client = new NamedPipeClientStream(".", InterfaceConstants.NOTIFY_PIPENAME, PipeDirection.Out))
             {
-                client.Connect(5000);
+                client.Connect(15000);
                 new XmlSerializer(typeof(string[])).Serialize(client, message);
             }
         }
