@@ -25,11 +25,11 @@ namespace PosCore.Tests
         public void DataStoreClient_reads_raw_rows_into_records()
         {
             var tax = Ds.Value.ReadTaxRecords().Single();
-            Assert.Equal((1, 8.25m, "T1"), (tax.TaxIndex, tax.Percentage, tax.TaxCodes));
+            Assert.Equal((1, 0.0825m, "T1"), (tax.TaxIndex, tax.Percentage, tax.TaxCodes));
             var emp = Ds.Value.ReadEmployeeByNum(101);
             Assert.Equal("Ada Lovelace", emp.FirstName + " " + emp.LastName);
             var dsc = Ds.Value.ReadDiscountByNum(10);
-            Assert.Equal((10m, 15m), (dsc.Percentage, dsc.TriggerTotal));
+            Assert.Equal((0.10m, 15m), (dsc.Percentage, dsc.TriggerTotal));
         }
 
         [Theory]
@@ -38,6 +38,20 @@ namespace PosCore.Tests
         {
             Assert.Null(Ds.Value.ReadServiceChargeByNum(number));
             Assert.Equal(DataStoreStatus.ObjectNotFound, Ds.Value.LastDataStoreResult.Status);
+        }
+
+        [Fact]
+        public void BaseTotaler_totals_two_items_a_service_charge_and_add_on_tax()
+        {
+            var bt = Check.Total(Ds.Value, Check.Ring(Ds.Value));
+            Assert.Equal((16.75m, 3.02m, 19.77m, 1.63m), (bt.SalesTotal, bt.ServiceChargeTotal, bt.TaxableSales[0], bt.TaxTotal));
+        }
+
+        [Fact]
+        public void DEProcessor_awards_the_total_threshold_discount_on_the_dearest_item()
+        {
+            var d = Check.Discounts(Ds.Value, Check.Ring(Ds.Value)).Discount.Single();
+            Assert.Equal((10, 1.25m, 1), (d.DiscountDef.ObjectNumber, d.DiscountTotal, d.MenuItems.Count));
         }
 
         [Fact]

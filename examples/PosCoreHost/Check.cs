@@ -1,0 +1,72 @@
+// The host's side of a guest check: two items and a service charge rung on a check, totaled through PosCore's BaseTotaler.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using Elmetor.PosCore.DiscountEngine;
+using Elmetor.PosCore.Checks;
+using Elmetor.PosCore.DataStore;
+using Elmetor.PosCore.DataStore.DbRecords;
+
+namespace PosCoreHost
+{
+    public static class Check
+    {
+        /// <summary>A check with two items (12.50, 4.25) and the configured service charge, all taxed by rate 1.</summary>
+        public static GuestCheck Ring(DataStoreClient ds)
+        {
+            var check = new GuestCheck();
+            check.Detail.AddParentItem(Item(ds, 1001, "Burger", 12.50m));
+            check.Detail.AddParentItem(Item(ds, 1002, "Soda", 4.25m));
+            DbServiceCharge svc = ds.ReadServiceChargeByNum(20);
+            var sc = new DbServiceChargeDetail { SalesCount = 1, Total = Math.Round(16.75m * svc.Percentage, 2), Taxes = Rate1() };
+            check.Detail.AddParentItem(sc);
+            return check;
+        }
+
+        /// <summary>Totals the check with the configuration's tax parameters and a two-place base currency.</summary>
+        public static BaseTotals Total(DataStoreClient ds, GuestCheck check)
+        {
+            var currency = new DbCurrencyParameters();
+            currency.BaseCurrency.ScaleFactor = 2;
+            var tp = ds.ReadTaxParameter();
+            var totaler = new BaseTotaler(null, null, currency, tp);
+            var bt = new BaseTotals();
+            totaler.CalculateAllTransactionTotals(bt, check, 0);
+            return bt;
+        }
+
+        /// <summary>Runs the automatic discount engine on the check with the configured discount; returns what it awards.</summary>
+        public static DEResults Discounts(DataStoreClient ds, GuestCheck check)
+        {
+            var input = new DEProcessorInput { CheckDetail = check.Detail, DS = ds, Check = check, LangId = 1, DecimalPlaces = 2, ActiveMainLevel = 1, ActiveSubLevel = 1,
+                RvcParm = new DbRevenueCenterParameter(), RvcConfig = new DbRvcConfiguration { RevCtrID = new DbKey.RevCtrID(1), RvcGroupMask = "1" }, AutoDiscounts = new List<DbDiscount> { ds.ReadDiscountByNum(10) },
+                DEProcCultureInfo = CultureInfo.InvariantCulture };
+            var processor = new DEProcessor(input);
+            processor.Run();
+            return processor.Results;
+        }
+
+        public static string Show(DEResults results)
+        {
+            return results.Discount.Count + " discount(s)" + string.Concat(results.Discount.Select(d => $"\n  discount {d.DiscountDef?.ObjectNumber}: {d.DiscountTotal} on {d.MenuItems?.Count} item(s)"));
+        }
+
+        public static string Show(BaseTotals bt)
+        {
+            return $"sales {bt.SalesTotal} service charge {bt.ServiceChargeTotal} taxable {bt.TaxableSales[0]} tax {bt.TaxTotal} discount {bt.DiscountTotal}";
+        }
+
+        private static DbMenuItemDetail Item(DataStoreClient ds, int number, string name, decimal price)
+        {
+            return new DbMenuItemDetail { MiObjNum = number, SalesCount = 1, Total = price, SlsItmzrIndex = 1, SubMenuLvlIndex = 1, TaxEnabled = Rate1() };
+        }
+
+        private static TaxRates Rate1()
+        {
+            var rates = new TaxRates();
+            rates.SetBit(1);
+            return rates;
+        }
+    }
+}
