@@ -4,6 +4,8 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using Elmetor.PosCore.DiscountEngine;
+using Elmetor.PosCore.Posting;
+using Elmetor.PosCore.Printing;
 using Elmetor.PosCore.Checks;
 using Elmetor.PosCore.DataStore;
 using Elmetor.PosCore.DataStore.DbRecords;
@@ -19,7 +21,7 @@ namespace PosCoreHost
             check.Detail.AddParentItem(Item(ds, 1001, "Burger", 12.50m));
             check.Detail.AddParentItem(Item(ds, 1002, "Soda", 4.25m));
             DbServiceCharge svc = ds.ReadServiceChargeByNum(20);
-            var sc = new DbServiceChargeDetail { SalesCount = 1, Total = Math.Round(16.75m * svc.Percentage, 2), Taxes = Rate1() };
+            var sc = new DbServiceChargeDetail { Name = new DbStringEntry("Service " + svc.Percentage * 100 + "%"), SalesCount = 1, Total = Math.Round(16.75m * svc.Percentage, 2), Taxes = Rate1() };
             check.Detail.AddParentItem(sc);
             return check;
         }
@@ -47,6 +49,42 @@ namespace PosCoreHost
             return processor.Results;
         }
 
+        /// <summary>The check formatted for the journal printer (PrintGuestCheck).</summary>
+        public static PrintJob Print(DataStoreClient ds, GuestCheck check)
+        {
+            var currency = new DbCurrencyParameters();
+            currency.BaseCurrency.ScaleFactor = 2;
+            var defs = new PrintDefinitions { DS = ds, Check = check, Employee = ds.ReadEmployeeByNum(101), RvcParm = new DbRevenueCenterParameter(),
+                RvcConfig = new DbRvcConfiguration { RevCtrID = new DbKey.RevCtrID(1), RvcGroupMask = "1" }, RvcDesc = new DbRevenueCenterDescriptor(),
+                TaxParameters = ds.ReadTaxParameter(), PropertyParameter = new DbPropertyParameter(), CurrencyParameters = currency,
+                Workstation = new DbWorkstation(), LangId = 1, BaseCurrencyDp = 2, NumberFormatting = CultureInfo.InvariantCulture.NumberFormat, TimeUtc = DateTime.UtcNow };
+            check.TransState.Set(defs.RvcParm);
+            var print = new PrintGuestCheck(new GuestCheckPrintParameters(null, null, 0, null, null) { FormatForJournal = true }, defs);
+            PrintJob job;
+            print.CreateJournalPrintJob(out job);
+            return job;
+        }
+
+        /// <summary>The journal entry of the check image (JournalFormatter), taken where it would be posted.</summary>
+        public static string Journal(GuestCheck check, PrintJob job)
+        {
+            string text = null;
+            var journal = new JournalFormatter(check.TransState);
+            journal.Intercept += (entry, e) => text = (string)entry;
+            journal.LogCheckImageJournal(JournalType.GuestCheckImage, check, job);
+            return text;
+        }
+
+        public static string Lines(PrintJob job)
+        {
+            var lines = new List<string>();
+            for (int i = 0; job != null && i < job.PrintData.Count; i++)
+            {
+                if (job.PrintData[i] is PrintJobDataLine line) lines.Add(line.ToString());
+            }
+            return string.Join("\n", lines);
+        }
+
         public static string Show(DEResults results)
         {
             return results.Discount.Count + " discount(s)" + string.Concat(results.Discount.Select(d => $"\n  discount {d.DiscountDef?.ObjectNumber}: {d.DiscountTotal} on {d.MenuItems?.Count} item(s)"));
@@ -59,7 +97,7 @@ namespace PosCoreHost
 
         private static DbMenuItemDetail Item(DataStoreClient ds, int number, string name, decimal price)
         {
-            return new DbMenuItemDetail { MiObjNum = number, SalesCount = 1, Total = price, SlsItmzrIndex = 1, SubMenuLvlIndex = 1, TaxEnabled = Rate1() };
+            return new DbMenuItemDetail { Name = new DbStringEntry(name), MiObjNum = number, SalesCount = 1, Total = price, SlsItmzrIndex = 1, SubMenuLvlIndex = 1, TaxEnabled = Rate1() };
         }
 
         private static TaxRates Rate1()

@@ -55,6 +55,26 @@ namespace PosCore.Tests
         }
 
         [Fact]
+        public void PrintGuestCheck_formats_items_and_service_charge_for_the_journal_printer()
+        {
+            var check = Check.Ring(Ds.Value);
+            Check.Total(Ds.Value, check);
+            Assert.Equal(new[] { " 1 Burger                    12.50", " 1 Soda                       4.25", "   Service 18.00%             3.02" },
+                Check.Lines(Check.Print(Ds.Value, check)).Split('\n').Select(l => l.TrimEnd()));
+        }
+
+        [Fact]
+        public void JournalFormatter_makes_the_check_image_entry_in_40_columns()
+        {
+            var check = Check.Ring(Ds.Value);
+            Check.Total(Ds.Value, check);
+            string[] lines = Check.Journal(check, Check.Print(Ds.Value, check)).Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+            Assert.Equal(3, lines.Length);
+            Assert.All(lines, l => Assert.Equal(40, l.Length));
+            Assert.StartsWith(" 1 Burger", lines[0]);
+        }
+
+        [Fact]
         public void Sim_script_runs_an_event_and_sets_a_host_variable()
         {
             string output = Sim.Run(Sim.Script, 1);
