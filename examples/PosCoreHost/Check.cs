@@ -6,7 +6,9 @@ using System.Linq;
 using Elmetor.PosCore.DiscountEngine;
 using Elmetor.PosCore.Posting;
 using Elmetor.PosCore.Printing;
+using Elmetor.PosCore.Transaction;
 using Elmetor.PosCore.Checks;
+using Elmetor.PosCore.Common;
 using Elmetor.PosCore.DataStore;
 using Elmetor.PosCore.DataStore.DbRecords;
 
@@ -73,6 +75,22 @@ namespace PosCoreHost
             journal.Intercept += (entry, e) => text = (string)entry;
             journal.LogCheckImageJournal(JournalType.GuestCheckImage, check, job);
             return text;
+        }
+
+        /// <summary>Writes the check and posts its sale (PostTotals) through a PostingInterface on the workstation's local posting engine.</summary>
+        public static PosCoreResult Post(DataStoreClient ds, GuestCheck check, out PostingInterface posting)
+        {
+            posting = new PostingInterface();
+            posting.Init(null, ds.DbSettings, ds, 1, 1);
+            check.TransState.PostingInterface = posting;
+            check.TransState.RefreshDefinitions(ds, new DbKey.WorkstationID(1), new DbKey.RevCtrID());
+            check.TransState.Set(new DbRevenueCenterParameter());
+            // The workstation's own definition (no WORKSTATION row in this configuration): set as RefreshDefinitions would.
+            typeof(TransactionState).GetProperty("UwsDef").SetValue(check.TransState, new DbWorkstation { WorkstationID = new DbKey.WorkstationID(1) });
+            check.TransState.EmployeeSession.Employee = ds.ReadEmployeeByNum(101);
+            check.Guid = Guid.NewGuid().ToString();
+            check.CheckNumber = 1;
+            return PostTotals.PostSaleWriteCheck(null, ds, check.TransState, check, (JournalFormatter)null);
         }
 
         public static string Lines(PrintJob job)

@@ -75,6 +75,16 @@ namespace PosCore.Tests
         }
 
         [Fact]
+        public void PostTotals_writes_the_check_to_the_local_posting_engine()
+        {
+            var check = Check.Ring(Ds.Value);
+            Check.Total(Ds.Value, check);
+            PostingInterface posting;
+            Assert.True(Check.Post(Ds.Value, check, out posting).IsSuccess);
+            Assert.Equal(check.Guid, posting.GetOldOrders(-1).Single(), StringComparer.OrdinalIgnoreCase);
+        }
+
+        [Fact]
         public void Sim_script_runs_an_event_and_sets_a_host_variable()
         {
             string output = Sim.Run(Sim.Script, 1);
