@@ -3,7 +3,9 @@ using System.Collections;
 using System.IO;
 using System.Linq;
 using Elmetor.PosCore.Common;
+using Elmetor.PosCore.Checks;
 using Elmetor.PosCore.DataStore;
+using Elmetor.PosCore.DataStore.DbRecords;
 using Elmetor.PosCore.Extensibility;
 using PosCoreHost;
 using Xunit;
@@ -45,6 +47,24 @@ namespace PosCore.Tests
         {
             var bt = Check.Total(Ds.Value, Check.Ring(Ds.Value));
             Assert.Equal((16.75m, 3.02m, 19.77m, 1.63m), (bt.SalesTotal, bt.ServiceChargeTotal, bt.TaxableSales[0], bt.TaxTotal));
+        }
+
+        /// <summary>One 8.25% rate of each kind on the check of 16.75 in items and 3.02 service charge: add-on, inclusive (per item, taken out of taxable), VAT (on the check).</summary>
+        [Theory]
+        [InlineData(ETaxType.FLAT, true, 1.63, 0, 19.77)]
+        [InlineData(ETaxType.VAT, true, 1.50, 1.50, 18.27)]
+        [InlineData(ETaxType.VAT, false, 1.51, 0, 19.77)]
+        public void BaseTotaler_tax_kinds(ETaxType type, bool addOn, double tax, double inclusive, double taxable)
+        {
+            var tp = new DbTaxParameters();
+            tp.Taxes.TaxRate[0].TaxType = type;
+            tp.Taxes.TaxRate[0].Percentage = 0.0825m;
+            if (addOn) tp.ForeignOptionBits.SetBit(1);
+            var currency = new DbCurrencyParameters();
+            currency.BaseCurrency.ScaleFactor = 2;
+            var bt = new BaseTotals();
+            new BaseTotaler(null, null, currency, tp).CalculateAllTransactionTotals(bt, Check.Ring(Ds.Value), 0);
+            Assert.Equal(((decimal)tax, (decimal)inclusive, (decimal)taxable), (bt.Tax[0], bt.ItemInclusiveTaxTotal, bt.TaxableSales[0]));
         }
 
         [Fact]
