@@ -49,17 +49,22 @@ namespace PosCore.Tests
             Assert.Equal((16.75m, 3.02m, 19.77m, 1.63m), (bt.SalesTotal, bt.ServiceChargeTotal, bt.TaxableSales[0], bt.TaxTotal));
         }
 
-        /// <summary>One 8.25% rate of each kind on the check of 16.75 in items and 3.02 service charge: add-on, inclusive (per item, taken out of taxable), VAT (on the check).</summary>
+        /// <summary>One 8.25% rate of each kind on the check of 16.75 in items and 3.02 service charge: add-on, inclusive (per item, taken out of taxable), VAT (on the check), breakpoint (19.67 after the free 0.10: 78 passes of 0.25 and two steps into the next).</summary>
         [Theory]
         [InlineData(ETaxType.FLAT, true, 1.63, 0, 19.77)]
         [InlineData(ETaxType.VAT, true, 1.50, 1.50, 18.27)]
         [InlineData(ETaxType.VAT, false, 1.51, 0, 19.77)]
+        [InlineData(ETaxType.BPOINT, true, 1.58, 0, 19.77)]
         public void BaseTotaler_tax_kinds(ETaxType type, bool addOn, double tax, double inclusive, double taxable)
         {
             var tp = new DbTaxParameters();
             tp.Taxes.TaxRate[0].TaxType = type;
             tp.Taxes.TaxRate[0].Percentage = 0.0825m;
             if (addOn) tp.ForeignOptionBits.SetBit(1);
+            // Breakpoints: the first 0.10 free, then one cent at each of 0.10 and 0.15 more, repeating.
+            tp.Taxes.TaxRate[0].TestSetBreakpoints(new[] { 10, 10, 15 }.Concat(new int[29]).ToArray());
+            tp.Taxes.TaxRate[0].RepeatStartIndex = 2;
+            tp.Taxes.TaxRate[0].RepeatEndIndex = 3;
             var currency = new DbCurrencyParameters();
             currency.BaseCurrency.ScaleFactor = 2;
             var bt = new BaseTotals();
