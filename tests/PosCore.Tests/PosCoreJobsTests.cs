@@ -72,6 +72,20 @@ namespace PosCore.Tests
             Assert.Equal(((decimal)tax, (decimal)inclusive, (decimal)taxable), (bt.Tax[0], bt.ItemInclusiveTaxTotal, bt.TaxableSales[0]));
         }
 
+        /// <summary>The untaxed check total 19.77 rounded half up to five cents, or to ten with round-to-nearest-0.</summary>
+        [Theory]
+        [InlineData(new[] { 4 }, -0.02)]
+        [InlineData(new[] { 4, 5 }, 0.03)]
+        public void BaseTotaler_rounds_the_total_due(int[] currencyBits, double rounding)
+        {
+            var currency = new DbCurrencyParameters();
+            currency.BaseCurrency.ScaleFactor = 2;
+            foreach (int bit in currencyBits) currency.OptionBits.SetBit(bit);
+            var bt = new BaseTotals();
+            new BaseTotaler(null, null, currency, new DbTaxParameters()).CalculateAllTransactionTotals(bt, Check.Ring(Ds.Value), 0);
+            Assert.Equal((decimal)rounding, bt.RoundingTotal);
+        }
+
         [Fact]
         public void DEProcessor_awards_the_total_threshold_discount_on_the_dearest_item()
         {
