@@ -113,7 +113,7 @@ namespace PosCoreHost
             return $"sales {bt.SalesTotal} service charge {bt.ServiceChargeTotal} taxable {bt.TaxableSales[0]} tax {bt.TaxTotal} discount {bt.DiscountTotal}";
         }
 
-        private static DbMenuItemDetail Item(DataStoreClient ds, int number, string name, decimal price)
+        internal static DbMenuItemDetail Item(DataStoreClient ds, int number, string name, decimal price)
         {
             return new DbMenuItemDetail { Name = new DbStringEntry(name), MiObjNum = number, SalesCount = 1, Total = price, SlsItmzrIndex = 1, SubMenuLvlIndex = 1, TaxEnabled = Rate1() };
         }

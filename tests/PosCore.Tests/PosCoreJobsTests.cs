@@ -123,6 +123,17 @@ namespace PosCore.Tests
             Assert.Equal(check.Guid, posting.GetOldOrders(-1).Single(), StringComparer.OrdinalIgnoreCase);
         }
 
+        /// <summary>The total price threshold of 15.00: 12.50 alone stays under it, 12.50 and 4.25 reach it.</summary>
+        [Theory]
+        [InlineData(new[] { 12.50 }, 0)]
+        [InlineData(new[] { 12.50, 4.25 }, 1)]
+        public void DEProcessor_awards_only_at_the_trigger_total(double[] prices, int awarded)
+        {
+            var check = new GuestCheck();
+            foreach (double price in prices) check.Detail.AddParentItem(Check.Item(Ds.Value, 1001, "Item", (decimal)price));
+            Assert.Equal(awarded, Check.Discounts(Ds.Value, check).Discount.Count);
+        }
+
         [Fact]
         public void Sim_script_runs_an_event_and_sets_a_host_variable()
         {
