@@ -3,7 +3,9 @@ using System.Collections;
 using System.IO;
 using System.Linq;
 using Elmetor.PosCore.Common;
+using Elmetor.PosCore.Checks;
 using Elmetor.PosCore.DataStore;
+using Elmetor.PosCore.DataStore.DbRecords;
 using Elmetor.PosCore.Extensibility;
 using PosCoreHost;
 using Xunit;
@@ -25,11 +27,11 @@ namespace PosCore.Tests
         public void DataStoreClient_reads_raw_rows_into_records()
         {
             var tax = Ds.Value.ReadTaxRecords().Single();
-            Assert.Equal((1, 8.25m, "T1"), (tax.TaxIndex, tax.Percentage, tax.TaxCodes));
+            Assert.Equal((1, 0.0825m, "T1"), (tax.TaxIndex, tax.Percentage, tax.TaxCodes));
             var emp = Ds.Value.ReadEmployeeByNum(101);
             Assert.Equal("Ada Lovelace", emp.FirstName + " " + emp.LastName);
             var dsc = Ds.Value.ReadDiscountByNum(10);
-            Assert.Equal((10m, 15m), (dsc.Percentage, dsc.TriggerTotal));
+            Assert.Equal((0.10m, 15m), (dsc.Percentage, dsc.TriggerTotal));
         }
 
         [Theory]
@@ -38,6 +40,98 @@ namespace PosCore.Tests
         {
             Assert.Null(Ds.Value.ReadServiceChargeByNum(number));
             Assert.Equal(DataStoreStatus.ObjectNotFound, Ds.Value.LastDataStoreResult.Status);
+        }
+
+        [Fact]
+        public void BaseTotaler_totals_two_items_a_service_charge_and_add_on_tax()
+        {
+            var bt = Check.Total(Ds.Value, Check.Ring(Ds.Value));
+            Assert.Equal((16.75m, 3.02m, 19.77m, 1.63m), (bt.SalesTotal, bt.ServiceChargeTotal, bt.TaxableSales[0], bt.TaxTotal));
+        }
+
+        /// <summary>One 8.25% rate of each kind on the check of 16.75 in items and 3.02 service charge: add-on, inclusive (per item, taken out of taxable), VAT (on the check), breakpoint (19.67 after the free 0.10: 78 passes of 0.25 and two steps into the next).</summary>
+        [Theory]
+        [InlineData(ETaxType.FLAT, true, 1.63, 0, 19.77)]
+        [InlineData(ETaxType.VAT, true, 1.50, 1.50, 18.27)]
+        [InlineData(ETaxType.VAT, false, 1.51, 0, 19.77)]
+        [InlineData(ETaxType.BPOINT, true, 1.58, 0, 19.77)]
+        public void BaseTotaler_tax_kinds(ETaxType type, bool addOn, double tax, double inclusive, double taxable)
+        {
+            var tp = new DbTaxParameters();
+            tp.Taxes.TaxRate[0].TaxType = type;
+            tp.Taxes.TaxRate[0].Percentage = 0.0825m;
+            if (addOn) tp.ForeignOptionBits.SetBit(1);
+            // Breakpoints: the first 0.10 free, then one cent at each of 0.10 and 0.15 more, repeating.
+            tp.Taxes.TaxRate[0].TestSetBreakpoints(new[] { 10, 10, 15 }.Concat(new int[29]).ToArray());
+            tp.Taxes.TaxRate[0].RepeatStartIndex = 2;
+            tp.Taxes.TaxRate[0].RepeatEndIndex = 3;
+            var currency = new DbCurrencyParameters();
+            currency.BaseCurrency.ScaleFactor = 2;
+            var bt = new BaseTotals();
+            new BaseTotaler(null, null, currency, tp).CalculateAllTransactionTotals(bt, Check.Ring(Ds.Value), 0);
+            Assert.Equal(((decimal)tax, (decimal)inclusive, (decimal)taxable), (bt.Tax[0], bt.ItemInclusiveTaxTotal, bt.TaxableSales[0]));
+        }
+
+        /// <summary>The untaxed check total 19.77 rounded half up to five cents, or to ten with round-to-nearest-0.</summary>
+        [Theory]
+        [InlineData(new[] { 4 }, -0.02)]
+        [InlineData(new[] { 4, 5 }, 0.03)]
+        public void BaseTotaler_rounds_the_total_due(int[] currencyBits, double rounding)
+        {
+            var currency = new DbCurrencyParameters();
+            currency.BaseCurrency.ScaleFactor = 2;
+            foreach (int bit in currencyBits) currency.OptionBits.SetBit(bit);
+            var bt = new BaseTotals();
+            new BaseTotaler(null, null, currency, new DbTaxParameters()).CalculateAllTransactionTotals(bt, Check.Ring(Ds.Value), 0);
+            Assert.Equal((decimal)rounding, bt.RoundingTotal);
+        }
+
+        [Fact]
+        public void DEProcessor_awards_the_total_threshold_discount_on_the_dearest_item()
+        {
+            var d = Check.Discounts(Ds.Value, Check.Ring(Ds.Value)).Discount.Single();
+            Assert.Equal((10, 1.25m, 1), (d.DiscountDef.ObjectNumber, d.DiscountTotal, d.MenuItems.Count));
+        }
+
+        [Fact]
+        public void PrintGuestCheck_formats_items_and_service_charge_for_the_journal_printer()
+        {
+            var check = Check.Ring(Ds.Value);
+            Check.Total(Ds.Value, check);
+            Assert.Equal(new[] { " 1 Burger                    12.50", " 1 Soda                       4.25", "   Service 18.00%             3.02" },
+                Check.Lines(Check.Print(Ds.Value, check)).Split('\n').Select(l => l.TrimEnd()));
+        }
+
+        [Fact]
+        public void JournalFormatter_makes_the_check_image_entry_in_40_columns()
+        {
+            var check = Check.Ring(Ds.Value);
+            Check.Total(Ds.Value, check);
+            string[] lines = Check.Journal(check, Check.Print(Ds.Value, check)).Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+            Assert.Equal(3, lines.Length);
+            Assert.All(lines, l => Assert.Equal(40, l.Length));
+            Assert.StartsWith(" 1 Burger", lines[0]);
+        }
+
+        [Fact]
+        public void PostTotals_writes_the_check_to_the_local_posting_engine()
+        {
+            var check = Check.Ring(Ds.Value);
+            Check.Total(Ds.Value, check);
+            PostingInterface posting;
+            Assert.True(Check.Post(Ds.Value, check, out posting).IsSuccess);
+            Assert.Equal(check.Guid, posting.GetOldOrders(-1).Single(), StringComparer.OrdinalIgnoreCase);
+        }
+
+        /// <summary>The total price threshold of 15.00: 12.50 alone stays under it, 12.50 and 4.25 reach it.</summary>
+        [Theory]
+        [InlineData(new[] { 12.50 }, 0)]
+        [InlineData(new[] { 12.50, 4.25 }, 1)]
+        public void DEProcessor_awards_only_at_the_trigger_total(double[] prices, int awarded)
+        {
+            var check = new GuestCheck();
+            foreach (double price in prices) check.Detail.AddParentItem(Check.Item(Ds.Value, 1001, "Item", (decimal)price));
+            Assert.Equal(awarded, Check.Discounts(Ds.Value, check).Discount.Count);
         }
 
         [Fact]
