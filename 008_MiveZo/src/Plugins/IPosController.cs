@@ -194,12 +194,9 @@ namespace Plugins
             STREAM_OPEN_TICKET_LIST_ENCRYPTED_PROXY = 56,
             QUERY_AVAILABLE_SEATS = 57,
             QUERY_RESERVATIONS = 58,
-            GetTicketDetailsById = 59,
-            SplitTicketsWithoutPatron = 60,
             ServerHierarchy = 61,
             ListOpenTickets = 62,
-            PartialPayments = 63,
-            ADD_PAYMENT = 64
+            PartialPayments = 63
         }
     }
 }
