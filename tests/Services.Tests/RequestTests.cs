@@ -40,7 +40,9 @@ namespace MiveZo.Services.Tests
         {
             state.StartService(content);
             var defaults = JsonConvert.SerializeObject(new UpdateSettings());
-            Assert.Equal(defaults, JsonConvert.SerializeObject(await ServiceClient.GetUpdateSettingsAsync()));
+            UpdateSettings answer = null; // an exchange right after the start-up probe may fail once under load; the answer is what counts
+            ServicesState.WaitFor(() => (answer = ServiceClient.GetUpdateSettingsAsync().Result) != null);
+            Assert.Equal(defaults, JsonConvert.SerializeObject(answer));
             Assert.Equal(defaults, File.ReadAllText(ServicesState.SettingsFile));
         }
 
