@@ -8,6 +8,7 @@ command -v xvfb-run >/dev/null || need+=(xvfb)
 command -v signcode >/dev/null || need+=(mono-devel)
 command -v gcc >/dev/null || need+=(gcc)
 command -v openssl >/dev/null || need+=(openssl)
+command -v xdg-open >/dev/null || need+=(xdg-utils)
 command -v update-ca-certificates >/dev/null || need+=(ca-certificates)
 if [ ${#need[@]} -gt 0 ]; then
     apt-get update -qq

@@ -9,6 +9,7 @@
 #include <string.h>
 #include <unistd.h>
 #include <sys/wait.h>
+#include <sys/stat.h>
 #include <pthread.h>
 
 typedef struct { int32_t Left, Top, Right, Bottom; } RECT;
@@ -199,7 +200,19 @@ int32_t ShellExecuteEx(SHELLEXECUTEINFO *info)
     } else {
         char *argv[64];
         int argc = 0;
-        if (is_exe) argv[argc++] = "mono";
+        /* Windows names a process after its .exe, and Mono's process list after the binary that runs (/proc/<pid>/exe):
+           mono runs through a hard link named after the program where one can be made. */
+        char named[4096], mono[4096];
+        if (is_exe) {
+            const char *base = strrchr(info->lpFile, '/');
+            base = base ? base + 1 : info->lpFile;
+            snprintf(named, sizeof named, "%s/mivezo-programs", P_tmpdir);
+            mkdir(named, 0755);
+            snprintf(named + strlen(named), sizeof named - strlen(named), "/%.*s", (int)strlen(base) - 4, base);
+            ssize_t n = readlink("/proc/self/exe", mono, sizeof mono - 1);
+            mono[n > 0 ? n : 0] = 0;
+            argv[argc++] = access(named, X_OK) == 0 || (n > 0 && link(mono, named) == 0) ? named : "mono";
+        }
         argv[argc++] = (char *)info->lpFile;
         char *params = info->lpParameters ? strdup(info->lpParameters) : NULL;
         for (char *arg = params ? strtok(params, " ") : NULL; arg && argc < 63; arg = strtok(NULL, " "))

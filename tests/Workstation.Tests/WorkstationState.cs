@@ -64,6 +64,8 @@ namespace MiveZo.Workstation.Tests
             cloud = Start("dotnet", $"\"{Path.Combine(Root, "stubs/Cloud/bin/Debug/MiveZo.CloudStandIn.dll")}\" --venue \"{Path.Combine(Root, "stubs/Cloud/venue.json")}\" --update \"{UpdateDir}\"", cloudOutput);
             if (!WaitFor(() => cloud.HasExited || Listening(), 30) || cloud.HasExited)
                 throw new InvalidOperationException("The cloud stand-in did not start on 127.0.0.1:443:\n" + cloudOutput);
+            using (var key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey((Environment.Is64BitOperatingSystem ? @"SOFTWARE\Wow6432Node" : "SOFTWARE") + @"\SolviVan\MiveZo"))
+                key.SetValue(CoreConstants.REG_LWBRAIN_INSTALLED, "1");
             StartService();
 
             var ready = new ManualResetEventSlim();

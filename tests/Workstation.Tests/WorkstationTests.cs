@@ -99,6 +99,15 @@ namespace MiveZo.Workstation.Tests
         }
 
         [Fact]
+        public void GoToLogs_HandsTheFolderToTheDesktop_RestartLWBrain_AsksECServices()
+        {
+            ClickMenu(WorkstationProgram.mnuLogs);
+            ClickMenu(WorkstationProgram.mnuRestartLWBrain);
+            Assert.True(WorkstationState.WaitFor(() => state.ServiceLog.Contains("Restart LWBrain")), state.ServiceLog);
+            Assert.True(WorkstationState.OnUi(() => WorkstationProgram.mnuRestartLWBrain.Enabled));
+        }
+
+        [Fact]
         public void PortalLauncher_RunningWorkstation_OpensThePortal()
         {
             var output = new System.Text.StringBuilder();
@@ -113,6 +122,10 @@ namespace MiveZo.Workstation.Tests
                 Assert.True(launcher.WaitForExit(10000));
 
                 Assert.True(WorkstationState.WaitFor(() => state.ProcessesOf("MiveZo.WebPortal.exe").Length > 0, 15), "the portal did not start");
+
+                // Exit stops the programs it started by name.
+                MiveZo.Core.Launcher.ShellExit(MiveZo.Core.CoreConstants.WebPortal);
+                Assert.True(WorkstationState.WaitFor(() => state.ProcessesOf("MiveZo.WebPortal.exe").Length == 0, 10), "the portal was not stopped by name");
             }
             finally
             {

@@ -118,7 +118,11 @@ namespace MiveZo.Workstation
 
         private static void OpenLogsClickHandler(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start(Core.Logging.LogsFolder);
+            // Mono opens no folder through the shell: on Linux the desktop's opener is asked for it.
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                System.Diagnostics.Process.Start(Core.Logging.LogsFolder);
+            else
+                System.Diagnostics.Process.Start("xdg-open", "\"" + Core.Logging.LogsFolder + "\"");
         }
 
         private static void AboutClickHandler(object sender, EventArgs e)
