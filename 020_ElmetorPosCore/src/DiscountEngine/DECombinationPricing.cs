@@ -290,10 +290,6 @@ namespace Elmetor.PosCore.DiscountEngine
                             break;
                     }
 
-                    // This is set even when the amount award returns early without adding a
-                    // discount.
-                    base.DiscountWasApplied = true;
-
                     // Are we going to bust out of the loop
                     applyCount++;
                     // An AwardMaxCount of 0 means no limit on the number of sets.
@@ -399,6 +395,7 @@ namespace Elmetor.PosCore.DiscountEngine
                 // item only.
                 m_Triggers[i].MenuItemRefPtr.AddAppliedDiscount(this, proRatedDiscount);
             }
+            base.DiscountWasApplied = true;
         }
 
         /// <summary>
