@@ -96,13 +96,23 @@ namespace Elmetor.TotalsPosting
             return EGatewayDefs.EGatewayRC.EGATEWAY_RET_OK;
         }
 
-        /// <summary>Writes the check as given and records its sale.</summary>
+        /// <summary>
+        /// Writes the check as given and records its sale. A workstation's engine also keeps the request (under its request guid) as a
+        /// managed request for the check and posting service, unless the check is a copy of one read from there (offline write).
+        /// </summary>
         public EGatewayDefs.EGatewayRC HandleWriteCheckPostSaleMessage(CGwWriteCheckPostSaleReq req, CGwWriteCheckRsp rsp, out bool respWasDeserialized)
         {
             rsp.mReturnCode = WriteCheck(req.mWriteCheckReq, false);
             if (rsp.mReturnCode == CGwErrorCode.CGWERR_SUCCESS && req.mSaleReq != null)
             {
                 lock (mLock) { mSales.Add(req.mSaleReq); }
+            }
+            if (rsp.mReturnCode == CGwErrorCode.CGWERR_SUCCESS && mIsWorkstation && !req.mWriteCheckReq.mOffline)
+            {
+                var ms = new MemoryStream();
+                req.Serialize(ms);
+                var dg = new NetDatagram((int)EMsgTypes.eMsgType_WriteCheckPostSaleItems_Req, req.sVersion, EGatewayDefs.EServiceClass.eServiceClass_Data, ms.ToArray(), 0, (int)ms.Length);
+                ManagedRequestsUtils.InsertRequest(mDbSettings, req.mRequestGuid, dg, null, (int)ManagedRequestsUtils.RequestState.eLocalPending);
             }
             respWasDeserialized = true;
             return EGatewayDefs.EGatewayRC.EGATEWAY_RET_OK;
