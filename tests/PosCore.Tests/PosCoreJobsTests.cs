@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Elmetor.PosCore.Common;
@@ -94,12 +95,14 @@ namespace PosCore.Tests
         }
 
         [Fact]
-        public void PrintGuestCheck_formats_items_and_service_charge_for_the_journal_printer()
+        public void PrintGuestCheck_formats_the_guest_check_with_its_items_and_total_due()
         {
             var check = Check.Ring(Ds.Value);
             Check.Total(Ds.Value, check);
-            Assert.Equal(new[] { " 1 Burger                    12.50", " 1 Soda                       4.25", "   Service 18.00%             3.02" },
-                Check.Lines(Check.Print(Ds.Value, check)).Split('\n').Select(l => l.TrimEnd()));
+            var lines = Check.Lines(Check.Print(Ds.Value, check)).Split('\n').Select(l => l.TrimEnd()).ToList();
+            Assert.Equal("101 Ada", lines[0]);
+            Assert.Subset(new HashSet<string>(lines), new HashSet<string> { " 1 Burger                    12.50", " 1 Soda                       4.25", "   Service 18.00%             3.02" });
+            Assert.Equal("21.40", lines.Last().Trim());
         }
 
         [Fact]
@@ -107,20 +110,20 @@ namespace PosCore.Tests
         {
             var check = Check.Ring(Ds.Value);
             Check.Total(Ds.Value, check);
-            string[] lines = Check.Journal(check, Check.Print(Ds.Value, check)).Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
-            Assert.Equal(3, lines.Length);
+            string[] lines = Check.Journal(Ds.Value, check).Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
             Assert.All(lines, l => Assert.Equal(40, l.Length));
-            Assert.StartsWith(" 1 Burger", lines[0]);
+            Assert.Equal(" 1 Burger                    12.50", lines[4].TrimEnd());
         }
 
         [Fact]
-        public void PostTotals_writes_the_check_to_the_local_posting_engine()
+        public void PostTotals_posts_the_check_through_the_gateway_to_the_posting_service()
         {
             var check = Check.Ring(Ds.Value);
             Check.Total(Ds.Value, check);
-            PostingInterface posting;
-            Assert.True(Check.Post(Ds.Value, check, out posting).IsSuccess);
-            Assert.Equal(check.Guid, posting.GetOldOrders(-1).Single(), StringComparer.OrdinalIgnoreCase);
+            Assert.True(Check.Post(Ds.Value, check).IsSuccess);
+            var held = Check.Posted(check);
+            Assert.NotNull(held);
+            Assert.Equal((1, 21.40m), (held.mCheckNumber, held.mAmountDueTotal));
         }
 
         /// <summary>The total price threshold of 15.00: 12.50 alone stays under it, 12.50 and 4.25 reach it.</summary>
