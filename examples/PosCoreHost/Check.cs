@@ -48,11 +48,11 @@ namespace PosCoreHost
             return check.CurrentBaseTotals;
         }
 
-        /// <summary>Runs the automatic discount engine on the check with the configured discount; returns what it awards.</summary>
-        public static DEResults Discounts(DataStoreClient ds, GuestCheck check)
+        /// <summary>Runs the automatic discount engine on the check with the given discount (default: the configured one); returns what it awards.</summary>
+        public static DEResults Discounts(DataStoreClient ds, GuestCheck check, DbDiscount discount = null)
         {
             var input = new DEProcessorInput { CheckDetail = check.Detail, DS = ds, Check = check, LangId = 1, DecimalPlaces = 2, ActiveMainLevel = 1, ActiveSubLevel = 1,
-                RvcParm = new DbRevenueCenterParameter(), RvcConfig = new DbRvcConfiguration { RevCtrID = new DbKey.RevCtrID(1), RvcGroupMask = "1" }, AutoDiscounts = new List<DbDiscount> { ds.ReadDiscountByNum(10) },
+                RvcParm = new DbRevenueCenterParameter(), RvcConfig = new DbRvcConfiguration { RevCtrID = new DbKey.RevCtrID(1), RvcGroupMask = "1" }, AutoDiscounts = new List<DbDiscount> { discount ?? ds.ReadDiscountByNum(10) },
                 DEProcCultureInfo = CultureInfo.InvariantCulture };
             var processor = new DEProcessor(input);
             processor.Run();

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using System.IO;
 using System.Linq;
 using Elmetor.PosCore.Checks;
 using Elmetor.PosCore.Common;
@@ -17,12 +16,7 @@ namespace PosCore.Tests
     [Collection("PosCore")]
     public class PosCoreCheckRulesTests
     {
-        private static readonly Lazy<DataStoreClient> Ds = new Lazy<DataStoreClient>(() =>
-        {
-            string file = Path.Combine(Path.GetTempPath(), "poscore-tests-" + Guid.NewGuid() + ".xml");
-            Configuration.Write(file);
-            return Program.Open(file);
-        });
+        private static Lazy<DataStoreClient> Ds => PosCoreJobsTests.Ds;
 
         private static int s_link;
 
@@ -44,12 +38,7 @@ namespace PosCore.Tests
             var combo = new DbDiscount { ObjectNumber = 11, Name = configured.Name, Enabled = true, RvcGroupMask = "1", MainLevels = configured.MainLevels, SubLevels = configured.SubLevels,
                 RuleType = DiscountAutoRule.CombinationPricing, AwardType = DiscountAutoAward.AmountOff, Amount = price, Priority = 1,
                 TriggerMenuItemGroupObjNum = 30, TriggerMenuItemGroupObjNum2 = 30 };
-            var input = new DEProcessorInput { CheckDetail = check.Detail, DS = Ds.Value, Check = check, LangId = 1, DecimalPlaces = 2, ActiveMainLevel = 1, ActiveSubLevel = 1,
-                RvcParm = new DbRevenueCenterParameter(), RvcConfig = new DbRvcConfiguration { RevCtrID = new DbKey.RevCtrID(1), RvcGroupMask = "1" },
-                AutoDiscounts = new List<DbDiscount> { combo }, DEProcCultureInfo = CultureInfo.InvariantCulture };
-            var processor = new DEProcessor(input);
-            processor.Run();
-            return processor.Results;
+            return Check.Discounts(Ds.Value, check, combo);
         }
 
         /// <summary>12.50 and 4.25 for 10.00: 6.75 off, spread over the two items by price.</summary>

@@ -17,7 +17,7 @@ namespace PosCore.Tests
     [Collection("PosCore")]
     public class PosCoreJobsTests
     {
-        private static readonly Lazy<DataStoreClient> Ds = new Lazy<DataStoreClient>(() =>
+        internal static readonly Lazy<DataStoreClient> Ds = new Lazy<DataStoreClient>(() =>
         {
             string file = Path.Combine(Path.GetTempPath(), "poscore-tests-" + Guid.NewGuid() + ".xml");
             Configuration.Write(file);
