@@ -338,7 +338,7 @@ namespace Elmetor.PosCore.Printing
                 mSortedList = conDetail;
             }
 
-            DeviceType deviceType = (DeviceType)(mIsCustReceipt ? DeviceType.CustomerReceipt : DeviceType.GuestCheck);
+            DeviceType deviceType = (DeviceType)(mIsCustReceipt ? DeviceType.GuestCheck : DeviceType.CustomerReceipt);
             DetailFormatExtender customExtender 
                 = new Elmetor.PosCore.Printing.DetailFormatExtender(mDefs.RvcDesc, 
                                                                    mDefs.RvcConfig, 
