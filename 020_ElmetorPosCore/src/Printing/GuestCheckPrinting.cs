@@ -333,7 +333,7 @@ namespace Elmetor.PosCore.Printing
         /// </summary>
         private static int GetPrintCount(GuestCheckPrintParameters parameters)
         {
-            var option = new OpsQueryPrintReceiptCountEventArgs(1,
+            var option = new OpsQueryPrintReceiptCountEventArgs(Elmetor.PosCore.Extensibility.Printing.ReceiptType.CheckReceipt,
                                                                 parameters.PrintInfo.GuestChk.TaxExempt.AnyBitsSet);
             if (parameters.ExtensibilityEvent != null && !parameters.ExtensibilityEvent(option))
             {
