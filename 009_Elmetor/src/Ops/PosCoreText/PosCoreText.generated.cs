@@ -4,7 +4,7 @@ namespace Elmetor.Ops.PosCoreText
 
     /// <summary>
     /// Every member carries an explicit number, so casting an int from elsewhere yields these codes
-    /// regardless of member order. A new code should take an unused number (296 upward);
+    /// regardless of member order. A new code should take an unused number (305 upward);
     /// renumbering an existing member changes what every stored or passed int means.
     /// </summary>
     public enum EPosCoreResultIds
@@ -316,15 +316,15 @@ namespace Elmetor.Ops.PosCoreText
         ScriptFailed = 293,
         UNREACHABLE_HOST = 294,
         WRITE_FAILED = 295,
-        E_CUSTOMER_MANDATORY_ADDRESS_LINE_1_REQUIRED_FOR_DELIVERY,
-        E_CUSTOMER_MANDATORY_CITY_REQUIRED_FOR_DELIVERY,
-        E_CUSTOMER_MANDATORY_POSTAL_CODE_REQUIRED_FOR_DELIVERY,
-        E_CUSTOMER_MANDATORY_STATE_PROVINCE_REQUIRED_FOR_DELIVERY,
-        PosCoreResult_AppOfflineRetriesFailed,
-        PosCoreResult_ClientApp_EGatewayError_RemoteExceptionFromCAPServer,
-        PosCoreResult_InvalidArguments,
-        PosCoreResult_OnlyOneGroupAllowed,
-        PosCoreResult_Success,
+        E_CUSTOMER_MANDATORY_ADDRESS_LINE_1_REQUIRED_FOR_DELIVERY = 296,
+        E_CUSTOMER_MANDATORY_CITY_REQUIRED_FOR_DELIVERY = 297,
+        E_CUSTOMER_MANDATORY_POSTAL_CODE_REQUIRED_FOR_DELIVERY = 298,
+        E_CUSTOMER_MANDATORY_STATE_PROVINCE_REQUIRED_FOR_DELIVERY = 299,
+        PosCoreResult_AppOfflineRetriesFailed = 300,
+        PosCoreResult_ClientApp_EGatewayError_RemoteExceptionFromCAPServer = 301,
+        PosCoreResult_InvalidArguments = 302,
+        PosCoreResult_OnlyOneGroupAllowed = 303,
+        PosCoreResult_Success = 304,
     }
 
     /// <summary>
