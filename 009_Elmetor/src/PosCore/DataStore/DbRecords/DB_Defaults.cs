@@ -1,7 +1,7 @@
 namespace Elmetor.PosCore.DataStore.DbRecords
 {
    /// <summary>
-   /// Values are explicit only where numbering skips: 9 through 13, 15 to 18, 20 and 21 are
+   /// Values are explicit where numbering skips or a free slot is filled: 18, 20 and 21 are
    /// unassigned, and DtlTrk1Type is 9.
    /// </summary>
    public enum DtlType
