@@ -239,8 +239,6 @@ namespace Elmetor.PosCore.DataStore
 	/// <summary>
 	/// Takes an EmployeeID even though the parameter is named operatorID.
 	/// ReadOperatorByIDInterceptor takes a real OperatorID.
-	/// The parameter is named operatorID but carries an EmployeeID, and the read filters on the
-	/// EmployeeID column.
 	/// </summary>
 	public delegate DbRecords.DbOperator ReadOperatorByEmployeeIDInternalInterceptor ( Int32 revCtrID, DbRecords.DbKey.EmployeeID operatorID);
 	public delegate DbRecords.DbOperator ReadOperatorByIDInterceptor ( Int32 revCtrID, DbRecords.DbKey.OperatorID operatorID);

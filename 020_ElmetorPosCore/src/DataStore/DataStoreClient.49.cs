@@ -239,9 +239,6 @@ namespace Elmetor.PosCore.DataStore
         /// Read from the registry once per instance, when the field initializer runs. It defaults
         /// to false when the value is absent. A registry change has no effect until a new
         /// DataStoreClient is created.
-        /// When true, every read bypasses the store's own caching and goes straight to the database.
-        /// If true, will perform reads on the database directly.
-        /// Else, will perform cached reads by default.
         /// </summary>
         private bool _LiveDatabaseReads = RegistryUtils.GetPosClientBoolValue(RegistryKeyConstants.ENABLE_LIVE_DB_READS, false);
         /// <summary>

@@ -652,11 +652,11 @@ namespace Elmetor.PosCore.DataStore
 			public readonly bool Aggregate;
 			public readonly bool HasHierStrucID;
 
-			public SubscriptionEntry(string n, bool h, bool a)
+			public SubscriptionEntry(string fileName, bool hasHierStrucId, bool aggregate)
 			{
-				this.FileName = n;
-				this.HasHierStrucID = h;
-				this.Aggregate = a;
+				FileName = fileName;
+				Aggregate = aggregate;
+				HasHierStrucID = hasHierStrucId;
 			}
 		}
 

@@ -39,7 +39,6 @@ namespace Elmetor.PosCore.DataStore
         private static bool m_SilentOfflineLoad = AppSettings.GetInstance().GetValue(AppSettingsKeyConstants.SILENT_OFFLINE_LOAD, false);
 
         /// <summary>
-        /// Static, so the logging level is shared by every client instance.
         /// Client-level table accessor logging level.  If non-zero, will log accessor
         /// calls.
         /// </summary>

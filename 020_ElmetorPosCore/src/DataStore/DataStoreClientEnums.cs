@@ -5,8 +5,6 @@ using Elmetor.PosCore.DataStore.DbRecords;
 
 namespace Elmetor.PosCore.DataStore
 {
-
-
 	/// <summary>
 	/// A simple name and value pair of strings, both null by default.
 	/// </summary>

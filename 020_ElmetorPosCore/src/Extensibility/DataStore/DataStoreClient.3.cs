@@ -856,8 +856,6 @@ namespace Elmetor.PosCore.Extensibility.DataStore
         /// <summary>
         /// This id scopes the property-wide reads here. ReadCurrencyByNum instead derives its id
         /// from the revenue center.
-        /// Property hierarchy position, exposed read-only through PropertyHierStrucID. It is a
-        /// long, so callers must not narrow it to int.
         /// </summary>
         private long m_PropertyHierStrucID;
 

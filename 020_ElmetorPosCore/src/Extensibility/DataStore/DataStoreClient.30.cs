@@ -23,7 +23,6 @@ namespace Elmetor.PosCore.Extensibility.DataStore
         /// Read once, when the class is first used, from the POS client registry settings, and 0 is
         /// used if the value is absent. A change in the registry takes effect only after the
         /// process restarts.
-        /// Accessor logging happens only when this value is above zero.
         /// </summary>
         private static int m_AccessorLoggingLevel = RegistryUtils.GetPosClientIntValue(RegistryKeyConstants.LOG_DATASTORE_CLIENT, 0);
 
@@ -391,8 +390,6 @@ namespace Elmetor.PosCore.Extensibility.DataStore
         /// <summary>
         /// Read once, when the class is first used, and false is used if the registry value is
         /// absent. Like the logging level, a change needs a process restart.
-        /// Static, so it is shared across all DataStoreClient instances and changing it affects
-        /// reads already in progress elsewhere.
         /// </summary>
         private static bool _LiveDatabaseReads = RegistryUtils.GetPosClientBoolValue(RegistryKeyConstants.ENABLE_LIVE_DB_READS, false);
     }
