@@ -25,14 +25,14 @@ namespace PosCoreHost
 {
     public static class Check
     {
-        /// <summary>A check with two items (12.50, 4.25) and the configured service charge, all taxed by rate 1.</summary>
+        /// <summary>A check with two items (12.50, 4.25) and the configured service charge on the items rung, all taxed by rate 1.</summary>
         public static GuestCheck Ring(DataStoreClient ds)
         {
             var check = new GuestCheck();
             check.Detail.AddParentItem(Item(ds, 1001, "Burger", 12.50m));
             check.Detail.AddParentItem(Item(ds, 1002, "Soda", 4.25m));
             DbServiceCharge svc = ds.ReadServiceChargeByNum(20);
-            var sc = new DbServiceChargeDetail { Name = new DbStringEntry("Service " + svc.Percentage * 100 + "%"), SalesCount = 1, Total = Math.Round(16.75m * svc.Percentage, 2), Taxes = Rate1() };
+            var sc = new DbServiceChargeDetail { Name = new DbStringEntry("Service " + svc.Percentage * 100 + "%"), SalesCount = 1, Total = Math.Round(check.Detail.GetMenuItemList().Sum(m => m.Total) * svc.Percentage, 2), Taxes = Rate1() };
             check.Detail.AddParentItem(sc);
             return check;
         }
