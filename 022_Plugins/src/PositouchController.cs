@@ -28,6 +28,7 @@ namespace Plugins
             PosControllerConstants.PosFeature.CombineGiftAndEcPayment,
             PosControllerConstants.PosFeature.UsesTicketAssignment,
             PosControllerConstants.PosFeature.CanCreateOrder,
+            PosControllerConstants.PosFeature.UsesRewardAsOpenPriceDiscountItem,
         };
         
         private static bool apiActive;
