@@ -52,7 +52,8 @@ namespace Plugin.Positouch.Tests
             Stand = new PositouchPos(Path.Combine(Dir, "pos"), seed);
             Stand.Start();
             Utilities.GiftingSettings = new MiveZoGiftingSettings { GiftingItemId = "901", GiftingItemName = "MiveZo Gift", GiftingTenderId = "14", GiftingTenderName = "MiveZo Gift" };
-            Assert.True(Plugin.InitSettings(MiveZoSettings.InitSettings(VenueJson(PluginJson()))));
+            // As LWBrain does: the venue's settings are the global ones the plug-in is initialised with.
+            Assert.True(Plugin.InitSettings(Utilities.GlobalSettings = MiveZoSettings.InitSettings(VenueJson(PluginJson()))));
         }
 
         public string PluginJson() => JsonConvert.SerializeObject(new
@@ -72,7 +73,9 @@ namespace Plugin.Positouch.Tests
             {
                 pos_type = "POSITOUCH",
                 tender_type_name = "MiveZo",
+                reward_tender_type_name = "MiveZo Reward",
                 service_charge_name = "MiveZo Fee",
+                pos_order = "[1,2,3,4]",
                 poll_payments_delay = 5,
                 pos_plugin_settings = pluginJson,
             }),

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using MiveZo.Core.Models;
+using MiveZo.LWBrain;
 using Newtonsoft.Json.Linq;
 using Plugins;
 using Xunit;
@@ -83,17 +84,18 @@ namespace Plugin.Positouch.Tests
         }
 
         [Fact]
-        public void AddItemToTicket_AppliesARewardAsAnOpenDollarDiscount()
+        public void ApplyReward_LWBrainPutsItOnTheCheckAsAnOpenDollarDiscountThatLowersTheAmountDue()
         {
             using (var pos = new Pos())
             {
-                Assert.True(pos.Plugin.AddItemToTicket("7", pos.Ticket("12:1001"), Item("Reward", OrderItem.TicketItemType.DiscountItemType, 5m)));
+                PluginManagerClass.Plugin = pos.Plugin;
+                var reward = new PatronTicket { RewardAmount = 5m };
+                Assert.True(BrainPosUtil.TryApplyRewardToTicket(reward, BrainPosUtil.GetOrderedTicketDetails("7", pos.Ticket("12:1001")), false));
 
-                var details = pos.Details("12:1001");
+                var details = BrainPosUtil.GetOrderedTicketDetails("7", pos.Ticket("12:1001"));
                 var discount = details.order_items.Single(i => i.Type == OrderItem.TicketItemType.DiscountItemType);
-                Assert.Equal(-5m, discount.ItemPrice);
-                Assert.Equal("4", discount.ItemId);
-                Assert.Equal(28.08m, details.total_amount);
+                Assert.Equal(("4", "MiveZo Reward", -5m), (discount.ItemId, discount.Name, discount.ItemPrice));
+                Assert.Equal(28.08m, details.total_amount_due);
             }
         }
 
