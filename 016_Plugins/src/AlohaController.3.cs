@@ -105,7 +105,7 @@ namespace Plugins
                     return false;
                 }
 
-                if (Details.x_status == TICKET_STATUS.ERROR)
+                if (Details.x_status == TICKET_STATUS.PARAMS_MISSING)
                 {
                     Log.Error("Failed to assign patron to ticket. Not all values are included into response");
                     return false;
@@ -159,7 +159,7 @@ namespace Plugins
                     return true;
                 }
 
-                if (Details.x_status == TICKET_STATUS.ERROR)
+                if (Details.x_status == TICKET_STATUS.PARAMS_MISSING)
                 {
                     Log.Error("Failed to assign patron to ticket. Not all values are included into response");
                     return false;
@@ -340,7 +340,7 @@ namespace Plugins
             {
                 AlohaTicketIdentifier ticketIdentifier = (AlohaTicketIdentifier)ticket;
                 Details = GetFullTicketDetails(ticketIdentifier, patronId);
-                if (Details.x_status == TICKET_STATUS.INVALID || Details.x_status == TICKET_STATUS.ERROR)
+                if (Details.x_status == TICKET_STATUS.INVALID || Details.x_status == TICKET_STATUS.PARAMS_MISSING)
                 {
                     Log.Error($"GetTicketDetails - TicketStatus: {Details.x_status}");
                     return Details;

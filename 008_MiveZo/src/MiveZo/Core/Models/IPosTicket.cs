@@ -13,7 +13,8 @@ namespace MiveZo.Core.Models
         VALID_EMPTY_ITEMS,
         CLOSED,
         VOIDED,
-        NOT_READY       // the POS holds the ticket for now (in use, locked, still processing); read it again later
+        NOT_READY,      // the POS holds the ticket for now (in use, locked, still processing); read it again later
+        PARAMS_MISSING  // the POS's answer lacks values the ticket needs
     }
 
     /// <summary>
