@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
 # Starts the Workstation tray program (MiveZo.Workstation.exe) under xvfb-run with what it needs: the cloud stand-in
-# serving an update folder made from the build by 015_MiveZo/update/make-update.sh (signed manifest for <version>,
+# serving an update folder made from the build by tools/update/make-update.sh (signed manifest for <version>,
 # default one newer than the build's, so "Check for Software Updates" finds an update; give the build's version to be
 # told it is the latest) and ECServices (console mode) for its settings and updates. Sets the installer's registry flags
 # WEBPORTAL_INSTALLED and LWBRAIN_INSTALLED, so the portal and LWBrain menu items show and the portal starts with it.
@@ -12,7 +12,7 @@ export MONO_IOMAP=all
 bash tools/setup.sh
 dotnet build MiveZo.sln -nologo -v q >/dev/null
 update=$(mktemp -d /tmp/mivezo-update.XXXXXX)
-bash 015_MiveZo/update/make-update.sh "$update" ${1:-}
+bash tools/update/make-update.sh "$update" ${1:-}
 csharp -e '
 var path = (Environment.Is64BitOperatingSystem ? @"SOFTWARE\Wow6432Node" : "SOFTWARE") + @"\SolviVan\MiveZo";
 var k = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(path);

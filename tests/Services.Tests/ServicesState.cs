@@ -17,7 +17,7 @@ namespace MiveZo.Services.Tests
     public class ServicesCollection : ICollectionFixture<ServicesState> { }
 
     /// <summary>
-    /// Makes the update folder from the build (015_MiveZo/update/make-update.sh: signed newer manifest, signed bundle, signed
+    /// Makes the update folder from the build (tools/update/make-update.sh: signed newer manifest, signed bundle, signed
     /// local manifest in bin/MiveZo), starts the cloud stand-in serving it and ECServices (bin/MiveZo/MiveZo.Services.exe,
     /// console mode) with Mono's registry in a private folder. ECServices.cfg lives in the common application data folder
     /// (/usr/share under Mono): a file there before the tests is put back afterwards.
@@ -47,7 +47,7 @@ namespace MiveZo.Services.Tests
         /// <summary>Remakes the update folder; version null: one newer than the build's.</summary>
         public void MakeUpdate(string version)
         {
-            var p = Run("bash", $"\"{Path.Combine(Root, "015_MiveZo/update/make-update.sh")}\" \"{UpdateDir}\" {version}");
+            var p = Run("bash", $"\"{Path.Combine(Root, "tools/update/make-update.sh")}\" \"{UpdateDir}\" {version}");
             Assert.True(p.ExitCode == 0, "make-update.sh failed: " + p.StandardError.ReadToEnd());
         }
 

@@ -22,7 +22,7 @@ namespace MiveZo.Workstation.Tests
 
     /// <summary>
     /// An Xvfb display, Mono's registry and the log folder in a private folder, the cloud stand-in serving an update folder made
-    /// by 015_MiveZo/update/make-update.sh and ECServices (bin/MiveZo, console mode). The Workstation's own code runs in this
+    /// by tools/update/make-update.sh and ECServices (bin/MiveZo, console mode). The Workstation's own code runs in this
     /// process on a UI thread, as its Main sets it up: the hidden form (not shown, so StartX's integrity check of the test host
     /// does not run), the settings from ECServices and the tray menu, whose items the tests click.
     /// ECServices.cfg (common application data, /usr/share under Mono) is put back afterwards.
@@ -121,7 +121,7 @@ namespace MiveZo.Workstation.Tests
         /// <summary>Remakes the update folder; version null: one newer than the build's.</summary>
         public void MakeUpdate(string version)
         {
-            var p = Start("bash", $"\"{Path.Combine(Root, "015_MiveZo/update/make-update.sh")}\" \"{UpdateDir}\" {version}", new StringBuilder());
+            var p = Start("bash", $"\"{Path.Combine(Root, "tools/update/make-update.sh")}\" \"{UpdateDir}\" {version}", new StringBuilder());
             Assert.True(p.WaitForExit(120000) && p.ExitCode == 0, "make-update.sh failed");
         }
 

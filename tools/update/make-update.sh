@@ -3,7 +3,7 @@
 # <version> (default: one patch above the build's) and a signed update bundle MiveZo.exe (a stand-in program). It also
 # writes the signed local manifest that the installer puts beside ECServices: bin/MiveZo/MiveZo.xml (the build's version).
 # Signing uses the build's test certificate (.cert/, made by tools/sign/sign.sh). Needs mono-devel (mcs).
-# usage: bash 015_MiveZo/update/make-update.sh <folder> [version]
+# usage: bash tools/update/make-update.sh <folder> [version]
 set -euo pipefail
 here=$(cd "$(dirname "$0")" && pwd)
 root=$(cd "$here/../.." && pwd)
