@@ -1,7 +1,9 @@
 #!/usr/bin/env bash
 # Sets the registry values LWBrain reads (Mono's file-backed HKLM, so run as root) for the venue the cloud
 # stand-in is seeded with: VENUE_ID and VENUE_REFRESH_TOKEN from the venue file, VENUE_POS_TYPE from its
-# venue_settings.pos_type ("None" when absent), INSTALL_TYPE 0 (DEV hosts), LOG_LEVEL (default DEBUG).
+# venue_settings.pos_type ("None" when absent), INSTALL_TYPE 0 (DEV hosts), LOG_LEVEL (default DEBUG); and, as the
+# installer does, the Aloha plug-in's folder C:\ProgramData\SolviVan\MiveZo\Aloha: MONO_IOMAP=all opens its file as
+# C:/ProgramData/… under LWBrain's folder, so that is linked to Mono's ProgramData (CommonApplicationData, /usr/share).
 # usage: bash tools/lwbrain-setup.sh <venue.json> [LOG_LEVEL]
 set -euo pipefail
 cd "$(dirname "$0")/.."
@@ -21,3 +23,5 @@ k.SetValue("LOG_LEVEL", "'"$level"'");
 k.SetValue("VENUE_POS_TYPE", (string)s?["pos_type"] ?? "None");
 foreach (var n in k.GetValueNames()) if (n != "VENUE_REFRESH_TOKEN") Console.WriteLine("HKLM\\" + path + " " + n + " = " + k.GetValue(n));
 k.Close();'
+mkdir -p /usr/share/SolviVan/MiveZo/Aloha "bin/MiveZo/C:"
+ln -sfn /usr/share "bin/MiveZo/C:/ProgramData"
