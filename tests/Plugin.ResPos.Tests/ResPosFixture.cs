@@ -8,8 +8,9 @@ using Xunit;
 namespace Plugin.ResPos.Tests
 {
     /// <summary>
-    /// The plug-in keeps its web-service client, settings and database lock in statics and calls the fixed address of
-    /// its web-service settings, so all tests share one plug-in and one POS stand-in, one test at a time.
+    /// The plug-in keeps its web-service client, settings and database connection in statics and calls the fixed address
+    /// of its web-service settings, so all tests share one plug-in and one POS stand-in (its database in a file of their
+    /// own, which the plug-in's SQL library opens through ELMETOR_RES_DB), one test at a time.
     /// </summary>
     [CollectionDefinition("ResPos POS")]
     public class ResPosCollection : ICollectionFixture<ResPosFixture> { }
@@ -26,7 +27,8 @@ namespace Plugin.ResPos.Tests
         {
             Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Dir, "registry"));
             Logging.LogsFolder = Path.Combine(Dir, "logs");
-            Pos = Pos::PosResPos.PosState.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "seed.json"));
+            Environment.SetEnvironmentVariable("ELMETOR_RES_DB", Path.Combine(Dir, "elmetor.db"));
+            Pos = Pos::PosResPos.PosState.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "seed.json"), Pos::PosResPos.PosState.DefaultDatabase);
             Server = new Pos::PosResPos.SoapServer(Pos, Pos::PosResPos.Program.Prefix);
             Server.Start();
             Plugin = new ResPosController();
@@ -44,6 +46,7 @@ namespace Plugin.ResPos.Tests
         {
             Plugin.Dispose();
             Server.Dispose();
+            Pos.Dispose();
             try { Directory.Delete(Dir, true); } catch (IOException) { }
         }
     }

@@ -1,14 +1,11 @@
 extern alias Pos;
 using System;
 using System.Linq;
-using System.Web.Services.Protocols;
 using MiveZo.Core.Models;
 using Newtonsoft.Json;
 using Plugins;
-using Plugins.ResPosApi;
+using Pos::Plugins.ResPosApi;
 using Xunit;
-using PosCheck = Pos::PosResPos.Check;
-using PosLine = Pos::PosResPos.Line;
 
 namespace Plugin.ResPos.Tests
 {
@@ -19,18 +16,27 @@ namespace Plugin.ResPos.Tests
 
         public ResPosTests(ResPosFixture fixture) { f = fixture; }
 
-        // A fresh open check: burger 12.50 and lemonade 3.50 (16.00, 8% tax 1.28, 17.28 due), server Ann Lee (7).
-        PosCheck NewCheck(bool openOnTerminal = false)
+        // A fresh open check of Ann Lee (7) at table 12, posted on the POS: a burger with extra cheese and a lemonade
+        // (17.00, 8% tax 1.36, 18.36 due); its number.
+        string NewCheck()
         {
-            int n = f.Pos.Checks.Max(x => x.seq) + 1;
-            var c = new PosCheck { seq = n, num = n, employee = 7, table = 12, open_on_terminal = openOnTerminal };
-            c.lines.Add(new PosLine { type = "M", obj_num = 101, name = "Burger", amount = 12.50m });
-            c.lines.Add(new PosLine { type = "M", obj_num = 103, name = "Lemonade", amount = 3.50m });
-            f.Pos.Checks.Add(c);
-            return c;
+            var gc = new ResPosAPI_GuestCheck { CheckEmployeeObjectNum = 7, CheckTableObjectNum = 12, CheckID = "" };
+            var items = new[] { Item(101, 201), Item(103) };
+            var r = f.Pos.Call("PostTransaction", new object[] { gc, items, new ResPosAPI_ComboMeal[0], new ResPosAPI_SvcCharge(), new ResPosAPI_Discount(), new ResPosAPI_TmedDetailItem(), new ResPosAPI_TotalsResponse() });
+            return ((ResPosAPI_GuestCheck)r[0]).CheckNum.ToString();
         }
 
-        static ResPosAPI_GuestCheck Guest(PosCheck c) => new ResPosAPI_GuestCheck { CheckSeq = c.seq, CheckNum = c.num, CheckEmployeeObjectNum = 7, CheckID = "" };
+        static ResPosAPI_MenuItem Item(int objNum, params int[] condiments) => new ResPosAPI_MenuItem
+        {
+            MenuItem = new ResPosAPI_MenuItemDefinition { MiObjectNum = objNum },
+            Condiments = condiments.Select(c => new ResPosAPI_MenuItemDefinition { MiObjectNum = c }).ToArray()
+        };
+
+        IPosTicket T(string num) => f.Plugin.GetTicketIdentifier(num);
+
+        TicketDetails Details(string num) => f.Plugin.GetTicketDetails("1", T(num));
+
+        bool Assign(string num) => f.Plugin.AssignPatronToTicket("17", T(num), new PatronTicket { firstName = "Pat", lastName = "Ron" }, null);
 
         [Fact]
         public void InitSettings_SucceedsWithItsStaticsInitialised()
@@ -83,136 +89,143 @@ namespace Plugin.ResPos.Tests
             Assert.Equal(new DateTime(1970, 1, 1, 0, 0, 1, DateTimeKind.Utc), t.createdTime);
         }
 
-        // The poll reads the open checks from the web service, then looks up each server, check name and table
-        // through the native SQL library; without it (not on Linux) the list comes back empty and the client is
-        // dropped, so IsRunning reports false once and then builds a new client.
+        // The poll: each open check with its server (an employee logged in), table name and check name.
         [Fact]
-        public void GetOpenTickets_CallsTheServiceThenStopsAtTheSqlLookups()
+        public void GetOpenTickets_ListsEachOpenCheckWithItsServerTableAndName()
         {
-            NewCheck();
-            int before; lock (f.Server.Calls) before = f.Server.Calls.Count(c => c == "GetOpenChecks");
+            var num = NewCheck();
+            Assign(num);
 
-            var tickets = f.Plugin.GetOpenTickets(true);
+            var t = f.Plugin.GetOpenTickets(true).ticketSummaryList.Single(x => x.PosTicket.GetDisplayCheckID() == num);
 
-            lock (f.Server.Calls) Assert.True(f.Server.Calls.Count(c => c == "GetOpenChecks") > before);
-            Assert.Empty(tickets.ticketSummaryList);
-            Assert.False(f.Plugin.IsRunning());
-            Assert.True(f.Plugin.IsRunning());
+            Assert.Equal("7", t.UserId);
+            Assert.Equal("Ann Lee", t.UserName);
+            Assert.Equal("Patio 12", t.PosTicket.tableName);
+            Assert.Equal("Pat Ron", t.customer_name);
         }
 
-        // Reading a ticket first resolves its check number to a sequence through SQL; without it the ticket counts
-        // as one the POS does not have.
+        // Assignment writes the patron's name as the check's name; the details read it back with the items (condiments
+        // under their item), server, table and totals.
         [Fact]
-        public void GetTicketDetails_WithoutTheSqlLibrary_IsInvalid()
+        public void AssignPatronToTicket_NamesTheCheck_AndItsDetailsCarryIt()
         {
-            var c = NewCheck();
-            var td = f.Plugin.GetTicketDetails("7", f.Plugin.GetTicketIdentifier(c.num.ToString()));
-            Assert.Equal(TICKET_STATUS.INVALID, td.x_status);
+            var num = NewCheck();
+
+            Assert.True(Assign(num));
+
+            var d = Details(num);
+            Assert.Equal(TICKET_STATUS.VALID, d.x_status);
+            Assert.Equal("Pat Ron", d.customer_name);
+            Assert.Equal(new[] { "Burger", "Lemonade" }, d.order_items.Select(i => i.Name));
+            Assert.Equal("Extra Cheese", d.order_items[0].itemModifiers.Single().Name);
+            Assert.Equal("Ann Lee", d.server_name);
+            Assert.Equal("Patio 12", d.ticket.tableName);
+            Assert.Equal(18.36m, d.total_amount);
+            Assert.False(d.closed);
         }
 
-        // Payment, patron assignment and item additions find the check through SQL first; without it nothing is posted.
+        // Clearing writes the *num* placeholder, which reads as no name.
         [Fact]
-        public void WritePaths_WithoutTheSqlLibrary_PostNothing()
+        public void RemovePatronFromTicket_LeavesACheckWithNoName()
         {
-            var c = NewCheck();
-            var t = f.Plugin.GetTicketIdentifier(c.num.ToString());
+            var num = NewCheck();
+            Assign(num);
 
-            Assert.False(f.Plugin.AssignPatronToTicket("7", t, new PatronTicket { firstName = "Pat", lastName = "Ron" }, null));
-            Assert.False(f.Plugin.AddPaymentToTicket("7", t, new PaymentItem { TenderType = "MiveZo", PaymentAmount = 17.28m }, true));
-            Assert.Null(f.Plugin.CreateEmptyTicket("7", "p1", new OrderItem { Type = OrderItem.TicketItemType.MenuItemType, ItemId = "101", Quantity = 1 }));
-            Assert.Equal("", c.id);
-            Assert.Equal(2, c.lines.Count);
-            Assert.False(c.closed);
+            Assert.True(f.Plugin.RemovePatronFromTicket("1", T(num), "p1", null));
+
+            Assert.True(string.IsNullOrWhiteSpace(Details(num).customer_name));
         }
 
-        // The plug-in's web-service client (the generated proxy and its completed types) against the POS.
+        // A reorder posts each unit of the item on the check.
         [Fact]
-        public void Proxy_GetOpenChecks_ReturnsOpenChecksWithTotalDue()
+        public void AddItemToTicket_PostsEachUnitOnTheCheck()
         {
-            var c = NewCheck();
-            var checks = new ResPosAPI_CheckSummary[0];
+            var num = NewCheck();
 
-            new ResPosApiWebService().GetOpenChecks(0, ref checks);
+            Assert.True(f.Plugin.AddItemToTicket("1", T(num), new OrderItem { Type = OrderItem.TicketItemType.MenuItemType, ItemId = "102", Name = "Fries", Quantity = 2 }));
 
-            var s = checks.Single(x => x.CheckSeq == c.seq);
-            Assert.Equal("17.28", s.CheckTotalDue);
-            Assert.Equal(7, s.CheckEmployeeObjectNum);
-            Assert.Equal(12, s.CheckTableObjectNum);
+            var d = Details(num);
+            Assert.Equal(2, d.order_items.Where(i => i.Name == "Fries").Sum(i => i.Quantity));
+            Assert.Equal(27.00m, d.total_amount); // 25.00 + 2.00 tax
         }
 
+        // A reward is a payment in the reward tender (its partial payment); the check stays open with the rest due.
         [Fact]
-        public void Proxy_AddToExistingCheck_PostsItemServiceChargeAndCheckName()
+        public void AddPaymentToTicket_RewardTender_PaysPartAndLeavesTheCheckOpen()
         {
-            var c = NewCheck();
-            var gc = Guest(c);
-            gc.CheckID = "Pat Ron";
-            var items = new[] { new ResPosAPI_MenuItem { MenuItem = new ResPosAPI_MenuItemDefinition { MiObjectNum = 102, MiOverridePrice = "0.00" }, Condiments = new ResPosAPI_MenuItemDefinition[0] } };
-            var combos = new ResPosAPI_ComboMeal[0];
-            var svc = new ResPosAPI_SvcCharge { SvcChgObjectNum = 501, SvcChgAmountOrPercent = "0.99", SvcChgReference = "" };
-            var disc = new ResPosAPI_Discount();
-            var tmed = new ResPosAPI_TmedDetailItem();
-            var totals = new ResPosAPI_TotalsResponse();
+            var num = NewCheck();
 
-            new ResPosApiWebService().AddToExistingCheck(ref gc, ref items, ref combos, ref svc, ref disc, ref tmed, ref totals);
+            Assert.True(f.Plugin.AddPaymentToTicket("1", T(num), new PaymentItem { TenderType = "MiveZo Reward", PaymentAmount = 5m }, false));
 
-            // 16.00 + fries 4.00 = 20.00, tax 1.60, fee 0.99
-            Assert.Equal("20.00", totals.TotalsSubTotal);
-            Assert.Equal("0.99", totals.TotalsOtherTotals);
-            Assert.Equal("22.59", totals.TotalsTotalDue);
-            Assert.Equal("Pat Ron", c.id);
+            var d = Details(num);
+            Assert.Contains(d.payment_items, p => p.TenderType == "MiveZo Reward");
+            Assert.Equal(13.36m, d.total_amount_due);
+            Assert.False(d.closed);
         }
 
+        // The patron's payment: the tip goes on first as the tip service charge, then the payment with it closes the check.
         [Fact]
-        public void Proxy_PostTransaction_CreatesACheckAndReturnsItsNumber()
+        public void AddPaymentToTicket_WithTip_ChargesTheTipAndClosesTheCheck()
         {
-            var gc = new ResPosAPI_GuestCheck { CheckEmployeeObjectNum = 7, CheckID = "", pCheckInfoLines = new[] { "" } };
-            var items = new[] { new ResPosAPI_MenuItem { MenuItem = new ResPosAPI_MenuItemDefinition { MiObjectNum = 103, MiOverridePrice = "3.50" }, Condiments = new ResPosAPI_MenuItemDefinition[0] } };
-            var combos = new ResPosAPI_ComboMeal[0];
-            var svc = new ResPosAPI_SvcCharge();
-            var disc = new ResPosAPI_Discount();
-            var tmed = new ResPosAPI_TmedDetailItem();
-            var totals = new ResPosAPI_TotalsResponse();
+            var num = NewCheck();
 
-            new ResPosApiWebService().PostTransaction(ref gc, ref items, ref combos, ref svc, ref disc, ref tmed, ref totals);
+            Assert.True(f.Plugin.AddPaymentToTicket("1", T(num), new PaymentItem { TenderType = "MiveZo", PaymentAmount = 18.36m, TipAmount = 3m }, true));
 
-            Assert.NotEqual(0, gc.CheckNum);
-            Assert.Contains(f.Pos.Checks, x => x.num == gc.CheckNum && !x.closed);
-            Assert.Equal("3.78", totals.TotalsTotalDue);
+            var d = Details(num);
+            Assert.True(d.closed);
+            Assert.Equal(0m, d.total_amount_due);
+            Assert.Contains(d.order_items, i => i.Name == "CHARGED TIP" && i.ItemPrice == 3m);
+            Assert.DoesNotContain(f.Plugin.GetOpenTickets(true).ticketSummaryList, x => x.PosTicket.GetDisplayCheckID() == num);
+        }
+
+        // Asked to close, a payment that leaves a balance reports failure (the payment itself stands).
+        [Fact]
+        public void AddPaymentToTicket_CloseWithABalanceLeft_Fails()
+        {
+            var num = NewCheck();
+
+            Assert.False(f.Plugin.AddPaymentToTicket("1", T(num), new PaymentItem { TenderType = "MiveZo", PaymentAmount = 10m }, true));
+
+            Assert.Equal(8.36m, Details(num).total_amount_due);
         }
 
         [Fact]
-        public void Proxy_AddPaymentBySeat_PaysAndClosesTheCheck()
+        public void CreateEmptyTicket_OpensACheckWithTheItemAtItsPrice()
         {
-            var c = NewCheck();
-            var gc = Guest(c);
-            var pay = new[] { new ResPosAPI_SeatPayment { SeatNum = 0, pSeatPayments = new[] { new ResPosAPI_TmedDetailItemEx {
-                TmedObjectNum = 901, TmedReference = "r1",
-                TmedEPayment = new ResPosAPI_EPayment { PaymentCommand = EPaymentDirective.NO_E_PAYMENT, BaseAmount = "17.28", CashBackAmount = "0.00" } } } } };
-            var lines = new[] { "" };
-            var seats = new ResPosAPI_SeatSummary[0];
-            var vouchers = new ResPosAPI_SeatTmedVoucher[0];
+            var d = f.Plugin.CreateEmptyTicket("1", "p1", new OrderItem { Type = OrderItem.TicketItemType.MenuItemType, ItemId = "9001", Name = "MiveZo Gift", ItemPrice = 25m, Quantity = 1 });
 
-            new ResPosApiWebService().AddPaymentBySeat(ref gc, ref pay, ref lines, ref seats, ref vouchers);
-
-            Assert.Equal("0.00", seats[0].SeatTotals.TotalsTotalDue);
-            Assert.True(c.closed);
+            Assert.Equal(TICKET_STATUS.VALID, d.x_status);
+            Assert.Equal("MiveZo Gift", d.order_items.Single().Name);
+            Assert.Equal(27.00m, d.total_amount); // 25.00 + 2.00 tax
+            Assert.Equal("Max Manager", d.server_name);
         }
 
-        // The controller treats a fault saying "Call open on system" as a check busy on a terminal.
-        [Fact]
-        public void Proxy_CheckOpenOnTerminal_FaultsWithTheTextTheControllerLooksFor()
+        // The fee item is verified against its service charge definition (0.99): another amount does not match.
+        [Theory]
+        [InlineData(0.99, true)]
+        [InlineData(1.50, false)]
+        public void VerifyItem_MatchesTheFeeAgainstItsServiceCharge(decimal price, bool expected)
         {
-            var c = NewCheck(openOnTerminal: true);
-            var gc = Guest(c);
-            var items = new ResPosAPI_MenuItem[0];
-            var combos = new ResPosAPI_ComboMeal[0];
-            var svc = new ResPosAPI_SvcCharge();
-            var disc = new ResPosAPI_Discount();
-            var tmed = new ResPosAPI_TmedDetailItem();
-            var totals = new ResPosAPI_TotalsResponse();
+            var fee = new OrderItem { Type = OrderItem.TicketItemType.ServiceChargeItemType, Name = "MiveZo Fee", ItemPrice = price, Quantity = 1 };
 
-            var e = Assert.Throws<SoapException>(() => new ResPosApiWebService().AddToExistingCheck(ref gc, ref items, ref combos, ref svc, ref disc, ref tmed, ref totals));
-            Assert.Contains("Call open on system", e.Message);
+            Assert.Equal(expected, f.Plugin.VerifyItem("1", ref fee));
+            if (expected) Assert.Equal("501", fee.ItemId);
+        }
+
+        // The logged-in users are the employees with an id.
+        [Fact]
+        public void GetLoggedInUsers_ListsTheEmployeesWithAnId()
+        {
+            var users = f.Plugin.GetLoggedInUsers(null);
+
+            Assert.Equal(new[] { "Max Manager", "Ann Lee" }, users.Select(u => u.FirstName + " " + u.LastName));
+            Assert.Equal("17", users.Single(u => u.EmpId == 7).UserId);
+        }
+
+        [Fact]
+        public void GetTicketDetails_OfACheckThePosDoesNotHave_IsInvalid()
+        {
+            Assert.Equal(TICKET_STATUS.INVALID, Details("9999").x_status);
         }
     }
 }
