@@ -1869,7 +1869,7 @@ namespace Plugins
             int index = 0;
             
             var orderItems = new OrderItems();
-            var details = new TicketDetails();
+            var details = new TicketDetails { ticket = ticket };
 
             string seq = GetCheckSeq(((ResPosTicketIdentifier)ticket).checkId);
             bool SurchargeAlreadyExists = false;

@@ -222,10 +222,16 @@ namespace Plugin.ResPos.Tests
             Assert.Equal("17", users.Single(u => u.EmpId == 7).UserId);
         }
 
+        // A check the POS does not have reads as INVALID, for the ticket asked about (the host reports it by that ticket).
         [Fact]
         public void GetTicketDetails_OfACheckThePosDoesNotHave_IsInvalid()
         {
-            Assert.Equal(TICKET_STATUS.INVALID, Details("9999").x_status);
+            var t = T("9999");
+
+            var d = f.Plugin.GetTicketDetails("1", t);
+
+            Assert.Equal(TICKET_STATUS.INVALID, d.x_status);
+            Assert.Same(t, d.ticket);
         }
     }
 }
