@@ -281,7 +281,7 @@ namespace MiveZo.LWBrain
                 var Users = PluginManagerClass.Plugin.GetLoggedInUsers(DataCacheManager.openTickets);
 
                 // update the cloud
-                if (DataCacheManager.users != null && DataCacheManager.users.Count > 0 && !lastUsers.SequenceEqual(Users))
+                if (Users != null && Users.Count > 0 && !lastUsers.SequenceEqual(Users))
                 {
                     if (PosApi.callPosAPi("/employees", "post", new { employees = Users }) != null)
                     {
