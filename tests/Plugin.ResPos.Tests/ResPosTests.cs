@@ -1,10 +1,9 @@
-extern alias Pos;
 using System;
 using System.Linq;
 using MiveZo.Core.Models;
 using Newtonsoft.Json;
 using Plugins;
-using Pos::Plugins.ResPosApi;
+using Plugins.ResPosApi;
 using Xunit;
 
 namespace Plugin.ResPos.Tests
