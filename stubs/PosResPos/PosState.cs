@@ -50,7 +50,7 @@ CREATE TABLE tmed_dtl (trans_seq INTEGER, dtl_seq INTEGER, obj_num INTEGER);
 CREATE TABLE sale_dtl (trans_seq INTEGER, charged_tip_ttl NUMERIC);";
 
         /// <summary>A check row as the operations use it.</summary>
-        class Row { public int seq, num, employee, table, empSeq; public string id; public decimal due, paid; public bool open; public DateTime opened; }
+        class Row { public int seq, num, employee, table, empSeq; public string id; public decimal sub, tax, service, due, paid; public bool open; public DateTime opened; }
 
         public decimal tax_rate;
         public List<Employee> employees = new List<Employee>();
@@ -111,7 +111,8 @@ CREATE TABLE sale_dtl (trans_seq INTEGER, charged_tip_ttl NUMERIC);";
                                 if (!string.IsNullOrEmpty(gc.CheckID)) Exec("UPDATE chk_dtl SET id = @p0 WHERE chk_seq = @p1", gc.CheckID, c.seq);
                                 tx.Commit();
                             }
-                            return new object[] { GuestCheck(Find(c.seq, 0)), a[1], a[2], a[3], a[4], a[5], Totals(c.seq) };
+                            c = Find(c.seq, 0);
+                            return new object[] { GuestCheck(c), a[1], a[2], a[3], a[4], a[5], Totals(c) };
                         }
                     case "PostTransaction":
                         {
@@ -119,7 +120,8 @@ CREATE TABLE sale_dtl (trans_seq INTEGER, charged_tip_ttl NUMERIC);";
                             int seq = Convert.ToInt32(Scalar("SELECT IFNULL(MAX(chk_seq), 0) + 1 FROM chk_dtl"));
                             int num = Convert.ToInt32(Scalar("SELECT IFNULL(MAX(chk_num), 0) + 1 FROM chk_dtl"));
                             NewCheck(seq, num, gc.CheckEmployeeObjectNum, gc.CheckTableObjectNum, gc.CheckID ?? "", (ResPosAPI_MenuItem[])a[1], (ResPosAPI_SvcCharge)a[3], (ResPosAPI_Discount)a[4]);
-                            return new object[] { GuestCheck(Find(seq, 0)), a[1], a[2], a[3], a[4], a[5], Totals(seq) };
+                            var c = Find(seq, 0);
+                            return new object[] { GuestCheck(c), a[1], a[2], a[3], a[4], a[5], Totals(c) };
                         }
                     case "AddPaymentBySeat":
                         {
@@ -139,10 +141,11 @@ CREATE TABLE sale_dtl (trans_seq INTEGER, charged_tip_ttl NUMERIC);";
                                         int dtl = Detail(trans, c.seq, "T", tender.name, amount).seq;
                                         Exec("INSERT INTO tmed_dtl (trans_seq, dtl_seq, obj_num) VALUES (@p0, @p1, @p2)", trans, dtl, tender.obj_num);
                                     }
-                                var totals = Recompute(c.seq, true).response;
+                                Recompute(c.seq, true);
                                 tx.Commit();
-                                var seats = new[] { new ResPosAPI_SeatSummary { SeatNum = 0, SeatTotals = totals, SeatTotalPayment = Find(c.seq, 0).paid.ToString("0.00", Inv) } };
-                                return new object[] { GuestCheck(Find(c.seq, 0)), a[1], a[2], seats, new ResPosAPI_SeatTmedVoucher[0] };
+                                c = Find(c.seq, 0);
+                                var seats = new[] { new ResPosAPI_SeatSummary { SeatNum = 0, SeatTotals = Totals(c), SeatTotalPayment = c.paid.ToString("0.00", Inv) } };
+                                return new object[] { GuestCheck(c), a[1], a[2], seats, new ResPosAPI_SeatTmedVoucher[0] };
                             }
                         }
                 }
@@ -177,11 +180,11 @@ CREATE TABLE sale_dtl (trans_seq INTEGER, charged_tip_ttl NUMERIC);";
             {
                 var d = Definition(svc.SvcChgObjectNum, "S");
                 decimal amount = Amount(svc.SvcChgAmountOrPercent);
-                if (amount == 0) amount = d.amt != 0 ? d.amt : Math.Round(Recompute(check).sub * d.percentage / 100m, 2);
+                if (amount == 0) amount = d.amt != 0 ? d.amt : Math.Round(Recompute(check) * d.percentage / 100m, 2);
                 AddDsvc(trans, check, d, amount, 0, 0);
             }
             if (discount != null && discount.DiscObjectNum != 0)
-                AddDiscount(trans, check, discount, Recompute(check).sub, 0, 0);
+                AddDiscount(trans, check, discount, Recompute(check), 0, 0);
             Recompute(check);
         }
 
@@ -234,8 +237,8 @@ CREATE TABLE sale_dtl (trans_seq INTEGER, charged_tip_ttl NUMERIC);";
         }
 
         /// <summary>Totals the check's lines into chk_dtl (menu items and discounts make the subtotal, which is taxed;
-        /// service charges and payments), closing it when asked and nothing is left due.</summary>
-        (decimal sub, ResPosAPI_TotalsResponse response) Recompute(int check, bool closeWhenPaid = false)
+        /// service charges and payments), closing it when asked and nothing is left due; returns the subtotal.</summary>
+        decimal Recompute(int check, bool closeWhenPaid = false)
         {
             decimal sub = 0, service = 0, paid = 0;
             foreach (var r in Rows("SELECT D.dtl_type, F.type, D.chk_ttl FROM trans_dtl T JOIN dtl D ON D.trans_seq = T.trans_seq " +
@@ -252,26 +255,28 @@ CREATE TABLE sale_dtl (trans_seq INTEGER, charged_tip_ttl NUMERIC);";
             Exec("UPDATE chk_dtl SET sub_ttl = @p0, tax_ttl = @p1, other_svc_ttl = @p2, pymnt_ttl = @p3, amt_due_ttl = @p4" +
                  (close ? ", chk_open = 'F', chk_clsd_date_time = @p6" : "") + " WHERE chk_seq = @p5",
                  sub, tax, service, paid, due, check, DateTimeOffset.Now.ToString("yyyy-MM-dd HH:mm:sszzz", Inv));
-            return (sub, new ResPosAPI_TotalsResponse
-            {
-                TotalsSubTotal = sub.ToString("0.00", Inv),
-                TotalsTaxTotals = tax.ToString("0.00", Inv),
-                TotalsOtherTotals = service.ToString("0.00", Inv),
-                TotalsAutoSvcChgTotals = "0.00",
-                TotalsTotalDue = due.ToString("0.00", Inv)
-            });
+            return sub;
         }
 
-        ResPosAPI_TotalsResponse Totals(int check) => Recompute(check).response;
+        /// <summary>The check's totals as chk_dtl holds them.</summary>
+        static ResPosAPI_TotalsResponse Totals(Row c) => new ResPosAPI_TotalsResponse
+        {
+            TotalsSubTotal = c.sub.ToString("0.00", Inv),
+            TotalsTaxTotals = c.tax.ToString("0.00", Inv),
+            TotalsOtherTotals = c.service.ToString("0.00", Inv),
+            TotalsAutoSvcChgTotals = "0.00",
+            TotalsTotalDue = c.due.ToString("0.00", Inv)
+        };
 
         IEnumerable<Row> Checks(string where, params object[] args) =>
-            Rows("SELECT C.chk_seq, C.chk_num, IFNULL(E.obj_num, 0), IFNULL(TBL.obj_num, 0), C.id, C.amt_due_ttl, C.pymnt_ttl, C.chk_open, C.chk_open_date_time, C.emp_seq " +
+            Rows("SELECT C.chk_seq, C.chk_num, IFNULL(E.obj_num, 0), IFNULL(TBL.obj_num, 0), C.id, C.amt_due_ttl, C.pymnt_ttl, C.chk_open, C.chk_open_date_time, C.emp_seq, C.sub_ttl, C.tax_ttl, C.other_svc_ttl " +
                  "FROM chk_dtl C LEFT JOIN emp_def E ON E.emp_seq = C.emp_seq LEFT JOIN tbl_def TBL ON TBL.tbl_seq = C.tbl_seq WHERE " + where + " ORDER BY C.chk_seq", args)
             .Select(r => new Row
             {
                 seq = Convert.ToInt32(r[0]), num = Convert.ToInt32(r[1]), employee = Convert.ToInt32(r[2]), table = Convert.ToInt32(r[3]),
                 id = r[4] as string ?? "", due = Convert.ToDecimal(r[5]), paid = Convert.ToDecimal(r[6]), open = (string)r[7] == "T",
-                opened = DateTimeOffset.Parse((string)r[8], Inv).LocalDateTime, empSeq = Convert.ToInt32(r[9])
+                opened = DateTimeOffset.Parse((string)r[8], Inv).LocalDateTime, empSeq = Convert.ToInt32(r[9]),
+                sub = Convert.ToDecimal(r[10]), tax = Convert.ToDecimal(r[11]), service = Convert.ToDecimal(r[12])
             });
 
         Row Find(int seq, int num) =>
@@ -295,12 +300,12 @@ CREATE TABLE sale_dtl (trans_seq INTEGER, charged_tip_ttl NUMERIC);";
             CheckLastServiceTime = c.opened, CheckAutoFireTime = c.opened
         };
 
-        ResPosAPI_CheckSummaryWithSeats SummaryWithSeats(Row c) => new ResPosAPI_CheckSummaryWithSeats
+        static ResPosAPI_CheckSummaryWithSeats SummaryWithSeats(Row c) => new ResPosAPI_CheckSummaryWithSeats
         {
             CheckSeq = c.seq, CheckNum = c.num, CheckEmployeeObjectNum = c.employee, CheckTableObjectNum = c.table,
             CheckTableGroup = 1, CheckID = c.id, CheckTotalDue = c.due.ToString("0.00", Inv), CheckTotalPayment = c.paid.ToString("0.00", Inv),
             CheckOpenTime = c.opened, CheckLastServiceTime = c.opened, CheckAutoFireTime = c.opened, CheckIsClosed = (short)(c.open ? 0 : 1),
-            Seats = new[] { new ResPosAPI_SeatSummary { SeatNum = 0, SeatTotals = Totals(c.seq), SeatTotalPayment = c.paid.ToString("0.00", Inv) } }
+            Seats = new[] { new ResPosAPI_SeatSummary { SeatNum = 0, SeatTotals = Totals(c), SeatTotalPayment = c.paid.ToString("0.00", Inv) } }
         };
 
         static ResPosAPI_GuestCheck GuestCheck(Row c) => new ResPosAPI_GuestCheck
