@@ -72,7 +72,7 @@ namespace Installer.Tests
             var until = DateTime.UtcNow.AddSeconds(30);
             while (!cloud.HasExited && !Listening() && DateTime.UtcNow < until) Thread.Sleep(100);
             if (cloud.HasExited || !Listening())
-                throw new InvalidOperationException("The cloud stand-in did not start on 127.0.0.1:443:\n" + CloudOutput);
+                throw new InvalidOperationException("The cloud stand-in did not start on 127.0.0.1:443:\n" + Calls());
         }
 
         public string Calls() { lock (CloudOutput) return CloudOutput.ToString(); }

@@ -29,7 +29,7 @@ namespace MiveZo.LWBrain.Tests
         {
             var before = LastSeen();
             state.Push(new { type = "HEALTH_CHECK", venue_id = venueId });
-            Assert.True(LWBrainState.WaitFor(() => LastSeen() != before), "no venues/{id}/online call:\n" + state.CloudOutput);
+            Assert.True(LWBrainState.WaitFor(() => LastSeen() != before), "no venues/{id}/online call:\n" + state.CloudLog);
         }
 
         [Fact]
@@ -46,7 +46,7 @@ namespace MiveZo.LWBrain.Tests
         {
             state.RestartCloud();
             // MiveZoRetryPolicy reconnects (after a fresh token: the restarted cloud forgot the old one).
-            Assert.True(LWBrainState.WaitFor(() => state.HubConnections() > 0, 30), "SignalR did not reconnect:\n" + state.CloudOutput);
+            Assert.True(LWBrainState.WaitFor(() => state.HubConnections() > 0, 30), "SignalR did not reconnect:\n" + state.CloudLog);
             HealthCheck();
         }
 

@@ -74,8 +74,10 @@ namespace MiveZo.LWBrain.Tests
             cloud.BeginOutputReadLine();
             cloud.BeginErrorReadLine();
             if (!WaitFor(() => cloud.HasExited || Listening(), 30) || cloud.HasExited)
-                throw new InvalidOperationException("The cloud stand-in did not start on 127.0.0.1:443:\n" + CloudOutput);
+                throw new InvalidOperationException("The cloud stand-in did not start on 127.0.0.1:443:\n" + CloudLog);
         }
+
+        public string CloudLog { get { lock (CloudOutput) return CloudOutput.ToString(); } }
 
         /// <summary>Stops the stand-in (dropping its connections and tokens) and starts it again.</summary>
         public void RestartCloud()
@@ -127,7 +129,7 @@ namespace MiveZo.LWBrain.Tests
             SignIn();
             var s = Utilities.GlobalSettings;
             listener = new SignalREventListener(s.SignalRUrl, s.PosApiAccessToken, s.VenueId);
-            Assert.True(listener.start(stop.Token).Wait(TimeSpan.FromSeconds(30)), "SignalR did not connect:\n" + CloudOutput);
+            Assert.True(listener.start(stop.Token).Wait(TimeSpan.FromSeconds(30)), "SignalR did not connect:\n" + CloudLog);
         }
 
         /// <summary>Pushes an event to the connected hubs with the stand-in's POST /_events.</summary>

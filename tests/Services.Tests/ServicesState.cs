@@ -97,8 +97,10 @@ namespace MiveZo.Services.Tests
             cloud.BeginOutputReadLine();
             cloud.BeginErrorReadLine();
             if (!WaitFor(() => cloud.HasExited || Listening(), 30) || cloud.HasExited)
-                throw new InvalidOperationException("The cloud stand-in did not start on 127.0.0.1:443:\n" + CloudOutput);
+                throw new InvalidOperationException("The cloud stand-in did not start on 127.0.0.1:443:\n" + CloudLog);
         }
+
+        string CloudLog { get { lock (CloudOutput) return CloudOutput.ToString(); } }
 
         static bool Listening()
         {

@@ -59,6 +59,9 @@ namespace MiveZo.WebPortal.Tests
             return (p, output);
         }
 
+        /// <summary>What a program started by Start has written so far (read under the lock its output handlers take).</summary>
+        public static string Text(StringBuilder output) { lock (output) return output.ToString(); }
+
         /// <summary>The CEF log's text past the given length (the log is shared: tests read what was added).</summary>
         public static string CefLogSince(long length)
         {

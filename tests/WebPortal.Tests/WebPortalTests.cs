@@ -35,10 +35,10 @@ namespace MiveZo.WebPortal.Tests
             {
                 var portal = Utils.GetCloudURL(CoreConstants.INSTALL_TYPE.DEV, CoreConstants.URL_TYPE.PORTAL_URL_TYPE);
                 Assert.True(WebPortalState.WaitFor(() => first.HasExited || WebPortalState.CefLogSince(0).Contains("Navigate: " + portal), 60),
-                    "The first instance did not open the portal:\n" + firstOutput);
-                Assert.False(first.HasExited, firstOutput.ToString());
+                    "The first instance did not open the portal:\n" + WebPortalState.Text(firstOutput));
+                Assert.False(first.HasExited, WebPortalState.Text(firstOutput));
                 string zip = null;
-                Assert.True(WebPortalState.WaitFor(() => (zip = Zips().Except(zipsBefore).FirstOrDefault()) != null, 20), "No zip of the CEF log:\n" + firstOutput);
+                Assert.True(WebPortalState.WaitFor(() => (zip = Zips().Except(zipsBefore).FirstOrDefault()) != null, 20), "No zip of the CEF log:\n" + WebPortalState.Text(firstOutput));
                 try
                 {
                     Assert.Matches(@"mivezo-webportal-cef-\d{4}-\d{2}-\d{2}-\d{6}\.zip$", zip);
@@ -51,9 +51,9 @@ namespace MiveZo.WebPortal.Tests
                 var address = "https://portal-dev.solvivan.example/second-launch-" + Guid.NewGuid().ToString("N");
                 var (launch, secondOutput) = WebPortalState.Start(address);
                 second = launch;
-                Assert.True(second.WaitForExit(20000), "The second launch did not end:\n" + secondOutput);
+                Assert.True(second.WaitForExit(20000), "The second launch did not end:\n" + WebPortalState.Text(secondOutput));
                 Assert.True(WebPortalState.WaitFor(() => WebPortalState.CefLogSince(mark).Contains("Navigate: " + address), 10),
-                    "The first instance did not open the second launch's address:\n" + firstOutput);
+                    "The first instance did not open the second launch's address:\n" + WebPortalState.Text(firstOutput));
             }
             finally
             {

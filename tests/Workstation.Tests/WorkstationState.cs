@@ -63,7 +63,7 @@ namespace MiveZo.Workstation.Tests
                 throw new InvalidOperationException("127.0.0.1:443 is already in use; the tests start their own cloud stand-in there.");
             cloud = Start("dotnet", $"\"{Path.Combine(Root, "stubs/Cloud/bin/Debug/MiveZo.CloudStandIn.dll")}\" --venue \"{Path.Combine(Root, "stubs/Cloud/venue.json")}\" --update \"{UpdateDir}\"", cloudOutput);
             if (!WaitFor(() => cloud.HasExited || Listening(), 30) || cloud.HasExited)
-                throw new InvalidOperationException("The cloud stand-in did not start on 127.0.0.1:443:\n" + cloudOutput);
+                throw new InvalidOperationException("The cloud stand-in did not start on 127.0.0.1:443:\n" + Text(cloudOutput));
             using (var key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey((Environment.Is64BitOperatingSystem ? @"SOFTWARE\Wow6432Node" : "SOFTWARE") + @"\SolviVan\MiveZo"))
                 key.SetValue(CoreConstants.REG_LWBRAIN_INSTALLED, "1");
             StartService();
@@ -156,6 +156,9 @@ namespace MiveZo.Workstation.Tests
             p.BeginErrorReadLine();
             return p;
         }
+
+        /// <summary>What a program started by Start has written so far (read under the lock its output handlers take).</summary>
+        public static string Text(StringBuilder output) { lock (output) return output.ToString(); }
 
         /// <summary>Ids of the processes running this program file from bin/MiveZo with this fixture's registry.</summary>
         public int[] ProcessesOf(string program) => Directory.GetDirectories("/proc").Select(d => int.TryParse(Path.GetFileName(d), out int pid) ? pid : 0)
