@@ -42,7 +42,8 @@ namespace Plugin.Squirrel.Tests
     /// <summary>The POS stand-in on free ports and the plug-in set up from a venue JSON pointing at it.</summary>
     public sealed class Pos : IDisposable
     {
-        public readonly SquirrelPos State = new SquirrelPos(Path.Combine(Path.GetDirectoryName(typeof(Pos).Assembly.Location), "seed.xml"));
+        public readonly SquirrelPos State = new SquirrelPos(Path.Combine(Path.GetDirectoryName(typeof(Pos).Assembly.Location), "seed.xml"),
+            Path.Combine(Path.GetTempPath(), "mivezo-squirrel-" + Guid.NewGuid().ToString("N") + ".db"));
         public readonly SquirrelPosServer Stand;
         public readonly SquirrelController Plugin = new SquirrelController();
         public readonly List<string> Seen = new List<string>();
@@ -91,6 +92,8 @@ namespace Plugin.Squirrel.Tests
         {
             Stand.Dispose();
             Plugin.Dispose();
+            State.Dispose();
+            File.Delete(State.DatabaseFile);
         }
     }
 }

@@ -147,19 +147,19 @@ namespace Plugin.Squirrel.Tests
                 fries.itemModifiers.Add(new OrderItem { ItemId = "201", NetPrice = 1.00m });
                 var added = pos.Api("buildAddItemToOrderRequest", details, fries, 4.50m).Root;
                 Assert.Equal("true", (string)added.Attribute("success"));
-                var check = pos.State.Checks.Single(c => c.Num == "1001");
-                Assert.Equal(new[] { "102", "201", "102", "201" }, check.Items.Skip(3).Select(i => i.Id));
+                Func<PosSquirrel.SquirrelPos.Check> check = () => pos.State.Checks.Single(c => c.Num == "1001");
+                Assert.Equal(new[] { "102", "201", "102", "201" }, check().Items.Skip(3).Select(i => i.Id));
 
                 var unknown = new OrderItem { ItemId = "999", Quantity = 1 };
                 Assert.Equal("false", (string)pos.Api("buildAddItemToOrderRequest", details, unknown, 1m).Root.Attribute("success"));
 
-                var total = pos.State.Total(check);
+                var total = pos.State.Total(check());
                 var part = new PaymentItem { posKey = 13, PaymentAmount = 10m, TipAmount = 2m };
                 Assert.Equal("true", (string)pos.Api("buildAddPaymentToOrderRequest", details, part).Root.Attribute("success"));
-                Assert.False(check.Closed);
+                Assert.False(check().Closed);
                 var rest = new PaymentItem { posKey = 13, PaymentAmount = total - 10m };
                 Assert.Equal("true", (string)pos.Api("buildAddPaymentToOrderRequest", details, rest).Root.Attribute("success"));
-                Assert.True(check.Closed);
+                Assert.True(check().Closed);
                 Assert.Equal("false", (string)pos.Api("buildListChecksRequest", "107", "1").Root.Attribute("success"));
             }
         }
