@@ -23,7 +23,7 @@ namespace SqlServer
         /// <summary>The port listened on, once started.</summary>
         public int Port { get; private set; }
 
-        enum Kind { Int, Big, Bit, Float, Dec, Date, Text, Blob }
+        enum Kind { Int, Big, Dec, Date, Text }
 
         readonly string databaseFile, user, password, database;
         readonly TcpListener listener;
@@ -31,11 +31,6 @@ namespace SqlServer
         static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
         // SQL_Latin1_General_CP1_CI_AS: LCID 0x0409 with its comparison flags, sort id 52.
         static readonly byte[] Collation = { 0x09, 0x04, 0xD0, 0x00, 0x34 };
-        // Fixed-length types read as their nullable counterpart of the same length.
-        static readonly Dictionary<byte, int[]> Fixed = new Dictionary<byte, int[]> {
-            { 0x30, new[] { 0x26, 1 } }, { 0x34, new[] { 0x26, 2 } }, { 0x38, new[] { 0x26, 4 } }, { 0x7F, new[] { 0x26, 8 } },
-            { 0x32, new[] { 0x68, 1 } }, { 0x3B, new[] { 0x6D, 4 } }, { 0x3E, new[] { 0x6D, 8 } }, { 0x7A, new[] { 0x6E, 4 } },
-            { 0x3C, new[] { 0x6E, 8 } }, { 0x3A, new[] { 0x6F, 4 } }, { 0x3D, new[] { 0x6F, 8 } } };
 
         /// <summary>Serves databaseFile; port -1 is the settings' port, 0 any free port. The login comes from sqlserver.xml.</summary>
         public TdsServer(string databaseFile, int port = -1)
@@ -135,7 +130,6 @@ namespace SqlServer
                     else if (type == 16) ok = Login(s, m, w);
                     else if (s.Db == null) break;
                     else if (type == 1 || type == 3) Execute(s.Db, w, type == 3, m);
-                    else if (type == 6) Done(w, 0xFD, 0x20, 0, 0); // ATTENTION: the request before it has been answered whole
                     else { Error(w, 50000, 16, $"TDS message type {type} is not supported."); Done(w, 0xFD, 2, 0, 0); }
                     s.Send(o);
                     if (!ok) break;
@@ -292,14 +286,10 @@ namespace SqlServer
                 object v0 = values.FirstOrDefault();
                 Kind k = d.Contains("INT") ? (d.Contains("BIGINT") ? Kind.Big : Kind.Int)
                     : Regex.IsMatch(d, "DEC|NUM|MONEY") ? Kind.Dec
-                    : Regex.IsMatch(d, "REAL|FLOA|DOUB") ? Kind.Float
                     : Regex.IsMatch(d, "DATE|TIME") ? Kind.Date
-                    : Regex.IsMatch(d, "BIT|BOOL") ? Kind.Bit
-                    : Regex.IsMatch(d, "CHAR|TEXT|CLOB") ? Kind.Text
-                    : Regex.IsMatch(d, "BLOB|BINARY") ? Kind.Blob
-                    : v0 == null || v0 is long || v0 is int || v0 is short || v0 is byte ? Kind.Int
-                    : v0 is double || v0 is float ? Kind.Float : v0 is decimal ? Kind.Dec : v0 is DateTime ? Kind.Date
-                    : v0 is bool ? Kind.Bit : v0 is byte[] ? Kind.Blob : Kind.Text;
+                    : Regex.IsMatch(d, "CHAR|TEXT") ? Kind.Text
+                    : v0 == null || v0 is long || v0 is int ? Kind.Int
+                    : v0 is decimal ? Kind.Dec : v0 is DateTime ? Kind.Date : Kind.Text;
                 if (k == Kind.Int && values.Any(v => Convert.ToInt64(v, Inv) != (int)Convert.ToInt64(v, Inv))) k = Kind.Big;
                 if (k == Kind.Dec)
                 {
@@ -314,12 +304,9 @@ namespace SqlServer
                 {
                     case Kind.Int: w.Write(new byte[] { 0x26, 4 }); break;      // INTN
                     case Kind.Big: w.Write(new byte[] { 0x26, 8 }); break;
-                    case Kind.Bit: w.Write(new byte[] { 0x68, 1 }); break;      // BITN
-                    case Kind.Float: w.Write(new byte[] { 0x6D, 8 }); break;    // FLTN
                     case Kind.Dec: w.Write(new byte[] { 0x6A, 17, 38, (byte)scales[i] }); break; // DECIMALN
                     case Kind.Date: w.Write(new byte[] { 0x6F, 8 }); break;     // DATETIMN
-                    case Kind.Text: w.Write((byte)0xE7); w.Write((ushort)0xFFFF); w.Write(Collation); break; // NVARCHAR(max)
-                    default: w.Write((byte)0xA5); w.Write((ushort)0xFFFF); break; // VARBINARY(max)
+                    default: w.Write((byte)0xE7); w.Write((ushort)0xFFFF); w.Write(Collation); break; // NVARCHAR(max)
                 }
                 BVar(w, names[i]);
             }
@@ -332,13 +319,11 @@ namespace SqlServer
 
         static void Cell(BinaryWriter w, Kind k, int scale, object v)
         {
-            if (v == null && k < Kind.Text) { w.Write((byte)0); return; }
+            if (v == null && k != Kind.Text) { w.Write((byte)0); return; }
             switch (k)
             {
                 case Kind.Int: w.Write((byte)4); w.Write(Convert.ToInt32(v, Inv)); break;
                 case Kind.Big: w.Write((byte)8); w.Write(Convert.ToInt64(v, Inv)); break;
-                case Kind.Bit: w.Write((byte)1); w.Write(v is bool b ? b : Convert.ToInt64(v, Inv) != 0); break;
-                case Kind.Float: w.Write((byte)8); w.Write(Convert.ToDouble(v, Inv)); break;
                 case Kind.Dec:
                     // Sign (1 positive), then the value times 10^scale as a little-endian integer.
                     decimal d = Math.Round(Convert.ToDecimal(v, Inv), scale), f = 1;
@@ -353,7 +338,7 @@ namespace SqlServer
                     break;
                 default:
                     // PLP: total length (all ones for NULL), one chunk, the zero-length terminator.
-                    byte[] data = v == null ? null : k == Kind.Text ? Encoding.Unicode.GetBytes(Convert.ToString(v, Inv)) : v as byte[] ?? Encoding.UTF8.GetBytes(Convert.ToString(v, Inv));
+                    byte[] data = v == null ? null : Encoding.Unicode.GetBytes(Convert.ToString(v, Inv));
                     if (data == null) { w.Write(ulong.MaxValue); break; }
                     w.Write((ulong)data.Length);
                     if (data.Length > 0) { w.Write(data.Length); w.Write(data); }
@@ -362,40 +347,25 @@ namespace SqlServer
             }
         }
 
-        /// <summary>Reads an RPC parameter's TYPE_INFO and value, as SQLite binds it (DATETIME as its 'yyyy-MM-dd HH:mm:ss' text).</summary>
+        /// <summary>Reads an RPC parameter's TYPE_INFO and value: the INTN and NVARCHAR that AddWithValue sends for int, long and string.</summary>
         static object Value(BinaryReader r)
         {
             byte t = r.ReadByte();
             int n;
-            if (Fixed.TryGetValue(t, out var f)) return Number(f[0], f[1], r);
             switch (t)
             {
-                case 0x1F: return null;
-                case 0x26: case 0x68: case 0x6D: case 0x6E: case 0x6F: // INTN, BITN, FLTN, MONEYN, DATETIMN
+                case 0x26: // INTN: its length, then the value's length (0 for NULL) and little-endian value
                     r.ReadByte();
-                    return (n = r.ReadByte()) == 0 ? null : Number(t, n, r);
-                case 0x6A: case 0x6C: // DECIMALN, NUMERICN: precision, scale; sign, little-endian magnitude
-                    r.ReadBytes(2);
-                    byte scale = r.ReadByte();
-                    if ((n = r.ReadByte()) == 0) return null;
-                    bool negative = r.ReadByte() == 0;
-                    var mag = new byte[16];
-                    r.Read(mag, 0, n - 1);
-                    return new decimal(BitConverter.ToInt32(mag, 0), BitConverter.ToInt32(mag, 4), BitConverter.ToInt32(mag, 8), negative, scale);
-                case 0xE7: case 0xEF: case 0xA7: case 0xAF: case 0xA5: case 0xAD: // N/VARCHAR, N/CHAR, VARBINARY, BINARY
+                    n = r.ReadByte();
+                    return n == 0 ? null : n == 1 ? r.ReadByte() : n == 2 ? r.ReadInt16() : n == 4 ? r.ReadInt32() : (object)r.ReadInt64();
+                case 0xE7: // NVARCHAR: its length (0xFFFF for max, sent in PLP chunks), collation, then the value
                     int max = r.ReadUInt16();
-                    if (t != 0xA5 && t != 0xAD) r.ReadBytes(5); // collation
-                    return Bytes(t, max == 0xFFFF ? Plp(r) : (n = r.ReadUInt16()) == 0xFFFF ? null : r.ReadBytes(n));
-                case 0x63: case 0x23: case 0x22: // NTEXT, TEXT, IMAGE
-                    r.ReadInt32();
-                    if (t != 0x22) r.ReadBytes(5);
-                    return Bytes(t, (n = r.ReadInt32()) < 0 ? null : r.ReadBytes(n));
+                    r.ReadBytes(5);
+                    byte[] b = max == 0xFFFF ? Plp(r) : (n = r.ReadUInt16()) == 0xFFFF ? null : r.ReadBytes(n);
+                    return b == null ? null : Encoding.Unicode.GetString(b);
                 default: throw new NotSupportedException($"Parameter type 0x{t:X2} is not supported.");
             }
         }
-
-        static object Bytes(byte t, byte[] b) => b == null ? null : t == 0xE7 || t == 0xEF || t == 0x63 ? Encoding.Unicode.GetString(b)
-            : t == 0xA7 || t == 0xAF || t == 0x23 ? Encoding.GetEncoding(28591).GetString(b) : (object)b;
 
         static byte[] Plp(BinaryReader r)
         {
@@ -403,21 +373,6 @@ namespace SqlServer
             var m = new MemoryStream();
             for (int n; (n = r.ReadInt32()) > 0; ) m.Write(r.ReadBytes(n), 0, n);
             return m.ToArray();
-        }
-
-        static object Number(int t, int n, BinaryReader r)
-        {
-            switch (t)
-            {
-                case 0x26: return n == 1 ? r.ReadByte() : n == 2 ? r.ReadInt16() : n == 4 ? r.ReadInt32() : r.ReadInt64();
-                case 0x68: return r.ReadByte() != 0;
-                case 0x6D: return n == 4 ? r.ReadSingle() : r.ReadDouble();
-                case 0x6E: return (n == 4 ? r.ReadInt32() : (long)r.ReadInt32() << 32 | r.ReadUInt32()) / 10000m;
-                default: // DATETIME: days since 1900-01-01 and 1/300 s (in 4 bytes: days and minutes)
-                    var day = new DateTime(1900, 1, 1);
-                    var at = n == 4 ? day.AddDays(r.ReadUInt16()).AddMinutes(r.ReadUInt16()) : day.AddDays(r.ReadInt32()).AddMilliseconds(Math.Round(r.ReadUInt32() / 0.3));
-                    return at.ToString("yyyy-MM-dd HH:mm:ss.FFF", Inv);
-            }
         }
 
         static void Token(BinaryWriter w, byte type, Action<BinaryWriter> body)
