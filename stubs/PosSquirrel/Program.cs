@@ -1,5 +1,5 @@
-// Stand-in for the Squirrel POS: makes its database afresh from the seed file, then serves its gateway on 127.0.0.1:4998 and
-// replies to the plug-in's listener on 4999 until stopped.
+// Stand-in for the Squirrel POS: makes its database afresh from the seed file, then serves its gateway on 127.0.0.1:4998,
+// replies to the plug-in's listener on 4999, and serves the database as SQL Server (stubs/SqlServer, sqlserver.xml's port) until stopped.
 using System;
 using System.IO;
 using System.Net;
@@ -24,9 +24,11 @@ namespace PosSquirrel
             }
             using (var pos = new SquirrelPos(seed, db))
             using (var server = new SquirrelPosServer(pos, IPAddress.Loopback, port, replyPort) { Log = Console.WriteLine })
+            using (var sql = new SqlServer.TdsServer(pos.DatabaseFile) { Log = s => Console.WriteLine("sql: " + s) })
             {
                 server.Start();
-                Console.WriteLine($"Squirrel POS stand-in (gateway {pos.Version}) on 127.0.0.1:{port}, replies to port {replyPort}, database {pos.DatabaseFile} ({pos.Checks.Count} checks from {seed})");
+                sql.Start();
+                Console.WriteLine($"Squirrel POS stand-in (gateway {pos.Version}) on 127.0.0.1:{port}, replies to port {replyPort}, database {pos.DatabaseFile} ({pos.Checks.Count} checks from {seed}) served as SQL Server on 127.0.0.1:{sql.Port}");
                 var stop = new ManualResetEvent(false);
                 Console.CancelKeyPress += (s, e) => { e.Cancel = true; stop.Set(); };
                 AppDomain.CurrentDomain.ProcessExit += (s, e) => stop.Set();

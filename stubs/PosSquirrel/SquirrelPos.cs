@@ -18,13 +18,13 @@ namespace PosSquirrel
         public static string DefaultDatabase => Environment.GetEnvironmentVariable("SQUIRREL_DB") is string f && f != "" ? f : "/tmp/possquirrel/squirrel.db";
 
         const string Schema = @"
-CREATE TABLE K_Employee (EmpID INT PRIMARY KEY, Badge NVARCHAR, FirstName NVARCHAR, LastName NVARCHAR);
-CREATE TABLE K_Payment (PaymentID INT PRIMARY KEY, Name NVARCHAR, Status INT DEFAULT 0);
-CREATE TABLE K_Menu (MenuID INT PRIMARY KEY, Name NVARCHAR, MenuType INT, CurrentCost MONEY, Status INT DEFAULT 0);
-CREATE TABLE K_Table (DeptNo INT, TableNo INT, Name NVARCHAR);
+CREATE TABLE K_Employee (EmpID INT PRIMARY KEY, Badge NVARCHAR, FirstName NVARCHAR COLLATE NOCASE, LastName NVARCHAR COLLATE NOCASE);
+CREATE TABLE K_Payment (PaymentID INT PRIMARY KEY, Name NVARCHAR COLLATE NOCASE, Status INT DEFAULT 0);
+CREATE TABLE K_Menu (MenuID INT PRIMARY KEY, Name NVARCHAR COLLATE NOCASE, MenuType INT, CurrentCost MONEY, Status INT DEFAULT 0);
+CREATE TABLE K_Table (DeptNo INT, TableNo INT, Name NVARCHAR COLLATE NOCASE);
 CREATE TABLE X_CheckHeader (CheckID INTEGER PRIMARY KEY, CheckNo INT, DeptNo INT, TableNo INT, EmpID INT, OpenDate DATETIME, CloseDate DATETIME, Active INT DEFAULT 1);
 CREATE TABLE X_CheckItem (ItemID INTEGER PRIMARY KEY, CheckID INT, EmpID INT, SeatNo INT, MenuID INT, Quantity DECIMAL, GrossPrice MONEY, OriginalPrice MONEY);
-CREATE TABLE X_CheckPromo (PromoID INTEGER PRIMARY KEY, CheckID INT, Name NVARCHAR, Amount MONEY);
+CREATE TABLE X_CheckPromo (PromoID INTEGER PRIMARY KEY, CheckID INT, Name NVARCHAR COLLATE NOCASE, Amount MONEY);
 CREATE TABLE X_CheckPayment (CheckPaymentID INTEGER PRIMARY KEY, CheckID INT, PaymentID INT, Amount MONEY, Tip MONEY);";
 
         public class Line { public string Id; public decimal Price; public int Seat; }
