@@ -15,4 +15,5 @@ trap 'kill "${pids[@]}" 2>/dev/null' EXIT
 dotnet stubs/Cloud/bin/Debug/MiveZo.CloudStandIn.dll --venue "$venue" & pids+=($!)
 if [ $# -gt 0 ]; then "$@" & pids+=($!); fi
 sleep 3
-cd bin/MiveZo && mono MiveZo.LWBrain.exe
+# LWBrain runs in US English, as on the venue's US-English machine (the Squirrel plug-in reads the POS's dates in its form).
+cd bin/MiveZo && LANG=en_US.UTF-8 mono MiveZo.LWBrain.exe
