@@ -184,7 +184,7 @@ namespace SqlServer
                 return false;
             }
             s.Db = DbProviderFactories.GetFactory("Mono.Data.Sqlite").CreateConnection();
-            s.Db.ConnectionString = $"Data Source={databaseFile};Default Timeout=10";
+            s.Db.ConnectionString = $"Data Source={databaseFile};Default Timeout=10;Journal Mode=Default"; // keeps the file's journal mode (the POS has it in WAL)
             s.Db.Open();
             int size = BitConverter.ToInt32(m, 8);
             s.PacketSize = size >= 512 && size <= 32767 ? size : 4096;
