@@ -1,10 +1,10 @@
 using System;
-using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
-using System.Xml.Linq;
+using System.Threading;
 using Microsoft.Win32;
 using MiveZo.Core;
 using Newtonsoft.Json;
@@ -16,7 +16,8 @@ namespace Plugin.Squirrel.Tests
 {
     /// <summary>
     /// The plug-in keeps its settings, gateway version and last reply in statics, so every test runs alone.
-    /// Mono's registry (read by MiveZoSettings and the plug-in loader) and the logs go to a private folder.
+    /// Mono's registry (read by MiveZoSettings and the plug-in loader) and the logs go to a private folder. The plug-in
+    /// runs in-process and reads the POS's dates in US-English form, so the tests run in en-US, as the venue's machine.
     /// </summary>
     [CollectionDefinition("Squirrel")]
     public class SquirrelCollection : ICollectionFixture<SquirrelState> { }
@@ -27,6 +28,7 @@ namespace Plugin.Squirrel.Tests
 
         public SquirrelState()
         {
+            CultureInfo.DefaultThreadCurrentCulture = Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
             Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Dir, "registry"));
             Logging.LogsFolder = Path.Combine(Dir, "logs");
             Registry.LocalMachine.CreateSubKey(Environment.Is64BitOperatingSystem
@@ -39,26 +41,34 @@ namespace Plugin.Squirrel.Tests
         }
     }
 
-    /// <summary>The POS stand-in on free ports and the plug-in set up from a venue JSON pointing at it.</summary>
+    /// <summary>The POS stand-in and the SQL Server stand-in on its database, on free ports, and the plug-in set up from a venue JSON pointing at both.</summary>
     public sealed class Pos : IDisposable
     {
         public readonly SquirrelPos State = new SquirrelPos(Path.Combine(Path.GetDirectoryName(typeof(Pos).Assembly.Location), "seed.xml"),
             Path.Combine(Path.GetTempPath(), "mivezo-squirrel-" + Guid.NewGuid().ToString("N") + ".db"));
         public readonly SquirrelPosServer Stand;
+        public readonly SqlServer.TdsServer Sql;
         public readonly SquirrelController Plugin = new SquirrelController();
-        public readonly List<string> Seen = new List<string>();
         public readonly int PosPort = FreePort(), BrainPort = FreePort(), ProxyPort = FreePort();
 
-        public Pos()
+        readonly string databasePwd;
+
+        public Pos(string databasePwd = "squirrel-db-password")
         {
-            Stand = new SquirrelPosServer(State, IPAddress.Loopback, PosPort, BrainPort) { Log = s => { lock (Seen) Seen.Add(s); } };
+            this.databasePwd = databasePwd;
+            Stand = new SquirrelPosServer(State, IPAddress.Loopback, PosPort, BrainPort);
             Stand.Start();
+            Sql = new SqlServer.TdsServer(State.DatabaseFile, 0);
+            Sql.Start();
             Assert.True(Plugin.InitSettings(MiveZoSettings.InitSettings(VenueJson(PluginJson))));
         }
 
         public string PluginJson => JsonConvert.SerializeObject(new
         {
-            DatabasePwd = "secret-pwd",
+            DatabaseUser = "sa",
+            DatabasePwd = databasePwd,
+            DatabaseName = "Squirrel",
+            DatabaseHost = "127.0.0.1," + Sql.Port,
             ipAddress = "127.0.0.1",
             posListenPort = PosPort,
             brainPort = BrainPort,
@@ -82,15 +92,14 @@ namespace Plugin.Squirrel.Tests
             return port;
         }
 
-        /// <summary>The plug-in's own private members, for the paths that run over TCP before its SQL reads.</summary>
+        /// <summary>The plug-in's own private members, for the rule its requests keep.</summary>
         public object Call(string method, params object[] args) =>
             typeof(SquirrelController).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static).Invoke(Plugin, args);
-
-        public XDocument Api(string builder, params object[] args) => (XDocument)Call("callSquirrelAPI", Call(builder, args));
 
         public void Dispose()
         {
             Stand.Dispose();
+            Sql.Dispose();
             Plugin.Dispose();
             State.Dispose();
             File.Delete(State.DatabaseFile);

@@ -84,83 +84,111 @@ namespace Plugin.Squirrel.Tests
             }
         }
 
+        // Both stand-ins up: the gateway tells its version and SQL Server answers "select 1".
         [Fact]
-        public void IsRunning_AsksTheGatewayVersionFirstAndThenNeedsSqlServer()
+        public void IsRunning_IsTrueWithTheGatewayAndSqlServerUp()
         {
             using (var pos = new Pos())
-            {
-                // There is no SQL Server here: the version round-trip succeeds, "select 1" fails, so the POS is not running.
+                Assert.True(pos.Plugin.IsRunning());
+        }
+
+        [Fact]
+        public void IsRunning_IsFalseWhenSqlServerRefusesTheLogin()
+        {
+            using (var pos = new Pos("wrong-password"))
                 Assert.False(pos.Plugin.IsRunning());
-                Assert.Contains(pos.Seen, s => s.StartsWith("<= SupplyVersion"));
-                Assert.True((bool)pos.Call("GetSquirrelGatewayVersion"));
-
-                pos.Stand.Dispose();
-                Assert.False((bool)pos.Call("GetSquirrelGatewayVersion"));
-            }
         }
 
+        // The poll: each open check with its table, its server's name from K_Employee and, on a table of several checks, its seat.
         [Fact]
-        public void OpenTablesAndListChecks_ListTheOpenTablesAndTheirChecksWithTotals()
+        public void GetOpenTickets_ListsTheOpenChecksWithTheirServersAndSeats()
         {
             using (var pos = new Pos())
             {
-                Assert.True((bool)pos.Call("GetSquirrelGatewayVersion"));
-                var tables = pos.Api("buildOpenTablesRequest", true, 0).Root;
-                Assert.Equal("true", (string)tables.Attribute("success"));
-                Assert.Equal(new[] { "1:107:Table 7", "1:112:Table 12", "2:201:Patio 1" },
-                    tables.Elements("Table").Select(t => $"{t.Attribute("department").Value}:{t.Attribute("table").Value}:{t.Attribute("name").Value}"));
-
-                var checks = pos.Api("buildListChecksRequest", "112", "1").Root;
-                Assert.Equal(new[] { "1002:4.86", "1003:12.96" }, checks.Elements("LCheck").Select(c => c.Attribute("num").Value + ":" + c.Attribute("total").Value));
-
-                // The public path reads X_CheckHeader for each check; without SQL Server the scan stops with no tickets.
-                Assert.Empty(pos.Plugin.GetOpenTickets(false).ticketSummaryList);
+                Assert.True(pos.Plugin.IsRunning());
+                var tickets = pos.Plugin.GetOpenTickets(false).ticketSummaryList;
+                Assert.Equal(new[] { "1:107:1001 Table 7 Ana Server", "1:112:1002 Table 12:1 Ben Bartender", "1:112:1003 Table 12:2 Ben Bartender", "2:201:2001 Patio 1 Ana Server" },
+                    tickets.Select(t => $"{t.PosTicket.GetDisplayCheckID()} {t.PosTicket.GetDisplayTableName()} {t.UserName}"));
+                Assert.Equal(DateTime.Today, tickets[0].PosTicket.createdTime.Date);
             }
         }
 
+        // Check 1001: a burger with extra cheese and a soda (15.50), the Happy Hour promo (1.00) and 8% tax.
         [Fact]
-        public void RecallChk_ReturnsTheOrderWithTotalsPromosAndSeats()
+        public void GetTicketDetails_ReadsItemsWithModifiersPromoTotalsAndTax()
         {
             using (var pos = new Pos())
             {
-                Assert.True((bool)pos.Call("GetSquirrelGatewayVersion"));
-                var order = pos.Api("buildRecallChkRequest", "1", "1001", "7").Root.Element("Order");
-                Assert.Equal("15.66", (string)order.Element("Sales").Attribute("total"));   // 15.50 - 1.00 promo + 8% tax
-                Assert.Equal("1.16", (string)order.Element("Sales").Element("Tax").Attribute("amount"));
-                Assert.Equal("Happy Hour", (string)order.Element("Sales").Element("PromoTot").Attribute("name"));
-                Assert.Equal("107", (string)order.Attribute("table"));
-
-                // GetTicketDetails takes the totals from the recall, then reads the items from SQL Server, which is not to be had.
-                Assert.ThrowsAny<Exception>(() => pos.Plugin.GetTicketDetails("7", pos.Plugin.GetTicketIdentifier("1:107:1001"), null));
+                Assert.True(pos.Plugin.IsRunning());
+                var d = pos.Plugin.GetTicketDetails("7", pos.Plugin.GetTicketIdentifier("1:107:1001"));
+                Assert.Equal(TICKET_STATUS.VALID, d.x_status);
+                Assert.Equal(new[] { "", "Burger", "Soda" }, d.order_items.Select(i => i.Name ?? ""));
+                Assert.Equal(-1.00m, d.order_items[0].itemModifiers.Single(i => i.Name == "Happy Hour").ItemPrice);
+                Assert.Equal("Extra Cheese", d.order_items[1].itemModifiers.Single().Name);
+                Assert.Equal(15.66m, d.total_amount);
+                Assert.Equal(1.16m, d.total_tax);
+                Assert.Equal("7", d.server_id);
+                Assert.False(d.closed);
             }
         }
 
+        // A reorder names the menu item (in any case, as SQL Server compares it); the next read has the line.
         [Fact]
-        public void AddToOrder_AddsItemsToTheTableAndAFullPaymentClosesTheCheck()
+        public void AddItemToTicket_AddsTheMenuItemByName()
         {
             using (var pos = new Pos())
             {
-                Assert.True((bool)pos.Call("GetSquirrelGatewayVersion"));
-                var details = new TicketDetails { ticket = pos.Plugin.GetTicketIdentifier("1:107:1001"), server_id = "7" };
-                details.ticket.tableName = "107";
-                var fries = new OrderItem { ItemId = "102", Name = "Fries", Quantity = 2 };
-                fries.itemModifiers.Add(new OrderItem { ItemId = "201", NetPrice = 1.00m });
-                var added = pos.Api("buildAddItemToOrderRequest", details, fries, 4.50m).Root;
-                Assert.Equal("true", (string)added.Attribute("success"));
-                Func<PosSquirrel.SquirrelPos.Check> check = () => pos.State.Checks.Single(c => c.Num == "1001");
-                Assert.Equal(new[] { "102", "201", "102", "201" }, check().Items.Skip(3).Select(i => i.Id));
+                Assert.True(pos.Plugin.IsRunning());
+                var t = pos.Plugin.GetTicketIdentifier("1:107:1001");
+                Assert.True(pos.Plugin.AddItemToTicket("7", t, new OrderItem { Type = OrderItem.TicketItemType.MenuItemType, Name = "fries", Quantity = 1 }));
+                var d = pos.Plugin.GetTicketDetails("7", t);
+                Assert.Equal(4.50m, d.order_items.Single(i => i.Name == "Fries").ItemPrice);
+                Assert.Equal(20.52m, d.total_amount); // 20.00 - 1.00 + 8% tax
+            }
+        }
 
-                var unknown = new OrderItem { ItemId = "999", Quantity = 1 };
-                Assert.Equal("false", (string)pos.Api("buildAddItemToOrderRequest", details, unknown, 1m).Root.Attribute("success"));
+        [Theory]
+        [InlineData(0, true)]       // 0: the POS price
+        [InlineData(12.00, true)]
+        [InlineData(11.00, false)]
+        public void VerifyItem_MatchesTheMenuPriceByName(decimal price, bool expected)
+        {
+            using (var pos = new Pos())
+            {
+                Assert.True(pos.Plugin.IsRunning());
+                var item = new OrderItem { Type = OrderItem.TicketItemType.MenuItemType, Name = "Burger", ItemPrice = price, Quantity = 1 };
+                Assert.Equal(expected, pos.Plugin.VerifyItem("7", ref item));
+                Assert.Equal("101", item.ItemId);
+            }
+        }
 
-                var total = pos.State.Total(check());
-                var part = new PaymentItem { posKey = 13, PaymentAmount = 10m, TipAmount = 2m };
-                Assert.Equal("true", (string)pos.Api("buildAddPaymentToOrderRequest", details, part).Root.Attribute("success"));
-                Assert.False(check().Closed);
-                var rest = new PaymentItem { posKey = 13, PaymentAmount = total - 10m };
-                Assert.Equal("true", (string)pos.Api("buildAddPaymentToOrderRequest", details, rest).Root.Attribute("success"));
-                Assert.True(check().Closed);
-                Assert.Equal("false", (string)pos.Api("buildListChecksRequest", "107", "1").Root.Attribute("success"));
+        // The patron's payment names the tender (posKey 0): its id comes from K_Payment; paid in full, the check closes.
+        [Fact]
+        public void AddPaymentToTicket_ByTenderName_InFull_ClosesTheCheck()
+        {
+            using (var pos = new Pos())
+            {
+                Assert.True(pos.Plugin.IsRunning());
+                var t = pos.Plugin.GetTicketIdentifier("1:107:1001");
+                Assert.True(pos.Plugin.AddPaymentToTicket("7", t, new PaymentItem { TenderType = "MiveZo", PaymentAmount = 15.66m, TipAmount = 2m }, true));
+                var d = pos.Plugin.GetTicketDetails("7", t);
+                Assert.True(d.closed);
+                Assert.Equal(DateTime.Today, d.ticket_close_time.Date);
+                Assert.Equal("MiveZo 15.66", d.payment_items.Select(p => p.TenderType + " " + p.PaymentAmount).Single());
+                Assert.Equal(0m, d.total_amount_due);
+            }
+        }
+
+        // A check the POS does not have: the recall fails and the details are the code's defaults (no items, nothing due).
+        [Fact]
+        public void GetTicketDetails_OfACheckThePosDoesNotHave_HasNoItemsAndNothingDue()
+        {
+            using (var pos = new Pos())
+            {
+                Assert.True(pos.Plugin.IsRunning());
+                var d = pos.Plugin.GetTicketDetails("7", pos.Plugin.GetTicketIdentifier("1:107:9999"));
+                Assert.Empty(d.order_items);
+                Assert.Equal(0m, d.total_amount_due);
             }
         }
     }
