@@ -455,6 +455,7 @@ namespace Plugins
             if (order == null)
             {
                 Log.Warn("No Order tablg found in response!");
+                ticketDetails.x_status = MiveZo.Core.Models.TICKET_STATUS.ERROR;
                 return ticketDetails;
             }
             if (order.XPathSelectElement("./Sales") != null && order.XPathSelectElement("./Sales").Attribute("total") != null)

@@ -179,16 +179,16 @@ namespace Plugin.Squirrel.Tests
             }
         }
 
-        // A check the POS does not have: the recall fails and the details are the code's defaults (no items, nothing due).
+        // A check the POS does not have: the recall has no order, so the read is an error (LWBrain reports it as pos_error).
         [Fact]
-        public void GetTicketDetails_OfACheckThePosDoesNotHave_HasNoItemsAndNothingDue()
+        public void GetTicketDetails_OfACheckThePosDoesNotHave_IsAnError()
         {
             using (var pos = new Pos())
             {
                 Assert.True(pos.Plugin.IsRunning());
                 var d = pos.Plugin.GetTicketDetails("7", pos.Plugin.GetTicketIdentifier("1:107:9999"));
+                Assert.Equal(TICKET_STATUS.ERROR, d.x_status);
                 Assert.Empty(d.order_items);
-                Assert.Equal(0m, d.total_amount_due);
             }
         }
     }
