@@ -11,6 +11,7 @@ using System.IO;
 using System.Linq;
 using Newtonsoft.Json;
 using Plugins.ResPosApi;
+using StandIns;
 
 namespace PosResPos
 {
@@ -25,7 +26,7 @@ namespace PosResPos
     public class Check { public int seq, num, employee, table; public string id = ""; public List<SeedItem> items = new List<SeedItem>(); }
     public class SeedItem { public int obj_num; public int[] condiments = new int[0]; }
 
-    public class PosState : IDisposable
+    public class PosState : SqliteStore
     {
         /// <summary>The database file: ELMETOR_RES_DB, else the one the native library opens for database "elmetor".</summary>
         public static string DefaultDatabase => Environment.GetEnvironmentVariable("ELMETOR_RES_DB") is string f && f != "" ? f : "/tmp/posrespos/elmetor.db";
@@ -60,7 +61,6 @@ CREATE TABLE sale_dtl (trans_seq INTEGER, charged_tip_ttl NUMERIC);";
         public List<Tender> tenders = new List<Tender>();
         public List<Check> checks = new List<Check>();
 
-        DbConnection db;
         readonly object sync = new object();
         static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
 
@@ -87,8 +87,6 @@ CREATE TABLE sale_dtl (trans_seq INTEGER, charged_tip_ttl NUMERIC);";
             }
             return s;
         }
-
-        public void Dispose() => db?.Dispose();
 
         public object[] Call(string op, object[] a)
         {
@@ -314,36 +312,5 @@ CREATE TABLE sale_dtl (trans_seq INTEGER, charged_tip_ttl NUMERIC);";
             CheckTableObjectNum = c.table, CheckGuestCount = 1, pCheckInfoLines = new string[0], pPrintJobIds = new int[0]
         };
 
-        DbCommand Command(string sql, object[] args)
-        {
-            var cmd = db.CreateCommand();
-            cmd.CommandText = sql;
-            for (int i = 0; i < args.Length; i++)
-            {
-                var p = cmd.CreateParameter();
-                p.ParameterName = "@p" + i;
-                p.Value = args[i] ?? DBNull.Value;
-                cmd.Parameters.Add(p);
-            }
-            return cmd;
-        }
-
-        void Exec(string sql, params object[] args) { using (var cmd = Command(sql, args)) cmd.ExecuteNonQuery(); }
-
-        object Scalar(string sql, params object[] args) { using (var cmd = Command(sql, args)) return cmd.ExecuteScalar(); }
-
-        List<object[]> Rows(string sql, params object[] args)
-        {
-            var rows = new List<object[]>();
-            using (var cmd = Command(sql, args))
-            using (var r = cmd.ExecuteReader())
-                while (r.Read())
-                {
-                    var row = new object[r.FieldCount];
-                    r.GetValues(row);
-                    rows.Add(row.Select(v => v is DBNull ? null : v).ToArray());
-                }
-            return rows;
-        }
     }
 }

@@ -9,10 +9,11 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
+using StandIns;
 
 namespace PosSquirrel
 {
-    public class SquirrelPos : IDisposable
+    public class SquirrelPos : SqliteStore
     {
         /// <summary>The database file: SQUIRREL_DB, else /tmp/possquirrel/squirrel.db.</summary>
         public static string DefaultDatabase => Environment.GetEnvironmentVariable("SQUIRREL_DB") is string f && f != "" ? f : "/tmp/possquirrel/squirrel.db";
@@ -42,7 +43,6 @@ CREATE TABLE X_CheckPayment (CheckPaymentID INTEGER PRIMARY KEY, CheckID INT, Pa
 
         public readonly string Version, DatabaseFile;
         readonly decimal taxRate;
-        readonly DbConnection db;
         readonly object sync = new object();
 
         static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
@@ -91,8 +91,6 @@ CREATE TABLE X_CheckPayment (CheckPaymentID INTEGER PRIMARY KEY, CheckID INT, Pa
                 tx.Commit();
             }
         }
-
-        public void Dispose() => db.Dispose();
 
         /// <summary>Every check the tables hold, open or closed.</summary>
         public List<Check> Checks { get { lock (sync) return Find("1 = 1"); } }
@@ -238,38 +236,6 @@ CREATE TABLE X_CheckPayment (CheckPaymentID INTEGER PRIMARY KEY, CheckID INT, Pa
                 return Result("AddToOrderResult", null);
             }
             return Result("AddToOrderResult", "Neither Order nor OrdCheck given");
-        }
-
-        DbCommand Command(string sql, object[] args)
-        {
-            var cmd = db.CreateCommand();
-            cmd.CommandText = sql;
-            for (int i = 0; i < args.Length; i++)
-            {
-                var p = cmd.CreateParameter();
-                p.ParameterName = "@p" + i;
-                p.Value = args[i] ?? DBNull.Value;
-                cmd.Parameters.Add(p);
-            }
-            return cmd;
-        }
-
-        void Exec(string sql, params object[] args) { using (var cmd = Command(sql, args)) cmd.ExecuteNonQuery(); }
-
-        object Scalar(string sql, params object[] args) { using (var cmd = Command(sql, args)) return cmd.ExecuteScalar(); }
-
-        List<object[]> Rows(string sql, params object[] args)
-        {
-            var rows = new List<object[]>();
-            using (var cmd = Command(sql, args))
-            using (var r = cmd.ExecuteReader())
-                while (r.Read())
-                {
-                    var row = new object[r.FieldCount];
-                    r.GetValues(row);
-                    rows.Add(row.Select(v => v is DBNull ? null : v).ToArray());
-                }
-            return rows;
         }
     }
 }
