@@ -63,18 +63,13 @@ CREATE TABLE sale_dtl (trans_seq INTEGER, charged_tip_ttl NUMERIC);";
 
         readonly object sync = new object();
         static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
+        static string Now => DateTimeOffset.Now.ToString("yyyy-MM-dd HH:mm:sszzz", Inv);
 
         /// <summary>Makes the database file afresh from the seed file.</summary>
         public static PosState Load(string seedPath, string database)
         {
             var s = JsonConvert.DeserializeObject<PosState>(File.ReadAllText(seedPath));
-            Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(database)));
-            foreach (var f in new[] { database, database + "-wal", database + "-shm", database + "-journal" }) File.Delete(f);
-            s.db = DbProviderFactories.GetFactory("Mono.Data.Sqlite").CreateConnection();
-            s.db.ConnectionString = $"Data Source={database};Default Timeout=10";
-            s.db.Open();
-            s.Exec("PRAGMA journal_mode=WAL");
-            s.Exec(Schema);
+            s.Create(database, Schema);
             foreach (var e in s.employees) s.Exec("INSERT INTO emp_def (emp_seq, obj_num, first_name, last_name, chk_name, id) VALUES (@p0, @p1, @p2, @p3, @p4, @p5)", e.emp_seq, e.obj_num, e.first_name, e.last_name, e.chk_name, e.id);
             foreach (var t in s.tables) s.Exec("INSERT INTO tbl_def (obj_num, name, num_seats) VALUES (@p0, @p1, @p2)", t.obj_num, t.name, t.num_seats);
             foreach (var m in s.menu) s.Exec("INSERT INTO mi_def (obj_num, name_1, price) VALUES (@p0, @p1, @p2)", m.obj_num, m.name, m.price);
@@ -142,7 +137,7 @@ CREATE TABLE sale_dtl (trans_seq INTEGER, charged_tip_ttl NUMERIC);";
                                 Recompute(c.seq, true);
                                 tx.Commit();
                                 c = Find(c.seq, 0);
-                                var seats = new[] { new ResPosAPI_SeatSummary { SeatNum = 0, SeatTotals = Totals(c), SeatTotalPayment = c.paid.ToString("0.00", Inv) } };
+                                var seats = new[] { Seat(c) };
                                 return new object[] { GuestCheck(c), a[1], a[2], seats, new ResPosAPI_SeatTmedVoucher[0] };
                             }
                         }
@@ -157,7 +152,7 @@ CREATE TABLE sale_dtl (trans_seq INTEGER, charged_tip_ttl NUMERIC);";
             using (var tx = db.BeginTransaction())
             {
                 Exec("INSERT INTO chk_dtl (chk_seq, chk_num, chk_open_date_time, id, emp_seq, tbl_seq) VALUES (@p0, @p1, @p2, @p3, @p4, (SELECT tbl_seq FROM tbl_def WHERE obj_num = @p5))",
-                    seq, num, DateTimeOffset.Now.ToString("yyyy-MM-dd HH:mm:sszzz", Inv), id, empSeq, table);
+                    seq, num, Now, id, empSeq, table);
                 Post(seq, empSeq, items, svc, discount);
                 tx.Commit();
             }
@@ -252,7 +247,7 @@ CREATE TABLE sale_dtl (trans_seq INTEGER, charged_tip_ttl NUMERIC);";
             bool close = closeWhenPaid && due <= 0;
             Exec("UPDATE chk_dtl SET sub_ttl = @p0, tax_ttl = @p1, other_svc_ttl = @p2, pymnt_ttl = @p3, amt_due_ttl = @p4" +
                  (close ? ", chk_open = 'F', chk_clsd_date_time = @p6" : "") + " WHERE chk_seq = @p5",
-                 sub, tax, service, paid, due, check, DateTimeOffset.Now.ToString("yyyy-MM-dd HH:mm:sszzz", Inv));
+                 sub, tax, service, paid, due, check, Now);
             return sub;
         }
 
@@ -303,8 +298,11 @@ CREATE TABLE sale_dtl (trans_seq INTEGER, charged_tip_ttl NUMERIC);";
             CheckSeq = c.seq, CheckNum = c.num, CheckEmployeeObjectNum = c.employee, CheckTableObjectNum = c.table,
             CheckTableGroup = 1, CheckID = c.id, CheckTotalDue = c.due.ToString("0.00", Inv), CheckTotalPayment = c.paid.ToString("0.00", Inv),
             CheckOpenTime = c.opened, CheckLastServiceTime = c.opened, CheckAutoFireTime = c.opened, CheckIsClosed = (short)(c.open ? 0 : 1),
-            Seats = new[] { new ResPosAPI_SeatSummary { SeatNum = 0, SeatTotals = Totals(c), SeatTotalPayment = c.paid.ToString("0.00", Inv) } }
+            Seats = new[] { Seat(c) }
         };
+
+        /// <summary>The whole check as its one seat (0).</summary>
+        static ResPosAPI_SeatSummary Seat(Row c) => new ResPosAPI_SeatSummary { SeatNum = 0, SeatTotals = Totals(c), SeatTotalPayment = c.paid.ToString("0.00", Inv) };
 
         static ResPosAPI_GuestCheck GuestCheck(Row c) => new ResPosAPI_GuestCheck
         {

@@ -4,9 +4,7 @@
 // plug-in's own SQL reads the same file through the SQL Server stand-in (stubs/SqlServer).
 using System;
 using System.Collections.Generic;
-using System.Data.Common;
 using System.Globalization;
-using System.IO;
 using System.Linq;
 using System.Xml.Linq;
 using StandIns;
@@ -58,13 +56,7 @@ CREATE TABLE X_CheckPayment (CheckPaymentID INTEGER PRIMARY KEY, CheckID INT, Pa
             Version = (string)seed.Attribute("version");
             taxRate = Dec(seed, "taxRate");
             DatabaseFile = databaseFile;
-            Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(databaseFile)));
-            foreach (var f in new[] { databaseFile, databaseFile + "-wal", databaseFile + "-shm", databaseFile + "-journal" }) File.Delete(f);
-            db = DbProviderFactories.GetFactory("Mono.Data.Sqlite").CreateConnection();
-            db.ConnectionString = $"Data Source={databaseFile};Default Timeout=10";
-            db.Open();
-            Exec("PRAGMA journal_mode=WAL");
-            Exec(Schema);
+            Create(databaseFile, Schema);
             using (var tx = db.BeginTransaction())
             {
                 foreach (var m in seed.Elements("Menu").Elements("Item"))
@@ -225,8 +217,9 @@ CREATE TABLE X_CheckPayment (CheckPaymentID INTEGER PRIMARY KEY, CheckID INT, Pa
                     {
                         if (!int.TryParse((string)p.Attribute("id"), out var id) || Scalar("SELECT 1 FROM K_Payment WHERE PaymentID = @p0", id) == null)
                             return Result("AddToOrderResult", "Unknown payment " + (string)p.Attribute("id"));
-                        Exec("INSERT INTO X_CheckPayment (CheckID, PaymentID, Amount, Tip) VALUES (@p0, @p1, @p2, @p3)", check.CheckID, id, Dec(p, "amount"), Dec(p, "tip"));
-                        check.Payments.Add(new Payment { Id = id, Amount = Dec(p, "amount") });
+                        var payment = new Payment { Id = id, Amount = Dec(p, "amount"), Tip = Dec(p, "tip") };
+                        Exec("INSERT INTO X_CheckPayment (CheckID, PaymentID, Amount, Tip) VALUES (@p0, @p1, @p2, @p3)", check.CheckID, id, payment.Amount, payment.Tip);
+                        check.Payments.Add(payment);
                     }
                     // A check paid in full closes.
                     if (check.Payments.Sum(p => p.Amount) >= Total(check))

@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data.Common;
+using System.IO;
 using System.Linq;
 
 namespace StandIns
@@ -12,6 +13,18 @@ namespace StandIns
         protected DbConnection db;
 
         public void Dispose() => db?.Dispose();
+
+        /// <summary>Makes the database file afresh (in WAL mode, which lets other processes read it while it is open) with the schema.</summary>
+        protected void Create(string file, string schema)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(file)));
+            foreach (var f in new[] { file, file + "-wal", file + "-shm", file + "-journal" }) File.Delete(f);
+            db = DbProviderFactories.GetFactory("Mono.Data.Sqlite").CreateConnection();
+            db.ConnectionString = $"Data Source={file};Default Timeout=10";
+            db.Open();
+            Exec("PRAGMA journal_mode=WAL");
+            Exec(schema);
+        }
 
         protected DbCommand Command(string sql, object[] args)
         {
