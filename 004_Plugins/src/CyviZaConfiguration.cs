@@ -38,7 +38,8 @@ namespace Plugins
 
         public void ReleaseConfig()
         {
-            accessLock.ReleaseReaderLock();
+            if (accessLock.IsReaderLockHeld)
+                accessLock.ReleaseReaderLock();
         }
 
         public bool WaitInitConfig(CancellationToken Token)
