@@ -57,6 +57,7 @@ namespace Plugins
             
 
             var Values = JsonConvert.DeserializeObject<Dictionary<string, object>>((string)json);
+            if (Values == null) return false;
             bool IsChanged = false;
             if (Values.ContainsKey(MANAGERID))
             {
@@ -81,6 +82,7 @@ namespace Plugins
         {
             if (json == null) return true;
             var Values = JsonConvert.DeserializeObject<Dictionary<string, object>>((string)json);
+            if (Values == null) return true;
             if (!Values.ContainsKey(MANAGERID)) return true;
             if (!Values.ContainsKey(CONFIGURATIONPOLLING)) return true;
             return false;
