@@ -158,6 +158,8 @@ namespace Plugins
             Socket handler = state.workSocket;
 
             // Read data from the client socket.   
+            try
+            {
             int bytesRead = handler.EndReceive(ar);
 
             if (bytesRead > 0)
@@ -167,18 +169,31 @@ namespace Plugins
 
                 // Check for end-of-response.   
                 content = state.sb.ToString();
-                if (bytesRead != state.buffer.Length)
+                XDocument response = null;
+                try
+                {
+                    response = XDocument.Parse(content);
+                }
+                catch (System.Xml.XmlException)
+                {
+                }
+                if (response != null)
                 {
                     Log.Debug("Response received => "+content);
                     
                     // Set the response so the Squirrel plugin can directly process this. 
-                    SquirrelController.apiResponse = XDocument.Parse(content);
+                    SquirrelController.apiResponse = response;
                 }
                 else
                 {
                     // Not all data received. Get more.  
                     handler.BeginReceive(state.buffer, 0, StateObject.BufferSize, 0, new AsyncCallback(ReadCallback), state);
                 }
+            }
+            }
+            catch (Exception exc)
+            {
+                Log.Error(exc, "Problem with Squirrel socket");
             }
         }
 
