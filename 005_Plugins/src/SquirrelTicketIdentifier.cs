@@ -127,6 +127,10 @@ namespace Plugins
             }
 
             SquirrelTicketIdentifier ticket = other as SquirrelTicketIdentifier;
+            if (ticket is null)
+            {
+                return false;
+            }
             // Every field must match, including createdTime, so the same check read at a different
             // creation time is not equal.
             return string.Equals(this.checkId, ticket.checkId)
