@@ -549,7 +549,7 @@ namespace Plugins
                                     menuItems[0].MenuItem.ItemDiscount = new ResPosAPI_Discount();
 
                                     // POS does not want percentage amounts or whole numbers (50 instead of 0.50)
-                                    menuItems[0].MenuItem.ItemDiscount.DiscAmountOrPercent = Convert.ToString(discountItem.ItemPrice);
+                                    menuItems[0].MenuItem.ItemDiscount.DiscAmountOrPercent = Convert.ToString(-discountItem.ItemPrice);
                                     menuItems[0].MenuItem.ItemDiscount.DiscObjectNum = Convert.ToInt32(discountItem.ItemId);
                                 }
                                 else
@@ -581,9 +581,9 @@ namespace Plugins
                         {
                             if (GetDiscountItem(ref item, ref index, false))
                             {
-                                // The order-level discount is negated here, the opposite of the
-                                // add path.
-                                discount.DiscAmountOrPercent = Convert.ToString(-item.ItemPrice);
+                                // GetDiscountItem has already inverted the amount for removal, so
+                                // it is sent as returned, the opposite of the add path.
+                                discount.DiscAmountOrPercent = Convert.ToString(item.ItemPrice);
                                 discount.DiscObjectNum = Convert.ToInt32(item.ItemId);
                             }
                             else
@@ -609,11 +609,9 @@ namespace Plugins
                         Log.Info("  TotalsSubTotal:         " + postTotals.TotalsSubTotal);
                         Log.Info("  TotalsTaxTotals:        " + postTotals.TotalsTaxTotals);
                         Log.Info("  TotalsTotalDue:         " + postTotals.TotalsTotalDue);
-                        // Removal returns after the first unit, so only one unit is reversed even
-                        // when Quantity is greater than 1.
-                        return true;
                     }
                 }
+                return true;
             }
             catch (Exception e)
             {
@@ -816,9 +814,9 @@ namespace Plugins
         private DateTime dbDateTimeField(ExpandoObject RecordSet, string field)
         {
             var result = dbStringField(RecordSet, field);
-            var time = String.IsNullOrWhiteSpace(result) ? DateTime.MinValue : DateTime.Parse(result);
-            // Values are parsed in the current culture and marked as local. An empty value gives
-            // DateTime.MinValue.
+            var time = String.IsNullOrWhiteSpace(result) ? DateTime.MinValue : DateTime.SpecifyKind(DateTime.Parse(result), DateTimeKind.Utc).ToLocalTime();
+            // Values are parsed in the current culture as UTC and converted to local time. An
+            // empty value gives DateTime.MinValue.
             return DateTime.SpecifyKind(time, DateTimeKind.Local).ToLocalTime();
         }
         private bool dbBoolField(ExpandoObject RecordSet, string field)
@@ -1155,8 +1153,9 @@ namespace Plugins
         private string GetServerName(int obj_num)
         {
             // Each lookup queries the whole employee table again. FirstOrDefault returns null when
-            // no employee matches, and the next line then dereferences it.
+            // no employee matches, and an empty name is returned then.
             var user = ResPosUserList().Where(x => x.EmpId == obj_num).FirstOrDefault();
+            if (user == null) return "";
             return Utilities.JoinNames(user.FirstName, user.LastName);
         }
         private string GetEmployeeName(string emp_seq)
@@ -2233,9 +2232,8 @@ namespace Plugins
                             description = CoreConstants.ECGiftDescription;
                         }
 
-                        // C.pymnt_ttl is the check-level payment total, so every tender line
-                        // reports the same overall amount, not its own share.
-                        details.payment_items.Add(new PaymentItem { TenderType = name, Description = description, PaymentAmount = dbDecimalField(record, "C.pymnt_ttl") }); // add overall payment
+                        // Each tender line reports its own detail total from D.chk_ttl.
+                        details.payment_items.Add(new PaymentItem { TenderType = name, Description = description, PaymentAmount = dbDecimalField(record, "D.chk_ttl") }); // add tender line payment
                     }
                 }
 
