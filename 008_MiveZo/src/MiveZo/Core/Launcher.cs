@@ -20,13 +20,14 @@ namespace MiveZo.Core
             // folder or the working directory.
             FileInfo dllFile = new FileInfo(Assembly.GetExecutingAssembly().Location);
             var appPath = Path.Combine(dllFile.DirectoryName, $"{AppName}.exe");
-            // The started process is not kept or disposed; with output redirected and never read,
-            // a chatty child can block once the pipe buffer fills.
+            // The started process is not kept or disposed; its redirected output is read in the
+            // background and discarded.
             var prc = new System.Diagnostics.Process
             {
                 StartInfo = { FileName = appPath, UseShellExecute = false, RedirectStandardOutput = true }
             };
             prc.Start();
+            prc.BeginOutputReadLine();
         }
 
         /// <summary>
