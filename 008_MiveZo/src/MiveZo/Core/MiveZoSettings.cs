@@ -266,9 +266,9 @@ namespace MiveZo.Core
             try
             {
                 object value = null;
-                // Equals against the raw object compares type as well as content, so a numeric id
-                // differs from the string VenueId even when the digits match.
-                if (json.TryGetValue(CoreConstants.ID, out value) && !VenueId.Equals(value))
+                // The id is compared as a string, so a numeric id matches the string VenueId when
+                // the digits match.
+                if (json.TryGetValue(CoreConstants.ID, out value) && !string.Equals(VenueId, Convert.ToString(value)))
                 {
                     return true;
                 }
@@ -295,9 +295,9 @@ namespace MiveZo.Core
 
                 if (json.TryGetValue(CoreConstants.VENUE_SETTINGS, out value) && value != null)
                 {
-                    // Unlike InitSettings, the nested settings are expected as an already parsed
-                    // dictionary here; any other type throws and the method returns false.
-                    Dictionary<string, object> posSettings = (Dictionary<string, object>)value;
+                    // The nested settings may be an already parsed dictionary, or JSON text or a
+                    // JSON object that is parsed here as in InitSettings.
+                    Dictionary<string, object> posSettings = value as Dictionary<string, object> ?? JsonConvert.DeserializeObject<Dictionary<string, object>>(Convert.ToString(value));
                     if (posSettings.TryGetValue(CoreConstants.POLL_PAYMENTS_DELAY, out value))
                     {
                         if (!PollForPaymentsDelay.Equals(Convert.ToInt32(value))) return true;
