@@ -211,9 +211,8 @@ namespace MiveZo.Core.Models
                 // with different counts can still be combined.
                 if (quantityMatch)
                 {
-                    // checkItem.Quantity reads as 1 when unset, so this test is always active and
-                    // a pattern with no quantity only matches quantity-1 lines.
-                    if (checkItem.Quantity != 0)
+                    // The raw quantity is tested, so a pattern with no quantity matches any count.
+                    if (checkItem._Quantity != 0)
                     {
                         if (Quantity != checkItem.Quantity)
                         {
@@ -258,7 +257,8 @@ namespace MiveZo.Core.Models
                 {
                     checkItem.ItemPercent = ItemPercent;
                 }
-                if (checkItem.Quantity == 0)
+                // Without quantityMatch the count is no part of the pattern and is left as it is.
+                if (quantityMatch && checkItem._Quantity == 0)
                 {
                     checkItem.Quantity = Quantity;
                 }
@@ -321,11 +321,14 @@ namespace MiveZo.Core.Models
                 return false;
             }
 
-            // Quantity and tax are already added before modifiers are combined, so a later false
-            // from the modifiers leaves this line partly merged.
+            // Modifiers are combined first; quantity and tax are added only when that succeeds.
+            if (!itemModifiers.CombineItemIdentifiers(Source.itemModifiers))
+            {
+                return false;
+            }
             Quantity += Source.Quantity;
             TotalTax += Source.TotalTax;
-            return itemModifiers.CombineItemIdentifiers(Source.itemModifiers);
+            return true;
         }
 
         /// <summary>
@@ -399,8 +402,8 @@ namespace MiveZo.Core.Models
         #region IEquatable Implementation
 
         /// <summary>
-        /// Text fields compare case-insensitively here, while GetHashCode uses case-sensitive
-        /// string hashes and hashes itemModifiers by reference, and AltName is not hashed.
+        /// Text fields compare case-insensitively here, while GetHashCode hashes lower-cased
+        /// strings and only the modifier count, and AltName is not hashed.
         /// </summary>
         public bool Equals(OrderItem other)
         {
@@ -479,17 +482,17 @@ namespace MiveZo.Core.Models
             var hashCode = 486079405;
             hashCode = hashCode * -1521134295 + Type.GetHashCode();
             hashCode = hashCode * -1521134295 + index.GetHashCode();
-            hashCode = hashCode * -1521134295 + EqualityComparer<string>.Default.GetHashCode(ItemId);
+            hashCode = hashCode * -1521134295 + EqualityComparer<string>.Default.GetHashCode(ItemId?.ToLower());
             hashCode = hashCode * -1521134295 + ParentIndex.GetHashCode();
-            hashCode = hashCode * -1521134295 + EqualityComparer<string>.Default.GetHashCode(Name);
-            hashCode = hashCode * -1521134295 + EqualityComparer<string>.Default.GetHashCode(Description);
+            hashCode = hashCode * -1521134295 + EqualityComparer<string>.Default.GetHashCode(Name?.ToLower());
+            hashCode = hashCode * -1521134295 + EqualityComparer<string>.Default.GetHashCode(Description?.ToLower());
             hashCode = hashCode * -1521134295 + ItemPrice.GetHashCode();
             hashCode = hashCode * -1521134295 + NetPrice.GetHashCode();
             hashCode = hashCode * -1521134295 + Quantity.GetHashCode();
             hashCode = hashCode * -1521134295 + ItemPercent.GetHashCode();
             hashCode = hashCode * -1521134295 + TotalTax.GetHashCode();
-            hashCode = hashCode * -1521134295 + EqualityComparer<string>.Default.GetHashCode(ExtraId);
-            hashCode = hashCode * -1521134295 + EqualityComparer<OrderItems>.Default.GetHashCode(itemModifiers);
+            hashCode = hashCode * -1521134295 + EqualityComparer<string>.Default.GetHashCode(ExtraId?.ToLower());
+            hashCode = hashCode * -1521134295 + (itemModifiers?.Count ?? 0);
             hashCode = hashCode * -1521134295 + Reordered.GetHashCode();
             return hashCode;
         }
