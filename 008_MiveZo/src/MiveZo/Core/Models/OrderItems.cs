@@ -41,8 +41,9 @@ namespace MiveZo.Core.Models
             {
                 if (curItem.Type == OrderItem.TicketItemType.DiscountItemType && curItem.ParentItemId == null)
                 {
-                    // The copies share itemModifiers with the originals, so attaching children
-                    // below also grows the source items' modifier lists.
+                    // The copies share itemModifiers with the originals; menu item copies below
+                    // get their own lists of copied modifiers before copied children are
+                    // attached, so merging leaves the source items as they were.
                     OrderItem disc = new OrderItem
                     {
                         Type = curItem.Type,
@@ -120,9 +121,10 @@ namespace MiveZo.Core.Models
                             ExtraId = curItem.ExtraId,
                             TotalTax = curItem.TotalTax,
                             ItemPercent = curItem.ItemPercent,
-                            itemModifiers = curItem.itemModifiers,
+                            itemModifiers = new OrderItems(),
                             Visible = curItem.Visible
                         };
+                        disc.itemModifiers.AddRange(curItem.itemModifiers.Select(m => (OrderItem)m.Clone()));
                         itemList.Add(disc);
                     }
                 }
@@ -135,7 +137,7 @@ namespace MiveZo.Core.Models
                     // Children whose parent is not a top-level menu item are dropped.
                     if (parentItem != null)
                     {
-                        parentItem.itemModifiers.Add(curItem);
+                        parentItem.itemModifiers.Add((OrderItem)curItem.Clone());
                     }
                 }
             }
