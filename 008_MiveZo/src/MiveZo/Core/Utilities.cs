@@ -276,7 +276,7 @@ namespace MiveZo.Core
             return DateTime.Parse(str, System.Globalization.CultureInfo.InvariantCulture);
         }
 
-        public static DateTime UnixEpoch = new DateTime(1970, 1, 1, 0, 0, 0).ToUniversalTime();
+        public static DateTime UnixEpoch = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
         /// <summary>
         /// This is added to a day's midnight to reach its last second, 86,399,000 ms later.
         /// </summary>
