@@ -28,7 +28,8 @@ namespace Plugins
 
             try
             {
-                _recordMap = JsonConvert.DeserializeObject<Dictionary<string, DateTime>>(File.ReadAllText(_recordFile));
+                _recordMap = JsonConvert.DeserializeObject<Dictionary<string, DateTime>>(File.ReadAllText(_recordFile))
+                             ?? new Dictionary<string, DateTime>();
             }
             catch (FileNotFoundException)
             {
