@@ -140,7 +140,7 @@ namespace Elmetor.PosCore.Common.Classes
             {
                 // Example: an alert raised at 10:00 UTC is acknowledged by any call after 10:30
                 // UTC. AlertTime is compared with UtcNow, so it must be stored in UTC.
-                List<AlertData> list = alertList.Where(x => x.AlertTime.AddMinutes(AUTO_ACK_MINS) < DateTime.UtcNow).ToList();
+                List<AlertData> list = alertList.Where(x => x.AlertState != AlertState.Acknowledged && x.AlertTime.AddMinutes(AUTO_ACK_MINS) < DateTime.UtcNow).ToList();
 
                 if (list.Count > 0)
                 {
