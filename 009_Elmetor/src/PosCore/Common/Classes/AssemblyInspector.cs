@@ -18,6 +18,8 @@ namespace Elmetor.PosCore.Common.Classes
 
         private static object _lockObj = new object();
         private static Process _process;
+        private static bool _pending;
+        private static bool _hideRequested;
 
         #region ShowProgressMethods
 
@@ -33,14 +35,16 @@ namespace Elmetor.PosCore.Common.Classes
                 // Having multiple processes can cause both to hang
                 try
                 {
-                    // The process is tracked only after it starts on the pool thread. Two calls
-                    // close together can therefore both pass this check.
+                    // A start is marked pending before it is queued, so a second call made
+                    // before the pool thread starts the process also returns here.
                     lock (_lockObj)
                     {
-                        if (_process != null)
+                        if (_process != null || _pending)
                         {
                             return;
                         }
+                        _pending = true;
+                        _hideRequested = false;
                     }
                 }
                 catch 
@@ -66,6 +70,10 @@ namespace Elmetor.PosCore.Common.Classes
                     if (_process != null)
                     {
                         _process.Kill();
+                    }
+                    else if (_pending)
+                    {
+                        _hideRequested = true;
                     }
                 }
             }
@@ -326,13 +334,21 @@ namespace Elmetor.PosCore.Common.Classes
                                     else if (a.SubClassTypeNames != null && a.SubClassTypeNames.Count == baseTypes.Count)
                                     {
                                         // Test Subclass names
+                                        bool allFound = true;
                                         foreach (Type t in baseTypes)
                                         {
                                             // Can't use a.TestSubclassName(t) because it will create an infinite loop
-                                            a.SubClassTypeNames.Contains(t.AssemblyQualifiedName);
+                                            if (!a.SubClassTypeNames.Contains(t.AssemblyQualifiedName))
+                                            {
+                                                allFound = false;
+                                                break;
+                                            }
                                         }
-                                        aic = a;
-                                        break;
+                                        if (allFound)
+                                        {
+                                            aic = a;
+                                            break;
+                                        }
                                     }
                                 }
                             }
@@ -401,10 +417,14 @@ namespace Elmetor.PosCore.Common.Classes
                         if (cache != null)
                         {
                             // The result is taken from the first cache entry that lists this
-                            // assembly.
+                            // assembly for the requested base types.
                             assemblyInfo = null;
                             foreach (AssemblyInspectorInfo a in cache)
                             {
+                                if (a.SubClassTypeNames == null || !a.SubClassTypeNames.SequenceEqual(aic.SubClassTypeNames))
+                                {
+                                    continue;
+                                }
                                 assemblyInfo = a.FindFileInfo(calleeAssemblyFile);
                                 if (assemblyInfo != null)
                                 {
@@ -450,6 +470,10 @@ namespace Elmetor.PosCore.Common.Classes
             if (work != null)
             {
                 LastError = RunAssemblyInspector(work.Path, "ShowProgressDialog", work.TimeOutMs, true);
+                lock (_lockObj)
+                {
+                    _pending = false;
+                }
             }
         }
 
@@ -477,6 +501,16 @@ namespace Elmetor.PosCore.Common.Classes
                         lock (_lockObj)
                         {
                             _process = proc;
+                            if (_hideRequested)
+                            {
+                                try
+                                {
+                                    proc.Kill();
+                                }
+                                catch
+                                {
+                                }
+                            }
                         }
                     }
 
