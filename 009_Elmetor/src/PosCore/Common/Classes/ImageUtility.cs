@@ -105,7 +105,7 @@ namespace Elmetor.PosCore.Common.Classes
         /// </summary>
         public static Image AppendImagesVertical(Image image1, Image image2)
         {
-            var finalHeight = image1.Height + image2.Height * 2;
+            var finalHeight = image1.Height + image2.Height;
             var maxWidth = Math.Max(image1.Width, image2.Width);
 
             Bitmap toReturn = new Bitmap(maxWidth, finalHeight);
