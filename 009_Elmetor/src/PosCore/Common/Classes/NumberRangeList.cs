@@ -21,7 +21,7 @@ namespace Elmetor.PosCore.Common.Classes {
 
         /// <summary>
         /// Any parse error makes every lookup false, and the list is rebuilt on the next call
-        /// because the partial list stays set.
+        /// because the partial list is cleared.
         /// </summary>
         public bool Contains(long number) {
             try {
@@ -38,6 +38,7 @@ namespace Elmetor.PosCore.Common.Classes {
                 return false;
             }
             catch (Exception) {
+                m_Ranges = null;
                 return false;
             }
         }
