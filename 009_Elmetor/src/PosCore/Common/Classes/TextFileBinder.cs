@@ -47,10 +47,10 @@ namespace Elmetor.PosCore.Common.Classes
             Type tType = null;
 
             // Custom types must match exactly by ordinal comparison. A Microsoft type only has to
-            // contain one of the listed names as a substring, so a generic such as a List of an
-            // allowed type also passes. The assembly check is a substring test in both cases.
-            if ((expectedCustomTypes.Exists(x => string.Equals(x, typeName, StringComparison.Ordinal)) && assemblyName.Contains(expectedCustomAssembly))
-                || (expectedMSTypes.Any(typeName.Contains) && assemblyName.Contains(expectedMSAssembly)))
+            // contain one of the listed names as a whole name, so a generic such as a List of an
+            // allowed type also passes. The assembly must match by full or simple name in both cases.
+            if ((expectedCustomTypes.Exists(x => string.Equals(x, typeName, StringComparison.Ordinal)) && IsSameAssembly(assemblyName, expectedCustomAssembly))
+                || (expectedMSTypes.Any(x => ContainsTypeName(typeName, x)) && IsSameAssembly(assemblyName, expectedMSAssembly)))
             {
                 string str = String.Format("{0}, {1}", typeName, assemblyName);
                 // Type.GetType returns null rather than throwing when the type cannot be resolved,
@@ -77,6 +77,29 @@ namespace Elmetor.PosCore.Common.Classes
                 // deserialisation.
                 throw new Exception("Type Mismatch");
             }
+        }
+
+        private static bool IsSameAssembly(string assemblyName, string expected)
+        {
+            return string.Equals(assemblyName, expected, StringComparison.Ordinal)
+                || string.Equals(assemblyName.Split(',')[0].Trim(), expected, StringComparison.Ordinal);
+        }
+
+        private static bool ContainsTypeName(string typeName, string name)
+        {
+            int index = typeName.IndexOf(name, StringComparison.Ordinal);
+            while (index >= 0)
+            {
+                int end = index + name.Length;
+                bool startOk = index == 0 || typeName[index - 1] == '[';
+                bool endOk = end == typeName.Length || typeName[end] == ',' || typeName[end] == ']' || typeName[end] == '[';
+                if (startOk && endOk)
+                {
+                    return true;
+                }
+                index = typeName.IndexOf(name, index + 1, StringComparison.Ordinal);
+            }
+            return false;
         }
     }
 } // namespace
