@@ -478,6 +478,10 @@ namespace Elmetor.PosCore.Common.Classes
                                 inArray = false;
                                 break;
                             case "text":
+                                if (aTextArray.Count < aNameArray.Count)
+                                {
+                                    aTextArray.Add(string.Empty);
+                                }
                                 inText = false;
                                 break;
                         }
