@@ -265,7 +265,10 @@ namespace Elmetor.PosCore.Common.Classes
             finally
             {
                 string x, y;
-                GetParsedText(out x, out y);
+                if (_result != null)
+                {
+                    GetParsedText(out x, out y);
+                }
             }
         }
 
@@ -482,7 +485,7 @@ namespace Elmetor.PosCore.Common.Classes
 
             List<XmlNode> toRemove = null;
 
-            foreach (XmlNode childNode in node.ChildNodes)
+            foreach (XmlNode childNode in node.ChildNodes.Cast<XmlNode>().ToList())
             {
                 string resourcesSection = node.Name + ".Resources";
                 if (childNode.Name == resourcesSection)
@@ -684,7 +687,7 @@ namespace Elmetor.PosCore.Common.Classes
                             binding.TargetName = items[1]; //targetname
                             if (node.ParentNode.ParentNode != null && node.ParentNode.ParentNode.Name == items[0])
                             {
-                                XmlAttribute name = node.ParentNode.ParentNode.Attributes["Name"];
+                                XmlAttribute name = node.ParentNode.ParentNode.Attributes["Name", X_NAMESPACE] ?? node.ParentNode.ParentNode.Attributes["Name"];
                                 if (name == null)
                                 {
                                     nameCount++;
@@ -948,8 +951,26 @@ namespace Elmetor.PosCore.Common.Classes
             XmlAttribute rows = node.Attributes["Rows"];
             XmlAttribute columns = node.Attributes["Columns"];
 
-            int r = Convert.ToInt32(rows.Value);
-            int c = Convert.ToInt32(columns.Value);
+            int r = rows != null ? Convert.ToInt32(rows.Value) : 0;
+            int c = columns != null ? Convert.ToInt32(columns.Value) : 0;
+
+            if (r <= 0 || c <= 0)
+            {
+                int count = node.ChildNodes.Cast<XmlNode>().Count(x => x.NodeType == XmlNodeType.Element && x.Name != "UniformGrid.Resources");
+                if (r <= 0 && c <= 0)
+                {
+                    c = (int)Math.Ceiling(Math.Sqrt(count));
+                    r = c > 0 ? (count + c - 1) / c : 0;
+                }
+                else if (r <= 0)
+                {
+                    r = (count + c - 1) / c;
+                }
+                else
+                {
+                    c = (count + r - 1) / r;
+                }
+            }
 
             node.Attributes.Remove(rows);
             node.Attributes.Remove(columns);
@@ -1033,7 +1054,6 @@ namespace Elmetor.PosCore.Common.Classes
                         node.Attributes.Remove(move);
                         border.Attributes.Prepend(move);
                     }
-                    node = pop;
                 }
             }
 
@@ -1579,7 +1599,7 @@ namespace Elmetor.PosCore.Common.Classes
                     }
                     else
                     {
-                        maybeRenamed = xDoc.CreateNode(XmlNodeType.Element, child.LocalName, null);
+                        maybeRenamed = xDoc.CreateNode(XmlNodeType.Element, child.LocalName, child.NamespaceURI);
                     }
                     foreach (XmlAttribute xa in child.Attributes)
                     {
@@ -1715,8 +1735,11 @@ namespace Elmetor.PosCore.Common.Classes
                     translatedEntryManager.AppendChild(itemsControl);
                 }
             }
-            _NodePostProcessor.Replace(node, translatedEntryManager, node.ParentNode);
-            return translatedEntryManager;
+            if (translatedEntryManager != null)
+            {
+                _NodePostProcessor.Replace(node, translatedEntryManager, node.ParentNode);
+            }
+            return translatedEntryManager ?? node;
         }
 
         private XmlNode ParseButtonCollection(XmlNode node)
