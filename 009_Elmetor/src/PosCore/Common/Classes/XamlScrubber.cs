@@ -10,9 +10,11 @@ namespace Elmetor.PosCore.Common.Classes
 	public class XamlScrubber
 	{
 		private const string _XamlSchema = "http://schemas.microsoft.com/winfx/2006/xaml/presentation";
+		private const string _XamlLanguageSchema = "http://schemas.microsoft.com/winfx/2006/xaml";
 
 		private string _DefaultNamespace = string.Empty;
 		private string _XamlNamespace = string.Empty;
+		private string _XamlLanguageNamespace = string.Empty;
 		private Dictionary<string, string> _Namespaces = new Dictionary<string, string>();
 
 		private UniqueSet<XmlNode> _XmlNodesToIgnore = new UniqueSet<XmlNode>();
@@ -156,7 +158,7 @@ namespace Elmetor.PosCore.Common.Classes
 			{
 				ns = string.Format("{0}.{1}", _Namespaces[prefix], namespaceText);
 			}
-			else if (prefix == _XamlNamespace || prefix == "assembly")
+			else if (prefix == _XamlNamespace || prefix == _XamlLanguageNamespace || prefix == "assembly")
 			{
 				// Elements in the x: prefix or "assembly" skip the type lookup and keep all their
 				// attributes, but their children are still processed.
@@ -226,6 +228,8 @@ namespace Elmetor.PosCore.Common.Classes
 			var badNodes = new List<XmlNode>();
 			foreach (XmlNode childNode in xmlNode.ChildNodes)
 			{
+				if (childNode.NodeType != XmlNodeType.Element)
+					continue;
 				if (!ProcessNode(childNode))
 					badNodes.Add(childNode);
 			}
@@ -265,10 +269,11 @@ namespace Elmetor.PosCore.Common.Classes
 			int i = node.Name.IndexOf(':');
 			if (i > 0)
 			{
-				return node.Name.Substring(0, i) == _XamlNamespace;
+				string prefix = node.Name.Substring(0, i);
+				return prefix == _XamlNamespace || prefix == _XamlLanguageNamespace;
 			}
 			// An unprefixed name counts as XAML only when no x: prefix was declared.
-			return _XamlNamespace.Length == 0;
+			return _XamlNamespace.Length == 0 && _XamlLanguageNamespace.Length == 0;
 		}
 
 		private void FindNamespaces(XmlNode xmlElement)
@@ -297,8 +302,19 @@ namespace Elmetor.PosCore.Common.Classes
 						var token = parts[1];
 						if (xmlAttribute.Value == _XamlSchema)
 							_XamlNamespace = token;
+						else if (xmlAttribute.Value == _XamlLanguageSchema)
+							_XamlLanguageNamespace = token;
 						else
-							_Namespaces[token] = xmlAttribute.Value;
+						{
+							const string clrPrefix = "clr-namespace:";
+							string nsValue = xmlAttribute.Value;
+							if (nsValue.StartsWith(clrPrefix))
+								nsValue = nsValue.Substring(clrPrefix.Length);
+							int j = nsValue.IndexOf(';');
+							if (j > 0)
+								nsValue = nsValue.Substring(0, j);
+							_Namespaces[token] = nsValue;
+						}
 					}
 				}
 			}
