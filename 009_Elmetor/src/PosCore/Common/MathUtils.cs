@@ -698,8 +698,9 @@ namespace Elmetor.PosCore.Common
                         return false;
                     }
 
-                    // Reached when the 8 digits fail as UPC-E; adjustedBarcodeString keeps the
-                    // null UpcValidate left there.
+                    // Reached when the 8 digits fail as UPC-E; adjustedBarcodeString is set back
+                    // to the input.
+                    adjustedBarcodeString = barcodeStringIn;
                     return EanValidate(barcodeStringIn);
 
                 case 10:
@@ -961,7 +962,7 @@ namespace Elmetor.PosCore.Common
 
             if (bclen == 8)
             {
-                return ModuloAccountChecksum(barcode, "13131313", 10, false);
+                return ModuloAccountChecksum(barcode, "31313131", 10, false);
             }
             else if (bclen == 13)
             {
