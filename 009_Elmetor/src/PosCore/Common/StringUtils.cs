@@ -461,8 +461,8 @@ namespace Elmetor.PosCore.Common
             // pad the string to the total size.
             s = s.PadLeft(size, paddingchar);
 
-            // now see if we need to truncate the front, using the back truncate method.
-            return TruncateBack(s, size);
+            // now see if we need to truncate the front.
+            return TruncateFront(s, size);
         }
 
         /// <summary>
@@ -601,10 +601,10 @@ namespace Elmetor.PosCore.Common
                 // Leave free number field for the rest of the fields.
                 string s = strFmt;
 
-                // A null param array or a null element throws here.
+                // A null element is appended as empty text.
                 for (int i = 0; i < param.Length; ++i)
                 {
-                    s = s + " " + param[i].ToString();
+                    s = s + " " + param[i];
                 }
 
                 return s;
@@ -657,7 +657,7 @@ namespace Elmetor.PosCore.Common
 
                 for (int i = 0; i < param.Length; ++i)
                 {
-                    s = s + " " + param[i].ToString();
+                    s = s + " " + param[i];
                 }
 
                 return s;
