@@ -129,6 +129,7 @@ namespace Plugins
         {
             if (other == null) return false;
             var ftId = other as FocusTicketIdentifier;
+            if (ftId == null) return false;
             // All five fields must match, including createdTime, so the same check read from text
             // (no time) and from a record (with time) are not equal.
             return string.Equals(this.checkId, ftId.checkId)
