@@ -116,13 +116,13 @@ namespace VenueRegistration
 			Boolean IsPreProdInstall = false;
 			Boolean IsRefactorInstall = false;
 			// Checked in priority order, so Production wins over Preprod, and Preprod over
-			// Refactor, when several say "yes". One missing flag throws before any type is set and
-			// falls back to Development, even if an earlier flag was "yes".
+			// Refactor, when several say "yes". A missing Production flag throws and falls back to
+			// Development; a missing Preprod or Refactor flag counts as not "yes".
 			try
 			{
 				IsProdInstall = (VenueSettings.Settings.Production.ToLower() == "yes");
-				IsPreProdInstall = (VenueSettings.Settings.Preprod.ToLower() == "yes");
-				IsRefactorInstall = (VenueSettings.Settings.Refactor.ToLower() == "yes");
+				IsPreProdInstall = String.Equals(VenueSettings.Settings.Preprod, "yes", StringComparison.OrdinalIgnoreCase);
+				IsRefactorInstall = String.Equals(VenueSettings.Settings.Refactor, "yes", StringComparison.OrdinalIgnoreCase);
 				if (IsProdInstall == true)
 				{
 					session["Logger"] = "Install Type: Production (specified)";
