@@ -237,8 +237,8 @@ namespace VenueRegistration
         }
 
         /// <summary>
-        /// Replaces both tokens. If the refresh request fails, the read below throws on the null
-        /// result, and callPosAPi logs this only when it is a WebException.
+        /// Replaces both tokens. If the refresh request fails, its WebException is thrown on to
+        /// callPosAPi, which logs it.
         /// </summary>
         private void getTokenByRefreshToken()
         {
@@ -265,6 +265,7 @@ namespace VenueRegistration
                             string errorString = stream.ReadToEnd();
                         }
                     }
+                    throw;
                 }
 
                 dynamic result = JsonConvert.DeserializeObject(response);
