@@ -6,6 +6,7 @@ namespace MiveZo.LWBrainProxy
         {
             var manager = new ProxyManager();
             manager.StartProxyManager("127.0.0.1", 8080);
+            System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite);
         }
     }
 }
