@@ -630,10 +630,9 @@ namespace Plugins
                                             if (scValue == 0 && percentNode != null)
                                             {
                                                 // When the POS gives only a percentage, that
-                                                // percentage is also stored in ItemPrice. VerifyItem
-                                                // then reports it as a price.
+                                                // percentage is stored in ItemPercent.
                                                 scValue = Convert.ToDecimal(percentNode.InnerText);
-                                                item.ItemPrice = Convert.ToDecimal(scValue);
+                                                item.ItemPercent = Convert.ToDecimal(scValue);
                                             }
                                             // Removal sends the value negated, and in the branches
                                             // below it also changes the caller's item through ref.
@@ -1631,7 +1630,7 @@ namespace Plugins
                                                     // with a TotalTax of 1.50 over a quantity of 3,
                                                     // reversing 1 unit removes 0.50.
                                                     decimal itemCount = -orderItem.Quantity;
-                                                    decimal totalItemPrice = existItem.ItemPrice * itemCount;
+                                                    decimal totalItemPrice = -orderItem.NetPrice;
                                                     // This divides by existItem.Quantity. The match
                                                     // condition requires Quantity >= itemCount and
                                                     // itemCount is positive, so the divisor is above
@@ -1681,7 +1680,7 @@ namespace Plugins
                                                 existItem.ItemPrice == orderItem.ItemPrice && existItem.Quantity >= -orderItem.Quantity)
                                             {
                                                 decimal itemCount = -orderItem.Quantity;
-                                                decimal totalItemPrice = existItem.ItemPrice * itemCount;
+                                                decimal totalItemPrice = -orderItem.NetPrice;
                                                 decimal totalItemTax = (existItem.TotalTax * itemCount) / (decimal)existItem.Quantity;
 
                                                 orderItemTotal -= totalItemPrice;
@@ -1755,15 +1754,14 @@ namespace Plugins
                                 }
 
                                 // A discount with a percentage but no Total is looked up in the
-                                // POS configuration, which fills in ItemPrice or ItemPercent. When
-                                // that gives a price, the line is priced against the subtotal read
+                                // POS configuration. When the POS defines it, the line is priced
+                                // against the subtotal read
                                 // so far: a total_amount of 40.00 with a percent of 0.1 gives
                                 // -4.00. This assumes pcnt is a fraction; a percent of 10 would
                                 // give -400.00.
                                 if (orderItem.ItemPrice == 0 && orderItem.ItemPercent != 0)
                                 {
-                                    this.GetDiscount(ref orderItem, true);
-                                    if (orderItem.ItemPrice != 0)
+                                    if (this.GetDiscount(ref orderItem, true) != null)
                                     {
                                         orderItem.ItemPrice = -(ret.total_amount * orderItem.ItemPercent).AsCurrency();
                                     }
@@ -2025,6 +2023,10 @@ namespace Plugins
 
                     MenuItems = new SimphonyPosApi.SimphonyPosApi_MenuItem[1];
                     MenuItems[0] = GetMenuItem(item, true);
+                    if (MenuItems[0] == null)
+                    {
+                        return false;
+                    }
                 }
                 else if (item.Type == OrderItem.TicketItemType.ServiceChargeItemType)
                 {
@@ -2331,11 +2333,11 @@ namespace Plugins
                     return false;
                 }
 
-                // When no price is given, the POS price is copied back. For menu items, that is
-                // the line total for the quantity.
-                if (item.ItemPrice.Equals(0))
+                // When no price is given, the POS price is copied back. For menu items, the line
+                // total is divided by the quantity to give the unit price.
+                if (item.ItemPrice.Equals(0) && item.Quantity != 0)
                 {
-                    item.ItemPrice = Convert.ToDecimal(resp.MenuItem.MiOverridePrice);
+                    item.ItemPrice = Convert.ToDecimal(resp.MenuItem.MiOverridePrice) / item.Quantity;
                 }
 
                 return true;
@@ -2349,7 +2351,7 @@ namespace Plugins
                     return false;
                 }
 
-                if (item.ItemPrice.Equals(0))
+                if (item.ItemPrice.Equals(0) && item.ItemPercent.Equals(0))
                 {
                     item.ItemPrice = Convert.ToDecimal(resp.SvcChgAmountOrPercent);
                 }

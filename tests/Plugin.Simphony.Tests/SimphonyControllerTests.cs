@@ -178,9 +178,9 @@ namespace Plugin.Simphony.Tests
         }
 
         [Theory]
-        [InlineData(OrderItem.TicketItemType.MenuItemType, "Lager", 2, 0, true, 12.00)]     // POS price copied back as the line total
+        [InlineData(OrderItem.TicketItemType.MenuItemType, "Lager", 2, 0, true, 6.00)]      // POS line total copied back as the unit price
         [InlineData(OrderItem.TicketItemType.MenuItemType, "Caviar", 1, 0, false, 0)]
-        [InlineData(OrderItem.TicketItemType.ServiceChargeItemType, "Gratuity", 1, 0, true, 18)] // percentage-only charge: percent copied into the price
+        [InlineData(OrderItem.TicketItemType.ServiceChargeItemType, "Gratuity", 1, 0, true, 0)] // percentage-only charge: percent kept in ItemPercent, not the price
         [InlineData(OrderItem.TicketItemType.DiscountItemType, "Happy Hour", 1, 3.00, false, 3.00)] // fixed 2.00 discount asked for 3.00
         [InlineData(OrderItem.TicketItemType.ItemModifier, "Extra Cheese", 1, 0, false, 0)]
         public void Verify_item(OrderItem.TicketItemType type, string name, int qty, double price, bool ok, double priceAfter)
