@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using MiveZo.Core;
 using MiveZo.Core.Models;
@@ -130,7 +131,7 @@ namespace Plugins
 									string dateText = Utilities.ChangeDateFormat(Convert.ToString(jObject3["Date_Time"]), "MM/dd/yyyy hh:mm:ss tt", hasOffset: false);
 									// The date text is parsed in local time and then converted to
 									// UTC.
-									Details.ticket.createdTime = DateTime.Parse(dateText).ToUniversalTime();
+									Details.ticket.createdTime = DateTime.Parse(dateText, CultureInfo.InvariantCulture).ToUniversalTime();
 								}
 							}
 							continue;
