@@ -57,8 +57,8 @@ namespace Plugins
                 {
                     // Connect
                     var asyncResult = socket.BeginConnect(ipEndpoint, null, null);
-                    // Connect, send and receive each wait up to SendTimeoutMS, so a call can block
-                    // for up to three times that value while holding the lock.
+                    // Connect, send and each receive wait up to SendTimeoutMS, so a call can block
+                    // for several multiples of that value while holding the lock.
                     if (asyncResult.AsyncWaitHandle.WaitOne(_PluginSettings.SendTimeoutMS(), true))
                     {
                         socket.EndConnect(asyncResult);
@@ -73,9 +73,8 @@ namespace Plugins
                             Log.Info($"BeginReceive with {socket.RemoteEndPoint}");
                             string responseString = string.Empty;
                             var stateObject = new StateObject();
-                            // Only one receive is posted, so the reply must arrive in a single
-                            // read of at most 65534 bytes; anything the terminal sends later is
-                            // not read.
+                            // Receives are repeated until the collected text parses as JSON, the
+                            // terminal closes the connection or a wait times out.
                             asyncResult = socket.BeginReceive(stateObject.buffer, 0, StateObject.BufferSize, SocketFlags.None, null, null);
                             if (asyncResult.AsyncWaitHandle.WaitOne(_PluginSettings.SendTimeoutMS(), true))
                             {
@@ -85,7 +84,19 @@ namespace Plugins
                                 // responseString stays empty and the method returns null.
                                 if (bytesRead > 0)
                                 {
-                                    stateObject.sb.Append(Encoding.UTF8.GetString(stateObject.buffer, 0, bytesRead));
+                                    var decoder = Encoding.UTF8.GetDecoder();
+                                    var chars = new char[Encoding.UTF8.GetMaxCharCount(StateObject.BufferSize)];
+                                    while (bytesRead > 0)
+                                    {
+                                        int charCount = decoder.GetChars(stateObject.buffer, 0, bytesRead, chars, 0);
+                                        stateObject.sb.Append(chars, 0, charCount);
+                                        if (IsCompleteJson(stateObject.sb.ToString()))
+                                            break;
+                                        asyncResult = socket.BeginReceive(stateObject.buffer, 0, StateObject.BufferSize, SocketFlags.None, null, null);
+                                        if (!asyncResult.AsyncWaitHandle.WaitOne(_PluginSettings.SendTimeoutMS(), true))
+                                            break;
+                                        bytesRead = socket.EndReceive(asyncResult);
+                                    }
                                     responseString = stateObject.sb.ToString();
                                 }
                                 else
@@ -129,7 +140,7 @@ namespace Plugins
                     else
                     {
                         Log.Warn($"SendAndReceive - Connect timed out: {_PluginSettings.SendTimeoutMS()}");
-                        socket.EndConnect(asyncResult);
+                        socket.Close();
                     }
                 }
                 catch (ObjectDisposedException)
@@ -159,6 +170,19 @@ namespace Plugins
             // Null on every timeout, empty reply or caught exception, so callers cannot tell a
             // failure from no response.
             return alohaResponse;
+        }
+
+        private static bool IsCompleteJson(string text)
+        {
+            try
+            {
+                Newtonsoft.Json.Linq.JToken.Parse(text);
+                return true;
+            }
+            catch (Newtonsoft.Json.JsonException)
+            {
+                return false;
+            }
         }
     }
 }
