@@ -206,7 +206,7 @@ public class HostInterface : IButtonHost
 					{
 						_ButtonParent = Parent;
 						Log.Debug($"Setting Button Parent Owner (0x{_ButtonParent.Handle:X}) for Button (hWnd = 0x{ButtonForm.Handle:X})");
-						SetWindowLong(new HandleRef(ButtonForm, ButtonForm.Handle), GWL_STYLE, GetWindowLong(_ButtonParent.Handle, GWL_STYLE) & ~WS_POPUP | WS_CHILD);
+						SetWindowLong(new HandleRef(ButtonForm, ButtonForm.Handle), GWL_STYLE, GetWindowLong(ButtonForm.Handle, GWL_STYLE) & ~WS_POPUP | WS_CHILD);
 						SetParent(ButtonForm.Handle, _ButtonParent.Handle);
 					}
 					else if (Parent.Handle != _ButtonParent.Handle)
