@@ -165,10 +165,9 @@ namespace Plugins
             MenuItemCollection posItems = dwVC.GetAllMenuItems(String.Empty);
             foreach (MenuItem posItem in posItems)
             {
-                // If item.Name is null and the POS item has a name, ToLower on the null name
-                // throws NullReferenceException.
+                // If item.Name is null, the name comparison is skipped.
                 if ((!string.IsNullOrWhiteSpace(item.ItemId) && posItem.ID != null && posItem.ID == item.ItemId.IndexItem()) ||
-                    (posItem.ItemName != null && posItem.ItemName.ToLower().Equals(item.Name.ToLower())))
+                    (posItem.ItemName != null && item.Name != null && posItem.ItemName.ToLower().Equals(item.Name.ToLower())))
                 {
                     if (item.ItemPrice == decimal.Zero || item.ItemPrice == posItem.Price)
                         return new wsTrialMenuItem { ItemID = Convert.ToInt32(posItem.ID), Name = posItem.ItemName, Price = posItem.Price, Quantity = item.Quantity };
@@ -1027,6 +1026,7 @@ namespace Plugins
                 posItem = GetMenuItemID(item);
                 if (posItem == null)
                     return false;
+                posItem.Quantity = 1;
             }
 
             try
@@ -1477,9 +1477,9 @@ namespace Plugins
                             MiveZo.Core.Models.OrderItem discountItems;
                             if (value == decimal.Zero && discount.Percent != decimal.Zero)
                             {
-                                // This treats Percent as a number out of 100, while the
-                                // ticket-level loop below multiplies Percent directly.
-                                decimal percentValue = 100M - discount.Percent;
+                                // Percent is a fraction, multiplied directly as in the
+                                // ticket-level loop below.
+                                decimal percentValue = discount.Percent;
                                 value = -(check.NetPrice * percentValue);
                             }
 
