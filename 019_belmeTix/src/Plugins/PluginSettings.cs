@@ -60,6 +60,8 @@ namespace Plugins
 
             Dictionary<string, object> settings = JsonConvert.DeserializeObject<Dictionary<string, object>>((string)json);
 
+            if (settings == null) { return false; }
+
             if (settings.ContainsKey(MANAGERID) && !ManagerId.Equals(Convert.ToString(settings[MANAGERID])))
             {
                 return true;
@@ -95,6 +97,11 @@ namespace Plugins
             }
 
             Dictionary<string, object> settings = JsonConvert.DeserializeObject<Dictionary<string, object>>((string)json);
+
+            if (settings == null)
+            {
+                return true;
+            }
 
             if (!settings.ContainsKey(MANAGERID))
             {
