@@ -116,6 +116,8 @@ namespace Plugins
                 return false;
 
             RPETicketIdentifier ticket = other as RPETicketIdentifier;
+            if (ticket is null)
+                return false;
             return invoiceNum.Equals(ticket.invoiceNum) && seatIndex.Equals(ticket.seatIndex)
                    && string.Equals(tableName, ticket.tableName) && createdTime.Equals(ticket.createdTime);
         }
