@@ -895,9 +895,9 @@ namespace Elmetor.PosCore.CheckSharing
 
 			List<CGwCheckSummary> supported = new List<CGwCheckSummary>(info.mSummaries); // Shallow copy
 
-			RemoveChecksFromUnsupportedRvcs(info.mSummaries);
+			info.mSummaries = GetSupportedRvcChecks(info.mSummaries);
 
-			IEnumerable<CGwCheckSummary> filtered = info.mSummaries.Where(item => !supported.Contains(item));
+			IEnumerable<CGwCheckSummary> filtered = supported.Where(item => !info.mSummaries.Contains(item));
 
 			foreach (CGwCheckSummary summary in filtered)
 			{
@@ -921,6 +921,16 @@ namespace Elmetor.PosCore.CheckSharing
 			}
 		}
 			
+		private CGwCheckSummary[] GetSupportedRvcChecks(CGwCheckSummary[] summaries)
+		{
+			if (summaries == null || mWsSet == null || mWsSet.MyWorkstationsRVCs == null)
+			{
+				return summaries;
+			}
+
+			return summaries.Where(summary => SupportedRvc(summary.mRevCtrDbId)).ToArray();
+		}
+
 		private bool SupportedRvc(int checkRvcId)
 		{
 			foreach (RevCtrID wsRvc in mWsSet.MyWorkstationsRVCs)
@@ -1925,7 +1935,7 @@ namespace Elmetor.PosCore.CheckSharing
 							// below. Only its other-summaries are taken as they stand.
 							if (MyWorkstationId != 0 && wcs.mChecks.mWorkstationDbId == MyWorkstationId)
 							{
-								RemoveChecksFromUnsupportedRvcs(wcs.mChecks.mOtherSummaries);
+								wcs.mChecks.mOtherSummaries = GetSupportedRvcChecks(wcs.mChecks.mOtherSummaries);
 
 								if (wcs.mChecks.mOtherSummaries != null && wcs.mChecks.mOtherSummaries.Any())
 								{
@@ -2348,7 +2358,16 @@ namespace Elmetor.PosCore.CheckSharing
 			{
 				if (mPostingInterface != null)
 				{
-					rc = EGatewayDefs.EGatewayRC.EGW_RC_SUBROUTINE_ERROR_8;
+					if (dgIn.mMsgType == (int) EMsgTypes.MSG_TYP_CHECK_SHARING_FIND_CHECK)
+					{
+						TotalsPostingHandler.GetLastKnownCapsRoundGuidDelegate getLastKnownRoundGuid = GetLastKnownCapsRoundGuid;
+
+						rc = mPostingInterface.Handler.HandleFindP2PMessage(dgIn, out dgOut, appParams, getLastKnownRoundGuid);
+					}
+					else
+					{
+						rc = mPostingInterface.ProxyMessageToLocalTotalsPostingHandler(dgIn, out dgOut, appParams);
+					}
 				}
 			}
 			if (dgIn.mMsgType == (int)EMsgTypes.MSG_TYP_CHECK_REMOVE_LOCAL && rc == EGatewayDefs.EGatewayRC.EGW_RC_OK)
@@ -4176,6 +4195,7 @@ namespace Elmetor.PosCore.CheckSharing
 							if (count++ > 10)
 							{
 								LogAlways("Excessive UpdateOpenCheckSLU updates");
+								mUpdateOpenCheckSluJobActive = false;
 								break;
 							}
 						}
@@ -4185,6 +4205,10 @@ namespace Elmetor.PosCore.CheckSharing
 			catch (Exception e)
 			{
 				LogAlways("UpdateOpenCheckSLU exception", e);
+				lock (mDataLock)
+				{
+					mUpdateOpenCheckSluJobActive = false;
+				}
 			}
 		}
 
