@@ -106,7 +106,7 @@ namespace Elmetor.PosCore.Checks
                     AddToActiveOrderTypesAndTaxRates(miDtl.OrderType);
                 }
 
-                if (mBt.CalcType == BaseTotals.ECalcType.FoodAndBeverage || !miDtl.DontAddToFAndB)
+                if (mBt.CalcType != BaseTotals.ECalcType.FoodAndBeverage || !miDtl.DontAddToFAndB)
                 {
                     AddMenuItemDetailTotals(miDtl);
                 }
@@ -340,7 +340,7 @@ namespace Elmetor.PosCore.Checks
                         AddToActiveOrderTypesAndTaxRates(miDtl.OrderType);
                     }
 
-                    // This condition is the reverse of the one in CalculateDetailTax.
+                    // This condition is the same as the one in CalculateDetailTax.
                     if (mBt.CalcType != BaseTotals.ECalcType.FoodAndBeverage || !miDtl.DontAddToFAndB)
                     {
                         if (bSeatInFilter)
@@ -1021,10 +1021,9 @@ namespace Elmetor.PosCore.Checks
                             inclusiveTaxWhenMultipleInclusiveTaRates :
                             inclusiveTaxAmount); // Check# 12: Subtract the inclusive tax forgiven from the Taxable amount
             // The forgiven tax is subtracted from the running rate total before it is recorded on
-            // the detail. The detail therefore receives the accumulated mBt.Tax for the rate, not
-            // only this item's amount.
+            // the detail. The detail receives only this item's amount, less the forgiven tax.
             mBt.Tax[i] -= dtl.TaxForgivenTotal; // Check# 12: Subtract the inclusive tax forgiven from the Tax amount
-            AddTax(dtl, i, mBt.Tax[i], taxableSales, true);
+            AddTax(dtl, i, inclusiveTaxAmount - dtl.TaxForgivenTotal, taxableSales, true);
             // The item's inclusive rate number is stored 1-based (i + 1). When an item carries
             // several inclusive rates, the rate number written last is the one kept, while
             // InclusiveTax keeps adding up across all of them.
@@ -1108,6 +1107,7 @@ namespace Elmetor.PosCore.Checks
             decimal inclusiveTaxWhenMultipleInclusiveTaxRates = 0;
             mActiveIncusiveTaxRates.Clear();
             mActiveIncusiveTaxRatePercentages.Clear();
+            mInclusiveTaxAllocations.Clear();
             foreach (int taxRateNumber in mActiveTaxRates)
             {
                 if (data.TaxRates.RateIsActive(taxRateNumber + 1) && mTaxParm.Taxes.TaxRate[taxRateNumber].IsInclusiveTax)
@@ -1619,14 +1619,13 @@ namespace Elmetor.PosCore.Checks
         }
 
         /// <summary>
-        /// Rates are added without a duplicate check, so this must only run when no order type has
-        /// supplied rates.
+        /// Rates already in the active list are not added again.
         /// </summary>
         private void AddConfiguredTaxRates()
         {
             for (int taxRate = 0; taxRate < 64; taxRate++)
             {
-                if (mTaxParm.Taxes.TaxRate[taxRate].IsEnabledForPosting(mTaxParm.PostTaxableSalesWhenTaxRateZero))
+                if (mTaxParm.Taxes.TaxRate[taxRate].IsEnabledForPosting(mTaxParm.PostTaxableSalesWhenTaxRateZero) && !mActiveTaxRates.Contains(taxRate))
                 {
                     mActiveTaxRates.Add(taxRate);
                 }
