@@ -276,6 +276,9 @@ namespace Elmetor.PosCore.Checks
 			}
 
 			newTotal.NonTaxableSales += total2.NonTaxableSales;
+			newTotal.TaxTotal += total2.TaxTotal;
+			newTotal.CheckInclusiveTaxTotal += total2.CheckInclusiveTaxTotal;
+			newTotal.ItemInclusiveTaxTotal += total2.ItemInclusiveTaxTotal;
 			newTotal.Payments += total2.Payments;
 			newTotal.RoundingTotal += total2.RoundingTotal;
 			newTotal.GuestCount += total2.GuestCount;
@@ -317,7 +320,8 @@ namespace Elmetor.PosCore.Checks
 
 			AutoSvcTotal = AutoSvcInclusiveTaxTotal = AutoSvcSalesTotal = NonTaxableSales = 0;	//RestructureSvcChgItmzrTtls()
 			Payments = RoundingTotal = 0; GuestCount = 0;	HavePlaceholders = false;
-			TaxForgivenTotal = 0;
+			TaxExemptedTotal = TaxForgivenTotal = 0;
+			TaxTotal = CheckInclusiveTaxTotal = ItemInclusiveTaxTotal = 0;
 			CashTips = 0; AmtTip = 0; NoPostingToTipGrossReceipts = false;
 			GrossReceipts = 0;
 			ChargedReceipts = 0;
