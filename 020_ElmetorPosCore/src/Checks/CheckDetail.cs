@@ -134,13 +134,17 @@ namespace Elmetor.PosCore.Checks
             // Starting at zero means an empty check gives a next link of 1.
             int maxDetailLink = 0;
 
-            // GetFlattenedList is limited by SeatFilter, so only items on seats that pass the
-            // filter count toward the maximum.
-            foreach (CheckDetailItem item in GetFlattenedList())
+            // Every item on the check counts toward the maximum, whatever the SeatFilter, so a
+            // new link never repeats one held on a hidden seat.
+            foreach (CheckDetailItem parent in GetParentListIgnoringSeatFilter())
             {
-                if (item.DetailLink > maxDetailLink)
+                maxDetailLink = Math.Max(maxDetailLink, parent.DetailLink);
+                foreach (CheckDetailItem item in parent.GetFlattenedList())
                 {
-                    maxDetailLink = item.DetailLink;
+                    if (item.DetailLink > maxDetailLink)
+                    {
+                        maxDetailLink = item.DetailLink;
+                    }
                 }
             }
 
@@ -1311,9 +1315,10 @@ namespace Elmetor.PosCore.Checks
             for(int i=0 ; i<this.m_DetailList.Count ; i++)
             {
                 DataStore.DbRecords.DbExtensibilityDataDetail ext = this.m_DetailList[i] as DataStore.DbRecords.DbExtensibilityDataDetail;
-                // This matches on the extensibility line's Seat, not on the decoded link. It
-                // removes only the first such line per seat, whether or not it holds a link.
-                if( null != ext && ext.Seat == updated_lnk.SeatNum )
+                // This matches on the seat of the decoded link. It removes only the first line
+                // that holds a link for that seat.
+                CRMLink old_lnk = ( null != ext ) ? CRMLink.FromExtensibility( ext ) : null;
+                if( null != old_lnk && old_lnk.SeatNum == updated_lnk.SeatNum )
                 {
                     RemoveItem(this.m_DetailList[i]);
                     return true;
@@ -1511,8 +1516,8 @@ namespace Elmetor.PosCore.Checks
         public IEnumerable<CheckDetailItem> GetParentList()
         {
 
-            // Seat filtering means most Get lists, including GetFlattenedList used for link
-            // numbering, see only the filtered seats.
+            // Seat filtering means most Get lists, including GetFlattenedList, see only the
+            // filtered seats.
             foreach (CheckDetailItem dtlElement in this.m_DetailList.Filter(d => (d.Parent == null && this.SeatFilter.Contains(d.Seat))))
             {
                 yield return dtlElement;
