@@ -433,14 +433,7 @@ namespace Elmetor.PosCore.Checks
                 return 0;
             }
 
-            // Here detail type is the primary key, ahead of seat and print group. Each line's type
-            // band is therefore kept together across all seats.
-            int ret = lhs.DetailTypeSortOrder - rhs.DetailTypeSortOrder;
-            if (ret != 0)
-            {
-                return ret;
-            }
-
+            int ret = 0;
             if (CheckDetailSorter.TryCompareSeat(lhs, rhs, out ret) && ret != 0)
             {
                 return ret;
@@ -449,6 +442,14 @@ namespace Elmetor.PosCore.Checks
             //then sort by PrintGroup
             if (CheckDetailSorter.TryComparePrintGroup(lhs as MiSortedDetail, rhs as MiSortedDetail,
                 out ret) && ret != 0)
+            {
+                return ret;
+            }
+
+            // Detail type is compared after seat and print group, so within each seat and print
+            // group the lines are grouped by type.
+            ret = lhs.DetailTypeSortOrder - rhs.DetailTypeSortOrder;
+            if (ret != 0)
             {
                 return ret;
             }
