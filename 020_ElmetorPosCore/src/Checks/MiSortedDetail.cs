@@ -195,9 +195,9 @@ namespace Elmetor.PosCore.Checks
 			else if((indentLevel > PARENT_INDENT_LEVEL &&
 						 item.IsComboMealMainOrSide) && isItemCount1)
 			{
-				// parameters is dereferenced here without a null check, so callers that build
-				// combo lines below the parent indent must pass it.
-				if(isForKds || parameters.IsForBelgium)
+				// parameters may be null here, in which case the Belgium rule does not apply to
+				// combo lines below the parent indent.
+				if(isForKds || (parameters != null && parameters.IsForBelgium))
 				{
 					FormattedCount = FormattedCount = itemCount.ToString();
 				}
