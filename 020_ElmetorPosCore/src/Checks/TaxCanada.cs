@@ -45,10 +45,6 @@ namespace Elmetor.PosCore.Checks
 			mCanadianGstTaxIndex = taxParams.CanadianGst.TaxIndex - 1;
 			mCanadianPst1TaxIndex = taxParams.CanadianPst[PST1_INDEX].RateIndex;
 			mCanadianPst2TaxIndex = taxParams.CanadianPst[PST2_INDEX].RateIndex;
-			// The rate definitions are looked up before mIsValid is known, so an out-of-range
-			// index fails here rather than being caught by the validity check.
-			mGstTaxRateDef = mTaxParams.Taxes.TaxRate[mCanadianGstTaxIndex];
-			mPst1TaxRateDef = mTaxParams.Taxes.TaxRate[mCanadianPst1TaxIndex];
 			mPst1 = mTaxParams.CanadianPst[PST1_INDEX];
 			mPst2 = mTaxParams.CanadianPst[PST2_INDEX];
 			// All three indices must fall in 0..63, the range of the tax rate arrays; when they
@@ -56,6 +52,12 @@ namespace Elmetor.PosCore.Checks
 			mIsValid = mCanadianGstTaxIndex >= 0 && mCanadianGstTaxIndex < 64 &&
 					mCanadianPst1TaxIndex >= 0 && mCanadianPst1TaxIndex < 64 &&
 							 mCanadianPst2TaxIndex >= 0 && mCanadianPst2TaxIndex < 64;
+			// The rate definitions are looked up only once the indices are known to be valid.
+			if(mIsValid)
+			{
+				mGstTaxRateDef = mTaxParams.Taxes.TaxRate[mCanadianGstTaxIndex];
+				mPst1TaxRateDef = mTaxParams.Taxes.TaxRate[mCanadianPst1TaxIndex];
+			}
 		}
 
 		public override void TaxExempt(int taxRateIndex)
