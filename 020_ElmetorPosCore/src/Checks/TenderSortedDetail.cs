@@ -33,7 +33,7 @@ namespace Elmetor.PosCore.Checks
             }
             // Only a tax exempt tax line on a display device gets the generic tax name; every
             // other case keeps the tender's own name.
-            if (FormatTaxExemptLine && displayDevice && item.IsServiceTotal())
+            if (FormatTaxExemptLine && displayDevice && !item.IsServiceTotal())
             {
                 // Use the default journal & guest check tax description - "TAX"
                 Name = new DbStringEntry(Text.PosCoreTransText.Text.GetString(PosCoreText.EPrintingIds.CHECK_TAX));
