@@ -329,7 +329,7 @@ namespace Elmetor.PosCore.Common
             }
 
             //last try "Lastn, F"
-            result = string.Format("{0}, {1}", lastName.Substring(0, Math.Max(0, maxLength - 2)), firstName.Length > 0 ? firstName.Substring(0, 1) : string.Empty);
+            result = string.Format("{0}, {1}", lastName.Substring(0, Math.Max(0, maxLength - (firstName.Length > 0 ? 3 : 2))), firstName.Length > 0 ? firstName.Substring(0, 1) : string.Empty);
             return result;
         }
     }
