@@ -405,9 +405,9 @@ namespace Elmetor.PosCore.Common
 				// Format the line so that we are sure to be at "startColumn"
 				TrimOrPad(startColumn);
 			}
-			// Room is counted from startColumn to m_maxColumn and does not depend on what is
-			// already on the line.
-			int roomForOutput = m_maxColumn - startColumn;
+			// Room is counted from startColumn to m_maxColumn, limited to width, and does not
+			// depend on what is already on the line.
+			int roomForOutput = Math.Min(m_maxColumn - startColumn, width);
 			if (this.GetPrintLength(aString) <= roomForOutput)
 			{
 				m_line.Append(aString);
@@ -444,8 +444,8 @@ namespace Elmetor.PosCore.Common
 		public LineBuilderDWThermal(int size)
 			: base(size)
 		{
-			// Both subclasses only change the indent to 1 space per level; double-wide handling
-			// stays off.
+			// Both subclasses change the indent to 1 space per level; double-wide handling
+			// stays off here.
 			m_doubleWideImpactPrinting = false;
 			m_indentSpaces = 1;
 		}
@@ -456,7 +456,7 @@ namespace Elmetor.PosCore.Common
 		public LineBuilderDWImpact(int size)
 			: base(size)
 		{
-			m_doubleWideImpactPrinting = false;
+			m_doubleWideImpactPrinting = true;
 			m_indentSpaces = 1;
 		}
 	}
