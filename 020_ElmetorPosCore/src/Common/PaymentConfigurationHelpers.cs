@@ -387,9 +387,13 @@ namespace Elmetor.PosCore.Common
 
             foreach (DbAssemblyConfig assemblyConfig in paymentAssemblies)
             {
-                // Content is not re-read when ContentDataID is 0, so the record's ContentData is
-                // used as given.
+                // Content is re-read when ContentDataID is 0, as in the other loaders.
                 DbContentData dbContentData = assemblyConfig.ContentData;
+
+                if (assemblyConfig.ContentData.ContentDataID == 0)
+                {
+                    dbContentData = assemblyConfig.ContentData = dataStore.ReadContentDataByID((int)CurrentWsRvcId, assemblyConfig.ContentDataID);
+                }
 
                 // Only load assemblies targeting our architecture.
                 if (dbContentData.IsCurrentPlatformCompatible == false)
