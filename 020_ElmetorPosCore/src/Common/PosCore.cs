@@ -71,6 +71,7 @@ namespace Elmetor.PosCore.Common
         private void Init()
         {
             this.Def = null;
+            this._taxRates = new TaxRates();
         }
         /// <summary>
         /// Selects the first serving period of the revenue center valid for the current local time
@@ -105,8 +106,8 @@ namespace Elmetor.PosCore.Common
         {
             Init();
             Def = servingPeriod;
-            // The tax rates from a previous period are kept when the new period has no tax mask,
-            // because Init leaves them untouched.
+            // When the new period has no tax mask, no tax rates are set, because Init clears
+            // them.
             if( null != Def && null != Def.TaxMask )
             {
                 _taxRates = new TaxRates(Def.TaxMask);
@@ -179,8 +180,8 @@ namespace Elmetor.PosCore.Common
             // taxes stay as they are.
             if (IsValid && _taxRates.Valid)
             {
-                // This throws if the period was set without a tax mask and no earlier rates exist,
-                // since the rates are then null.
+                // The rates are invalid when the period was set without a tax mask, and are
+                // skipped then.
                 detail.TaxEnabled.Mask(_taxRates);
             }
         }
