@@ -159,8 +159,8 @@ namespace Elmetor.PosCore.Common
             return rc;
         }
         /// <summary>
-        /// Must stay in step with IsCommuncationError(EGatewayRC). That overload leaves out
-        /// INVALID_CONNECTION_HANDLE, while this one includes it. Cancelled and not-allowed
+        /// Must stay in step with IsCommuncationError(EGatewayRC). Both overloads include
+        /// INVALID_CONNECTION_HANDLE. Cancelled and not-allowed
         /// messages also count as communication errors here.
         /// </summary>
         public static bool IsCommuncationError(PosCoreResult pcr)
@@ -263,12 +263,13 @@ namespace Elmetor.PosCore.Common
         }
         /// <summary>
         /// Raw-code counterpart of IsCommuncationError(PosCoreResult).
-        /// GWRC_INVALID_CONNECTION_HANDLE is not listed here, so it returns false for that code.
+        /// GWRC_INVALID_CONNECTION_HANDLE is listed here, so it returns true for that code.
         /// </summary>
         public static bool IsCommuncationError(EGatewayRC rc)
         {
             switch(rc)
             {
+                case EGatewayRC.GWRC_INVALID_CONNECTION_HANDLE:
                 case EGatewayRC.GWRC_CONNECT_TIMED_OUT:
                 case EGatewayRC.GWRC_CONNECT_FAILED:
                 case EGatewayRC.GWRC_CONNECT_REFUSED:
