@@ -542,8 +542,8 @@ namespace Elmetor.PosCore.Common
 
 					PosCoreResult requestResult;
 					bool bRespDeserialized;
-					// On a remote failure the offline info decides whether to return now. If it
-					// does not, execution continues and tries to copy resp locally.
+					// On a remote failure the offline info decides the answer. If it supplies
+					// none, the failed remote result is returned.
 					SendEGatewayRequest(mClient, dgIn, resp, out requestResult, out bRespDeserialized);
 					if (requestResult.IsFailed)
 					{
@@ -552,6 +552,7 @@ namespace Elmetor.PosCore.Common
 						{
 							return answer;
 						}
+						return requestResult;
 					}
 
 					// if we are able to read from remote, save to local db, we wont need to resend the remote read request if we go offline
