@@ -141,9 +141,11 @@ namespace Elmetor.PosCore.Common
                 foreach (WorkstationID wsId in wsList)
                 {
                     DbWorkstation ws = ReadWorkstationByID(wsId);
-                    // The entry is added even if the read returns null. Init then passes that null
-                    // to GetWsRvcs, which yields no RVCs for it.
-                    mCustomWsList.Add(ws);
+                    // An entry whose read returns null is not added.
+                    if (ws != null)
+                    {
+                        mCustomWsList.Add(ws);
+                    }
                 }
             }
             catch (Exception ex)
@@ -382,8 +384,7 @@ namespace Elmetor.PosCore.Common
                             }
 
                             // The first matching workstation ID is the one reported to the events.
-                            // If no workstation matches, the ID stays 0 and events still fire with
-                            // workstation 0.
+                            // If no workstation matches, the ID stays 0 and no event fires.
                             stateChangedWsId = wsId.Value;
 
                             break;
@@ -397,7 +398,7 @@ namespace Elmetor.PosCore.Common
                     return;
                 }
 
-                if (stateChangedWsId >= 0)
+                if (stateChangedWsId > 0)
                 {
                     // The event fires only on a real crossing of the CONNECTED boundary. A change
                     // between two connected or two disconnected states raises nothing.
