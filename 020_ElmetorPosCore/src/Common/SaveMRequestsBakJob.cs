@@ -149,7 +149,7 @@ namespace Elmetor.PosCore.Common
                     {
                         if (rdr.Read())
                         {
-                            lastSentId = DbUtils.GetInt32(rdr, 0);
+                            lastSentId = DbUtils.GetInt64(rdr, 0);
                         }
                     }
 
