@@ -129,17 +129,20 @@ namespace Elmetor.PosCore.Common
 
         private void AddService(ServiceID serviceID)
         {
-            // Called under the NotificationJobs lock but not the _serviceList lock that the status
+            // Called under the NotificationJobs lock and takes the _serviceList lock that the status
             // methods take. An existing entry keeps its URL; it is looked up once on first use.
-            if (!_serviceList.ContainsKey(serviceID))
+            lock (_serviceList)
             {
-                _serviceList[serviceID] = new ServiceNotifyData
+                if (!_serviceList.ContainsKey(serviceID))
                 {
-                    ServiceID = serviceID.Value,  
-                    URL = GetServiceUrl(serviceID.Value),
-                    NotificationStatus = EventNotifyStatus.Unknown,
-                    LastNotified = DateTime.UtcNow
-                };
+                    _serviceList[serviceID] = new ServiceNotifyData
+                    {
+                        ServiceID = serviceID.Value,  
+                        URL = GetServiceUrl(serviceID.Value),
+                        NotificationStatus = EventNotifyStatus.Unknown,
+                        LastNotified = DateTime.UtcNow
+                    };
+                }
             }
         }
 
