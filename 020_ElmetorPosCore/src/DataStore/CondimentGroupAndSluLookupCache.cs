@@ -49,14 +49,24 @@ namespace Elmetor.PosCore.DataStore
         {
             if (rvcId != 0)
             {
-                RvcDictionary rvcDict = FindRvc(rvcId);
+                RvcDictionary rvcDict;
+                lock (_lockMiCache)
+                {
+                    rvcDict = FindRvc(rvcId);
+                }
                 if (rvcDict == null)
                 {
                     rvcDict = new RvcDictionary(rvcId);
                     // Filled before being added to the list, so FindRvc never returns a half-built
                     // entry.
                     CacheMenuItemGroupMembershipInformation(rvcId, rvcDict._condimentMembership, rvcDict._sluMenuItems);
-                    RvcList.Add(rvcDict);
+                    lock (_lockMiCache)
+                    {
+                        if (FindRvc(rvcId) == null)
+                        {
+                            RvcList.Add(rvcDict);
+                        }
+                    }
                 }
             }
         }
@@ -257,7 +267,12 @@ namespace Elmetor.PosCore.DataStore
         /// </summary>
         private void ReloadCondiments()
         {
-            foreach (RvcDictionary rvcDict in RvcList)
+            List<RvcDictionary> rvcSnapshot;
+            lock (_lockMiCache)
+            {
+                rvcSnapshot = new List<RvcDictionary>(RvcList);
+            }
+            foreach (RvcDictionary rvcDict in rvcSnapshot)
             {
                 LogUtils.LogDetailFlow(string.Format("Started seeding of Condiment cache for RevCtrID {0}", rvcDict.RvcId), EGatewayAppParams.LOG_ZONE_INDEX.kZIEGWDB);
                 //build a condiment cache from MENU_ITEM_DEFINITION records by iterating through all definitions and determining if they are a member of a group
