@@ -143,6 +143,7 @@ namespace Elmetor.PosCore.DataStore
             if (m_AccessorLoggingLevel > 0) { LogAccessor(result); }
 
             List<DbDiningTable> retVal = new List<DbDiningTable>();
+            bool readComplete = false;
             
             try
             {
@@ -182,6 +183,7 @@ namespace Elmetor.PosCore.DataStore
                 }
 
                 ProcessOperationSuccess();
+                readComplete = true;
             }
             catch (Exception exc)
             {
@@ -192,9 +194,9 @@ namespace Elmetor.PosCore.DataStore
                 ProcessOperationComplete(result);
             }
 
-            // Marks the type as fully cached for this revenue center, so the next read-all call is
-            // answered from the cache without a store read.
-            SetCacheComplete(typeof(DbDiningTable), revCtrID);
+            // When the whole read succeeded, marks the type as fully cached for this revenue center,
+            // so the next read-all call is answered from the cache without a store read.
+            if (readComplete) { SetCacheComplete(typeof(DbDiningTable), revCtrID); }
             return retVal;
         }
 
