@@ -168,6 +168,7 @@ namespace Elmetor.PosCore.DataStore
             }
 
             List<DbGMSTablePreferenceCategory> results = new List<DbGMSTablePreferenceCategory>();
+            bool cacheReadComplete = false;
 
             try
             {
@@ -214,6 +215,7 @@ namespace Elmetor.PosCore.DataStore
 
                 // An empty data set still counts as success and yields an empty list.
                 ProcessOperationSuccess();
+                cacheReadComplete = true;
             }
             catch (Exception x)
             {
@@ -225,7 +227,8 @@ namespace Elmetor.PosCore.DataStore
             }
 
             // mark the cache as complete for this revCtrID so future access to this data will be from the cache...
-            SetCacheComplete(typeof(DbGMSTablePreferenceCategory), revCtrID);
+            if (cacheReadComplete)
+                SetCacheComplete(typeof(DbGMSTablePreferenceCategory), revCtrID);
 
             return results;
         }
