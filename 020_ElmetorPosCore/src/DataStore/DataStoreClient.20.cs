@@ -200,12 +200,13 @@ namespace Elmetor.PosCore.DataStore
             catch (Exception ex_)
             {
                 ProcessOperationException(result_, ex_);
+                return retList_;
             }
             finally
             {
                 ProcessOperationComplete(result_);
             }
-            // This runs after the finally block whether or not the read succeeded. After it, the
+            // This runs after the finally block only when the read succeeded. After it, the
             // next call returns whatever is currently cached for this type and revenue center.
             SetCacheComplete(typeof(DbTMSServiceAlert), revCtrID);
             return retList_;
