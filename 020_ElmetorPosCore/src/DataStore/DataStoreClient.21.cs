@@ -147,6 +147,7 @@ namespace Elmetor.PosCore.DataStore
             catch (Exception ex)
             {
                 ProcessOperationException(result, ex);
+                return recList2;
             }
 
             finally
