@@ -180,6 +180,7 @@ namespace Elmetor.PosCore.DataStore
             catch (Exception exception)
             {
                 this.ProcessOperationException(accessorResult, exception);
+                return workList;
             }
             finally
             {
@@ -484,6 +485,7 @@ namespace Elmetor.PosCore.DataStore
             catch (Exception exception)
             {
                 this.ProcessOperationException(accessorResult, exception);
+                return workList;
             }
             finally
             {
@@ -817,6 +819,7 @@ namespace Elmetor.PosCore.DataStore
             catch (Exception exception)
             {
                 this.ProcessOperationException(accessorResult, exception);
+                return workList;
             }
             finally
             {
