@@ -562,6 +562,7 @@ namespace Elmetor.PosCore.DataStore
 					LogAccessor(result);
 				}
 							List<DbRecords.DbMenuItemMaster> dbObjects = new List<DbRecords.DbMenuItemMaster>();
+							bool readComplete = false;
             try {
               BinaryDataSet bdsObjects = null;
               if (_LiveDatabaseReads) {
@@ -589,6 +590,7 @@ namespace Elmetor.PosCore.DataStore
                                             AddCachedObjectById(typeof(DbRecords.DbMenuItemMaster), revCtrID, ID, cachedRecord);
                 }
               }
+              readComplete = true;
               ProcessOperationSuccess();
             }      catch (System.Exception e)
             { // This is an entry point so catch all errors and either return them or throw a handled type of exception.
@@ -598,12 +600,13 @@ namespace Elmetor.PosCore.DataStore
 							ProcessOperationComplete(result);
             }
 						// The cache for this type and revCtrID is marked complete only after the
-						// full read has run, and this happens even when the read threw and was
-						// only reported. Once marked, ReadAllRecords is expected to return the
+						// full read has run without an exception. Once marked, ReadAllRecords is expected to return the
 						// list, and both ReadAllRawMenuItemMasters and
 						// ReadMenuItemMastersByMasterGroupNum then answer from the cache without
 						// touching the store.
-						SetCacheComplete(typeof(DbRecords.DbMenuItemMaster), revCtrID);
+						if (readComplete) {
+							SetCacheComplete(typeof(DbRecords.DbMenuItemMaster), revCtrID);
+						}
 						return dbObjects;
       }
 		}
