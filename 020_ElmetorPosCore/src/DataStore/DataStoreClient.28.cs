@@ -206,7 +206,7 @@ namespace Elmetor.PosCore.DataStore
             catch( Exception ex )
             {
                 ProcessOperationException( dataStoreResult, ex );
-
+                return result;
             }
             finally
             {
