@@ -49,6 +49,7 @@ namespace Elmetor.PosCore.DataStore
             if (m_AccessorLoggingLevel > 0) { LogAccessor(result); }
 
             var list = new List<DbRecords.DbAlphaNumericKeyboard>();
+            bool readOk = false;
             try
             {
                 Elmetor.EGatewayHandlerCommon.BinaryDataSet match;
@@ -82,14 +83,15 @@ namespace Elmetor.PosCore.DataStore
                 // Success is reported even when the store returned zero rows. An empty list is not
                 // a failure.
                 ProcessOperationSuccess();
+                readOk = true;
             }
             catch (Exception e) { ProcessOperationException(result, e); }
             finally { ProcessOperationComplete(result); }
 
-            // This also runs when the read threw, because the catch above handles the exception
-            // and does not rethrow. The next call then takes the cached path with whatever rows
-            // were added before the failure.
-            SetCacheComplete(typeof(DbRecords.DbAlphaNumericKeyboard), revCtrID);
+            // The catch above handles the exception and does not rethrow, so the set is marked
+            // complete only when the read finished. After a failure the next call reads the store
+            // again.
+            if (readOk) SetCacheComplete(typeof(DbRecords.DbAlphaNumericKeyboard), revCtrID);
             return list;
         }
 
@@ -509,10 +511,10 @@ namespace Elmetor.PosCore.DataStore
             try
             {
                 Elmetor.EGatewayHandlerCommon.BinaryDataSet match;
-                // Unlike the other reads, this one passes no hierarchy ID and an empty filter.
-                // Every row in the table is returned and cached under this revenue center.
-                if (_LiveDatabaseReads) { match = m_DbDataStore.ReadRecordsDirect("PAGE_ASSIGNMENT_CONDITION", filter); }
-                else                     { match = m_DbDataStore.ReadRecords      ("PAGE_ASSIGNMENT_CONDITION", filter); }
+                // This read passes the hierarchy ID with an empty filter. Every row in this
+                // revenue center's hierarchy is returned and cached under this revenue center.
+                if (_LiveDatabaseReads) { match = m_DbDataStore.ReadRecordsDirect("PAGE_ASSIGNMENT_CONDITION", hierStrucID, filter, indexMap); }
+                else                     { match = m_DbDataStore.ReadRecords      ("PAGE_ASSIGNMENT_CONDITION", hierStrucID, filter, indexMap); }
                 if (match == null) match = m_DbDataStore.EmptyBDS("PAGE_ASSIGNMENT_CONDITION");
 
                 int primaryIndex = match.GetColIndexByName("PageAssignmentCondID");
