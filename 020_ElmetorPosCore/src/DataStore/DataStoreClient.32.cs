@@ -156,6 +156,7 @@ public partial class DataStoreClient
 		catch (System.Exception ex)
 		{
 			ProcessOperationException(result, ex);
+			return ret;
 		}
 		finally
 		{
@@ -163,7 +164,7 @@ public partial class DataStoreClient
 		}
 
 
-		// This runs after the finally block, whether the read succeeded or threw. From then on,
+		// This runs after the finally block, only when the read succeeded. From then on,
 		// ReadAllRecords answers for this type.
 		SetCacheComplete(typeof(DbVoidReason), cacheSetId);
 
@@ -250,7 +251,7 @@ public partial class DataStoreClient
             return this.ReadExtensionDataPropertyInterceptor(dbTableID, name);
         }
         int cacheSetId = 0;
-		DbExtensionDataProperty ret = FindCachedObjectById(typeof(DbExtensionDataProperty), cacheSetId, (int)dbTableID) as DbExtensionDataProperty;
+		DbExtensionDataProperty ret = null;
 		if (ret != null)
 			return ret;
 		DataStoreResult result = AllocateResult();
@@ -425,6 +426,7 @@ public partial class DataStoreClient
 		catch (System.Exception ex)
 		{
 			ProcessOperationException(result, ex);
+			return ret;
 		}
 		finally
 		{
@@ -448,7 +450,7 @@ public partial class DataStoreClient
             return this.ReadExtensionDataValueInterceptor(extDataPropID, dataElementID);
         }
         int cacheSetId = 0;
-		DbExtensionDataValue ret = FindCachedObjectById(typeof(DbExtensionDataValue), cacheSetId, (long)extDataPropID) as DbExtensionDataValue;
+		DbExtensionDataValue ret = null;
 		if (ret != null)
 			return ret;
 		DataStoreResult result = AllocateResult();
@@ -564,6 +566,7 @@ public partial class DataStoreClient
 		catch (System.Exception ex)
 		{
 			ProcessOperationException(result, ex);
+			return ret;
 		}
 		finally
 		{
@@ -586,7 +589,7 @@ public partial class DataStoreClient
             return this.ReadKdsRevenueCenterByRvcHierIDInterceptor(rvcHierStrucID);
         }
         int cacheSetId = 0;
-		DbKdsRevenueCenter ret = FindCachedObjectById(typeof(DbKdsRevenueCenter), cacheSetId, (long)rvcHierStrucID) as DbKdsRevenueCenter;
+		DbKdsRevenueCenter ret = null;
 		if (ret != null)
 			return ret;
 		DataStoreResult result = AllocateResult();
