@@ -101,6 +101,7 @@ namespace Elmetor.PosCore.DataStore
                 // An exception is reported through the result rather than rethrown. The caller
                 // still gets whatever rows were built before the failure.
                 this.ProcessOperationException(dsResult, exception);
+                return resultList;
             }
             finally
             {
@@ -653,6 +654,7 @@ namespace Elmetor.PosCore.DataStore
             catch (Exception exception)
             {
                 this.ProcessOperationException(dsResult, exception);
+                return resultList;
             }
             finally
             {
