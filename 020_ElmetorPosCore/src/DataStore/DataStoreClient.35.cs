@@ -124,6 +124,9 @@ namespace Elmetor.PosCore.DataStore
                     AddCachedObjectById(typeof(DbKdsThemeWsOrderDevice), revCtrID, id, record);
                 }
                 ProcessOperationSuccess();
+                // The cache is marked complete only once every row has been read, so a read that
+                // throws part way through is queried again on the next call.
+                SetCacheComplete(typeof(DbKdsThemeWsOrderDevice), revCtrID);
             }
             catch (Exception ex)
             {
@@ -137,10 +140,6 @@ namespace Elmetor.PosCore.DataStore
                 // failed or threw.
                 ProcessOperationComplete(result);
             }
-            // This runs after the finally block, so it runs even when the read threw part way
-            // through. The cache is then marked complete with whatever rows were added before the
-            // exception, and later calls return that list without querying again.
-            SetCacheComplete(typeof(DbKdsThemeWsOrderDevice), revCtrID);
             return myRecords;
         }
 
@@ -162,9 +161,9 @@ namespace Elmetor.PosCore.DataStore
             {
                 return ReadKdsThemeOrderTypeInterceptor(revCtrID, kdsThemeID, orderTypeIndex);
             }
-            // The cache key is built from the string forms of the three arguments, joined with no
+            // The cache key is built from the string forms of the three arguments, joined with a
             // separator. The same three values always map to the same entry.
-            string key = revCtrID.ToString() + kdsThemeID.ToString() + orderTypeIndex.ToString();
+            string key = revCtrID.ToString() + "_" + kdsThemeID.ToString() + "_" + orderTypeIndex.ToString();
             string failKey = key + "FAILED";
             // The lookup is by that composite key, not by record ID, so the record is found only
             // through this method's arguments.
