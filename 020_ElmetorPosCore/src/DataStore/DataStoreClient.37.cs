@@ -25,8 +25,8 @@ namespace Elmetor.PosCore.DataStore
 		#region ReadAllCmVendors
 		/// <summary>
 		/// Returns every vendor for the revenue center, sorted by ObjectNumber. A complete cached
-		/// set is served first. After a store read, the type is marked cache-complete even if that
-		/// read threw, so a failed read can leave a partial list cached as complete.
+		/// set is served first. After a store read, the type is marked cache-complete only if that
+		/// read succeeded.
 		/// </summary>
 		public List<DbCmVendor> ReadAllCmVendors(int revCtrID)
 		{
@@ -79,6 +79,7 @@ namespace Elmetor.PosCore.DataStore
 			}
 
 			List<DbCmVendor> finalResultsRaw = new List<DbCmVendor>();
+			bool readSucceeded = false;
 			try
 			{
 				Elmetor.EGatewayHandlerCommon.BinaryDataSet bdsResults = null;
@@ -122,6 +123,7 @@ namespace Elmetor.PosCore.DataStore
 					AddCachedObjectById(typeof(DbCmVendor), revCtrID, cmVendorID, dbNew);
 				}
 				ProcessOperationSuccess();
+				readSucceeded = true;
 			}
 			catch (System.Exception e)
 			{
@@ -132,9 +134,12 @@ namespace Elmetor.PosCore.DataStore
 				ProcessOperationComplete(dsResult);
 			}
 
-			// Marks the cache complete once the try block has finished, whether the operation
-			// succeeded or failed.
-			SetCacheComplete(typeof(DbCmVendor), revCtrID);
+			// Marks the cache complete once the try block has finished, only if the operation
+			// succeeded.
+			if (readSucceeded)
+			{
+				SetCacheComplete(typeof(DbCmVendor), revCtrID);
+			}
 			return finalResultsRaw;
 		}
 		#endregion
@@ -383,6 +388,7 @@ namespace Elmetor.PosCore.DataStore
 			}
 
 			List<DbCmAccount> finalResultsRaw = new List<DbCmAccount>();
+			bool readSucceeded = false;
 			try
 			{
 				Elmetor.EGatewayHandlerCommon.BinaryDataSet bdsResults = null;
@@ -418,6 +424,7 @@ namespace Elmetor.PosCore.DataStore
 					AddCachedObjectById(typeof(DbCmAccount), revCtrID, cmAccountID, dbNew);
 				}
 				ProcessOperationSuccess();
+				readSucceeded = true;
 			}
 			catch (System.Exception e)
 			{
@@ -428,7 +435,10 @@ namespace Elmetor.PosCore.DataStore
 				ProcessOperationComplete(dsResult);
 			}
 
-			SetCacheComplete(typeof(DbCmAccount), revCtrID);
+			if (readSucceeded)
+			{
+				SetCacheComplete(typeof(DbCmAccount), revCtrID);
+			}
 			return finalResultsRaw;
 		}
 		#endregion
@@ -665,6 +675,7 @@ namespace Elmetor.PosCore.DataStore
 			}
 
 			List<DbCmParLevel> finalResultsRaw = new List<DbCmParLevel>();
+			bool readSucceeded = false;
 			try
 			{
 				Elmetor.EGatewayHandlerCommon.BinaryDataSet bdsResults = null;
@@ -700,6 +711,7 @@ namespace Elmetor.PosCore.DataStore
 					AddCachedObjectById(typeof(DbCmParLevel), revCtrID, cmParLevelID, dbNew);
 				}
 				ProcessOperationSuccess();
+				readSucceeded = true;
 			}
 			catch (System.Exception e)
 			{
@@ -710,7 +722,10 @@ namespace Elmetor.PosCore.DataStore
 				ProcessOperationComplete(dsResult);
 			}
 
-			SetCacheComplete(typeof(DbCmParLevel), revCtrID);
+			if (readSucceeded)
+			{
+				SetCacheComplete(typeof(DbCmParLevel), revCtrID);
+			}
 			return finalResultsRaw;
 		}
 		#endregion
@@ -862,6 +877,7 @@ namespace Elmetor.PosCore.DataStore
 			}
 
 			List<DbCmReceptacle> finalResultsRaw = new List<DbCmReceptacle>();
+			bool readSucceeded = false;
 			try
 			{
 				Elmetor.EGatewayHandlerCommon.BinaryDataSet bdsResults = null;
@@ -897,6 +913,7 @@ namespace Elmetor.PosCore.DataStore
 					AddCachedObjectById(typeof(DbCmReceptacle), revCtrID, cmReceptacleID, dbNew);
 				}
 				ProcessOperationSuccess();
+				readSucceeded = true;
 			}
 			catch (System.Exception e)
 			{
@@ -907,7 +924,10 @@ namespace Elmetor.PosCore.DataStore
 				ProcessOperationComplete(dsResult);
 			}
 
-			SetCacheComplete(typeof(DbCmReceptacle), revCtrID);
+			if (readSucceeded)
+			{
+				SetCacheComplete(typeof(DbCmReceptacle), revCtrID);
+			}
 			return finalResultsRaw;
 		}
 		#endregion
