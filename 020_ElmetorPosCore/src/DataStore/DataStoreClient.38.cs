@@ -712,6 +712,7 @@ namespace Elmetor.PosCore.DataStore
             if (INDEXWILDCARD.Length > 0) dataStoreIndexes.Add(INDEXWILDCARD);
             if (m_AccessorLoggingLevel > 0) LogAccessor(dataStoreResult);
             List<DbCountsheet> list = new List<DbCountsheet>();
+            bool readSucceeded = false;
 
             try
             {
@@ -751,6 +752,7 @@ namespace Elmetor.PosCore.DataStore
                 }
 
                 ProcessOperationSuccess();
+                readSucceeded = true;
             }
             catch (Exception e)
             {
@@ -764,9 +766,10 @@ namespace Elmetor.PosCore.DataStore
             }
 
             // Marking the cache complete for this revenue center lets later calls take the
-            // ReadAllRecords branch above instead of reading again. This runs after the finally
-            // block, so it happens even when the read threw and the list is partial or empty.
-            SetCacheComplete(typeof(DbCountsheet), revCtrID);
+            // ReadAllRecords branch above instead of reading again. This happens only when the
+            // read finished without an exception, so a partial or empty list is never marked complete.
+            if (readSucceeded)
+                SetCacheComplete(typeof(DbCountsheet), revCtrID);
             return list;
         }
 
