@@ -284,6 +284,7 @@ namespace Elmetor.PosCore.DataStore
           // Exceptions are recorded in the result and not rethrown. The list returned then holds
           // only the rows processed before the failure.
           ProcessOperationException( result, e );
+          return ( x );
         }
         finally
         {
@@ -293,8 +294,8 @@ namespace Elmetor.PosCore.DataStore
         }
 
         // This marks the full set as cached, so the next call takes the ReadAllRecords branch
-        // above. It runs after the try block, so it runs whether the read succeeded or an
-        // exception was caught.
+        // above. It is reached only when the read did not throw, as the catch block returns
+        // early.
         SetCacheComplete( typeof( Elmetor.PosCore.DataStore.DbRecords.DbGroupEventType ), cache_id );
 
         return ( x );
@@ -671,6 +672,7 @@ namespace Elmetor.PosCore.DataStore
         {
           // An exception ends the loop. Rows already added stay in the returned list.
           ProcessOperationException( result, e );
+          return ( x );
         }
         finally
         {
@@ -1069,6 +1071,7 @@ namespace Elmetor.PosCore.DataStore
         {
           // On an exception, the areas gathered so far are still returned.
           ProcessOperationException( result, e );
+          return ( x );
         }
         finally
         {
@@ -1323,6 +1326,7 @@ namespace Elmetor.PosCore.DataStore
         {
           // Details gathered before an exception are still returned.
           ProcessOperationException( result, e );
+          return ( x );
         }
         finally
         {
