@@ -78,6 +78,8 @@ namespace Elmetor.PosCore.DataStore
             IList<Int64> hierstruc_ids = GetAncestors(revCtrID);
 
             // Iterate through each item -> sequence -> definition and pick the right definition for the ancestry level
+            lock (_cacheLock)
+            {
             foreach (Int32 objectNumber in sortedDefinitions.Keys)
             {
                 SortedList<Int64, List<DbMenuItemDefinition>> defsBySeq = sortedDefinitions[objectNumber];
@@ -121,6 +123,7 @@ namespace Elmetor.PosCore.DataStore
             // The type is marked complete only after every chosen definition has been added.
             // Marking it earlier would let ReadAllRecords return a partly filled list.
             SetCacheComplete(typeof(DbMenuItemDefinition), revCtrID);
+            }
 
             return finalmenuitemdefinitions;
         }
@@ -850,9 +853,10 @@ namespace Elmetor.PosCore.DataStore
         /// </summary>
         public void SeedMasterDefCache(Int32 revCtrID)
         {
+            lock (_cacheLock)
             {
                 LogUtils.LogDetailFlow(String.Format("Started seeding of Menu Item Definition cache for RevCtrID {0}", revCtrID), LOG_ZONE_INDEX.LOG_ZONE_INDEX_DATA_ACCESS_LAYER);
-                // This clear and the adds below run without taking _cacheLock, unlike the other
+                // This clear and the adds below run under _cacheLock, like the other
                 // accesses to _MasterDefsCache.
                 _MasterDefsCache.Clear();
                 // If ReadAllMenuItemDefinitions returns null, the foreach throws
