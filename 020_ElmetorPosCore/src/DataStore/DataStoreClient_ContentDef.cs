@@ -87,15 +87,15 @@ namespace Elmetor.PosCore.DataStore
                 // Exceptions are recorded, not rethrown; the caller gets whatever rows were
                 // gathered before the failure, possibly an empty list.
                 ProcessOperationException(result, ex);
+                return recordsList;
             }
             finally
             {
                 ProcessOperationComplete(result);
             }
 
-            // The completed mark is set even when the read threw, so after a failed read later
-            // calls to ReadAllRecords may serve whatever partial set was cached and never retry
-            // the database.
+            // The completed mark is set only after a read that did not throw, so a failed read
+            // is retried against the database on a later call.
             SetCacheComplete(typeof(DbContentType), revCtrID);
 
             return recordsList;
@@ -250,14 +250,15 @@ namespace Elmetor.PosCore.DataStore
             catch (Exception ex)
             {
                 ProcessOperationException(result, ex);
+                return recordsList;
             }
             finally
             {
                 ProcessOperationComplete(result);
             }
 
-            // The completed mark is set even when the read threw, so a failed load can leave this
-            // revenue center's cache marked complete with only the rows cached before the failure.
+            // The completed mark is set only after a read that did not throw, so a failed load
+            // leaves this revenue center's cache incomplete and it is read again later.
             SetCacheComplete(typeof(DbContentData), revCtrID);
 
             return recordsList;
@@ -407,14 +408,15 @@ namespace Elmetor.PosCore.DataStore
             catch (Exception ex)
             {
                 ProcessOperationException(result, ex);
+                return recordsList;
             }
             finally
             {
                 ProcessOperationComplete(result);
             }
 
-            // The completed mark is set even after an exception, so a partial load may be served
-            // from the cache on later calls instead of being read again.
+            // The completed mark is set only when no exception occurred, so a partial load is
+            // read again on later calls.
             SetCacheComplete(typeof(DbContent), revCtrID);
 
             return recordsList;
@@ -649,14 +651,15 @@ namespace Elmetor.PosCore.DataStore
             catch (Exception ex)
             {
                 ProcessOperationException(result, ex);
+                return recordsList;
             }
             finally
             {
                 ProcessOperationComplete(result);
             }
 
-            // The completed mark is set regardless of the outcome of the try block, so rows cached
-            // before a failure may be all that later calls see.
+            // The completed mark is set only when the try block completed, so a failed read is
+            // retried on later calls.
             SetCacheComplete(typeof(DbContentGroupData), revCtrID);
 
             return recordsList;
@@ -808,14 +811,15 @@ namespace Elmetor.PosCore.DataStore
             catch (Exception ex)
             {
                 ProcessOperationException(result, ex);
+                return recordsList;
             }
             finally
             {
                 ProcessOperationComplete(result);
             }
 
-            // The completed mark is set even when the read failed, so later calls may get only the
-            // groups cached before the exception.
+            // The completed mark is set only when the read succeeded, so a failed read is
+            // retried on later calls.
             SetCacheComplete(typeof(DbContentGroup), revCtrID);
 
             return recordsList;
