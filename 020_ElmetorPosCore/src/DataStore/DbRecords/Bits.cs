@@ -646,10 +646,13 @@ namespace Elmetor.PosCore.DataStore.DbRecords
 
         public void ReadXml(System.Xml.XmlReader reader)
         {
-            string sBits = reader.ReadString();
+            string sBits = reader.ReadElementContentAsString();
+            m_data0 = m_data1 = m_data2 = m_data3 = 0;
+            m_bitsMask = 0;
             // The string length becomes the new bit count; OR-based loading needs the bits to be
             // clear beforehand.
             FromString(sBits.Length, sBits);
+            SetBitsMask();
 
             return;
         }
