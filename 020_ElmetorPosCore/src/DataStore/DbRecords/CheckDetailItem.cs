@@ -409,8 +409,8 @@ namespace Elmetor.PosCore.DataStore.DbRecords
 
             // Restores the sign the count had before. A voided or reversed line (negative count)
             // stays negative even when the new count is passed as a positive number. When the old
-            // count was 0 its sign was 0, so any nonzero new count is negated here.
-            if (Math.Sign(SalesCount) != sign)
+            // count was 0 there is no sign to restore, so the new count keeps its own sign.
+            if (sign != 0 && Math.Sign(SalesCount) != sign)
             {
                 SalesCount = -SalesCount;
             }
