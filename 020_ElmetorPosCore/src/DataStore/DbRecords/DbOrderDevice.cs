@@ -71,6 +71,7 @@ namespace Elmetor.PosCore.DataStore.DbRecords
         private long m_OrigBackupID;
         private short m_OrigDOMType;
         private int m_OrigDistributionGroupID;
+        private int m_OrigCondimentSortType;
         private DbKey.KdsOrderDeviceParamsID m_OrigKdsOrderDeviceParamsID;
         private DbKey.OrderDeviceID m_OrigRedirectOrderDeviceID;
         private bool m_OrigValueOverrideByTheme;
@@ -633,7 +634,7 @@ namespace Elmetor.PosCore.DataStore.DbRecords
                 m_OrigKdsOrderDeviceParamsID = KdsOrderDeviceParamsID;
                 m_OrigRedirectOrderDeviceID = RedirectOrderDeviceID;
                 m_OrigDistributionGroupID = DistributionGroup;
-                CondimentSortType = ktod.CondimentSortType;
+                m_OrigCondimentSortType = CondimentSortType;
             }
             OrdDvcType = ktod.OrdDvcType;
             PrimaryType = ktod.PrimaryType;
@@ -661,6 +662,7 @@ namespace Elmetor.PosCore.DataStore.DbRecords
                 KdsOrderDeviceParamsID = m_OrigKdsOrderDeviceParamsID;
                 RedirectOrderDeviceID = m_OrigRedirectOrderDeviceID;
                 DistributionGroup = m_OrigDistributionGroupID;
+                CondimentSortType = m_OrigCondimentSortType;
                 m_OrigValueOverrideByTheme = false;
             }
 
