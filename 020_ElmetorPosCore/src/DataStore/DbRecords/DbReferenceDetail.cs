@@ -89,9 +89,9 @@ namespace Elmetor.PosCore.DataStore.DbRecords
         {
             var source = sourceIn as DbReferenceDetail;
             base.CopyFrom(sourceIn, copyParams);
-            // Reads the masked getter, so a masked source hands its masked text to the copy rather
-            // than the raw value.
-            Descriptor = source.Descriptor ?? String.Empty;
+            // Reads the raw value, so a masked source hands its unmasked text to the copy rather
+            // than the masked display.
+            Descriptor = source.DescriptorUNMASKED ?? String.Empty;
             SubTypeNum = source.SubTypeNum;
         }
 
