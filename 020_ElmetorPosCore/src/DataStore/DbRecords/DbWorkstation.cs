@@ -1116,6 +1116,7 @@ namespace Elmetor.PosCore.DataStore.DbRecords
                 v.HierStrucID = new DbKey.HierStrucID(w.HierStrucID);
                 v.ObjectNumber = w.ObjectNumber;
                 v.DeviceID = new DbKey.DeviceID(w.DeviceID);
+                v.Name.Initialize(ds, w.NameID);
                 v.WkstaType = w.WkstaType;
                 v.WkstaSubType = w.WkstaSubType;
                 v.MaxCheckDetail = w.MaxCheckDetail;
