@@ -226,10 +226,11 @@ namespace Elmetor.PosCore.DataStore.DbRecords
 
         internal void InitializeBeforeCreatingNewCheckTeam( EmployeeSession emplSession, DbTeamDef team, Elmetor.PosCore.DataStore.DataStoreClient ds )
         {
-            // The team is set before the employee, so SetCheckTeam reads EmployeeID from before
-            // this reset.
-            this.SetCheckTeam( team, ds );
+            // The employee is set before the team, so SetCheckTeam reads the new EmployeeID and
+            // no team list from an earlier check.
             this.InitializeBeforeCreatingNewCheck( emplSession );
+            this.TeamInformation = null;
+            this.SetCheckTeam( team, ds );
         }
 
         // PCR: OnCheckDetailChanged
@@ -4709,9 +4710,9 @@ namespace Elmetor.PosCore.DataStore.DbRecords
                         chargedReceipts += SubtractTipTax( tend );
                         chargedReceipts -= tend.ChargeTip;
                         grossReceipts -= tend.ChargeTip;
-                        // This is an assignment, not an addition, so all charged receipts reset to
-                        // the running charged receipts total at this point.
-                        allChargedReceipts = chargedReceipts;
+                        // This tender's charged receipts, less its tip, are added to all charged
+                        // receipts.
+                        allChargedReceipts += SubtractTipTax( tend ) - tend.ChargeTip;
 
                     }
                     else
@@ -4978,15 +4979,15 @@ namespace Elmetor.PosCore.DataStore.DbRecords
                     }
                 }
 
-                foreach (CheckDetailItem subItem in item.GetFlattenedList())
+                foreach (DbMenuItemDetail subItem in item.GetFlattenedListOfComboSidesAndCondiments())
                 {
-                    if (svc.SvcItemizers.ItemizerIndexActive( item.SvcChgItmzrIndex - 1 ))
+                    if (svc.SvcItemizers.ItemizerIndexActive( subItem.SvcChgItmzrIndex - 1 ))
                     {
-                        openMenuItemTotal += item.Total;
+                        openMenuItemTotal += subItem.Total;
 
-                        if (Detail.SeatFilter.Contains( item.Seat ))
+                        if (Detail.SeatFilter.Contains( subItem.Seat ))
                         {
-                            seatMenuItemTotal += item.Total;
+                            seatMenuItemTotal += subItem.Total;
                         }
                     }
                 }
