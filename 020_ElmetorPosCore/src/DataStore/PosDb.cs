@@ -59,9 +59,9 @@ namespace Elmetor.PosCore.DataStore
                                 continue;
                         }
 
-                        // The class is read with miInfo.RevCtrID, not the RvcId field, so both
-                        // must refer to the same revenue center for consistent results.
-                        miInfo.MiClass = DS.ReadMenuItemClassByNum(miInfo.RevCtrID, itemDef.MenuItemClassObjNum);
+                        // The class is read with the RvcId field, the same revenue center used
+                        // for the definition lookup above.
+                        miInfo.MiClass = DS.ReadMenuItemClassByNum(RvcId, itemDef.MenuItemClassObjNum);
                         if (miInfo.MiClass == null)
                         {
                             return new PosCoreResult(EPosCoreResultIds.ClassNotFound,DS.LastDataStoreResult);
