@@ -445,7 +445,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
                 return null;
             }
             // Returns the first content whose key matches, or null when none does.
-            return extApp.ContentList.Find(item => { return item.ZoneableKey == contentKey; });
+            return extApp.ContentList.Find(item => { return item != null && item.ZoneableKey == contentKey; });
         }
 
         public string ReadExtensionApplicationContentTextByNameKey(int revCtrID, string applicationName, string contentKey)
