@@ -34,9 +34,9 @@ namespace Elmetor.PosCore.Extensibility.DataStore.DbRecords
 
             retval.ObjectNumber = r.ObjectNumber;
 
-            // Member formats are found by the barcodeFormatSetID argument, not by the key on the
-            // source record.
-            List<RawRecords.BARCODE_FORMAT> llBarcodeFormats = ds.Find_BARCODE_FORMAT_List_By_BarcodeFormatSetID(barcodeFormatSetID);
+            // Member formats are found by the key on the set record, not by the barcodeFormatSetID
+            // argument.
+            List<RawRecords.BARCODE_FORMAT> llBarcodeFormats = ds.Find_BARCODE_FORMAT_List_By_BarcodeFormatSetID(r.BarcodeFormatSetID);
             // Always created, so a set with no formats has an empty list.
             retval.BarcodeFormats = new List<DbBarcodeFormat>();
             foreach (var record in llBarcodeFormats)
