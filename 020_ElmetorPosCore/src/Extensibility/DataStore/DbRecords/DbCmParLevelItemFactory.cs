@@ -13,18 +13,23 @@ namespace Elmetor.PosCore.Extensibility.DataStore.DbRecords {
     /// <param name="source">Equal to cmParLeveItemID, or the RAW record for cmParLeveItemID itself</param>
     /// <returns>Database record</returns>
     internal static DbCmParLevelItem Create( DataStoreClient ds, long cmParLeveItemID, object source ) {
-      // Unlike the other factories here, source is never read and a missing row does not throw. A
-      // missing row yields a record with default field values.
+      // Source may supply the raw row itself. A missing row throws.
       DbCmParLevelItem dbRecord = new DbCmParLevelItem(  );
 
       // Setup the raw record
       Elmetor.PosCore.Extensibility.DataStore.RawRecords.CM_PAR_LEVEL_ITEM rawRecord;
       {
-        // The lookup always runs, even when the caller already holds the raw row.
-        rawRecord = ds.Find_CM_PAR_LEVEL_ITEM_By_CmParLeveItemID( cmParLeveItemID );
+        // Use the raw row when the caller supplies it; otherwise look it up.
+        rawRecord = source as Elmetor.PosCore.Extensibility.DataStore.RawRecords.CM_PAR_LEVEL_ITEM;
+        if( rawRecord == null ) {
+          rawRecord = ds.Find_CM_PAR_LEVEL_ITEM_By_CmParLeveItemID( cmParLeveItemID );
+        }
+        if( rawRecord == null ) {
+          string errorText = "'Find_CM_PAR_LEVEL_ITEM_By_CmParLeveItemID( cmParLeveItemID )' called with " + cmParLeveItemID.ToString(  );
+          throw new DataStoreFailedException( DataStoreStatus.PartNotFound, errorText, RawFileType.CM_PAR_LEVEL_ITEM );
+        }
       }
-      // Fields are copied only when the row exists; otherwise the new record is returned
-      // unchanged.
+      // Copy the fields from the row.
       if( rawRecord != null ) {
         // Copy the main record 
         dbRecord.CmParLeveItemID = new DbKey.CmParLeveItemID( rawRecord.CmParLeveItemID );
