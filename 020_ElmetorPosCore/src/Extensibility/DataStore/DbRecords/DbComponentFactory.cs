@@ -10,8 +10,8 @@ namespace Elmetor.PosCore.Extensibility.DataStore.DbRecords
    internal class DbComponentFactory
    {
       /// <summary>
-      /// A COMPONENT source skips the main lookup, but the condiment lookup below still uses
-      /// componentID.
+      /// A COMPONENT source skips the main lookup; the condiment lookup below uses the row's
+      /// object number.
       /// </summary>
       internal static DbComponent Create( DataStoreClient ds, long componentID, object source )
       {
@@ -61,9 +61,8 @@ namespace Elmetor.PosCore.Extensibility.DataStore.DbRecords
 
          //-------------------------------------------
          {
-            // componentID is passed to a lookup named for ComponentObjNum, so condiments match on
-            // whatever that method compares, not necessarily on the component's object number.
-            List<COMPONENT_CONDIMENT> lLinkedCondimentsRaws = ds.Find_COMPONENT_CONDIMENT_List_By_ComponentObjNum( componentID );
+            // The row's object number is passed to the lookup named for ComponentObjNum.
+            List<COMPONENT_CONDIMENT> lLinkedCondimentsRaws = ds.Find_COMPONENT_CONDIMENT_List_By_ComponentObjNum( pRaw.ObjectNumber );
 
             // LinkedCondiments is always a new list, empty when nothing matches.
             pDb.LinkedCondiments = new List<DbComponentCondiment>();
