@@ -65,9 +65,9 @@ namespace Elmetor.PosCore.Extensibility.DataStore.DbRecords
             retval.ServiceID = new DbKey.ServiceID(r.ServiceID);
             retval.EncodingType = r.EncodingType;
 
-            // Links are looked up by the interfaceID argument, not by r.InterfaceID, so a source
-            // record whose key differs from interfaceID gets another interface's links.
-            List<RawRecords.INTERFACE_LINK> llInterfaceLinks = ds.Find_INTERFACE_LINK_List_By_InterfaceID(interfaceID);
+            // Links are looked up by r.InterfaceID, so a source record always gets its own links
+            // even when its key differs from interfaceID.
+            List<RawRecords.INTERFACE_LINK> llInterfaceLinks = ds.Find_INTERFACE_LINK_List_By_InterfaceID(r.InterfaceID);
             // The list is always created, so an interface with no links has an empty list rather
             // than null.
             retval.InterfaceLinks = new List<DbInterfaceLinks>();
