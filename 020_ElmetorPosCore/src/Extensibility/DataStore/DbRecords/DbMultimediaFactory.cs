@@ -36,9 +36,9 @@ namespace Elmetor.PosCore.Extensibility.DataStore.DbRecords
          recNew.MediaType = rec.MediaType;
 
          {
-            // The data rows are looked up by the mediaID argument, so a caller that passes a
-            // source record must pass that record's ID.
-            List<RawRecords.MULTIMEDIA_DATA>  objList = ds.Find_MULTIMEDIA_DATA_List_By_MediaID( mediaID );
+            // The data rows are looked up by the record's own MediaID, so they always
+            // belong to the record that was built.
+            List<RawRecords.MULTIMEDIA_DATA>  objList = ds.Find_MULTIMEDIA_DATA_List_By_MediaID( rec.MediaID );
             recNew.Data = new List<DbMultiMediaData>();
             foreach( RawRecords.MULTIMEDIA_DATA  obj in objList )
             {
