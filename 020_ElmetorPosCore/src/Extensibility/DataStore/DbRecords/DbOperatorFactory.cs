@@ -48,8 +48,8 @@ namespace Elmetor.PosCore.Extensibility.DataStore.DbRecords
             retval.ServerBankingTemplateObjNum = r.ServerBankingTemplateObjNum;
             retval.GroupEventDefDtlID = r.GroupEventDefDtlID;
 
-            // Touchscreens are found by the operatorID argument, not by r.OperatorID.
-            List<RawRecords.OPERATOR_TOUCHSCREEN> llTouchscreens = ds.Find_OPERATOR_TOUCHSCREEN_List_By_OperatorID(operatorID);
+            // Touchscreens are found by the record's own r.OperatorID.
+            List<RawRecords.OPERATOR_TOUCHSCREEN> llTouchscreens = ds.Find_OPERATOR_TOUCHSCREEN_List_By_OperatorID(r.OperatorID);
             // Always created, so an operator with no touchscreens has an empty list.
             retval.Touchscreens = new List<DbOperatorTouchscreen>();
             foreach (var record in llTouchscreens)
