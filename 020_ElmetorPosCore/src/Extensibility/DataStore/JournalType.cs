@@ -83,7 +83,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
 		ICMPaidOut									= 149,
         ICMTransfer								    = 149,
         ICMAdjustBankDeposit						= 150,
-        SODFromOps	                                = 150,	
+        SODFromOps	                                = 151,	
 		ICMFundsIn									= 152,
 		ICMFundsOut									= 153,
 		ICMAdjustTillStartAmount					= 154,
