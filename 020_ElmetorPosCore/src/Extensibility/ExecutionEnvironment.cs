@@ -661,9 +661,9 @@ namespace Elmetor.PosCore.Extensibility
             }
             ExtensibilityAssemblyInfo info = null;
             // A name seen for the first time is fingerprinted, created and examined. A known name
-            // instead destroys the old application and creates a new one from the new factory
-            // without running ExamineApplication again. Because of that, the stored callable
-            // methods and event delegates still point at the destroyed instance.
+            // instead unsubscribes the old application's own events, destroys it, creates a new
+            // one from the new factory and examines it again, so callable methods and event
+            // delegates are bound to the new instance; other applications keep their events.
             if (mLoadedAssemblies.TryGetValue(name, out info) == false)
             {
                 AddComparisonData(name, ExtensionType.Factory, appFactory.GetType().AssemblyQualifiedName.GetHashCode());
@@ -698,9 +698,28 @@ namespace Elmetor.PosCore.Extensibility
             }
             else
             {
-                info.mAppFactory.Destroy(info.mAppBase);
-                info.mAppFactory = appFactory;
-                info.mAppBase = info.mAppFactory.Create(this.Context);
+                ExecutionContext saveContext = ExecutionContext.CurrentExecutionContext;
+                ExecutionContext.CurrentExecutionContext = this.Context;
+                try
+                {
+                    foreach (AutoRegisteredEvent autoEvent in new List<AutoRegisteredEvent>(m_AutoRegisteredEvents.Values))
+                    {
+                        if (autoEvent.EventMonitorDelegate.Target == info.mAppBase)
+                        {
+                            ExecutionContext.CurrentExecutionContext.UnSubscribeFromEvent(autoEvent.EventName, autoEvent.EventMonitorDelegate);
+                            m_AutoRegisteredEvents.Remove(autoEvent.EventName);
+                            LogRegistering(info, autoEvent, "auto-unsubscribing");
+                        }
+                    }
+                    info.mAppFactory.Destroy(info.mAppBase);
+                    info.mAppFactory = appFactory;
+                    info.mAppBase = info.mAppFactory.Create(this.Context);
+                    ExamineApplication(info);
+                }
+                finally
+                {
+                    ExecutionContext.CurrentExecutionContext = saveContext;
+                }
             }
         }
 
