@@ -245,6 +245,7 @@ namespace Elmetor.PosCore.Extensibility.Implementation
                 }
                 catch (Exception e)
                 {
+                    exRet = e;
                     if (EventExceptionCallback != null)
                     {
                         EventExceptionCallback(application, args, e);
