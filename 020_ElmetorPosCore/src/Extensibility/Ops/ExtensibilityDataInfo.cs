@@ -274,9 +274,9 @@ namespace Elmetor.PosCore.Extensibility.Ops
                     {
                         if (ExtensibilityDataType.Contains(DataTypeValueRequiredForMyElmetorPosting))
                         {
-                            // Clears the entire type to empty, not just the marker, so other text
-                            // in the type is lost. A null type stays null.
-                            ExtensibilityDataType = String.Empty;
+                            // Removes only the marker, so other text in the type is kept.
+                            // A null type stays null.
+                            ExtensibilityDataType = ExtensibilityDataType.Replace(DataTypeValueRequiredForMyElmetorPosting, String.Empty);
                         }
                     }
                 }
