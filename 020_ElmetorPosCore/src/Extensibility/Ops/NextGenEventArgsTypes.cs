@@ -234,9 +234,9 @@ namespace Elmetor.PosCore.Extensibility.Ops
         {
             get
             {
-                // The field starts out as a new, non-null key, so this check always passes and the
-                // id is never built from the tender data below.
-                if (this.mTillId != null)
+                // The field starts out as a new, invalid key. Until it is valid, each read builds
+                // the id from the tender data below.
+                if (this.mTillId.Valid)
                 {
                     return (this.mTillId);
                 }
