@@ -50,9 +50,11 @@ namespace Elmetor.PosCore.Extensibility.Ops
         public override void SetSimVariables(object o)
         {
             SimGlobal simGlobal = o as SimGlobal;
-            // DiscountDef is null when the data has no definition, and the dereference here then
-            // throws.
-            simGlobal.EmonObjNum = this.DiscountDef.ObjectNumber;
+            // DiscountDef is null when the data has no definition; the object number is then left
+            // unset.
+            DbDiscount discount = this.DiscountDef;
+            if (discount != null)
+                simGlobal.EmonObjNum = discount.ObjectNumber;
             simGlobal.EmonQty = this.Count;
             simGlobal.EmonAmt = this.Total;
         }
@@ -120,9 +122,9 @@ namespace Elmetor.PosCore.Extensibility.Ops
         {
             get
             {
-                // mTillId is created in the field initializer, so this check always returns the
-                // default id and the instance value below is not read.
-                if (mTillId != null)
+                // mTillId is created in the field initializer, so the default id is returned when
+                // there is no data; otherwise the id is read from the data.
+                if (mData == null)
                     return mTillId;
 
                 if (mData != null)
@@ -135,9 +137,9 @@ namespace Elmetor.PosCore.Extensibility.Ops
         {
             get
             {
-                // mMealEmplId is created in the field initializer, so this returns the default id
-                // in the same way.
-                if (mMealEmplId != null)
+                // mMealEmplId is created in the field initializer, so the default id is returned
+                // when there is no data, in the same way.
+                if (mData == null)
                     return mMealEmplId;
 
                 if (mData != null)
