@@ -74,9 +74,11 @@ namespace Elmetor.PosCore.Extensibility.Ops
         public override void SetSimVariables(object o)
         {
             SimGlobal simGlobal = o as SimGlobal;
-            // MiMaster may be null when the item carries no master, and the dereference here then
-            // throws.
-            simGlobal.EmonObjNum = this.MiMaster.ObjectNumber;
+            // MiMaster may be null when the item carries no master; the object number is then
+            // left unset.
+            DbMenuItemMaster miMaster = this.MiMaster;
+            if (miMaster != null)
+                simGlobal.EmonObjNum = miMaster.ObjectNumber;
             simGlobal.EmonQty = this.Count;
             simGlobal.EmonAmt = this.Total;
         }
