@@ -122,7 +122,7 @@ namespace Elmetor.PosCore.Extensibility.Ops
         /// These are index values passed through from the instance data without being checked.
         /// </summary>
         public short MainLevelIndex { get { return mData.MainLevelIndex; } }
-        public short SubLevelIndex { get { return mData.MainLevelIndex; } }
+        public short SubLevelIndex { get { return mData.SubLevelIndex; } }
 
         public override string EventName
         {
