@@ -101,9 +101,9 @@ namespace Elmetor.PosCore.Extensibility.Ops
         {
             get
             {
-                // These fields are created in their initializers, so each such check returns the
-                // default id and the instance value is not read.
-                if (mTillId != null)
+                // These fields are created in their initializers, and the default id is returned
+                // only when there is no data to read.
+                if (mData == null)
                     return mTillId;
 
                 if (mData != null)
@@ -116,7 +116,7 @@ namespace Elmetor.PosCore.Extensibility.Ops
         {
             get
             {
-                if (mVoidAuthEmplId != null)
+                if (mData == null)
                     return mVoidAuthEmplId;
 
                 if (mData != null)
@@ -131,7 +131,7 @@ namespace Elmetor.PosCore.Extensibility.Ops
         {
             get
             {
-                if (mVoidReasonId != null)
+                if (mData == null)
                     return mVoidReasonId;
 
                 if (mData != null)
