@@ -231,8 +231,8 @@ namespace Elmetor.PosCore.Extensibility.SIM
                     {
                         Global.ExitEvent = true;
                         Global.ReturnCode = IslReturnType.ISL_CANCEL; 
-                        // The loop ends with the result of the last pass; the ISL_CANCEL set here
-                        // is not turned into that result.
+                        // The loop ends with a cancelled result, matching the ISL_CANCEL set here.
+                        result = PosCoreResult.Cancelled;
                         break;
                     }
                 } else 
