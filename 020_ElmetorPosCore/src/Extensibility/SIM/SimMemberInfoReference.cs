@@ -317,7 +317,7 @@ namespace Elmetor.PosCore.Extensibility.SIM
                     result.Dec = Convert.ToDecimal((double)val);
                     break;
                 case TypeCode.String:
-                    result.Obj = val;
+                    result.Str = (string)val;
                     break;
                 case TypeCode.Decimal:
                     result.Dec = (decimal)val;
