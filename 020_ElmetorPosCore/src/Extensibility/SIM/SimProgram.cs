@@ -13,6 +13,7 @@ namespace Elmetor.PosCore.Extensibility.SIM
         SimLoadContext m_RuntimeContext;
         SimEventCache m_EventCache = new SimEventCache();
         SimSubCache m_SubCache = new SimSubCache();
+        HashSet<string> m_ReadingFiles = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
         
         public SimProgram(SimLoadContext context)
         {
@@ -82,9 +83,18 @@ namespace Elmetor.PosCore.Extensibility.SIM
                     includeFile = sb.ToString().Trim();
                     logger.Log("=== Reading include file [{0}] at [{1}:{2}]", includeFile, callingFileName, callingLineNumber);
                     // Included lines are added before the rest of this file, so their order in the
-                    // program follows the include's position. Nothing here stops a file from
-                    // including itself.
-                    ReadFile(includeFile, fileName, lineNumber, logger);
+                    // program follows the include's position. A file that is already being read
+                    // further up the include chain is not read again.
+                    m_ReadingFiles.Add(fileName);
+                    try
+                    {
+                        if (!m_ReadingFiles.Contains(includeFile))
+                            ReadFile(includeFile, fileName, lineNumber, logger);
+                    }
+                    finally
+                    {
+                        m_ReadingFiles.Remove(fileName);
+                    }
                 }
                 else if (tkn.TokenType == SimTokenType.Backslash)
                 {
