@@ -53,7 +53,7 @@ namespace Elmetor.PosCore.Extensibility.SIM
         {
             get
             {
-                if (!AtEOF)
+                if (m_Index + 1 < m_Text.Length)
                     return m_Text[m_Index + 1];
                 else
                     return '\0';
@@ -206,7 +206,12 @@ namespace Elmetor.PosCore.Extensibility.SIM
                 {
                     // A quoted string must close on the same line; a line break or other control
                     // character first gives an Invalid token.
-                    if (Current == '"')
+                    if (AtEOF)
+                    {
+                        token = new SimToken(current, SimTokenType.Invalid, pos);
+                        break;
+                    }
+                    else if (Current == '"')
                     {
                         token = new SimToken(word.ToString(), SimTokenType.String, pos);
                         Next();
@@ -265,7 +270,12 @@ namespace Elmetor.PosCore.Extensibility.SIM
                 Next();
                 while (true)
                 {
-                    if (Current == '}')
+                    if (AtEOF)
+                    {
+                        token = new SimToken(current, SimTokenType.Invalid, pos);
+                        break;
+                    }
+                    else if (Current == '}')
                     {
                         token = new SimToken(word.ToString(), SimTokenType.Format, pos);
                         Next();
