@@ -595,9 +595,9 @@ namespace Elmetor.PosCore.FulfillmentOrderTypes
                 }
                 check.PickupQuoteTime = prepQuoteTime;
                 check.PickupQuoteType = prepQuoteType;
-                // The quoted pickup time is copied from the requested value, not from the
-                // pickupDateTime computed above.
-                check.QuotedPickupDateTime = check.RequestedPickupDateTime;
+                // The quoted pickup time is taken from the pickupDateTime computed above, stored
+                // in UTC.
+                check.QuotedPickupDateTime = pickupDateTime.ToUniversalTime();
                 // The fire time is stored in UTC, together with the workstation that scheduled it.
                 check.SetAutofireFields(autofireTime.ToUniversalTime(), check.CurrentWorkstationId);
             }
