@@ -1075,7 +1075,7 @@ namespace Elmetor.PosCore.Posting
                 }
                 // Driver data lines print as given. Without FullDriverData, only the first
                 // non-blank line prints, then one mag card line repeats it, and the loop stops.
-                if (vData.DriverData != null && vData.DriverData.Count > 0)
+                if (vData != null && vData.DriverData != null && vData.DriverData.Count > 0)
                 {
                     foreach (string driverData in vData.DriverData)
                     {
@@ -1096,7 +1096,7 @@ namespace Elmetor.PosCore.Posting
                     }
                 }
 
-                if (mTransState.RvcParm.Credit._3cSvcCodeOnVoucher)
+                if (vData != null && mTransState.RvcParm.Credit._3cSvcCodeOnVoucher)
                 {
                     this.mDataLines.Add(StringUtils.SafeStringFormat("{0,-12}{1}",
                                             PosCoreTransText.Text.GetString(EPrintingIds.PrintingSvcCode),
@@ -1114,7 +1114,10 @@ namespace Elmetor.PosCore.Posting
                     tempStr = PosCoreTransText.Text.GetString(EJournalIds.JOURNAL_ID_CA_VOUCHER_AMOUNT).ToUpper();
                 }
 
-                this.mDataLines.Add(StringUtils.SafeStringFormat("{0,-12}: {1}", tempStr, this.CurrencyToString(vData.AuthAmount)));
+                if (vData != null)
+                {
+                    this.mDataLines.Add(StringUtils.SafeStringFormat("{0,-12}: {1}", tempStr, this.CurrencyToString(vData.AuthAmount)));
+                }
 
                 LogSalesEntry(EJournalIds.None, JournalType.CaVoucher, check, true, null);
 
@@ -2574,7 +2577,10 @@ namespace Elmetor.PosCore.Posting
                 AddLineIfNonZero(EJournalIds.ICM_JOURNAL_ID_BANK_SESSION, data.BankRecepacleDetail.mSessionID);
 
             }
-            AddLine(EJournalIds.JOURNAL_ID_CLASS_NAME, data.CmClass.Name);
+            if (data.CmClass != null)
+            {
+                AddLine(EJournalIds.JOURNAL_ID_CLASS_NAME, data.CmClass.Name);
+            }
             this.mDataLines.Add(PosCoreTransText.Text.GetString(EJournalIds.ICM_JOURNAL_ID_UNIT_DETAILS, this.mLangId));
             // One line per unit: name, amount with the class decimal places, and quantity
             // converted to long.
@@ -2617,7 +2623,7 @@ namespace Elmetor.PosCore.Posting
             
             // The attempts lines appear only after at least one failed count. For example, a
             // maximum of 3 with 1 failure shows 3 allowed and 2 left.
-            if (data.RecepacleDetail.mFailedCount > 0)
+            if (recepacleDetail.mFailedCount > 0)
             {
                 int attemptsLeft = data.MaxAttemptCount - recepacleDetail.mFailedCount;
                 AddLine(EJournalIds.ICM_ATTEMPTS_ALLOWED, data.MaxAttemptCount);
