@@ -45,6 +45,7 @@ namespace Elmetor.PosCore.Printing
             : base(defs, defs.LangId)
         {
             this.mParameters = parameters;
+            this.lt = defs;
             this.gc = parameters.GC;
             this.oc = gc.CustomerDetails;
         }
