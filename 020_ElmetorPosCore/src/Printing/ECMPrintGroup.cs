@@ -87,26 +87,25 @@ namespace Elmetor.PosCore.Printing
 		{
 			for (int i = 0; i < Header.Columns.Count; i++)
 			{
-				Header.Columns[i].ColumnWidth = GetMaxColumnWidth(i);
+				Header.Columns[i].ColumnWidth = PrintLines.Any() ? GetMaxColumnWidth(i) : (Header.Columns[i].ColumnWidth > 0 ? Header.Columns[i].ColumnWidth : Header.Columns[i].Value.Length);
 				Header.Columns[i].Sizing = GetColumnSizing(i);
 			}
 
 			var maxCols = Header.Columns.Where(c => c.Sizing == Sizing.Max).ToList();
 			var maxColsCount = maxCols.Count;
-			// Math.Abs means that when the columns overflow the line, the overflow is added to the
-			// max-sized columns instead of removed.
-			var unusedWidth = Math.Abs(CalculatedUnsuedWith());
+			// When the columns overflow the line, the overflow is taken from the max-sized columns.
+			var unusedWidth = CalculatedUnsuedWith();
 			var distributedWidth = 0;
 			if (maxColsCount > 0)
 			{
 				// Example: 10 spare characters over 3 max columns give 3 each; the remaining 1 is
 				// left unused.
-				distributedWidth = (unusedWidth / maxColsCount);
+				distributedWidth = (int)Math.Floor((double)unusedWidth / maxColsCount);
 			}
 
 			foreach (ECMPrintColumn col in maxCols)
 			{
-				col.ColumnWidth += distributedWidth;
+				col.ColumnWidth = Math.Max(0, col.ColumnWidth + distributedWidth);
 			}
 
 			UpdateLineWidths();
