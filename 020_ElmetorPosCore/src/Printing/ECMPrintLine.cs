@@ -18,9 +18,8 @@ namespace Elmetor.PosCore.Printing
 		{
 			get
 			{
-				// Returns true when there are columns, which is the opposite of what the name
-				// says.
-				return m_Columns.Any();
+				// Returns true when there are no columns.
+				return !m_Columns.Any();
 			}
 		}
 	}
