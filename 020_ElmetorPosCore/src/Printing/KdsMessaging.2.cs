@@ -103,6 +103,26 @@ namespace Elmetor.PosCore.Printing
             catch (Exception ex)
             {
                 CoreLogging.LogAlways(String.Format("KdsMessaging.SendMessage() exception {0}", ex.Message));
+                if (msg.MessageType == EMsgTypes.EMSG_KDS_NEW_ORDER_MSG)
+                {
+                    try
+                    {
+                        if (msg.PrintJob == null)
+                        {
+                            msg.State = KdsMessageState.Failed;
+                            AddFailedKDSMessage(msg);
+                        }
+                        else
+                        {
+                            // Send it again to backup
+                            PrintManager.SubmitUnsupervisedJob(msg.PrintJob, true);
+                        }
+                    }
+                    catch (Exception ex2)
+                    {
+                        CoreLogging.LogAlways(string.Format("KdsMessaging.SendMessage() exception when updating the pending and failed KDS message list operations. Check number : {0}, {1}", msg.CheckId, ex2.Message));
+                    }
+                }
             }
             finally
             {
@@ -297,16 +317,16 @@ namespace Elmetor.PosCore.Printing
             lock (_locker)
             {
                 // Remove Pending suborder from the list
-                mAsyncMsgList.Remove(mAsyncMsgList.Find(delegate(KdsMessageInfo item)
+                mAsyncMsgList.RemoveAll(delegate(KdsMessageInfo item)
                 {
             		return item.MessageType == EMsgTypes.EMSG_KDS_NEW_ORDER_MSG && item.KdsOrderId.Equals(kdsOrderId);
-                }));
+                });
 
                 // Remove failed suborder from the list
-                mFailedAsyncMsgList.Remove(mFailedAsyncMsgList.Find(delegate(KdsMessageInfo item)
+                mFailedAsyncMsgList.RemoveAll(delegate(KdsMessageInfo item)
                 {
                     return item.MessageType == EMsgTypes.EMSG_KDS_NEW_ORDER_MSG && item.KdsOrderId.Equals(kdsOrderId);
-                }));
+                });
             }
         }
 
