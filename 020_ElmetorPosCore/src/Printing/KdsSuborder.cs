@@ -455,8 +455,8 @@ namespace Elmetor.PosCore.Printing
             Set(ref itemInfo.pItemPrintGrp, menuItemDetail.PrintGroup);
             // The sequence number packs the object number above the definition sequence. With
             // MiObjNum 12 and MiDefSeq 3 it is 1200003. This holds only while MiDefSeq stays under
-            // 100000. Computed in long, the product is then widened.
-            long sequenceNumber = (menuItemDetail.MiObjNum * 100000) + menuItemDetail.MiDefSeq;
+            // 100000. The product is computed in long.
+            long sequenceNumber = ((long)menuItemDetail.MiObjNum * 100000) + menuItemDetail.MiDefSeq;
             Set(ref itemInfo.pItemSeqNum, sequenceNumber);
             Set(ref itemInfo.pPrepTime, menuItemDetail.PrepTime);
             Set(ref itemInfo.pPrice, sortedMi.FormattedAmount);
