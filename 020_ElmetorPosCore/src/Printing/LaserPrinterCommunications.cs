@@ -103,6 +103,11 @@ namespace Elmetor.PosCore.Printing
                     if (rc == EGatewayDefs.EGatewayRC.EGME_OK)
                     {
                         errorContainer.LogAlways("RunLaserPrintRequest: Success ");
+                        LaserPrintResponse processed = ProcessResponse(gwResponse);
+                        if (processed != null)
+                        {
+                            lpResponse = processed;
+                        }
                     }
                     else
                     {
@@ -123,8 +128,8 @@ namespace Elmetor.PosCore.Printing
             finally
             {
                 // ErrorMsg is filled on every path, including success, with whatever ErrorString
-                // holds.
-                lpResponse.ErrorMsg = ErrorString.ToString();
+                // holds, followed by any error text from the gateway response.
+                lpResponse.ErrorMsg = ErrorString.ToString() + lpResponse.ErrorMsg;
             }
             return lpResponse;
         }
