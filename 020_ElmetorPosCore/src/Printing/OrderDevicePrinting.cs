@@ -119,8 +119,8 @@ namespace Elmetor.PosCore.Printing
             try
             {
                 // Language read before the per-device loop; CreatePrintJob overwrites
-                // printerDefs.LangId per device, so later devices see the previous device's
-                // language unless their own LangID is set.
+                // printerDefs.LangId per device, so the check's language is restored
+                // before each device.
                 PrintDefinitions printerDefs = GuestCheckPrinting.GetPrintDefinitions(new GuestCheckPrintParameters(mPrintInfo, mTender, mPrintInfo.CashDrawerNumber(), new DelegateRaiseEvent(mPrintInfo.RaiseEvent), new DelegateRaiseSimEvent(mPrintInfo.RaiseSimEvent)));
                 printerDefs.ExtensibilityCustomPrintJob = new DelegateGetCustomPrintData(mPrintInfo.CustomFormatting);
                 int langId = printerDefs.LangId;
@@ -142,6 +142,7 @@ namespace Elmetor.PosCore.Printing
 
                 foreach (int i in mConsolidatedListOfActiveOrderDevices)
                 {
+                    printerDefs.LangId = langId;
                     // Sets mDevice and mRedirectDevice for index i as a side effect; everything
                     // below in this iteration depends on them.
                     if (DeviceConfiguredToPrintNow(devices, i, printerDefs))
@@ -352,7 +353,7 @@ namespace Elmetor.PosCore.Printing
             // With alerting disabled, send failures are treated like on-the-fly sends.
             bool onTheFlyPrint = (mDomType == DbOrderDevice.DomType.DomOnNext
                                     || mDomType == DbOrderDevice.DomType.DomOnTheFly
-                                    || (!mPrintInfo.PropertyParm.General.EnableAlerting)); // ignore BSEP failure
+                                    || (mPrintInfo.PropertyParm != null && !mPrintInfo.PropertyParm.General.EnableAlerting)); // ignore BSEP failure
 
             // A backup job is attached for the KDS send to fall back on, only when a service total
             // or payment triggered the print.
