@@ -438,6 +438,12 @@ namespace Elmetor.PosCore.Printing
                     {
                         mPrintStr.Add(printFlagString, mTotalEndColumn, mPrintWidth);
                     }
+                    else if (printFlagString.IndexOf(" ") < 0)
+                    {
+                        AddLine(mPrintStr, mPrintAttribute);
+                        mPrintStr.Clear();
+                        mPrintStr.Add(printFlagString, mTotalEndColumn, mPrintWidth);
+                    }
                     else
                     {
                         // The flag string holds a space only when a fire time is present, so the
@@ -555,7 +561,7 @@ namespace Elmetor.PosCore.Printing
                     // printed on a line of its own after the item. Otherwise the space and single
                     // flag go before the price on this line, and the fire time is carried to the
                     // next line.
-                    if (printFlagString.Substring(printFlagString.IndexOf(' ')).Length > 2)
+                    if (printFlagString.IndexOf(' ') < 0 || printFlagString.Substring(printFlagString.IndexOf(' ')).Length > 2)
                     {
                         //we have length, print in the line where there is room.
                         printFlagString1 = printFlagString;
@@ -1112,6 +1118,7 @@ namespace Elmetor.PosCore.Printing
                                 taxInformation = taxInformation + "T" + i + " ";
                             }
                         }
+                        break;
                     }
                 }
             }
@@ -1429,6 +1436,12 @@ namespace Elmetor.PosCore.Printing
                     remainingString.TrimStart(new char[] { ' ' }), mPrintWidth))
                 {
                     mPrintStr.Add(remainingString, mVoidOrReturnFlagColumn, mPrintWidth);
+                }
+                else if (remainingString.IndexOf(" ") < 0)
+                {
+                    AddLine(mPrintStr, mPrintAttribute);
+                    mPrintStr.Clear();
+                    mPrintStr.Add(remainingString, mTotalEndColumn, mPrintWidth);
                 }
                 else
                 {
