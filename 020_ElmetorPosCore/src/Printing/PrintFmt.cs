@@ -109,7 +109,7 @@ namespace Elmetor.PosCore.Printing
 			if( defs.PropertyParameter != null && !defs.PropertyParameter.General.EuroDateFmt )
 			{
 				// American Format
-				mUse24HourTime = defs.PropertyParameter != null ? defs.PropertyParameter.General.EuroDateFmt : false;
+				mUse24HourTime = defs.PropertyParameter != null ? defs.PropertyParameter.General._24HrTimeFmt : false;
 				mUseEuropeanDateFormat = false;
 			}
 			else
@@ -201,7 +201,7 @@ namespace Elmetor.PosCore.Printing
             if (uws == null)
                 return string.Empty;
 
-            // ServiceHostName is dereferenced by ToString before BlankIfNull sees it.
+            // ServiceHostName is a struct whose ToString returns empty text, never null.
             string result = string.Format("{0} {1}", uws.ObjectNumber.ToString(), StringUtils.BlankIfNull(uws.ServiceHostName.ToString()));
 
             return result;
@@ -470,14 +470,15 @@ namespace Elmetor.PosCore.Printing
 		/// <returns>The formatted amount.</returns>
 		public string Currency(decimal amount, int decimalPlaces, bool useThousands, bool useInvCulture )
 		{
-			// The useInvCulture flag is not read; both branches format with NumFmtInfo.
+			// The useInvCulture flag selects the invariant number format instead of NumFmtInfo.
+			NumberFormatInfo fmtInfo = useInvCulture ? CultureInfo.InvariantCulture.NumberFormat : NumFmtInfo;
 			if( useThousands )
 			{
 				return amount.ToString( ThousandsCurrencyFormatString(decimalPlaces),
-					NumFmtInfo );
+					fmtInfo );
 			}
 
-			return amount.ToString( CurrencyFormatString(decimalPlaces), NumFmtInfo );
+			return amount.ToString( CurrencyFormatString(decimalPlaces), fmtInfo );
 		}
 
         /// <summary>
