@@ -1205,6 +1205,7 @@ namespace Elmetor.PosCore.Printing
             {
                 AddBlankLines(1);
                 blankLineCount = 0;
+                i = 0;
                 SwitchLanguage(data);
                 PrintCanadianTrailerSkippingLine1(ref i, ref blankLineCount, false);
             }
@@ -2960,6 +2961,7 @@ namespace Elmetor.PosCore.Printing
 
         private void FormatStandardDiscountServiceChargeWithTaxLabelTotals()
         {
+            ServiceChargeTaxInformation.Clear();
             if (mCheck.AutoServiceChargeActive)
             {
                 PrintAutoServiceChargeLines();
