@@ -927,7 +927,7 @@ namespace Elmetor.PosCore.Printing
 			get
 			{
 				return new PrintJobDataDirective(
-									EPrintJobDataDirective.D_FULL_PAPERCUT);
+									EPrintJobDataDirective.D_PARTIAL_PAPERCUT);
 			}
 		}
 
