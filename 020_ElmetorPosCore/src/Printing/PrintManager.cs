@@ -256,6 +256,7 @@ namespace Elmetor.PosCore.Printing
                                 {
                                     LogUtils.Log(ELogLevel.Uncommon, string.Format("Kds print job success and removing from job list [{0}] GUID [{1}]", printJob.GetPrinterUrl(), printJob.Guid), EGatewayLZI.ALL, default(ErrorCode));
                                     PrintParameters.PrintJobs.Jobs.RemoveAt(index--);
+                                    continue;
                                 }
                                 else if (printJob.IsSupervisedPrint && printJob.HandlerSessionStatus != ESessionStatus.FinishedConnection)
                                 {
