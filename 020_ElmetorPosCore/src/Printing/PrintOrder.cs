@@ -326,6 +326,7 @@ namespace Elmetor.PosCore.Printing
 				&& OrderDevices != null)
 			{
 				mPrintAsSecondaryItem = true;
+				List<SortedDetailBase> primarySortedList = mSortedList;
 
 				//do not print a blank line before the 1st
 				//SecondaryItem header in a Seat/Course group
@@ -344,7 +345,8 @@ namespace Elmetor.PosCore.Printing
 						&& (orderDevice.BroadcastSecondaryItems)
 						&& ((orderDevice.OrdDvcIndex - 1) != mDeviceIndex)) //first pass through is 1
 					{
-						// This replaces mSortedList with the other device's menu items only.
+						// This replaces mSortedList with the other device's menu items only; it is
+						// restored below.
 						SortCheckDetail(orderDevice, menuItemsOnly: true);
 						if (mSortedList.Count != 0)
 						{
@@ -366,6 +368,7 @@ namespace Elmetor.PosCore.Printing
 
 				// Reset so later detail lines print as primary items again.
 				mPrintAsSecondaryItem = false;
+				mSortedList = primarySortedList;
 			}
 		}
 
