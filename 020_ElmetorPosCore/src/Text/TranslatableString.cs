@@ -300,12 +300,11 @@ namespace Elmetor.PosCore.Text
                     m_Initialized = true;
 
                     DbLanguages languages = dataStore.ReadLanguages();
-                    // languages is dereferenced here, before the null check below, so a null
-                    // result throws at this point.
-                    int defaultLangID = languages.DefaultLangID;
 
                     if (languages != null)
                     {
+                        int defaultLangID = languages.DefaultLangID;
+
                         // populate LangTable with data
                         foreach (DbLanguageInformation language in languages.Values)
                         {
