@@ -174,14 +174,27 @@ namespace Elmetor.PosCore.TransDataDistribution
 
                     if (keys[0] == component.GetHashCode().ToString())
                     {
-                        mTransactionalDataTypeRevision.Remove(item.Value.TransactionalDataType);
                         keysToRemove.Add(item.Key);
                     }
                 }
                 //now invalidate the registration
                 foreach (string keyToRemove in keysToRemove)
                 {
+                    TransactionalDataType removedType = mComponentTransactionalDataTypeRegistry[keyToRemove].TransactionalDataType;
                     mComponentTransactionalDataTypeRegistry.Remove(keyToRemove);
+                    bool isKeyStillNeeded = false;
+                    foreach (KeyValuePair<string, ComponentTransDataTypeRegistration> remaining in mComponentTransactionalDataTypeRegistry)
+                    {
+                        if (remaining.Value.TransactionalDataType == removedType)
+                        {
+                            isKeyStillNeeded = true;
+                            break;
+                        }
+                    }
+                    if (!isKeyStillNeeded)
+                    {
+                        mTransactionalDataTypeRevision.Remove(removedType);
+                    }
                 }
             }
         }
@@ -239,6 +252,9 @@ namespace Elmetor.PosCore.TransDataDistribution
                                     //add this type and create a new request
                                     requestData.mTransactionDataType = (int)item.Key;
                                     requestData.mLocalRevisionNumber = item.Value.LocalRevisionNumber;
+                                    request = new CGwTDDRequest();
+                                    request.mRequestingWorkstationID = mWorkstationID;
+                                    request.mTDDRequestData = new System.Collections.ArrayList();
                                     request.mTDDRequestData.Add(requestData);
                                     TransDataDistributionEGatewayRequest requestBodyPart = new TransDataDistributionEGatewayRequest();
                                     requestBodyPart.Client = gatewayClient;
@@ -260,6 +276,7 @@ namespace Elmetor.PosCore.TransDataDistribution
                         foreach (KeyValuePair<string, TransDataDistributionEGatewayRequest> item in requestDictionaryByWorkstationServer)
                         {
                             dgOut = CreateRequestNetDatagram(item.Value.Request, msgType);
+                            response = new CGwTDDResponse();
                             bool responseDeserialized;
                             PosCoreResult requestResult;
                             SendEGatewayRequest(item.Value.Client, dgOut, response, out requestResult, out responseDeserialized);
