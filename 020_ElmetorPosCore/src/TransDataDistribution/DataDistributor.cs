@@ -92,8 +92,7 @@ namespace Elmetor.PosCore.TransDataDistribution
 
     /// <summary>
     /// Caches service lookups in three static maps. Each map is locked on its own and never held
-    /// across a database read, so two callers can miss together, and the second Add of the same key
-    /// then throws.
+    /// across a database read, so two callers can miss together and both write the same key.
     /// </summary>
     public static class SimphonyServiceLocator
     {
@@ -152,7 +151,7 @@ namespace Elmetor.PosCore.TransDataDistribution
                         result = GetClientByServiceID(aService.ServiceID, dataStore);
                         lock (mServiceIDByServiceType)
                         {
-                            mServiceIDByServiceType.Add(serviceType, aService.ServiceID);
+                            mServiceIDByServiceType[serviceType] = aService.ServiceID;
                         }
 
                         break;
@@ -180,13 +179,13 @@ namespace Elmetor.PosCore.TransDataDistribution
             else
             {
                 // The client is built outside the lock; if two threads miss together, both build
-                // one and the second Add throws.
+                // one and the later one is kept in the cache.
                 serviceInfo = new ServiceInformation();
                 serviceInfo.Client = GetClient(serviceID, dataStore);
                 serviceInfo.ServiceID = (int)serviceID;
                 lock (mServicesByServiceID)
                 {
-                    mServicesByServiceID.Add(serviceID, serviceInfo);
+                    mServicesByServiceID[serviceID] = serviceInfo;
                 }
                 result = serviceInfo.Client;
 
@@ -237,7 +236,7 @@ namespace Elmetor.PosCore.TransDataDistribution
                         result = GetClientByServiceID(workstationRec.ServiceID, dataStore);
                         lock (mServiceIDByWorkstationID)
                         {
-                            mServiceIDByWorkstationID.Add((WorkstationID)workstationID, (ServiceID)workstationRec.ServiceID);
+                            mServiceIDByWorkstationID[(WorkstationID)workstationID] = (ServiceID)workstationRec.ServiceID;
                         }
 
                         break;
