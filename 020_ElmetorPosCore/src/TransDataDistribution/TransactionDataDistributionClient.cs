@@ -168,9 +168,9 @@ namespace Elmetor.PosCore.TransDataDistribution
 
                             if (notificationReqests != null && notificationReqests.Count > 0)
                             {
-                                // Each request entry replaces mDistrubutionData, so with several
-                                // request entries only the last one's results are returned.
-                                response.mDistrubutionData = new ArrayList();
+                                // mDistrubutionData is created once and shared by all request entries,
+                                // so each entry's results are appended to it.
+                                if (response.mDistrubutionData == null) { response.mDistrubutionData = new ArrayList(); }
 
                                 using (DatabaseConnection connection = CreateDbConnection())
                                 {
@@ -245,27 +245,27 @@ namespace Elmetor.PosCore.TransDataDistribution
                             else if (notificationReqests != null)
                             {
                                 LogUtils.Log(ELogLevel.LOG_DETAIL, String.Format("No notifications found for transaction data type {0}", data.mTransactionDataType.ToString()));
-                                response.mDistrubutionData = new ArrayList();
+                                if (response.mDistrubutionData == null) { response.mDistrubutionData = new ArrayList(); }
                                 //Building a response withthe new revision and no data to return.
                                 response.mDistrubutionData.Add(CreateCGwTDDRepsoneData(new CGwNotification(), (TransactionalDataType)data.mTransactionDataType, currentRevision, data.mLocalRevisionNumber, TDD_REVISION_RESULT_CODE.CURRENT_REVISION_NO_DATA));
                             }
                             else
                             {
                                 LogUtils.Log(ELogLevel.LOG_ERROR, String.Format("No notifications found for transaction data type {0}", data.mTransactionDataType.ToString()));
-                                response.mDistrubutionData = new ArrayList();
+                                if (response.mDistrubutionData == null) { response.mDistrubutionData = new ArrayList(); }
                                 response.mDistrubutionData.Add(CreateCGwTDDRepsoneData(new CGwNotification(), (TransactionalDataType)data.mTransactionDataType, currentRevision, data.mLocalRevisionNumber, TDD_REVISION_RESULT_CODE.REQUEST_REVISION_UNKNOWN));
                             }
                         }
                         else if (data.mLocalRevisionNumber == currentRevision)
                         {
                             LogUtils.Log(ELogLevel.LOG_DETAIL, String.Format("No notifications found for transaction data type {0}", data.mTransactionDataType.ToString()));
-                            response.mDistrubutionData = new ArrayList();
+                            if (response.mDistrubutionData == null) { response.mDistrubutionData = new ArrayList(); }
                             response.mDistrubutionData.Add(CreateCGwTDDRepsoneData(new CGwNotification(), (TransactionalDataType)data.mTransactionDataType, currentRevision, data.mLocalRevisionNumber, TDD_REVISION_RESULT_CODE.REQUEST_REVISION_CURRENT));
                         }
                         else
                         {
                             LogUtils.Log(ELogLevel.LOG_ERROR, String.Format("WARNING: The local revision number {0} sent from workstationID {1} was greater then the current revision number {2}.", data.mLocalRevisionNumber, request.mRequestingWorkstationID, currentRevision));
-                            response.mDistrubutionData = new ArrayList();
+                            if (response.mDistrubutionData == null) { response.mDistrubutionData = new ArrayList(); }
                             response.mDistrubutionData.Add(CreateCGwTDDRepsoneData(new CGwNotification(), (TransactionalDataType)data.mTransactionDataType, currentRevision, data.mLocalRevisionNumber, TDD_REVISION_RESULT_CODE.REQUEST_REVISION_INVALID));
                         }
                     }
@@ -352,6 +352,14 @@ namespace Elmetor.PosCore.TransDataDistribution
                         this.mNextDeleteCount++;
                         recordToRemove = mTransDataDistributionRecordQueue.Dequeue();
 
+                        this.mSortedTransDataDistributionRecords.Remove(recordToRemove.RevisionNumber);
+
+                        LogUtils.Log(ELogLevel.LOG_DETAIL, String.Format("Record removed from distribution - TransactionalDataType {0} CGwWksNotificationType {1} LogicalRecordID {2} OriginatingServiceID {3} RevisionNumber {4}", recordToRemove.TransactionalDataType
+                        , recordToRemove.NotificationType, recordToRemove.LogicalRecordID, recordToRemove.OriginatingServiceID, recordToRemove.RevisionNumber));
+
+                        //Now add the new record to the queue.
+                        mTransDataDistributionRecordQueue.Enqueue(newRecord);
+
                         //Remove only so often
                         if (this.mNextDeleteCount >= this.mMinNumberOfRecordsForDeletion)
                         {
@@ -364,14 +372,6 @@ namespace Elmetor.PosCore.TransDataDistribution
                                 }
                             }
                         }
-
-                        this.mSortedTransDataDistributionRecords.Remove(recordToRemove.RevisionNumber);
-
-                        LogUtils.Log(ELogLevel.LOG_DETAIL, String.Format("Record removed from distribution - TransactionalDataType {0} CGwWksNotificationType {1} LogicalRecordID {2} OriginatingServiceID {3} RevisionNumber {4}", recordToRemove.TransactionalDataType
-                        , recordToRemove.NotificationType, recordToRemove.LogicalRecordID, recordToRemove.OriginatingServiceID, recordToRemove.RevisionNumber));
-
-                        //Now add the new record to the queue.
-                        mTransDataDistributionRecordQueue.Enqueue(newRecord);
                     }
                     else //just add it
                     {
@@ -548,7 +548,7 @@ namespace Elmetor.PosCore.TransDataDistribution
             {
                 // If the ending revision isn't in memory an empty list is returned, which the
                 // caller treats as no data.
-                if (this.mSortedTransDataDistributionRecords != null && this.mSortedTransDataDistributionRecords.ContainsKey(endingRevision))
+                if (ContainsRevision(endingRevision))
                 {
                     try
                     {
@@ -629,6 +629,7 @@ namespace Elmetor.PosCore.TransDataDistribution
                     catch (Exception ex)
                     {
                         LogUtils.LogAlways(String.Format("Exception in GetDistributionRecordIDs in the DataDistributionService. Starting Revision is: {0}, Ending Revision is: {1} ", startingRevision, endingRevision), ex);
+                        notificationRequests = null;
                     }
                 }
                 else
@@ -673,6 +674,14 @@ namespace Elmetor.PosCore.TransDataDistribution
             }
 
             return workingSet;
+        }
+
+        private bool ContainsRevision(long revision)
+        {
+            lock (this.mMyLock)
+            {
+                return this.mSortedTransDataDistributionRecords != null && this.mSortedTransDataDistributionRecords.ContainsKey(revision);
+            }
         }
 
         private TDDNotification CreateTDDNotification(CGwWksNotificationType notificationType)
