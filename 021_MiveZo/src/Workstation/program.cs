@@ -674,6 +674,10 @@ namespace MiveZo.Workstation
                 _frmHidden = new frmHidden();
                 Application.Run(_frmHidden); // Leaving this function open makes it safe to spin off Forms objects
             }
+            else
+            {
+                NamedPipeClientSendOptions(args);
+            }
         }
 
 
