@@ -87,7 +87,7 @@ namespace Plugins
                 if (Utilities.HasProperty(ticketId, "tableName") && !string.IsNullOrWhiteSpace(Convert.ToString(ticketId.tableName)))
                     this.tableName = Convert.ToString(ticketId.tableName);
                 else
-                    this.tableName = Convert.ToString(ticketId.tableNumber);
+                    this.tableName = Convert.ToString(this.tableNumber);
 
                 if (Utilities.HasProperty(ticketId, "parentCheckNumber"))
                     this.parentCheckNumber = Convert.ToString(ticketId.parentCheckNumber);
@@ -130,6 +130,8 @@ namespace Plugins
                 return false;
 
             var otherTicket = other as PositouchTicketIdentifier;
+            if (otherTicket is null)
+                return false;
 
             // All six stored fields must match. Display values are derived from them and are not
             // compared separately.
