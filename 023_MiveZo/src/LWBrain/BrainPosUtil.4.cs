@@ -23,7 +23,7 @@ namespace MiveZo.LWBrain
                 for (int i = 0; i < bitems.Count; i++)
                 {
                     var item = bitems[i];
-                    if (item.ParentId == null && item.Reordered != null)
+                    if (item.parentId == null && item.Reordered != null)
                     {
                         var orderItem = new Core.Models.OrderItem
                         {
