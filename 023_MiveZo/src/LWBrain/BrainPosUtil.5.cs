@@ -89,9 +89,10 @@ namespace MiveZo.LWBrain
                         decimal feeToAdjust = -ticketDetailsCopy.total_amount_due;
                         // Adds a second-order term to the negative balance: for a balance of -0.10
                         // and an ec_charge of 2.00, the adjustment is 0.10 + 0.10 * (0.10 / 2.00)
-                        // = 0.105 before rounding to currency. A zero ec_charge makes the division
-                        // throw.
-                        feeToAdjust += -ticketDetailsCopy.total_amount_due * (-ticketDetailsCopy.total_amount_due / ec_charge) ;
+                        // = 0.105 before rounding to currency. The second-order term is skipped
+                        // when ec_charge is zero.
+                        if (ec_charge != decimal.Zero)
+                            feeToAdjust += -ticketDetailsCopy.total_amount_due * (-ticketDetailsCopy.total_amount_due / ec_charge) ;
                         Log.Debug($"CompleteTicketTransaction: Ticket { ticketDetailsCopy.ticket } adding fee adjustment of {feeToAdjust.ToCurrencyString()} for discounted {GlobalSettings.ServiceChargeName}");
                         OrderItem feeAdjustmentItem = new OrderItem()
                         {
@@ -380,7 +381,7 @@ namespace MiveZo.LWBrain
                         // The reward amount is entered as that many items priced at 1 each, and
                         // the loop truncates any fraction. If one add fails, the items already
                         // added are removed again, so the check is not left with a partial reward.
-                        for (int i = 0; i < patronTicket.RewardAmount; i++)
+                        for (int i = 0; i < Math.Truncate(patronTicket.RewardAmount); i++)
                         {
                             if (Plugin.AddItemToTicket(GetUserId(lwbTicketDetails), lwbTicketDetails.ticket, newInTicketItem) == false)
                             {
