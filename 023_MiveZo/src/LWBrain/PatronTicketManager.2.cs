@@ -31,8 +31,8 @@ namespace MiveZo.LWBrain
                     DataCacheManager.forceUpdatePatrons = true;
                 }
 
-                // Empty the cache if it holds more than one entry.
-                if (DataCacheManager.PatronTicketsCache != null && DataCacheManager.PatronTicketsCache.Count > 1)
+                // Empty the cache if it holds any entries.
+                if (DataCacheManager.PatronTicketsCache != null && DataCacheManager.PatronTicketsCache.Count > 0)
                 {
                     Log.Debug("Reset PatronTicketsCache. Dump the old cache contents");
                     foreach (var entry in DataCacheManager.PatronTicketsCache)
