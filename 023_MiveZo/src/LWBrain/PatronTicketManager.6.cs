@@ -395,7 +395,7 @@ namespace MiveZo.LWBrain
 				return true;
 			}
 
-			if (!cachedTicket.payment_items.SequenceEqual(currentTicket.payment_items))
+			if (cachedTicket.payment_items != null && (currentTicket.payment_items == null || !cachedTicket.payment_items.SequenceEqual(currentTicket.payment_items)))
 			{
 				return true;
 			}
