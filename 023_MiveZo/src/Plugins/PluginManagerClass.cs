@@ -202,12 +202,11 @@ namespace Plugins
 
 
         /// <summary>
-        /// Unknown names fall back to the default entry instead of failing; a null name throws from
-        /// the dictionary lookup.
+        /// Unknown or null names fall back to the default entry instead of failing.
         /// </summary>
         public static PluginInfo GetPluginInfo(string name)
         {
-            if (!_Plugins.ContainsKey(name))
+            if (name == null || !_Plugins.ContainsKey(name))
             {
                 return _default_info;
             }
@@ -226,7 +225,7 @@ namespace Plugins
             {
                 // globalSettings is dereferenced here and on the GetPluginInfo line, before the
                 // null check further down.
-                if (globalSettings.PluginSettings == null || !globalSettings.SelectedPluginName.Equals(_settings.SelectedPluginName))
+                if (globalSettings.PluginSettings == null || !String.Equals(globalSettings.SelectedPluginName, _settings.SelectedPluginName))
                 {
                     Log.Debug("PluginManager releasing plugin: " + _settings.SelectedPluginName);
                     ReleasePlugin();
@@ -277,10 +276,8 @@ namespace Plugins
             {
                 if (Collector != null)
                 {
-                    // Stop is called only when data collection is enabled, on the assumption that
-                    // Start was used only then.
-                    if (_settings.EnableDataCollect)
-                        Collector.Stop();
+                    // Start is used whenever a collector is selected, so Stop is called likewise.
+                    Collector.Stop();
                 }
             }
             Plugin = null;
