@@ -133,7 +133,7 @@ namespace MiveZo
                         // DELETE, is sent as a GET through DownloadString.
                         if (string.Equals(method, "patch", StringComparison.InvariantCultureIgnoreCase) || string.Equals(method, "put", StringComparison.InvariantCultureIgnoreCase) || string.Equals(method, "post", StringComparison.InvariantCultureIgnoreCase))
                         {
-                            string jsonBody = null;
+                            string jsonBody = string.Empty;
                             if (body != null)
                             {
                                 jsonBody = JsonConvert.SerializeObject(body);
