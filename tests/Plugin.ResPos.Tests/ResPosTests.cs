@@ -148,6 +148,20 @@ namespace Plugin.ResPos.Tests
             Assert.Equal(27.00m, d.total_amount); // 25.00 + 2.00 tax
         }
 
+        // A check discount takes its amount off the check; removing it puts the amount back.
+        [Fact]
+        public void AddItemToTicket_CheckDiscount_TakesItOff_AndRemovingItPutsItBack()
+        {
+            var num = NewCheck();
+            OrderItem Reward() => new OrderItem { Type = OrderItem.TicketItemType.DiscountItemType, Name = "MiveZo Reward", ItemPrice = 5m, Quantity = 1 };
+
+            Assert.True(f.Plugin.AddItemToTicket("1", T(num), Reward()));
+            Assert.Equal(12.96m, Details(num).total_amount); // 12.00 + 0.96 tax
+
+            Assert.True(f.Plugin.RemoveItemFromTicket("1", T(num), Reward()));
+            Assert.Equal(18.36m, Details(num).total_amount);
+        }
+
         // A reward is a payment in the reward tender (its partial payment); the check stays open with the rest due.
         [Fact]
         public void AddPaymentToTicket_RewardTender_PaysPartAndLeavesTheCheckOpen()
