@@ -25,7 +25,7 @@ namespace Plugins
 
         /// <summary>
         /// Starts from the defaults ("1", "5") and overwrites only keys present in the JSON, so a
-        /// null, empty or whitespace string returns all defaults.
+        /// null, empty or whitespace string, or the JSON null, returns all defaults.
         /// </summary>
         public static PluginSettings LoadSettings(dynamic json = null)
         {
@@ -33,6 +33,7 @@ namespace Plugins
             if (!string.IsNullOrWhiteSpace(json))
             {
                 var Values = JsonConvert.DeserializeObject<Dictionary<string, object>>(json);
+                if (Values == null) return mySettings;
                 if (Values.ContainsKey(MANAGERID))
                 {
                     // Convert.ToString turns a numeric JSON value such as 7 into "7", so later
