@@ -113,6 +113,26 @@ namespace Plugin.Squirrel.Tests
             }
         }
 
+        // The gateway's reply may reach the listener in several reads; it is taken once the XML is whole.
+        [Fact]
+        public void Listener_ReadsAReplyThatArrivesInPieces()
+        {
+            using (var pos = new Pos())
+            {
+                Assert.True(pos.Plugin.IsRunning());   // the listener is up after the first call
+                SquirrelController.apiResponse = null;
+                using (var c = new TcpClient("127.0.0.1", pos.BrainPort))
+                    foreach (var part in new[] { "<Reply success=\"true\">", "</Reply>" })
+                    {
+                        var data = System.Text.Encoding.UTF8.GetBytes(part);
+                        c.GetStream().Write(data, 0, data.Length);
+                        Thread.Sleep(300);
+                    }
+                Assert.True(WaitFor(() => SquirrelController.apiResponse != null));
+                Assert.Equal("true", (string)SquirrelController.apiResponse.Root.Attribute("success"));
+            }
+        }
+
         // Check 1001: a burger with extra cheese and a soda (15.50), the Happy Hour promo (1.00) and 8% tax.
         [Fact]
         public void GetTicketDetails_ReadsItemsWithModifiersPromoTotalsAndTax()
