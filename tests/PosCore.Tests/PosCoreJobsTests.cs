@@ -73,6 +73,36 @@ namespace PosCore.Tests
             Assert.Equal(((decimal)tax, (decimal)inclusive, (decimal)taxable), (bt.Tax[0], bt.ItemInclusiveTaxTotal, bt.TaxableSales[0]));
         }
 
+        /// <summary>Inclusive 8.25% per item: each item's own rate line holds its own tax, not the check's running tax.</summary>
+        [Fact]
+        public void BaseTotaler_gives_each_item_its_own_inclusive_tax()
+        {
+            var tp = new DbTaxParameters();
+            tp.Taxes.TaxRate[0].TaxType = ETaxType.VAT;
+            tp.Taxes.TaxRate[0].Percentage = 0.0825m;
+            tp.ForeignOptionBits.SetBit(1);
+            var currency = new DbCurrencyParameters();
+            currency.BaseCurrency.ScaleFactor = 2;
+            GuestCheck check = Check.Ring(Ds.Value);
+            new BaseTotaler(null, null, currency, tp).CalculateAllTransactionTotals(new BaseTotals(), check, 0);
+            Assert.Equal(new[] { 0.95m, 0.32m }, check.Detail.GetMenuItemList().Select(m => m.TaxDataPerRate[0].Tax));
+        }
+
+        /// <summary>A serving period without a tax mask after one that switched rate 1 off leaves the item's rates as they are.</summary>
+        [Fact]
+        public void Serving_period_without_tax_mask_drops_the_previous_mask()
+        {
+            var period = new CurrentServingPeriod();
+            period.Set(new DbServingPeriod { TaxMask = "0" + new string('1', 63) });
+            DbMenuItemDetail item = Check.Item(Ds.Value, 1001, "Burger", 12.50m);
+            period.ApplyTaxMask(item);
+            Assert.False(item.TaxEnabled.CheckBit(1));
+            period.Set(new DbServingPeriod());
+            item = Check.Item(Ds.Value, 1001, "Burger", 12.50m);
+            period.ApplyTaxMask(item);
+            Assert.True(item.TaxEnabled.CheckBit(1));
+        }
+
         /// <summary>The untaxed check total 19.77 rounded half up to five cents, or to ten with round-to-nearest-0.</summary>
         [Theory]
         [InlineData(new[] { 4 }, -0.02)]
