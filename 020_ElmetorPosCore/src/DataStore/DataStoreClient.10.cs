@@ -167,14 +167,14 @@ namespace Elmetor.PosCore.DataStore
       catch (Exception e)
       {
         ProcessOperationException(dataStoreResult, e);
+        return DbRecords2;
       }
       finally
       {
         ProcessOperationComplete(dataStoreResult);
       }
 
-      // This runs after the finally block, so it is reached both after success and after a caught
-      // exception. In the exception case the list holds only the rows handled before the throw.
+      // This runs after the finally block only after success; the catch above returns early.
       SetCacheComplete(typeof(DbOrderType), revCtrID);
       return DbRecords2;
     }
@@ -322,6 +322,7 @@ namespace Elmetor.PosCore.DataStore
       catch (Exception e)
       {
         ProcessOperationException(dataStoreResult, e);
+        return DbRecords2;
       }
       finally
       {
@@ -673,6 +674,7 @@ namespace Elmetor.PosCore.DataStore
       catch (Exception e)
       {
         ProcessOperationException(dataStoreResult, e);
+        return DbRecords2;
       }
       finally
       {
