@@ -313,14 +313,15 @@ namespace Elmetor.PosCore.DataStore
             catch (Exception e)
             {
                 ProcessOperationException(accessorResult, e);
+                return lstResultReadAllRevCtrTouchscreens;
             }
             finally
             {
                 ProcessOperationComplete(accessorResult);
             }
-            // The set is marked complete even when the read threw and the list is partial or
-            // empty. Later calls then return whatever was cached, through ReadAllRecords, without
-            // reading the store again.
+            // The set is marked complete only after a read that did not throw; the catch above returns
+            // early. Later calls then return the cached list through ReadAllRecords without reading
+            // the store again.
             SetCacheComplete(typeof(DbRevCtrTouchscreen), cacheIndex);
             return lstResultReadAllRevCtrTouchscreens;
         }
@@ -590,13 +591,13 @@ namespace Elmetor.PosCore.DataStore
             catch (Exception e)
             {
                 ProcessOperationException(accessorResult, e);
+                return lstResultReadAllWorkstations;
             }
             finally
             {
                 ProcessOperationComplete(accessorResult);
             }
-            // This runs after the finally block, so a failed read still marks the workstation
-            // cache complete.
+            // Reached only when the read did not throw, as the catch above returns early.
             SetCacheComplete(typeof(DbWorkstation), cacheIndex);
             return lstResultReadAllWorkstations;
         }
