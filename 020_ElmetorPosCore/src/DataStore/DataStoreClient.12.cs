@@ -157,6 +157,7 @@ namespace Elmetor.PosCore.DataStore
         // An exception is passed to ProcessOperationException and not rethrown. The caller gets
         // whatever rows were gathered before the failure.
         ProcessOperationException(datastoreResult, exception_e);
+        return dbTenderMediaList;
       }
       finally
       {
@@ -299,6 +300,7 @@ namespace Elmetor.PosCore.DataStore
       catch (Exception exception_e)
       {
         ProcessOperationException(datastoreResult, exception_e);
+        return dbPeriodInstanceList;
       }
       finally
       {
@@ -836,6 +838,7 @@ namespace Elmetor.PosCore.DataStore
       catch (Exception exception_e)
       {
         ProcessOperationException(datastoreResult, exception_e);
+        return dbDiscountList;
       }
       finally
       {
