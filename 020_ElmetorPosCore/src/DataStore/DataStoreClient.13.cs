@@ -181,12 +181,12 @@ namespace Elmetor.PosCore.DataStore
          }
          catch (Exception exc) {
             ProcessOperationException( res, exc );
+            return MyResult;
          }
          finally {
             ProcessOperationComplete( res );
          }
-         // Runs after the finally block, so the cache is marked complete whether the read
-         // succeeded or was reported through ProcessOperationException.
+         // Reached only when the read did not throw, as the catch above returns early.
          SetCacheComplete(typeof( DbServiceCharge ), recordTypeIndex);
          return MyResult;
       }
@@ -395,6 +395,7 @@ namespace Elmetor.PosCore.DataStore
          }
          catch (Exception exc) {
             ProcessOperationException( res, exc );
+            return MyResult;
          }
          finally {
             ProcessOperationComplete( res );
@@ -586,12 +587,12 @@ namespace Elmetor.PosCore.DataStore
          }
          catch (Exception exc) {
             ProcessOperationException( res, exc );
+            return MyResult;
          }
          finally {
             ProcessOperationComplete( res );
          }
-         // Runs after the finally block, so the cache is marked complete even when the read
-         // reported an exception.
+         // Reached only when the read did not throw, as the catch above returns early.
          SetCacheComplete(typeof( DbMultiMedia ), recordTypeIndex);
          return MyResult;
       }
