@@ -109,6 +109,7 @@ namespace Elmetor.PosCore.DataStore {
                 ProcessOperationSuccess();
             } catch (System.Exception e4) {
                 ProcessOperationException(accessResult, e4);
+                return returnValue;
             } finally { 
                 // The completion step runs in the finally block, so it follows success, failure
                 // and exception alike.
@@ -357,6 +358,7 @@ namespace Elmetor.PosCore.DataStore {
                 ProcessOperationSuccess();
             } catch (System.Exception e4) {
                 ProcessOperationException(accessResult, e4);
+                return returnValue;
             } finally { 
                 ProcessOperationComplete(accessResult); 
             } 
@@ -586,6 +588,7 @@ namespace Elmetor.PosCore.DataStore {
                 ProcessOperationSuccess();
             } catch (System.Exception e4) {
                 ProcessOperationException(accessResult, e4);
+                return returnValue;
             } finally { 
                 ProcessOperationComplete(accessResult); 
             } 
@@ -825,6 +828,7 @@ namespace Elmetor.PosCore.DataStore {
                 ProcessOperationSuccess();
             } catch (System.Exception e4) {
                 ProcessOperationException(accessResult, e4);
+                return returnValue;
             } finally { 
                 ProcessOperationComplete(accessResult); 
             } 
