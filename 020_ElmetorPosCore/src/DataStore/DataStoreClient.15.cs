@@ -639,13 +639,13 @@ namespace Elmetor.PosCore.DataStore
             catch (Exception ex)
             {
                 ProcessOperationException(result, ex);
+                return employees;
             }
             finally
             {
                 ProcessOperationComplete(result);
             }
-            // This runs after the finally block, so the employee type is marked complete even when
-            // the read threw and the list holds only the rows processed before the exception.
+            // Reached only when the read did not throw, as the catch above returns early.
             SetCacheComplete(typeof(DbEmployee), revCtrID);
             return employees;
         }
