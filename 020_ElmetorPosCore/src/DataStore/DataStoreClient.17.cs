@@ -197,11 +197,12 @@ namespace Elmetor.PosCore.DataStore {
       } catch (Exception ex) {
         // A failure part-way through keeps the rows added so far in retval, and they are returned.
         ProcessOperationException(result, ex);
+        return retval;
       } finally {
         ProcessOperationComplete(result);
       }
-      // The cache is marked complete even when the read threw, so later calls for this revenue
-      // center are served from the cache, possibly with a partial or empty list.
+      // The cache is marked complete only when the read did not throw, so later calls for this
+      // revenue center are served from the cache.
       SetCacheComplete(typeof(DbTimePeriod), revCtrID);
       return retval;
     }
@@ -362,6 +363,7 @@ namespace Elmetor.PosCore.DataStore {
         ProcessOperationSuccess();
       } catch (Exception ex) {
         ProcessOperationException(result, ex);
+        return retval;
       } finally {
         ProcessOperationComplete(result);
       }
@@ -427,6 +429,7 @@ namespace Elmetor.PosCore.DataStore {
         ProcessOperationSuccess();
       } catch (Exception ex) {
         ProcessOperationException(result, ex);
+        return retval;
       } finally {
         ProcessOperationComplete(result);
       }
@@ -544,6 +547,7 @@ namespace Elmetor.PosCore.DataStore {
         ProcessOperationSuccess();
       } catch (Exception ex) {
         ProcessOperationException(result, ex);
+        return retval;
       } finally {
         ProcessOperationComplete(result);
       }
