@@ -419,6 +419,7 @@ namespace Elmetor.PosCore.DataStore
             catch (Exception exc)
             {
                 ProcessOperationException(result, exc);
+                return retVal;
             }
             finally
             {
@@ -572,6 +573,7 @@ namespace Elmetor.PosCore.DataStore
             catch (Exception exc)
             {
                 ProcessOperationException(result, exc);
+                return retVal;
             }
             finally
             {
@@ -726,6 +728,7 @@ namespace Elmetor.PosCore.DataStore
             catch (Exception exc)
             {
                 ProcessOperationException(result, exc);
+                return retVal;
             }
             finally
             {
