@@ -404,6 +404,7 @@ namespace Elmetor.PosCore.DataStore
             catch (Exception x)
             {
                 ProcessOperationException(readResult, x);
+                return results;
             }
             finally
             {
@@ -583,6 +584,7 @@ namespace Elmetor.PosCore.DataStore
             catch (Exception x)
             {
                 ProcessOperationException(readResult, x);
+                return results;
             }
             finally
             {
@@ -762,6 +764,7 @@ namespace Elmetor.PosCore.DataStore
             catch (Exception x)
             {
                 ProcessOperationException(readResult, x);
+                return results;
             }
             finally
             {
