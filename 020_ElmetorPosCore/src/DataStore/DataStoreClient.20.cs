@@ -444,13 +444,13 @@ namespace Elmetor.PosCore.DataStore
             catch (Exception ex_)
             {
                 ProcessOperationException(result_, ex_);
+                return retList_;
             }
             finally
             {
                 ProcessOperationComplete(result_);
             }
-            // The type is marked complete even when the read threw, so later calls return only
-            // what was cached by then.
+            // The type is marked complete only when the read did not throw; the catch returns early.
             SetCacheComplete(typeof(DbTMSCheckAlert), revCtrID);
             return retList_;
         }
@@ -682,12 +682,13 @@ namespace Elmetor.PosCore.DataStore
             catch (Exception ex_)
             {
                 ProcessOperationException(result_, ex_);
+                return retList_;
             }
             finally
             {
                 ProcessOperationComplete(result_);
             }
-            // This runs on both success and exception, after the finally block.
+            // This runs only on success; the catch above returns early.
             SetCacheComplete(typeof(DbTMSReservationPeriod), revCtrID);
             return retList_;
         }
