@@ -401,6 +401,7 @@ namespace Elmetor.PosCore.DataStore
             catch (Exception ex)
             {
                 ProcessOperationException(result, ex);
+                return recList2;
             }
 
             finally
@@ -641,6 +642,7 @@ namespace Elmetor.PosCore.DataStore
             catch (Exception ex)
             {
                 ProcessOperationException(result, ex);
+                return recList2;
             }
 
             finally
@@ -879,6 +881,7 @@ namespace Elmetor.PosCore.DataStore
             catch (Exception ex)
             {
                 ProcessOperationException(result, ex);
+                return recList2;
             }
 
             finally
@@ -1119,6 +1122,7 @@ namespace Elmetor.PosCore.DataStore
             catch (Exception ex)
             {
                 ProcessOperationException(result, ex);
+                return recList2;
             }
 
             finally
