@@ -207,16 +207,16 @@ public DbDiningTableStatusDefSet ReadDiningTableStatusDefSetByNum(int revCtrID, 
             catch (Exception ex)
             {
                 ProcessOperationException(result, ex);
+                return records;
             }
             finally
             {
                 ProcessOperationComplete(result);
             }
 
-            // This runs even when the read threw and was handled above, so the revenue center's
-            // list is marked complete with whatever rows were added before the failure. Later
-            // calls then return that cached list from ReadAllRecords and do not query the store
-            // again.
+            // This runs only when the read did not throw (the catch above returns early), so the
+            // revenue center's list is marked complete only with every row. Later calls then return
+            // that cached list from ReadAllRecords and do not query the store again.
             SetCacheComplete(typeof(DbDiningTableStatusDefSet), revCtrID);
             return records;
         }
@@ -529,6 +529,7 @@ public DbMenuItemClass ReadMenuItemClassByNum(int revCtrID, int objectNumber)
             catch (Exception ex)
             {
                 ProcessOperationException(result, ex);
+                return records;
             }
             finally
             {
@@ -614,6 +615,7 @@ public DbMenuItemClass ReadMenuItemClassByNum(int revCtrID, int objectNumber)
             catch (Exception ex)
             {
                 ProcessOperationException(result, ex);
+                return records;
             }
             finally
             {
@@ -780,13 +782,14 @@ public DbPrintClass ReadPrintClassByNum(int revCtrID, int objectNumber)
             catch (Exception ex)
             {
                 ProcessOperationException(result, ex);
+                return records;
             }
             finally
             {
                 ProcessOperationComplete(result);
             }
 
-            // Marked complete even if the read failed. Later calls return the cached list.
+            // Marked complete only if the read did not throw. Later calls return the cached list.
             SetCacheComplete(typeof(DbPrintClass), revCtrID);
             return records;
         }
