@@ -324,6 +324,7 @@ namespace Elmetor.PosCore.DataStore
             {
                 // After an exception, the rows collected so far are returned.
                 ProcessOperationException(logEntry, ex);
+                return collection;
             }
             finally
             {
@@ -618,6 +619,7 @@ namespace Elmetor.PosCore.DataStore
             catch (Exception ex)
             {
                 ProcessOperationException(logEntry, ex);
+                return collection;
             }
             finally
             {
