@@ -120,6 +120,7 @@ namespace Elmetor.PosCore.DataStore
                 // Exceptions are handed to the result handler and not rethrown, so the caller
                 // receives whatever rows were collected before the failure.
                 ProcessOperationException(details, x);
+                return result;
             }
             finally
             {
@@ -128,8 +129,8 @@ namespace Elmetor.PosCore.DataStore
                 ProcessOperationComplete(details);
             }
             // Marking the cache complete for this revenue center lets later ReadAllRecords calls
-            // return the cached list instead of going to the store. It runs after the finally
-            // block, so it is reached even when the read threw and the list may be partial.
+            // return the cached list instead of going to the store. It is reached only when the
+            // read did not throw, as the catch above returns early.
             SetCacheComplete(typeof(DbComboGroupMenuItemPrice), (int)revCtrID);
             return result;
         }
@@ -420,6 +421,7 @@ namespace Elmetor.PosCore.DataStore
             catch (Exception x)
             {
                 ProcessOperationException(details, x);
+                return result;
             }
             finally
             {
@@ -625,6 +627,7 @@ namespace Elmetor.PosCore.DataStore
             catch (Exception x)
             {
                 ProcessOperationException(details, x);
+                return result;
             }
             finally
             {
@@ -724,6 +727,7 @@ namespace Elmetor.PosCore.DataStore
             catch (Exception x)
             {
                 ProcessOperationException(details, x);
+                return result;
             }
             finally
             {
