@@ -287,6 +287,7 @@ namespace Elmetor.PosCore.DataStore
             catch (Exception e)
             {
                 ProcessOperationException(result, e);
+                return outRecords2;
             }
             finally
             {
