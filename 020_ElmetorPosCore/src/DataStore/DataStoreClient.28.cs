@@ -399,6 +399,7 @@ namespace Elmetor.PosCore.DataStore
             catch( Exception ex )
             {
                 ProcessOperationException( dataStoreResult, ex );
+                return result;
 
             }
             finally
@@ -505,6 +506,7 @@ namespace Elmetor.PosCore.DataStore
             catch( Exception ex )
             {
                 ProcessOperationException( dataStoreResult, ex );
+                return result;
 
             }
             finally
@@ -778,6 +780,7 @@ namespace Elmetor.PosCore.DataStore
             catch( Exception ex )
             {
                 ProcessOperationException( dataStoreResult, ex );
+                return result;
 
             }
             finally
