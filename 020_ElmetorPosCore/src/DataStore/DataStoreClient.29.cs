@@ -113,6 +113,7 @@ namespace Elmetor.PosCore.DataStore
             catch (Exception e)
             {
                 ProcessOperationException(info, e);
+                return returnList;
             }
             finally
             {
@@ -346,6 +347,7 @@ namespace Elmetor.PosCore.DataStore
             catch (Exception e)
             {
                 ProcessOperationException(info, e);
+                return returnList;
             }
             finally
             {
@@ -471,6 +473,7 @@ namespace Elmetor.PosCore.DataStore
             catch (Exception e)
             {
                 ProcessOperationException(info, e);
+                return returnList;
             }
             finally
             {
@@ -695,6 +698,7 @@ namespace Elmetor.PosCore.DataStore
             catch (Exception e)
             {
                 ProcessOperationException(info, e);
+                return returnList;
             }
             finally
             {
@@ -1036,6 +1040,7 @@ namespace Elmetor.PosCore.DataStore
             catch (Exception e)
             {
                 ProcessOperationException(info, e);
+                return returnList;
             }
             finally
             {
