@@ -366,7 +366,7 @@ namespace Elmetor.PosCore.DataStore
                 }
                 ProcessOperationSuccess();
             }
-            catch (Exception e) { ProcessOperationException(result, e); }
+            catch (Exception e) { ProcessOperationException(result, e); return list; }
             finally { ProcessOperationComplete(result); }
 
             SetCacheComplete(typeof(DbRecords.DbPage), revCtrID);
@@ -532,7 +532,7 @@ namespace Elmetor.PosCore.DataStore
                 }
                 ProcessOperationSuccess();
             }
-            catch (Exception e) { ProcessOperationException(result, e); }
+            catch (Exception e) { ProcessOperationException(result, e); return list; }
             finally { ProcessOperationComplete(result); }
 
             SetCacheComplete(typeof(DbRecords.DbPageAssignmentCondition), revCtrID);
