@@ -115,6 +115,7 @@ namespace Elmetor.PosCore.DataStore
                 // PROCESS OPERATION FAILURE
                 //
                 ProcessOperationException(_dataStoreResult, ex);
+                return _DbSystemTemplates;
 			}
 			finally
 			{
@@ -481,6 +482,7 @@ namespace Elmetor.PosCore.DataStore
                 // PROCESS OPERATION FAILURE
                 //
                 ProcessOperationException(_dataStoreResult, ex);
+                return _DbEventSchedules;
 			}
 			finally
 			{
@@ -684,6 +686,7 @@ namespace Elmetor.PosCore.DataStore
                 // PROCESS OPERATION FAILURE
                 //
                 ProcessOperationException(_dataStoreResult, ex);
+                return _DbEventScheduleInstances;
 			}
 			finally
 			{
@@ -900,6 +903,7 @@ namespace Elmetor.PosCore.DataStore
                 // PROCESS OPERATION FAILURE
                 //
                 ProcessOperationException(_dataStoreResult, ex);
+                return _DbExtensionApplications;
 			}
 			finally
 			{
