@@ -129,6 +129,7 @@ namespace Elmetor.PosCore.DataStore
             catch (Exception ex)
             {
                 ProcessOperationException(result, ex);
+                return DbKdsClientList;
             }
             finally
             {
@@ -136,8 +137,7 @@ namespace Elmetor.PosCore.DataStore
             }
             // The cache for this type is marked complete only after the loop, so the early return
             // at the top of the method serves the full list only once a database read has run.
-            // This line is also reached after an exception, since the catch block does not
-            // rethrow.
+            // This line is not reached after an exception, since the catch block returns early.
             SetCacheComplete(typeof(DbKdsClient), revCtrID);
             return DbKdsClientList;
         }
@@ -237,13 +237,14 @@ namespace Elmetor.PosCore.DataStore
             catch (Exception ex)
             {
                 ProcessOperationException(result, ex);
+                return DbProductionItemList;
             }
             finally
             {
                 ProcessOperationComplete(result);
             }
-            // The list for this revenue center is marked complete here, on the same path that
-            // follows an exception, so the cache check at the top can answer later calls.
+            // The list for this revenue center is marked complete here, only after a read that did
+            // not throw, so the cache check at the top can answer later calls.
             SetCacheComplete(typeof(DbProductionItem), revCtrID);
             return DbProductionItemList;
         }
@@ -346,6 +347,7 @@ namespace Elmetor.PosCore.DataStore
             catch (Exception ex)
             {
                 ProcessOperationException(result, ex);
+                return DbMenuItemProductionItemList;
             }
             finally
             {
@@ -448,6 +450,7 @@ namespace Elmetor.PosCore.DataStore
             catch (Exception ex)
             {
                 ProcessOperationException(result, ex);
+                return DbMenuItemProductionItemList;
             }
             finally
             {
@@ -549,6 +552,7 @@ namespace Elmetor.PosCore.DataStore
             catch (Exception ex)
             {
                 ProcessOperationException(result, ex);
+                return DbKdsClientProductionItemList;
             }
             finally
             {
@@ -739,6 +743,7 @@ namespace Elmetor.PosCore.DataStore
             catch (Exception ex)
             {
                 ProcessOperationException(result, ex);
+                return DbKdsControllerList;
             }
             finally
             {
@@ -922,6 +927,7 @@ namespace Elmetor.PosCore.DataStore
             catch (Exception ex)
             {
                 ProcessOperationException(result, ex);
+                return DbKdsLayoutStyleList;
             }
             finally
             {
