@@ -186,6 +186,7 @@ namespace Elmetor.PosCore.DataStore
             catch (Exception exception)
             {
                 this.ProcessOperationException(dsResult, exception);
+                return resultList;
             }
             finally
             {
@@ -264,6 +265,7 @@ namespace Elmetor.PosCore.DataStore
             catch (Exception exception)
             {
                 this.ProcessOperationException(dsResult, exception);
+                return resultList;
             }
             finally
             {
