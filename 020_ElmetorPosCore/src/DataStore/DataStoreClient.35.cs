@@ -339,6 +339,7 @@ namespace Elmetor.PosCore.DataStore
             catch (Exception ex)
             {
                 ProcessOperationException(result, ex);
+                return myRecords;
             }
             finally
             {
@@ -432,6 +433,7 @@ namespace Elmetor.PosCore.DataStore
             catch (Exception ex)
             {
                 ProcessOperationException(result, ex);
+                return myRecords;
             }
             finally
             {
@@ -719,6 +721,7 @@ namespace Elmetor.PosCore.DataStore
             catch (Exception ex)
             {
                 ProcessOperationException(result, ex);
+                return myRecords;
             }
             finally
             {
