@@ -110,14 +110,15 @@ namespace Elmetor.PosCore.DataStore
                     // Exceptions are recorded on the result rather than rethrown. The caller then
                     // gets whatever rows were gathered before the failure, possibly an empty list.
                     ProcessOperationException(DR, e);
+                    return results;
                 }
                 finally
                 {
                     ProcessOperationComplete(DR);
                 }
 
-                // The cache is marked complete even when the read threw, so later calls return the
-                // partial list from the cache without re-querying.
+                // The cache is marked complete only when the read did not throw; after a failure the
+                // next call queries again.
                 SetCacheComplete(typeof(DbCmCashPullThreshold), revCtrID);
             return results;
         }
