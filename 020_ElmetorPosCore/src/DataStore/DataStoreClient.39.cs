@@ -251,13 +251,14 @@ namespace Elmetor.PosCore.DataStore
                 // The exception is recorded and swallowed, and whatever pages were added before it
                 // are still returned.
                 ProcessOperationException(dsresult, e);
+                return resultList;
             }
             finally
             {
                 ProcessOperationComplete(dsresult);
             }
-            // This runs after the finally block, so it is reached on success and also after a
-            // caught exception. It marks the whole page set for this revenue center as loaded. The
+            // This runs after the finally block, only on success (the catch above returns early).
+            // It marks the whole page set for this revenue center as loaded. The
             // filtered readers go straight to the in-memory list whenever ReadAllRecords returns
             // non-null.
             SetCacheComplete(typeof (DbCountsheetPage), revCtrID);
