@@ -759,14 +759,14 @@ namespace Elmetor.PosCore.DataStore
                 // Errors are handed to the result handler rather than thrown, so the rows gathered
                 // before the failure are still returned.
                 ProcessOperationException(result, exception);
+                return recordList;
             }
             finally
             {
                 ProcessOperationComplete(result);
             }
 
-            // Marked complete even after a failure, so later calls may be served from a partial
-            // cache.
+            // Marked complete only after a read that did not throw; the catch above returns early.
             SetCacheComplete(typeof(DbFinancialCalendar), revCtrID.Value);
         return recordList;
         }
@@ -849,14 +849,14 @@ namespace Elmetor.PosCore.DataStore
                 // Errors are handed to the result handler rather than thrown, so the rows gathered
                 // before the failure are still returned.
                 ProcessOperationException(result, exception);
+                return recordList;
             }
             finally
             {
                 ProcessOperationComplete(result);
             }
 
-            // Marked complete even after a failure, so later calls may be served from a partial
-            // cache.
+            // Marked complete only after a read that did not throw; the catch above returns early.
             SetCacheComplete(typeof(DbFinancialCalendarHist), revCtrID.Value);
         return recordList;
         }
