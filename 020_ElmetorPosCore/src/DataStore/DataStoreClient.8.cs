@@ -378,13 +378,14 @@ namespace Elmetor.PosCore.DataStore
 			catch (Exception ex)//RecordNotFound and other exceps--should be not found from the interceptors
 			{
 				ProcessOperationException(dsResult, ex);
+				return listDbCurrency;
 			}
 			finally
 			{
 				ProcessOperationComplete(dsResult);
 			}
-		// Runs after the try block, so the cache for slot 0 is marked complete whether the read
-		// succeeded, found nothing or threw; the next call then returns from the cache.
+		// Runs after the try block, so the cache for slot 0 is marked complete when the read
+		// succeeded or found nothing (not when it threw); the next call then returns from the cache.
 		SetCacheComplete(typeof(DbCurrency), cacheIndex0);
 		return listDbCurrency;
     }
@@ -642,12 +643,13 @@ namespace Elmetor.PosCore.DataStore
 			catch (Exception ex)//RecordNotFound and other exceps--should be not found from the interceptors
 			{
 				ProcessOperationException(dsResult, ex);
+				return listDbCurrencyInstance;
 			}
 			finally
 			{
 				ProcessOperationComplete(dsResult);
 			}
-		// Marked complete even when the read threw, as in ReadAllCurrency.
+		// Marked complete only when the read did not throw, as in ReadAllCurrency.
 		SetCacheComplete(typeof(DbCurrencyInstance), cacheIndex0);
 		return listDbCurrencyInstance;
     }
