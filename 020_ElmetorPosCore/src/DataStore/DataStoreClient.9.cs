@@ -269,12 +269,13 @@ namespace Elmetor.PosCore.DataStore
             catch (Exception ex)
             {
                 ProcessOperationException(result, ex);
+                return currencyConversions;
             }
             finally
             {
                 ProcessOperationComplete(result);
             }
-            // The type is marked complete after the finally block, on every path. From then on,
+            // The type is marked complete after the finally block, only on success. From then on,
             // later calls return through ReadAllRecords without touching the store.
             SetCacheComplete(typeof(DbCurrencyConversion), typeCacheIndex);
             return currencyConversions;
@@ -355,6 +356,7 @@ namespace Elmetor.PosCore.DataStore
             catch (Exception ex)
             {
                 ProcessOperationException(result, ex);
+                return languageInformations;
             }
             finally
             {
@@ -522,12 +524,13 @@ namespace Elmetor.PosCore.DataStore
             catch (Exception ex)
             {
                 ProcessOperationException(result, ex);
+                return languageProperties;
             }
             finally
             {
                 ProcessOperationComplete(result);
             }
-            // The type is marked complete on every path, including after a failed read.
+            // The type is marked complete only after a read that did not throw.
             SetCacheComplete(typeof(DbLanguageProperty), typeCacheIndex);
             return languageProperties;
         }
@@ -607,12 +610,13 @@ namespace Elmetor.PosCore.DataStore
             catch (Exception ex)
             {
                 ProcessOperationException(result, ex);
+                return taxs;
             }
             finally
             {
                 ProcessOperationComplete(result);
             }
-            // Completion is set even when the read failed, so later calls are served from the
+            // Completion is set only when the read did not throw, so later calls are served from the
             // cache.
             SetCacheComplete(typeof(DbTax), typeCacheIndex);
             return taxs;
@@ -814,6 +818,7 @@ namespace Elmetor.PosCore.DataStore
             catch (Exception ex)
             {
                 ProcessOperationException(result, ex);
+                return orderTypes;
             }
             finally
             {
