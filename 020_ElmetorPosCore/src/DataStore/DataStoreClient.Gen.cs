@@ -394,6 +394,7 @@ namespace Elmetor.PosCore.DataStore
 			catch (Exception ex)
 			{
 				ProcessOperationException(result, ex);
+				return tmpCache;
 			}
 			finally
 			{
