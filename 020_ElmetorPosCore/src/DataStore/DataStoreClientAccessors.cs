@@ -795,14 +795,15 @@ namespace Elmetor.PosCore.DataStore
             catch ( Exception e )
             {
 			    ProcessOperationException( lResult, e );
+			    return lRecords;
 			}
 			finally
 			{
                 ProcessOperationComplete( lResult );
 			}
 
-            // The set is marked complete after the finally block. This happens on every path that
-            // reaches it, including after an exception was handled above. Later calls for this
+            // The set is marked complete after the finally block, only when no exception was
+            // handled above (the catch returns early). Later calls for this
             // centre are then answered by ReadAllRecords.
             SetCacheComplete( typeof( DbDTOQuotingRule ), revCtrID );
 
@@ -982,14 +983,15 @@ namespace Elmetor.PosCore.DataStore
             catch ( Exception e )
             {
 			    ProcessOperationException( lResult, e );
+			    return lRecords;
 			}
 			finally
 			{
                 ProcessOperationComplete( lResult );
 			}
 
-            // Marked complete even when an exception was handled above, so the next call returns
-            // whatever the cache holds.
+            // Marked complete only when no exception was handled above, so the next call returns
+            // the cached set.
             SetCacheComplete( typeof( DbNumberLookup ), revCtrID );
 
             return lRecords;
