@@ -128,15 +128,15 @@ namespace Elmetor.PosCore.DataStore
 			catch (Exception exception)
 			{
 				ProcessOperationException(dataStoreResult, exception);
+				return list1;
 			}
 			finally
 			{
 				ProcessOperationComplete(dataStoreResult);
 			}
 
-			// This runs even after an exception, so a failed read still marks the cache complete,
-			// and later calls return only the objects that were cached before the failure without
-			// going back to the database.
+			// Not reached after an exception (the catch returns early), so a failed read leaves the
+			// cache incomplete and later calls go back to the database.
 			SetCacheComplete(typeof(DbStoredValueSettings), revCtrID);
 			return list1;
 		}
@@ -460,14 +460,15 @@ namespace Elmetor.PosCore.DataStore
 			catch (Exception exception)
 			{
 				ProcessOperationException(dataStoreResult, exception);
+				return list1;
 			}
 			finally
 			{
 				ProcessOperationComplete(dataStoreResult);
 			}
 
-			// Reached after both success and exception, so a failed load still stops later
-			// ReadAllCmItems calls for this revenue center from reading the database again.
+			// Reached only after success, so a failed load lets later ReadAllCmItems calls for this
+			// revenue center read the database again.
 			SetCacheComplete(typeof(DbCmItem), revCtrID);
 			return list1;
 		}
@@ -781,14 +782,14 @@ namespace Elmetor.PosCore.DataStore
 			catch (Exception exception)
 			{
 				ProcessOperationException(dataStoreResult, exception);
+				return list1;
 			}
 			finally
 			{
 				ProcessOperationComplete(dataStoreResult);
 			}
 
-			// Marked complete even when the read above threw, so later calls return only what was
-			// cached before the failure.
+			// Marked complete only when the read above did not throw.
 			SetCacheComplete(typeof(DbCmItemBehavior), revCtrID);
 			return list1;
 		}
