@@ -1188,6 +1188,7 @@ namespace Elmetor.PosCore.DataStore
                 // ProcessOperationException. Rows added to answer before the failure are still
                 // returned.
                 ProcessOperationException(result, ex);
+                return answer;
             }
             finally
             {
@@ -1195,7 +1196,7 @@ namespace Elmetor.PosCore.DataStore
                 ProcessOperationComplete(result);
             }
 
-            // SetCacheComplete runs after the try block even when an exception was handled. After
+            // SetCacheComplete runs after the try block only when no exception was handled. After
             // that, ReadBarcodesByCode and ReadAllBarcodes are served from the cache for this
             // revenue center.
             SetCacheComplete(typeof(DbBarcode), revCtrID);
