@@ -234,13 +234,14 @@ public partial class DataStoreClient
         catch (System.Exception e)
         {
             ProcessOperationException(result, e);
+            return objList;
         }
         finally
         {
             ProcessOperationComplete(result);
         }
         
-        // As with operators, the set is marked complete even if the read threw part way.
+        // As with operators, the set is marked complete only if the read did not throw.
         SetCacheComplete(typeof(DbCashier), revCtrID);
         return objList;
     }
