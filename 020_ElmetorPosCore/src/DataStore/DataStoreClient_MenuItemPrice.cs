@@ -741,6 +741,7 @@ namespace Elmetor.PosCore.DataStore
                 // ProcessOperationException. Rows added to answer before the failure are still
                 // returned.
                 ProcessOperationException(result, ex);
+                return answer;
             }
             finally
             {
@@ -748,7 +749,7 @@ namespace Elmetor.PosCore.DataStore
                 ProcessOperationComplete(result);
             }
 
-            // SetCacheComplete runs after the try block even when an exception was handled. After
+            // SetCacheComplete runs after the try block only when no exception was handled. After
             // that, ReadAllRecords returns the cached set, and the by-def and read-all methods
             // stop querying for this revenue center.
             SetCacheComplete(typeof(DbMenuItemPrice), revCtrID);
