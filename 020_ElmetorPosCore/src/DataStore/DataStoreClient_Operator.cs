@@ -243,14 +243,15 @@ public partial class DataStoreClient
         catch (System.Exception e)
         {
             ProcessOperationException(result, e);
+            return objList;
         }
         finally
         {
             ProcessOperationComplete(result);
         }
         
-        // Marked complete even when the read threw, after which later calls return whatever part
-        // of the list was cached.
+        // Marked complete only when the read did not throw; after a failure later calls read
+        // the store again.
         SetCacheComplete(typeof(DbOperator), revCtrID);
         return objList;
     }
