@@ -205,6 +205,7 @@ namespace Elmetor.PosCore.DataStore {
             }
             catch (system.Exception exception) {
                 this.ProcessOperationException(operationResult, exception);
+                return dbFamilyGroups1;
             }
             finally {
                 this.ProcessOperationComplete(operationResult);
@@ -299,6 +300,7 @@ namespace Elmetor.PosCore.DataStore {
             }
             catch (system.Exception exception) {
                 this.ProcessOperationException(operationResult, exception);
+                return dbNetvupointConfigs1;
             }
             finally {
                 this.ProcessOperationComplete(operationResult);
@@ -906,6 +908,7 @@ namespace Elmetor.PosCore.DataStore {
             }
             catch (system.Exception exception) {
                 this.ProcessOperationException(operationResult, exception);
+                return dbJobCodes1;
             }
             finally {
                 this.ProcessOperationComplete(operationResult);
