@@ -144,14 +144,15 @@ namespace Elmetor.PosCore.DataStore
             catch (System.Exception exception)
             {
                 ProcessOperationException(accessorResult, exception);
+                return objList2;
             }
             finally
             {
                 ProcessOperationComplete(accessorResult);
             }
-            // This runs after the finally block even when the read threw. A failed read can
-            // therefore still leave the cache marked complete with only the rows added so far, and
-            // later calls would return that partial set from ReadAllRecords.
+            // This runs after the finally block only when the read did not throw, as the catch
+            // returns early, so a failed read never leaves the cache marked complete with only the
+            // rows added so far.
             SetCacheComplete(typeof(DbKdsBumpbarStyle), revCtrID);
 
             return objList2;
@@ -272,6 +273,7 @@ namespace Elmetor.PosCore.DataStore
             catch (System.Exception exception)
             {
                 ProcessOperationException(accessorResult, exception);
+                return objList2;
             }
             finally
             {
@@ -396,6 +398,7 @@ namespace Elmetor.PosCore.DataStore
             catch (System.Exception exception)
             {
                 ProcessOperationException(accessorResult, exception);
+                return objList2;
             }
             finally
             {
@@ -464,6 +467,7 @@ namespace Elmetor.PosCore.DataStore
             catch (System.Exception exception)
             {
                 ProcessOperationException(accessorResult, exception);
+                return objList2;
             }
             finally
             {
