@@ -53,9 +53,11 @@ namespace Elmetor.PosCore.Extensibility.Ops
         public override void SetSimVariables(object o)
         {
             SimGlobal simGlobal = o as SimGlobal;
-            // SvcChargeDef is null when the data has no definition, and the dereference here then
-            // throws.
-            simGlobal.EmonObjNum = this.SvcChargeDef.ObjectNumber;
+            // SvcChargeDef is null when the data has no definition; the object number is then left
+            // unset.
+            DbServiceCharge svcCharge = this.SvcChargeDef;
+            if (svcCharge != null)
+                simGlobal.EmonObjNum = svcCharge.ObjectNumber;
             simGlobal.EmonQty = this.Count;
             simGlobal.EmonAmt = this.Total;
         }
