@@ -113,16 +113,19 @@ namespace Elmetor.PosCore.Extensibility.Ops
         public override void SetSimVariables(object o)
         {
             // The cast gives null if the object is not a SimGlobal, and the next line would then
-            // throw. The same happens if TmedDef is null because no tender data was supplied.
+            // throw. If TmedDef is null because no tender data was supplied, the object number
+            // and the pickup or loan amount are left unset.
             SimGlobal g = o as SimGlobal;
-            g.EmonObjNum = this.TmedDef.ObjectNumber;
+            DbTenderMedia tmed = this.TmedDef;
+            if (tmed != null)
+                g.EmonObjNum = tmed.ObjectNumber;
             g.EmonQty = this.Count;
             g.EmonAmt = this.Total;
 
             // The pickup or loan amount comes from the tender media detail, not from Total. It is
             // set only for loan and pickup tender types, so other tenders leave the global
             // unchanged.
-            if ((this.TmedDef.TendMedType == TenderTypes.TmedLoanType) || (this.TmedDef.TendMedType == TenderTypes.TmedPickupType))
+            if ((tmed != null) && ((tmed.TendMedType == TenderTypes.TmedLoanType) || (tmed.TendMedType == TenderTypes.TmedPickupType)))
             {
                 g.PickupLoanAmt = this.TmedDetail.Total;
             }
