@@ -26,15 +26,16 @@ namespace Elmetor.PosCore.DataStore.DbRecords
         }
 
         /// <summary>
-        /// Unlike the other record types, this ignores source and looks the row up by ID; a missing
-        /// row returns an empty object instead of throwing.
+        /// A CM_PAR_LEVEL_ITEM raw row passed as source is used directly; otherwise the row is
+        /// looked up by ID, and a missing row throws PartNotFound.
         /// </summary>
         internal static DbCmParLevelItem Create(DataStoreClient ds, long cmParLeveItemID, object source)
         {
             DbCmParLevelItem result = new DbCmParLevelItem();
-            RawRecords.CM_PAR_LEVEL_ITEM rec = 
+            RawRecords.CM_PAR_LEVEL_ITEM rec = source as RawRecords.CM_PAR_LEVEL_ITEM ??
                 ds.Find_CM_PAR_LEVEL_ITEM_By_CmParLeveItemID(cmParLeveItemID);
-            // A missing row leaves every field at its default value.
+            if (rec == null)
+                throw new DataStoreFailedException(DataStoreStatus.PartNotFound, "CM_PAR_LEVEL_ITEM", RawFileType.CM_PAR_LEVEL_ITEM);
             if (rec != null)
             {
                 result.CmParLeveItemID = new DbKey.CmParLeveItemID(rec.CmParLeveItemID);
