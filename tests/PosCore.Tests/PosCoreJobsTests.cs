@@ -183,6 +183,44 @@ namespace PosCore.Tests
             Assert.DoesNotContain("ResultType = Success", output);
         }
 
+        [Theory]
+        [InlineData("x = \"abc")]
+        [InlineData("x = {abc")]
+        public void Sim_tokenizer_gives_an_invalid_token_for_text_unclosed_at_the_end(string text)
+        {
+            var ptr = new Elmetor.PosCore.Extensibility.SIM.SimTextPtr(text);
+            var types = new List<Elmetor.PosCore.Extensibility.SIM.SimTokenType>();
+            while (!ptr.AtEOF)
+                types.Add(ptr.GetNextToken().TokenType);
+            Assert.Equal(Elmetor.PosCore.Extensibility.SIM.SimTokenType.Invalid, types.Last());
+        }
+
+        public class Counter : ExtensibilityAssemblyBase
+        {
+            public int Events;
+            public Counter(IExecutionContext context) : base(context) { }
+            [ExtensibilityEvent("CountEvent")]
+            public EventProcessingInstruction Count(object sender, EventMonitorArgs args) { Events++; return default(EventProcessingInstruction); }
+        }
+
+        public class CounterFactory : IExtensibilityAssemblyFactory
+        {
+            public Counter App;
+            public ExtensibilityAssemblyBase Create(IExecutionContext context) { return App = new Counter(context); }
+            public void Destroy(ExtensibilityAssemblyBase app) { }
+        }
+
+        [Fact]
+        public void Extension_reloaded_from_a_new_factory_gets_the_events()
+        {
+            ExecutionEnvironment env = ExecutionEnvironment.Create("ReloadTest", new Hashtable());
+            CounterFactory first = new CounterFactory(), second = new CounterFactory();
+            env.LoadFromFactory("counter", first);
+            env.LoadFromFactory("counter", second);
+            env.RaiseEvent(null, new EventMonitorArgs("CountEvent"));
+            Assert.Equal((0, 1), (first.App.Events, second.App.Events));
+        }
+
         [Fact]
         public void Python_script_runs_in_the_extension_host()
         {
