@@ -8,6 +8,7 @@ using Elmetor.PosCore.Checks;
 using Elmetor.PosCore.DataStore;
 using Elmetor.PosCore.DataStore.DbRecords;
 using Elmetor.PosCore.Extensibility;
+using Elmetor.PosCore.Printing;
 using PosCoreHost;
 using Xunit;
 
@@ -237,6 +238,36 @@ namespace PosCore.Tests
             lb.Add("Burger");
             lb.AddRight("12.50", 20);
             Assert.Equal("Burger         12.50", lb.Get());
+        }
+
+        [Fact]
+        public void KdsHelper_clear_removes_the_order_pending_on_every_device()
+        {
+            KdsHelper.AddPendingKDSMessage(new KdsMessageInfo("order-7", 1, Elmetor.LES.EGateway.EMsgTypes.EMSG_KDS_NEW_ORDER_MSG));
+            KdsHelper.AddPendingKDSMessage(new KdsMessageInfo("order-7", 2, Elmetor.LES.EGateway.EMsgTypes.EMSG_KDS_NEW_ORDER_MSG));
+            KdsHelper.ClearMessageLists("order-7");
+            Assert.False(KdsHelper.HaveFailedOrPendingKdsMessage("order-7", 2));
+        }
+
+        /// <summary>A table without lines prints its header as it would above a line of the same texts.</summary>
+        [Fact]
+        public void ECMPrintGroup_prints_the_header_of_a_table_without_lines()
+        {
+            Func<bool, string> header = withLine =>
+            {
+                var group = new ECMPrintGroup(new LineBuilder(40), PrintJobDataLineAttribute.Normal);
+                var line = new ECMPrintLine();
+                foreach (string text in new[] { "Class", "Qty" })
+                {
+                    group.Header.Columns.Add(new ECMPrintColumn(text));
+                    line.Columns.Add(new ECMPrintColumn(text));
+                }
+                if (withLine) group.PrintLines.Add(line);
+                var printed = new List<string>();
+                group.Print((lb, attr) => printed.Add(lb.Get()));
+                return printed[0];
+            };
+            Assert.Equal(header(true), header(false));
         }
     }
 }
