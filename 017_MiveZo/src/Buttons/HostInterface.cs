@@ -219,7 +219,7 @@ public class HostInterface : IButtonHost
 					Log.Debug($"Removing Button Parent Owner (0x{_ButtonParent.Handle:X}) for Button (hWnd = 0x{ButtonForm.Handle:X})");
 					SetParent(ButtonForm.Handle, IntPtr.Zero);
 					_ButtonParent = new HandleRef(ButtonForm, IntPtr.Zero);
-					SetWindowLong(new HandleRef(ButtonForm, ButtonForm.Handle), GWL_STYLE, GetWindowLong(IntPtr.Zero, GWL_STYLE) & ~(WS_CHILD | WS_POPUP));
+					SetWindowLong(new HandleRef(ButtonForm, ButtonForm.Handle), GWL_STYLE, GetWindowLong(ButtonForm.Handle, GWL_STYLE) & ~(WS_CHILD | WS_POPUP));
 				}
 			});
 		}
