@@ -374,8 +374,8 @@ namespace MiveZo
         }
 
         /// <summary>
-        /// Only the property named by VENUE_SETTINGS is converted recursively; every other nested
-        /// object stays as its original JSON value.
+        /// Only the property named by VENUE_SETTINGS is converted recursively, and only when it is
+        /// a JSON object; JSON text and every other nested object stay as their original JSON value.
         /// </summary>
         public static Dictionary<string, object> dynamicToDictionary(dynamic dynObj)
         {
@@ -388,7 +388,7 @@ namespace MiveZo
                 var propName = ((System.ComponentModel.PropertyDescriptor)prop).Name;
                 var value = prop.GetValue(dynObj);
 
-                if (string.Equals(((System.ComponentModel.PropertyDescriptor)prop).Name, CoreConstants.VENUE_SETTINGS))
+                if (string.Equals(((System.ComponentModel.PropertyDescriptor)prop).Name, CoreConstants.VENUE_SETTINGS) && value is Newtonsoft.Json.Linq.JObject)
                 {
                     dictionary.Add(propName, dynamicToDictionary(value));
                 }
