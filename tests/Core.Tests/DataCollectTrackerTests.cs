@@ -35,6 +35,7 @@ namespace MiveZo.Core.Tests
 
         [Theory]
         [InlineData("{\"check-7\": ")]
+        [InlineData("")]
         public void A_damaged_record_file_starts_an_empty_record(string content)
         {
             new DataCollectTracker().Persist(); // creates the folder

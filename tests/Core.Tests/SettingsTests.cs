@@ -85,6 +85,18 @@ namespace MiveZo.Core.Tests
             Assert.Equal(("MiveZo", "expck reward club fee", "None"), (s.TenderTypeName, s.ServiceChargeName, s.SelectedPluginName));
         }
 
+        [Fact]
+        public void SettingsChanged_sees_only_real_changes_in_the_cloud_venue_json()
+        {
+            var s = MiveZoSettings.InitSettings(VenueJson(new { poll_payments_delay = 9 }));
+            var cloud = JsonConvert.DeserializeObject<Dictionary<string, object>>(VenueJson(new { poll_payments_delay = 9 }));
+            cloud["id"] = 42L; // the cloud may send the id as a number
+
+            Assert.False(s.SettingsChanged(cloud));
+            cloud["venue_settings"] = JsonConvert.SerializeObject(new { poll_payments_delay = 10 });
+            Assert.True(s.SettingsChanged(cloud));
+        }
+
         [Theory]
         [InlineData("{\"id\": 42,")]
         [InlineData("{\"venue_settings\": \"{pos_type\"}")]

@@ -39,6 +39,31 @@ namespace MiveZo.Core.Tests
         }
 
         [Fact]
+        public void GetFlattenedItemList_leaves_the_source_list_as_it_was()
+        {
+            var burger = new OrderItem { ItemId = "B", Name = "Burger", ItemPrice = 10.00m };
+            var items = new OrderItems { burger, new OrderItem { Type = TicketItemType.ItemModifier, ItemId = "C", ParentItemId = "B", Name = "Cheese", ItemPrice = 1.00m },
+                                         new OrderItem { Type = TicketItemType.ItemModifier, ItemId = "C", ParentItemId = "B", Name = "Cheese", ItemPrice = 1.00m } };
+
+            Assert.Equal("Burger x1 10.00, Cheese x2 2.00", Lines(items.GetFlattenedItemList()));
+            Assert.Equal("Burger x1 10.00, Cheese x2 2.00", Lines(items.GetFlattenedItemList()));
+            Assert.Empty(burger.itemModifiers);
+        }
+
+        [Fact]
+        public void A_pattern_without_quantity_matches_a_line_of_any_count()
+        {
+            var pattern = new OrderItem { Name = "Burger" };
+            var items = new OrderItems { new OrderItem { ItemId = "B", Name = "Burger", ItemPrice = 10.00m, Quantity = 3 } };
+
+            Assert.True(items.findMatchingItem(ref pattern));
+            Assert.Equal(3, pattern.Quantity);
+            // Consolidation ignores the count, and like lines without one add up one by one.
+            var lines = new OrderItems { new OrderItem { ItemId = "K", Name = "Coke", ItemPrice = 2.50m }, new OrderItem { ItemId = "K", Name = "Coke", ItemPrice = 2.50m }, new OrderItem { ItemId = "K", Name = "Coke", ItemPrice = 2.50m } };
+            Assert.Equal("Coke x3 7.50", Lines(lines.GetConsolidatedItemList()));
+        }
+
+        [Fact]
         public void GetSyncCollection_builds_the_cloud_payload()
         {
             var ticket = new TicketDetails
