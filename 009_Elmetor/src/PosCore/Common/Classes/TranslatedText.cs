@@ -475,6 +475,10 @@ namespace Elmetor.PosCore.Common.Classes
                                 }
                                 break;
                             case "arrayElement":
+                                if (untrackedTextArray != null && untrackedTextArray.Count < untrackedNameArray.Count)
+                                {
+                                    untrackedTextArray.Add(string.Empty);
+                                }
                                 inArray = false;
                                 break;
                             case "text":
