@@ -2052,6 +2052,11 @@ namespace Plugins
                     return false;
                 }
 
+                if (ServiceCharges == null || Discounts == null)
+                {
+                    return false;
+                }
+
                 simpos.AddToExistingCheckEx(
                     Settings.VendorCode,              // VendorCode
                     ref guestCheck,                   // GuestCheckInfo
@@ -2156,6 +2161,11 @@ namespace Plugins
                 else
                 {
                     Log.Error("RemoveItemFromTicket: An invalid item type was specified.");
+                    return false;
+                }
+
+                if ((MenuItems.Length > 0 && MenuItems[0] == null) || ServiceCharges == null || Discounts == null)
+                {
                     return false;
                 }
 
