@@ -34,6 +34,8 @@ namespace Plugins
                 // back into text, so 1001 becomes "1001".
                 Dictionary<string, object> settings_from_json = JsonConvert.DeserializeObject<Dictionary<string, object>>(json);
 
+                if (settings_from_json == null) { return _settings; }
+
                 if (settings_from_json.ContainsKey(MANAGERID)) { _settings.ManagerId = Convert.ToString(settings_from_json[MANAGERID]); }
 
                 if (settings_from_json.ContainsKey(STOREID)) { _settings.StoreId = Convert.ToString(settings_from_json[STOREID]); }
