@@ -44,6 +44,7 @@ namespace PosCommon.Tests
         [InlineData("4006381333931", true, true, "4006381333931")] // EAN-13
         [InlineData("4006381333931", false, false, null)]          // EAN not allowed
         [InlineData("4006381333932", true, false, null)]
+        [InlineData("96385074", true, true, "96385074")]           // EAN-8
         [InlineData("123456789", true, false, null)]               // length 9 never validates
         public void Barcodes_validate_their_check_digit(string barcode, bool eanAllowed, bool valid, string adjusted)
         {

@@ -120,6 +120,17 @@ namespace PosCommon.Tests.Xaml
         }
 
         [Fact]
+        public void Xaml_language_attributes_are_kept()
+        {
+            TypeSage.AddAssembly(typeof(Panel).Assembly);
+            var scrubber = new XamlScrubber();
+            Assert.True(scrubber.Scrub("<Panel xmlns=\"clr-namespace:PosCommon.Tests.Xaml\" xmlns:x=\"http://schemas.microsoft.com/winfx/2006/xaml\" x:Name=\"main\" Title=\"t\" Bogus=\"b\" />"));
+
+            Assert.Contains("x:Name=\"main\"", scrubber.ScrubbedXaml);
+            Assert.DoesNotContain("Bogus", scrubber.ScrubbedXaml);
+        }
+
+        [Fact]
         public void Clean_xaml_is_returned_unchanged()
         {
             TypeSage.AddAssembly(typeof(Panel).Assembly);
