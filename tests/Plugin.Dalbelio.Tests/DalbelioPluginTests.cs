@@ -183,6 +183,18 @@ namespace Plugin.Dalbelio.Tests
         }
 
         [Fact]
+        public void AddItemToTicket_ReorderByNameAddsOneUnitPerRepeat()
+        {
+            var t = NewTicket();
+            var item = new OrderItem { Type = OrderItem.TicketItemType.MenuItemType, Name = "Burger", Quantity = 2 };
+            item.itemModifiers.Add(new OrderItem { Type = OrderItem.TicketItemType.ItemModifier, ItemId = "601", Name = "Medium", Quantity = 1 });
+
+            Assert.True(f.Plugin.AddItemToTicket("7", Ticket(t), item));
+
+            Assert.Equal(3m, t.Seats[0].Items.Where(l => l.Menu == "101").Sum(l => l.Qty));
+        }
+
+        [Fact]
         public void AddItemToTicket_AddsFromTheMenuByNameOrRefuses()
         {
             var t = NewTicket();
