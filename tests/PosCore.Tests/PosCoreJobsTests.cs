@@ -8,6 +8,7 @@ using Elmetor.PosCore.Checks;
 using Elmetor.PosCore.DataStore;
 using Elmetor.PosCore.DataStore.DbRecords;
 using Elmetor.PosCore.Extensibility;
+using Elmetor.PosCore.Printing;
 using PosCoreHost;
 using Xunit;
 
@@ -71,6 +72,36 @@ namespace PosCore.Tests
             var bt = new BaseTotals();
             new BaseTotaler(null, null, currency, tp).CalculateAllTransactionTotals(bt, Check.Ring(Ds.Value), 0);
             Assert.Equal(((decimal)tax, (decimal)inclusive, (decimal)taxable), (bt.Tax[0], bt.ItemInclusiveTaxTotal, bt.TaxableSales[0]));
+        }
+
+        /// <summary>Inclusive 8.25% per item: each item's own rate line holds its own tax, not the check's running tax.</summary>
+        [Fact]
+        public void BaseTotaler_gives_each_item_its_own_inclusive_tax()
+        {
+            var tp = new DbTaxParameters();
+            tp.Taxes.TaxRate[0].TaxType = ETaxType.VAT;
+            tp.Taxes.TaxRate[0].Percentage = 0.0825m;
+            tp.ForeignOptionBits.SetBit(1);
+            var currency = new DbCurrencyParameters();
+            currency.BaseCurrency.ScaleFactor = 2;
+            GuestCheck check = Check.Ring(Ds.Value);
+            new BaseTotaler(null, null, currency, tp).CalculateAllTransactionTotals(new BaseTotals(), check, 0);
+            Assert.Equal(new[] { 0.95m, 0.32m }, check.Detail.GetMenuItemList().Select(m => m.TaxDataPerRate[0].Tax));
+        }
+
+        /// <summary>A serving period without a tax mask after one that switched rate 1 off leaves the item's rates as they are.</summary>
+        [Fact]
+        public void Serving_period_without_tax_mask_drops_the_previous_mask()
+        {
+            var period = new CurrentServingPeriod();
+            period.Set(new DbServingPeriod { TaxMask = "0" + new string('1', 63) });
+            DbMenuItemDetail item = Check.Item(Ds.Value, 1001, "Burger", 12.50m);
+            period.ApplyTaxMask(item);
+            Assert.False(item.TaxEnabled.CheckBit(1));
+            period.Set(new DbServingPeriod());
+            item = Check.Item(Ds.Value, 1001, "Burger", 12.50m);
+            period.ApplyTaxMask(item);
+            Assert.True(item.TaxEnabled.CheckBit(1));
         }
 
         /// <summary>The untaxed check total 19.77 rounded half up to five cents, or to ten with round-to-nearest-0.</summary>
@@ -153,6 +184,44 @@ namespace PosCore.Tests
             Assert.DoesNotContain("ResultType = Success", output);
         }
 
+        [Theory]
+        [InlineData("x = \"abc")]
+        [InlineData("x = {abc")]
+        public void Sim_tokenizer_gives_an_invalid_token_for_text_unclosed_at_the_end(string text)
+        {
+            var ptr = new Elmetor.PosCore.Extensibility.SIM.SimTextPtr(text);
+            var types = new List<Elmetor.PosCore.Extensibility.SIM.SimTokenType>();
+            while (!ptr.AtEOF)
+                types.Add(ptr.GetNextToken().TokenType);
+            Assert.Equal(Elmetor.PosCore.Extensibility.SIM.SimTokenType.Invalid, types.Last());
+        }
+
+        public class Counter : ExtensibilityAssemblyBase
+        {
+            public int Events;
+            public Counter(IExecutionContext context) : base(context) { }
+            [ExtensibilityEvent("CountEvent")]
+            public EventProcessingInstruction Count(object sender, EventMonitorArgs args) { Events++; return default(EventProcessingInstruction); }
+        }
+
+        public class CounterFactory : IExtensibilityAssemblyFactory
+        {
+            public Counter App;
+            public ExtensibilityAssemblyBase Create(IExecutionContext context) { return App = new Counter(context); }
+            public void Destroy(ExtensibilityAssemblyBase app) { }
+        }
+
+        [Fact]
+        public void Extension_reloaded_from_a_new_factory_gets_the_events()
+        {
+            ExecutionEnvironment env = ExecutionEnvironment.Create("ReloadTest", new Hashtable());
+            CounterFactory first = new CounterFactory(), second = new CounterFactory();
+            env.LoadFromFactory("counter", first);
+            env.LoadFromFactory("counter", second);
+            env.RaiseEvent(null, new EventMonitorArgs("CountEvent"));
+            Assert.Equal((0, 1), (first.App.Events, second.App.Events));
+        }
+
         [Fact]
         public void Python_script_runs_in_the_extension_host()
         {
@@ -169,6 +238,36 @@ namespace PosCore.Tests
             lb.Add("Burger");
             lb.AddRight("12.50", 20);
             Assert.Equal("Burger         12.50", lb.Get());
+        }
+
+        [Fact]
+        public void KdsHelper_clear_removes_the_order_pending_on_every_device()
+        {
+            KdsHelper.AddPendingKDSMessage(new KdsMessageInfo("order-7", 1, Elmetor.LES.EGateway.EMsgTypes.EMSG_KDS_NEW_ORDER_MSG));
+            KdsHelper.AddPendingKDSMessage(new KdsMessageInfo("order-7", 2, Elmetor.LES.EGateway.EMsgTypes.EMSG_KDS_NEW_ORDER_MSG));
+            KdsHelper.ClearMessageLists("order-7");
+            Assert.False(KdsHelper.HaveFailedOrPendingKdsMessage("order-7", 2));
+        }
+
+        /// <summary>A table without lines prints its header as it would above a line of the same texts.</summary>
+        [Fact]
+        public void ECMPrintGroup_prints_the_header_of_a_table_without_lines()
+        {
+            Func<bool, string> header = withLine =>
+            {
+                var group = new ECMPrintGroup(new LineBuilder(40), PrintJobDataLineAttribute.Normal);
+                var line = new ECMPrintLine();
+                foreach (string text in new[] { "Class", "Qty" })
+                {
+                    group.Header.Columns.Add(new ECMPrintColumn(text));
+                    line.Columns.Add(new ECMPrintColumn(text));
+                }
+                if (withLine) group.PrintLines.Add(line);
+                var printed = new List<string>();
+                group.Print((lb, attr) => printed.Add(lb.Get()));
+                return printed[0];
+            };
+            Assert.Equal(header(true), header(false));
         }
     }
 }

@@ -34,6 +34,8 @@ namespace Plugins
                 // back into text, so 1001 becomes "1001".
                 Dictionary<string, object> settings_from_json = JsonConvert.DeserializeObject<Dictionary<string, object>>(json);
 
+                if (settings_from_json == null) { return _settings; }
+
                 if (settings_from_json.ContainsKey(MANAGERID)) { _settings.ManagerId = Convert.ToString(settings_from_json[MANAGERID]); }
 
                 if (settings_from_json.ContainsKey(STOREID)) { _settings.StoreId = Convert.ToString(settings_from_json[STOREID]); }
@@ -59,6 +61,8 @@ namespace Plugins
             if(json == null) { return false; }
 
             Dictionary<string, object> settings = JsonConvert.DeserializeObject<Dictionary<string, object>>((string)json);
+
+            if (settings == null) { return false; }
 
             if (settings.ContainsKey(MANAGERID) && !ManagerId.Equals(Convert.ToString(settings[MANAGERID])))
             {
@@ -95,6 +99,11 @@ namespace Plugins
             }
 
             Dictionary<string, object> settings = JsonConvert.DeserializeObject<Dictionary<string, object>>((string)json);
+
+            if (settings == null)
+            {
+                return true;
+            }
 
             if (!settings.ContainsKey(MANAGERID))
             {

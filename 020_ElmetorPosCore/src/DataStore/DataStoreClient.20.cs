@@ -200,12 +200,13 @@ namespace Elmetor.PosCore.DataStore
             catch (Exception ex_)
             {
                 ProcessOperationException(result_, ex_);
+                return retList_;
             }
             finally
             {
                 ProcessOperationComplete(result_);
             }
-            // This runs after the finally block whether or not the read succeeded. After it, the
+            // This runs after the finally block only when the read succeeded. After it, the
             // next call returns whatever is currently cached for this type and revenue center.
             SetCacheComplete(typeof(DbTMSServiceAlert), revCtrID);
             return retList_;
@@ -443,13 +444,13 @@ namespace Elmetor.PosCore.DataStore
             catch (Exception ex_)
             {
                 ProcessOperationException(result_, ex_);
+                return retList_;
             }
             finally
             {
                 ProcessOperationComplete(result_);
             }
-            // The type is marked complete even when the read threw, so later calls return only
-            // what was cached by then.
+            // The type is marked complete only when the read did not throw; the catch returns early.
             SetCacheComplete(typeof(DbTMSCheckAlert), revCtrID);
             return retList_;
         }
@@ -681,12 +682,13 @@ namespace Elmetor.PosCore.DataStore
             catch (Exception ex_)
             {
                 ProcessOperationException(result_, ex_);
+                return retList_;
             }
             finally
             {
                 ProcessOperationComplete(result_);
             }
-            // This runs on both success and exception, after the finally block.
+            // This runs only on success; the catch above returns early.
             SetCacheComplete(typeof(DbTMSReservationPeriod), revCtrID);
             return retList_;
         }

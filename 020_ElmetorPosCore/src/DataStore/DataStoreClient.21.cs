@@ -147,6 +147,7 @@ namespace Elmetor.PosCore.DataStore
             catch (Exception ex)
             {
                 ProcessOperationException(result, ex);
+                return recList2;
             }
 
             finally
@@ -400,6 +401,7 @@ namespace Elmetor.PosCore.DataStore
             catch (Exception ex)
             {
                 ProcessOperationException(result, ex);
+                return recList2;
             }
 
             finally
@@ -640,6 +642,7 @@ namespace Elmetor.PosCore.DataStore
             catch (Exception ex)
             {
                 ProcessOperationException(result, ex);
+                return recList2;
             }
 
             finally
@@ -878,6 +881,7 @@ namespace Elmetor.PosCore.DataStore
             catch (Exception ex)
             {
                 ProcessOperationException(result, ex);
+                return recList2;
             }
 
             finally
@@ -1118,6 +1122,7 @@ namespace Elmetor.PosCore.DataStore
             catch (Exception ex)
             {
                 ProcessOperationException(result, ex);
+                return recList2;
             }
 
             finally

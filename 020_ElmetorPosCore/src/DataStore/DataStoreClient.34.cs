@@ -101,6 +101,7 @@ namespace Elmetor.PosCore.DataStore
                 // An exception is reported through the result rather than rethrown. The caller
                 // still gets whatever rows were built before the failure.
                 this.ProcessOperationException(dsResult, exception);
+                return resultList;
             }
             finally
             {
@@ -185,6 +186,7 @@ namespace Elmetor.PosCore.DataStore
             catch (Exception exception)
             {
                 this.ProcessOperationException(dsResult, exception);
+                return resultList;
             }
             finally
             {
@@ -263,6 +265,7 @@ namespace Elmetor.PosCore.DataStore
             catch (Exception exception)
             {
                 this.ProcessOperationException(dsResult, exception);
+                return resultList;
             }
             finally
             {
@@ -653,6 +656,7 @@ namespace Elmetor.PosCore.DataStore
             catch (Exception exception)
             {
                 this.ProcessOperationException(dsResult, exception);
+                return resultList;
             }
             finally
             {

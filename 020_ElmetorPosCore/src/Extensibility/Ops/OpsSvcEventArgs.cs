@@ -53,9 +53,11 @@ namespace Elmetor.PosCore.Extensibility.Ops
         public override void SetSimVariables(object o)
         {
             SimGlobal simGlobal = o as SimGlobal;
-            // SvcChargeDef is null when the data has no definition, and the dereference here then
-            // throws.
-            simGlobal.EmonObjNum = this.SvcChargeDef.ObjectNumber;
+            // SvcChargeDef is null when the data has no definition; the object number is then left
+            // unset.
+            DbServiceCharge svcCharge = this.SvcChargeDef;
+            if (svcCharge != null)
+                simGlobal.EmonObjNum = svcCharge.ObjectNumber;
             simGlobal.EmonQty = this.Count;
             simGlobal.EmonAmt = this.Total;
         }
@@ -101,9 +103,9 @@ namespace Elmetor.PosCore.Extensibility.Ops
         {
             get
             {
-                // These fields are created in their initializers, so each such check returns the
-                // default id and the instance value is not read.
-                if (mTillId != null)
+                // These fields are created in their initializers, and the default id is returned
+                // only when there is no data to read.
+                if (mData == null)
                     return mTillId;
 
                 if (mData != null)
@@ -116,7 +118,7 @@ namespace Elmetor.PosCore.Extensibility.Ops
         {
             get
             {
-                if (mVoidAuthEmplId != null)
+                if (mData == null)
                     return mVoidAuthEmplId;
 
                 if (mData != null)
@@ -131,7 +133,7 @@ namespace Elmetor.PosCore.Extensibility.Ops
         {
             get
             {
-                if (mVoidReasonId != null)
+                if (mData == null)
                     return mVoidReasonId;
 
                 if (mData != null)

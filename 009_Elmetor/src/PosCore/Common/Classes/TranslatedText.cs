@@ -475,9 +475,17 @@ namespace Elmetor.PosCore.Common.Classes
                                 }
                                 break;
                             case "arrayElement":
+                                if (untrackedTextArray != null && untrackedTextArray.Count < untrackedNameArray.Count)
+                                {
+                                    untrackedTextArray.Add(string.Empty);
+                                }
                                 inArray = false;
                                 break;
                             case "text":
+                                if (aTextArray.Count < aNameArray.Count)
+                                {
+                                    aTextArray.Add(string.Empty);
+                                }
                                 inText = false;
                                 break;
                         }
