@@ -50,7 +50,7 @@ namespace Elmetor.PosCore.Common.Classes {
 
             // With a leading sentinel the minimum length is 12 rather than 13, so the remaining 13
             // characters after it are still bounds-checked the same way.
-            if (track2Data[count] == (byte)TRACK2_SS) {
+            if (track2Data[count] == TRACK2_SS) {
                 count++;
                 if (track2Data.Length < 12)
                     return false;

@@ -668,8 +668,8 @@ namespace Elmetor.PosCore.Common.Classes
             {
                 if (originalTrans.m_TextToEnumMap.ContainsKey(key))
                 {
-                    int ncustomIndex = (int)customTrans.m_TextToEnumMap[key];
-                    int noriginalIndex = (int)originalTrans.m_TextToEnumMap[key];
+                    int ncustomIndex = customTrans.m_TextToEnumMap[key];
+                    int noriginalIndex = originalTrans.m_TextToEnumMap[key];
 
                     UnmanagedStringList customValues = customTrans.m_TextStringArrays[ncustomIndex];
                     UnmanagedStringList customNames = customTrans.m_NameArray[ncustomIndex];

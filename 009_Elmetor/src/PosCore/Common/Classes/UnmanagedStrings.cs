@@ -70,8 +70,8 @@ namespace Elmetor.PosCore.Common.Classes
                 {
                     byte[] inBuf = Encoding.Unicode.GetBytes(value);
                     _StoredSize = inBuf.Length;
-                    _Ptr = Marshal.AllocHGlobal((int)_StoredSize);
-                    Marshal.Copy(inBuf, 0, _Ptr, (int)_StoredSize);
+                    _Ptr = Marshal.AllocHGlobal(_StoredSize);
+                    Marshal.Copy(inBuf, 0, _Ptr, _StoredSize);
                     // The managed string hash is cached so that FindItem can skip most byte
                     // copies. It matches text.GetHashCode only within the same process.
                     _StoredHash = value.GetHashCode();

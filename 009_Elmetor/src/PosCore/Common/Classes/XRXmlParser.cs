@@ -1192,7 +1192,7 @@ namespace Elmetor.PosCore.Common.Classes
                 _BasedOnKey = null;
                 string basedOnKey = null;
                 XmlNode basedOn = null;
-                XmlAttribute basedOnAttr = (XmlAttribute)node.Attributes["BasedOn"];
+                XmlAttribute basedOnAttr = node.Attributes["BasedOn"];
                 if (basedOnAttr != null)
                 {
                     node.Attributes.Remove(basedOnAttr);
