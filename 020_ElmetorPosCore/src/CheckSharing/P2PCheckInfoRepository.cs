@@ -4452,7 +4452,7 @@ namespace Elmetor.PosCore.CheckSharing
 				CGwReadCheckReq req = new CGwReadCheckReq();
 
 				req.mGuid = guid;
-				req.mRevCtrDbId = (int) revCtrDbId;
+				req.mRevCtrDbId = revCtrDbId;
 
 				var posCoreResult = mPostingInterface.SendLocally(EMsgTypes.MSG_TYP_CHECK_READ, req, checkInfo, ref checkInfo.mReturnCode);
 

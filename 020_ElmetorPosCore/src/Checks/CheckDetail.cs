@@ -380,7 +380,7 @@ namespace Elmetor.PosCore.Checks
             // combos never share one.
             if (parentDetail.IsComboMealParent)
             {
-                newParentDetail.ComboMealNumber = (keepDetailLink ? parentDetail.ComboMealNumber : (Int16)NextMealNum());
+                newParentDetail.ComboMealNumber = (keepDetailLink ? parentDetail.ComboMealNumber : NextMealNum());
             }
 
             //NOTE: Copy condiments first.
@@ -495,7 +495,7 @@ namespace Elmetor.PosCore.Checks
             {
                 // Only discounts that are not item discounts, are not voided, pass the seat
                 // filter, and have an allocation on this item's link are returned.
-                var alloc = from al in ((DataStore.DbRecords.DbDiscountDetail)dbDscDtl).DiscAllocations where (al.MenuItemDetailLink == item.DetailLink) select al;
+                var alloc = from al in dbDscDtl.DiscAllocations where (al.MenuItemDetailLink == item.DetailLink) select al;
                 if (!dbDscDtl.ItemDsc && alloc.FirstOrDefault() != null)
                 {
                     subtotalDiscounts.Add(dbDscDtl);

@@ -115,8 +115,8 @@ namespace Elmetor.PosCore.Checks
             // same order, and index-by-index pairing is valid.
             if (lhs.Condiments != null) {
                 for (int iCnd = 0; iCnd < lhs.Condiments.Count; iCnd++) {
-                    MiSortedDetail lhsCondiment = (MiSortedDetail)lhs.Condiments[iCnd];
-                    MiSortedDetail rhsCondiment = (MiSortedDetail)rhs.Condiments[iCnd];
+                    MiSortedDetail lhsCondiment = lhs.Condiments[iCnd];
+                    MiSortedDetail rhsCondiment = rhs.Condiments[iCnd];
                     lhsCondiment.Count = lhsCondiment.Count + rhsCondiment.Count;
                     lhsCondiment.Amount += rhsCondiment.Amount;
                     // A zero total keeps its existing formatted text instead of being reformatted
