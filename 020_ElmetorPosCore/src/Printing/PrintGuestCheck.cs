@@ -338,7 +338,7 @@ namespace Elmetor.PosCore.Printing
                 mSortedList = conDetail;
             }
 
-            DeviceType deviceType = (DeviceType)(mIsCustReceipt ? DeviceType.GuestCheck : DeviceType.CustomerReceipt);
+            DeviceType deviceType = mIsCustReceipt ? DeviceType.GuestCheck : DeviceType.CustomerReceipt;
             DetailFormatExtender customExtender 
                 = new Elmetor.PosCore.Printing.DetailFormatExtender(mDefs.RvcDesc, 
                                                                    mDefs.RvcConfig, 
@@ -1732,7 +1732,7 @@ namespace Elmetor.PosCore.Printing
                 // Rate numbers passed to TaxRateIsExempt are 1-based.
                 if (total != 0.00M && !mCheck.TaxRateIsExempt(i + 1) && !taxDef.IsInclusiveTax)
                 {
-                    PrintSummaryTotal((Elmetor.PosCore.DataStore.DbRecords.DbStringEntry)taxDef.Name, total);
+                    PrintSummaryTotal(taxDef.Name, total);
                 }
             }
         }
@@ -1945,11 +1945,11 @@ namespace Elmetor.PosCore.Printing
             {
                 if (detail.SkuEntry)
                 {
-                    AddInNameColumn(detail.MiObjNum.ToString(), (string)null, indentLevel);
+                    AddInNameColumn(detail.MiObjNum.ToString(), null, indentLevel);
                 }
                 else if (detail.BarcodeEntry)
                 {
-                    AddInNameColumn(detail.barcode.ToString(), (string)null, indentLevel);
+                    AddInNameColumn(detail.barcode.ToString(), null, indentLevel);
                 }
             }
         }
@@ -1959,7 +1959,7 @@ namespace Elmetor.PosCore.Printing
             if (detail.PriceOverride)
             {
 
-                AddInNameColumn(GetPrintingText(Elmetor.Ops.PosCoreText.EPrintingIds.PRICE_OVERRIDE), (string)null, indentLevel);
+                AddInNameColumn(GetPrintingText(Elmetor.Ops.PosCoreText.EPrintingIds.PRICE_OVERRIDE), null, indentLevel);
             }
         }
 

@@ -167,7 +167,7 @@ namespace Elmetor.PosCore.Printing
         internal bool AsianCharacters { get { return (mLangInfo != null ? mLangInfo.AsianCharacters : false); } }
         internal bool RightToLeft { get { return (mLangInfo != null ? mLangInfo.RightToLeft : false); } }
         internal bool HasNativeNumerals { get { return (mLangInfo != null ? mHasNativeNumerals : false); } }
-        internal int LangId { get { return (mLangInfo != null ? (int)mLangInfo.LangID : (int)0); } }
+        internal int LangId { get { return (mLangInfo != null ? (int)mLangInfo.LangID : 0); } }
         internal string Numerals { get { return (mLangInfo != null ? mLangInfo.Digits : string.Empty); } }
     }
 }

@@ -17,7 +17,7 @@ namespace Elmetor.PosCore.Printing
         internal static void Print(IPrintInfo printInfo, IVoucherData data, bool authNPay, bool reprint)
         {
             PrintDefinitions printDefs = new PrintDefinitions();
-            printInfo.InitPrinterDefinitions(printDefs, (int)printInfo.GuestCheckAndCustomerDisplayLangId);
+            printInfo.InitPrinterDefinitions(printDefs, printInfo.GuestCheckAndCustomerDisplayLangId);
             printDefs.ExtensibilityEvent = new DelegateRaiseEvent(printInfo.RaiseEvent);
             printDefs.SimEvent = new DelegateRaiseSimEvent(printInfo.RaiseSimEvent);
             printDefs.ExtensibilityModifyDetailData = new DelegateModifyDetailData(printInfo.AddPrinterExtensibilityData);
@@ -79,7 +79,7 @@ namespace Elmetor.PosCore.Printing
             PrintDefinitions printDefs = new PrintDefinitions();
             // A language of zero falls back to the guest check and customer display language.
             if (langID == 0)
-                printInfo.InitPrinterDefinitions(printDefs, (int)printInfo.GuestCheckAndCustomerDisplayLangId);
+                printInfo.InitPrinterDefinitions(printDefs, printInfo.GuestCheckAndCustomerDisplayLangId);
             else
                 printInfo.InitPrinterDefinitions(printDefs, langID);
             PrintVoucher chitPrinter = new PrintVoucher(printDefs, data, printTipLine, false);
