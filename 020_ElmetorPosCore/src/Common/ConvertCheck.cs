@@ -1227,14 +1227,14 @@ namespace Elmetor.PosCore.Common
             dest.PrintOptionBits = src.PrintOptionBits;
             dest.StringData = src.StringData;
             // Each length field is 0 when its array is null.
-            dest.BinaryDataLen = (src.BinaryData != null) ? (int)src.BinaryData.Length : 0;
+            dest.BinaryDataLen = (src.BinaryData != null) ? src.BinaryData.Length : 0;
             dest.BinaryData = src.BinaryData;           // need this for encryption for jacket
             dest.WsKeyID = src.WsKeyId;
-            dest.SessionKeyLen = (src.SessionKey != null) ? (int) src.SessionKey.Length : 0;
+            dest.SessionKeyLen = (src.SessionKey != null) ? src.SessionKey.Length : 0;
             dest.SessionKey = src.SessionKey;
-            dest.EncryptedStringDataLen = (src.EncryptedStringData != null) ? (int) src.EncryptedStringData.Length : 0;
+            dest.EncryptedStringDataLen = (src.EncryptedStringData != null) ? src.EncryptedStringData.Length : 0;
             dest.EncryptedStringData = src.EncryptedStringData;
-            dest.EncryptedBinaryDataLen = (src.EncryptedBinaryData != null) ? (int) src.EncryptedBinaryData.Length : 0;
+            dest.EncryptedBinaryDataLen = (src.EncryptedBinaryData != null) ? src.EncryptedBinaryData.Length : 0;
             dest.EncryptedBinaryData = src.EncryptedBinaryData;
         }
 

@@ -136,7 +136,7 @@ namespace Elmetor.PosCore.TransDataDistribution
                 // first match of the requested type wins. With no match the result stays null and
                 // nothing is cached, so the next call reads the database again.
                 List<DbService> allServices = dataStore.ReadAllServices();
-                long myHierarchyClkStrucID = (long) dataStore.Property_HierStrucID();
+                long myHierarchyClkStrucID = dataStore.Property_HierStrucID();
                 foreach (DbService aService in allServices)
                 {
                     if ((long)aService.HierStrucID == myHierarchyClkStrucID && aService.ServiceType == (int)serviceType)
@@ -236,7 +236,7 @@ namespace Elmetor.PosCore.TransDataDistribution
                         result = GetClientByServiceID(workstationRec.ServiceID, dataStore);
                         lock (mServiceIDByWorkstationID)
                         {
-                            mServiceIDByWorkstationID[(WorkstationID)workstationID] = (ServiceID)workstationRec.ServiceID;
+                            mServiceIDByWorkstationID[workstationID] = workstationRec.ServiceID;
                         }
 
                         break;
@@ -274,7 +274,7 @@ namespace Elmetor.PosCore.TransDataDistribution
                         result = (int)workstationRec.ServiceID;
                         lock (mServiceIDByWorkstationID)
                         {
-                            mServiceIDByWorkstationID.Add((WorkstationID)workstationID, (ServiceID)workstationRec.ServiceID);
+                            mServiceIDByWorkstationID.Add(workstationID, workstationRec.ServiceID);
                         }
 
                         break;
