@@ -37,12 +37,12 @@ namespace Elmetor.PosCore.Common.Classes {
         public byte[] TRK3MaskedData = new byte[256]; // Masked data on track 3
         public byte ClearMaskedDataSentStatus;
         public byte EncHashDataSentStatus;
-        public byte[] TRK1ENCData = new byte[256]; // Encrypted data on track 1
-        public byte[] TRK2ENCData = new byte[256]; // Encrypted data on track 2
-        public byte[] TRK3ENCData = new byte[256]; // Encrypted data on track 3
-        public byte[] TRK1HashedData = new byte[20]; // Hashed of encrypted data on track 1 -- Hashed is always 20 bytes
-        public byte[] TRK2HashedData = new byte[20]; // Hashed of encrypted data on track 2
-        public byte[] TRK3HashedData = new byte[20]; // Hashed of encrypted data on track 3
+        public byte[] TRK1ENCData = new byte[MAX_ENC_TRACK_LENGTH]; // Encrypted data on track 1
+        public byte[] TRK2ENCData = new byte[MAX_ENC_TRACK_LENGTH]; // Encrypted data on track 2
+        public byte[] TRK3ENCData = new byte[MAX_ENC_TRACK_LENGTH]; // Encrypted data on track 3
+        public byte[] TRK1HashedData = new byte[ENC_HASHED_LENGTH]; // Hashed of encrypted data on track 1 -- Hashed is always 20 bytes
+        public byte[] TRK2HashedData = new byte[ENC_HASHED_LENGTH]; // Hashed of encrypted data on track 2
+        public byte[] TRK3HashedData = new byte[ENC_HASHED_LENGTH]; // Hashed of encrypted data on track 3
         public byte Track1ENCLength; // Track 1 Encrypted Length
         public byte Track2ENCLength; // Track 2 Encrypted Length
         public byte Track3ENCLength; // Track 3 Encrypted Length 
