@@ -228,7 +228,7 @@ namespace Elmetor.PosCore.Checks
 		/// </summary>
 		private void ProrateTaxesStandardInterface(PmsTotals pmsTotals, BaseTotals btNoTenders)
 		{
-			for (int i = 0; i < 4; i++)
+			for (int i = 0; i < STANDARD_INTERFACE_ITEMIZER_LENGTH; i++)
 			{
 				decimal amount = 0m;
 				if (this.mTaxParm.TaxOpVat)
@@ -270,7 +270,7 @@ namespace Elmetor.PosCore.Checks
 
 		private void ProrateSalesItemizersStandardInterface(PmsTotals pmsTotals, BaseTotals btNoTenders)
 		{
-			for (int i = 0; i < 4; i++)
+			for (int i = 0; i < STANDARD_INTERFACE_ITEMIZER_LENGTH; i++)
 			{
 				decimal num = btNoTenders.SalesItemizer[i];
 				decimal num2 = btNoTenders.DiscountSalesItemizer[i];
