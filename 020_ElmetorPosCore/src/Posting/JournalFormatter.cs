@@ -876,7 +876,7 @@ namespace Elmetor.PosCore.Posting
                         // Fills the line to column 40 and ends it. With currentX = 25, this writes
                         // 15 spaces and a newline. With currentX at 41, a word that exactly fills
                         // the line, the pad width is 0 and only the newline is written.
-                        sb.Append("\n".PadLeft(40 - currentX + 1));
+                        sb.Append("\n".PadLeft(LINE_WIDTH - currentX + 1));
                         currentX = 0;
                     }
 
@@ -885,7 +885,7 @@ namespace Elmetor.PosCore.Posting
                     currentX += sWord.Length + 1;
                 }
                 // Ends the last wrapped line the same way before the total line.
-                sb.Append("\n".PadLeft(40 - currentX + 1));
+                sb.Append("\n".PadLeft(LINE_WIDTH - currentX + 1));
                 sb.AppendLine(StringUtils.SafeStringFormat("{0} {1}",
                     PosCoreTransText.Text.GetString(EJournalIds.JOURNAL_ID_DSCNT_TOT), total));
 
