@@ -62,8 +62,7 @@ namespace Elmetor.PosCore.Checks
 
         public DbExtensibilityDataDetail ToExtensibility()
         {
-            DbExtensibilityDataDetail extDetail = new DbExtensibilityDataDetail(new ExtensibilityDataInfo { StringData = Serializer.ObjectToXml(this), ExtensibilityAppName = PmsTotals.ExtName });
-            return extDetail;
+            return new DbExtensibilityDataDetail(new ExtensibilityDataInfo { StringData = Serializer.ObjectToXml(this), ExtensibilityAppName = PmsTotals.ExtName });
         }
 
         public static PmsTotals FromExtensibility(DbExtensibilityDataDetail extDetail)

@@ -455,8 +455,7 @@ namespace Elmetor.PosCore.Common
 				throw new Exception(String.Format(Elmetor.PosCore.Text.PosCoreTransText.Text.GetString(Elmetor.Ops.PosCoreText.EErrorsIds.CAPPOSTING_READ_ERROR), msgType.ToString()));
 			}
 
-			EGatewayDefs.EGatewayRC ercToReturn = SendPostingMessageToLocal(msgType, req, resp, out bRespWasDeserialized);
-			return ercToReturn;
+			return SendPostingMessageToLocal(msgType, req, resp, out bRespWasDeserialized);
 		}
 
 		public PosCoreResult SendMessage(EMsgTypes msgType, SerializeableBase req, SerializeableBase resp, IAppOfflineInfo info, out bool respWasDeserialized)

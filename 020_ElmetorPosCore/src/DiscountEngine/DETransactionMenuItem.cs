@@ -95,8 +95,7 @@ namespace Elmetor.PosCore.DiscountEngine
         /// </summary>
         public static bool DiscountAppliesToParent(DiscountAwardAllocation awardApplication)
         {
-            bool returnValue = (awardApplication != DiscountAwardAllocation.CondimentsOnly);
-            return returnValue;
+            return (awardApplication != DiscountAwardAllocation.CondimentsOnly);
         }
 
         public static bool DiscountAppliesToParentOnly(DbDiscount discount, DbMenuItemDetail DetailPtr)

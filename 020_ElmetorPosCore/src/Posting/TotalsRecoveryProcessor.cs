@@ -94,8 +94,7 @@ namespace Elmetor.PosCore.Posting
 
         private List<DbRvcConfiguration> GetGMSRevenueCenters()
         {
-            List<DbRvcConfiguration> revenueCenters = DsClient.ReadRvcConfigurations();
-            return revenueCenters;
+            return DsClient.ReadRvcConfigurations();
         }
 
         private void ResyncOpenReservationsFromEnterprise(List<DbRvcConfiguration> revenueCenters)
@@ -164,8 +163,7 @@ namespace Elmetor.PosCore.Posting
 
         private SerializeableBase ConvertMeToSBase(SerializeableBase type)
         {
-            SerializeableBase sbaseObj = type;                  
-            return sbaseObj;
+            return type;
         }
 
         private CGwErrorCode RecreateOpenReservationsInLocalDB(DatabaseSettings dbSettings, ArrayList reservations)

@@ -137,8 +137,7 @@ namespace Elmetor.PosCore.Printing
         protected static EGatewayRC SendMessage(string gatewayUrl, NetDatagram dgIn, out NetDatagram dgOut)
         {
             EGatewayClientWS client = GetClient(gatewayUrl);
-            EGatewayRC rc = client.SendSyncRequest(dgIn, out dgOut);
-            return rc;
+            return client.SendSyncRequest(dgIn, out dgOut);
         }
 
         private static Thread SendKdsMessageThread = null;
