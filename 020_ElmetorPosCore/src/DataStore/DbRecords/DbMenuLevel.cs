@@ -73,7 +73,7 @@ namespace Elmetor.PosCore.DataStore.DbRecords
         {
             // Name must already be set, because a level built outside Create with no name would
             // throw here.
-            return (string)this.ObjectNumber.ToString() + " " + this.Name.ToString() + " " + this.MenuLevelType.ToString();
+            return this.ObjectNumber.ToString() + " " + this.Name.ToString() + " " + this.MenuLevelType.ToString();
         }
         public bool RePressRevertsToDefault { get { return this.OptionBits.CheckBit(1); } }
         public bool BoundToParent { get { return this.OptionBits.CheckBit(2); } }
