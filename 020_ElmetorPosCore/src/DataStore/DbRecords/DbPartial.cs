@@ -358,7 +358,7 @@ namespace Elmetor.PosCore.DataStore.DbRecords
                 DiscItmzrID = descriptor.DiscountItemizers.IndexToId((short)MiClass.DscntItmzrIndex);
                 SvcChgItmzrID = descriptor.ServiceChargeItemizers.IndexToId((short)MiClass.SvcChgItmzrIndex);
 
-                SlsItmzrIndex = (short)MiClass.SlsItmzrIndex;
+                SlsItmzrIndex = MiClass.SlsItmzrIndex;
             }
         }
 
