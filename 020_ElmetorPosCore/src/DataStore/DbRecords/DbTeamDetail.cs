@@ -41,9 +41,8 @@ namespace Elmetor.PosCore.DataStore.DbRecords
                 TEAM_DETAIL trec = (TEAM_DETAIL)source;
 
                 p.TeamDtlID = new DbKey.TeamDtlID(trec.TeamDtlID); //assume same object number TeamDtlID
-                // Narrowing casts; values outside the short or int range wrap.
-                p.TeamEmpIndex = (short)trec.TeamEmpIndex;
-                p.RoleCode = (int)trec.RoleCode;
+                p.TeamEmpIndex = trec.TeamEmpIndex;
+                p.RoleCode = trec.RoleCode;
             }
             else
             {
