@@ -63,8 +63,7 @@ namespace Elmetor.PosCore.DataStore.DbRecords
         public bool RateIsActive(int rate1to64)
         {
             ulong thisbit = (ulong)1L << (64 - rate1to64);
-            bool active = ((ulong)m_bits.m_data0 & thisbit) != 0;
-            return active;
+            return (m_bits.m_data0 & thisbit) != 0;
         }
 
         /// <summary>
