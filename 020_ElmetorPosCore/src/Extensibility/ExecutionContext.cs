@@ -138,7 +138,7 @@ namespace Elmetor.PosCore.Extensibility
 			lock(mEventMonitors)
 			{
 				if (mEventMonitors.ContainsKey(args.EventID))
-					d = (EventMonitorDelegate)mEventMonitors[args.EventID];
+					d = mEventMonitors[args.EventID];
 			}
 
 			if (d != null)
