@@ -635,7 +635,7 @@ namespace Elmetor.PosCore.Extensibility.SIM.Core.Commands
             if (tempSep.Str.Length == 0)
                 throw new SimLineException(SimLineExceptionType.SeparatorMustBeNonZeroLength, EC);
 
-            char separator = (char)tempSep.Str[0];
+            char separator = tempSep.Str[0];
             EC.isl_split_line(tempStr.Str, separator, quote_strings);
         }
     }
