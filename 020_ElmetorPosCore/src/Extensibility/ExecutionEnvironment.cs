@@ -207,8 +207,7 @@ namespace Elmetor.PosCore.Extensibility
 
         public bool LoadManagedAssembly(byte[] bRawAssembly, string strFileName, bool doExecute)
         {
-            bool gotOne = _LoadManagedAssembly(bRawAssembly, strFileName, doExecute);
-            return gotOne;
+            return _LoadManagedAssembly(bRawAssembly, strFileName, doExecute);
         }
         /// <summary>
         /// Loads a precompiled .NET assembly file and looks for a class derived from  
@@ -220,14 +219,12 @@ namespace Elmetor.PosCore.Extensibility
         /// <returns>true if the file was successfully loaded as an extensibility assembly</returns>
         public bool LoadManagedAssemblyFromFile (string strFileName, bool doExecute)
         {
-            bool gotOne = _LoadManagedAssemblyFromFile(strFileName, doExecute);
-            return gotOne;
+            return _LoadManagedAssemblyFromFile(strFileName, doExecute);
         }
 
         public bool LoadManagedAssemblyFromFile(string strFileName)
         {
-            bool gotOne = _LoadManagedAssemblyFromFile(strFileName, true);
-            return gotOne;
+            return _LoadManagedAssemblyFromFile(strFileName, true);
         }
 
         public void LoadFromFactory(string name, IExtensibilityAssemblyFactory appFactory, bool doExecute)
