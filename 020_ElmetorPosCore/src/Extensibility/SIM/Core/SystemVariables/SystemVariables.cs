@@ -64,8 +64,7 @@ namespace Elmetor.PosCore.Extensibility.SIM.Core.SystemVariables
             {
                 // Returns the stored integer as it stands, so any non-zero value set by a script
                 // reads back unchanged, not normalized to 1.
-                value_type truevalue = new value_type(Global.WarningsAreFatal);
-                return truevalue;
+                return new value_type(Global.WarningsAreFatal);
             }
             set
             {
