@@ -165,10 +165,10 @@ namespace Elmetor.PosCore.DataStore
 					if (data != null && data.Rows == 1)
 					{
 						string pcGuid = data.GetString(0, "PropertyGuid");
-						long temp1 = 0;
-						int temp2 = 0;
+						long propertyHierStrucID = 0;
+						int propDBStatus = 0;
 						string dbGuid = null;
-						m_DbDataStore.GetPropertyGuid(propertyId, 0, ref temp1, ref temp2, ref dbGuid);
+						m_DbDataStore.GetPropertyGuid(propertyId, 0, ref propertyHierStrucID, ref propDBStatus, ref dbGuid);
 						// A GUID mismatch is reported only for non-SQLite stores; SQLite databases
 						// skip this check. With no callback, the mismatch is raised as an
 						// exception instead of a dialog.
