@@ -266,8 +266,8 @@ namespace Elmetor.PosCore.Extensibility.DataStore
             List<DbRole>   roles               = new List<DbRole>();
             for ( int i = 0 ; i < records.Rows ; ++i )
             {
-                long v1 = records.GetInt64( i, "RoleID" );
-                DbKey.RoleID id = new DbKey.RoleID( v1 );
+                long roleIDValue = records.GetInt64( i, "RoleID" );
+                DbKey.RoleID id = new DbKey.RoleID( roleIDValue );
                 DbRole       role = this.ReadRoleByID( id );
                 if ((role != null) && (IsRoleVisible(role)))
                 {
