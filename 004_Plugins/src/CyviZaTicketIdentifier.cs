@@ -146,7 +146,7 @@ namespace Plugins
         /// </summary>
         /// <returns>an unqique integer to identify this object</returns>
         public override int GetHashCode() {
-            int hashCode = (int)154743747;
+            int hashCode = 154743747;
             // Every field compared in Equals feeds the hash, which keeps equal tickets on equal
             // hash codes; any field added to Equals must be added here too.
             hashCode = hashCode * -1521134295 + this.checkId.GetHashCode();

@@ -1180,7 +1180,7 @@ namespace Plugins
               {
                 oi = new OrderItem();
                 EXPORTORDERMODIFIER item_mod = (EXPORTORDERMODIFIER)item_order;
-                item = (int)item_mod.ITEMLEVEL;
+                item = item_mod.ITEMLEVEL;
                 oi.ItemId = Convert.ToString(item_mod.MENUITEM.ID);
                 oi.Name = item_mod.MENUITEM.Value;
                 oi.Description = item_mod.DETAIL;
