@@ -1635,7 +1635,7 @@ namespace Plugins
                                                     // condition requires Quantity >= itemCount and
                                                     // itemCount is positive, so the divisor is above
                                                     // zero here.
-                                                    decimal totalItemTax = (existItem.TotalTax * itemCount) / (decimal)existItem.Quantity;
+                                                    decimal totalItemTax = (existItem.TotalTax * itemCount) / existItem.Quantity;
 
                                                     orderItemTotal -= totalItemPrice;
                                                     orderItemTax -= totalItemTax;
@@ -1681,7 +1681,7 @@ namespace Plugins
                                             {
                                                 decimal itemCount = -orderItem.Quantity;
                                                 decimal totalItemPrice = -orderItem.NetPrice;
-                                                decimal totalItemTax = (existItem.TotalTax * itemCount) / (decimal)existItem.Quantity;
+                                                decimal totalItemTax = (existItem.TotalTax * itemCount) / existItem.Quantity;
 
                                                 orderItemTotal -= totalItemPrice;
                                                 orderItemTax -= totalItemTax;
