@@ -477,22 +477,22 @@ namespace Plugins
             }
             if (order.Attribute("server") != null)
             {
-                ticketDetails.server_id = Convert.ToString(order.Attribute("server").Value).Trim();
+                ticketDetails.server_id = order.Attribute("server").Value.Trim();
             }
             if (order.Attribute("badge") != null)
             {
-                ticketDetails.x_server_id = Convert.ToString(order.Attribute("badge").Value).Trim();
+                ticketDetails.x_server_id = order.Attribute("badge").Value.Trim();
             }
             if (order.Attribute("table") != null)
             {
                 // The recalled order's table attribute replaces the name kept in the identifier.
                 // AddToOrder later sends this as its table.
-                ticketIdentifier.tableName = Convert.ToString(order.Attribute("table").Value).Trim();
+                ticketIdentifier.tableName = order.Attribute("table").Value.Trim();
             }
             foreach (XElement discount in order.XPathSelectElements("./Sales/PromoTot"))
             {
                 OrderItem item = new OrderItem();
-                item.Name = discount.Attribute("name") != null ? Convert.ToString(discount.Attribute("name").Value).Trim() : "";
+                item.Name = discount.Attribute("name") != null ? discount.Attribute("name").Value.Trim() : "";
                 item.Type = OrderItem.TicketItemType.DiscountItemType;
                 item.ItemPrice = discount.Attribute("amount") != null ? Convert.ToDecimal(discount.Attribute("amount").Value) : 0;
                 // The gateway reports promotion amounts as positive. They are negated so a 2.00
@@ -767,7 +767,7 @@ namespace Plugins
             XElement responseAddToOrder = response != null ? response.XPathSelectElement("AddToOrderResult") : null;
             if (responseAddToOrder != null && responseAddToOrder.Attribute("success") != null)
             {
-                return "true".Equals(Convert.ToString(responseAddToOrder.Attribute("success").Value).Trim());
+                return "true".Equals(responseAddToOrder.Attribute("success").Value.Trim());
             }
             return false;
 
@@ -788,7 +788,7 @@ namespace Plugins
                     // CurrentCost exactly or verification fails.
                     if (item.ItemPrice.Equals(0))
                     {
-                        item.ItemPrice = Convert.ToDecimal(price);
+                        item.ItemPrice = price;
                         return true;
                     }
                     return decimal.Equals(item.ItemPrice, price);
@@ -840,7 +840,7 @@ namespace Plugins
                 XElement r1;
                 if ((r1 = response.XPathSelectElement("/SupplyVersionResult")) != null)
                 {
-                    apiVersion = r1.Attribute("version") != null ? Convert.ToString(r1.Attribute("version").Value).Trim() : "";
+                    apiVersion = r1.Attribute("version") != null ? r1.Attribute("version").Value.Trim() : "";
                     return !String.IsNullOrWhiteSpace(apiVersion);
                 }
             }
@@ -869,7 +869,7 @@ namespace Plugins
             {
                 // The database price is per unit and is multiplied by quantity. For example, 4.50
                 // × 2 gives 9.00.
-                decimal itemPrice = Convert.ToDecimal(squirrelItemPrice) * item.Quantity;
+                decimal itemPrice = squirrelItemPrice * item.Quantity;
                 // A non-zero NetPrice from the caller takes precedence over the computed price.
                 if (itemPrice != item.NetPrice && item.NetPrice != 0)
                 {
@@ -886,7 +886,7 @@ namespace Plugins
                 XElement addItemToOrderResponse = addItemToOrderResult != null ? addItemToOrderResult.XPathSelectElement("AddToOrderResult") : null;
                 if (addItemToOrderResponse != null && addItemToOrderResponse.Attribute("success") != null)
                 {
-                    return "true".Equals(Convert.ToString(addItemToOrderResponse.Attribute("success").Value).Trim());
+                    return "true".Equals(addItemToOrderResponse.Attribute("success").Value.Trim());
                 }
             }
             return false;
