@@ -1987,7 +1987,7 @@ namespace Plugins
                                                         // get discount internal id and save to item extra parameter
                                                         if (checkRecord.SelectSingleNode("DiscountInternalID") != null && !string.IsNullOrEmpty(checkRecord.SelectSingleNode("DiscountInternalID").InnerText))
                                                         {
-                                                            string discount_id = Convert.ToString(checkRecord.SelectSingleNode("DiscountInternalID").InnerText);
+                                                            string discount_id = checkRecord.SelectSingleNode("DiscountInternalID").InnerText;
                                                             item.ExtraId = discount_id;
                                                         }
                                                     }
@@ -2102,7 +2102,7 @@ namespace Plugins
                                                 
                                                 if (discountRecord.SelectSingleNode("DiscountInternalID") != null && discountRecord.SelectSingleNode("DiscountInternalID").Attributes["value"].Value != null)
                                                 {
-                                                    discount_code = Convert.ToString(discountRecord.SelectSingleNode("DiscountInternalID").Attributes["value"].Value);
+                                                    discount_code = discountRecord.SelectSingleNode("DiscountInternalID").Attributes["value"].Value;
                                                 }
 
                                                 // Zero-amount records are skipped. The ID and code
