@@ -625,14 +625,14 @@ namespace Plugins
                                             if (amountNode != null)
                                             {
                                                 scValue = Convert.ToDecimal(amountNode.InnerText);
-                                                item.ItemPrice = Convert.ToDecimal(scValue);
+                                                item.ItemPrice = scValue;
                                             }
                                             if (scValue == 0 && percentNode != null)
                                             {
                                                 // When the POS gives only a percentage, that
                                                 // percentage is stored in ItemPercent.
                                                 scValue = Convert.ToDecimal(percentNode.InnerText);
-                                                item.ItemPercent = Convert.ToDecimal(scValue);
+                                                item.ItemPercent = scValue;
                                             }
                                             // Removal sends the value negated, and in the branches
                                             // below it also changes the caller's item through ref.
@@ -759,7 +759,7 @@ namespace Plugins
                                             if (amountNode != null)
                                             {
                                                 discValue = Convert.ToDecimal(amountNode.InnerText);
-                                                item.ItemPrice = Convert.ToDecimal(discValue);
+                                                item.ItemPrice = discValue;
                                             }
                                             if (discValue == 0 && percentNode != null)
                                             {
@@ -767,7 +767,7 @@ namespace Plugins
                                                 // Unlike GetServiceCharge, the POS percentage is
                                                 // stored in ItemPercent, which leaves ItemPrice at
                                                 // zero.
-                                                item.ItemPercent = Convert.ToDecimal(discValue);
+                                                item.ItemPercent = discValue;
                                             }
                                             if (AddItem == false)
                                             {
@@ -2420,7 +2420,7 @@ namespace Plugins
                 // PosError.
                 guestCheck.CheckOrderType = 1;
                 guestCheck.CheckEmployeeObjectNum = Convert.ToInt32(GetEmployeeObjNum(userId));
-                guestCheck.CheckRevenueCenterID = Convert.ToInt32(Settings.RevenueCenterId);
+                guestCheck.CheckRevenueCenterID = Settings.RevenueCenterId;
 
                 
                 simpos.PostTransactionEx(
