@@ -267,20 +267,20 @@ namespace Plugins
                     decimal value = 0.0M;
                     decimal percent = 0.00M;
 
-                    value = Convert.ToDecimal(wsdiscount.VALUE);
+                    value = wsdiscount.VALUE;
                     if (wsdiscount.PERCENT != 0.00M)
                     {
                         // Stores the complement of the POS PERCENT value, not PERCENT itself. For
                         // example, PERCENT 0.25 gives percent 0.75. A caller's ItemPercent has to
                         // be in this complemented form for the comparison below to match.
-                        percent = 1.00M - Convert.ToDecimal(wsdiscount.PERCENT);
+                        percent = 1.00M - wsdiscount.PERCENT;
                     }
 
                     // A discount with neither a fixed value nor a percent uses AMOUNT_DELTA,
                     // turned negative. For example, an AMOUNT_DELTA of 5 gives a value of -5.
                     if (value == decimal.Zero && percent == decimal.Zero)
                     {
-                        value = Convert.ToDecimal(wsdiscount.AMOUNT_DELTA);
+                        value = wsdiscount.AMOUNT_DELTA;
                         if (value > decimal.Zero)
                             value = -value;
                     }
@@ -717,7 +717,7 @@ namespace Plugins
                 }
 
                 // Written on both paths, so an updated customer id replaces the old mapping.
-                dwVC.StoreExtendedDataString(PluginConstants.ApplicationId, PluginConstants.PatronObjectId, Convert.ToString(patronMapping.PatronId), JsonConvert.SerializeObject(patronMapping));
+                dwVC.StoreExtendedDataString(PluginConstants.ApplicationId, PluginConstants.PatronObjectId, patronMapping.PatronId, JsonConvert.SerializeObject(patronMapping));
             }
             catch
             {
@@ -1547,7 +1547,7 @@ namespace Plugins
 
             // The result of this lookup is discarded. Only the server round trip and any exception
             // it throws have an effect.
-            dwVC.GetTenderTypes(Convert.ToInt32(Settings.ManagerId)).SingleOrDefault(tt => tt.TenderTypeName.Equals(GlobalSettings.TenderTypeName, StringComparison.OrdinalIgnoreCase));
+            dwVC.GetTenderTypes(Settings.ManagerId).SingleOrDefault(tt => tt.TenderTypeName.Equals(GlobalSettings.TenderTypeName, StringComparison.OrdinalIgnoreCase));
 
             MiveZo.Core.Models.PaymentItems paymentItems = new MiveZo.Core.Models.PaymentItems();
             PaymentCollection transactions = dwVC.getTransForTicket(Convert.ToInt32(ticketId), false);
