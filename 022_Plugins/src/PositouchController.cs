@@ -989,7 +989,7 @@ namespace Plugins
             var ticket = new PositouchTicketIdentifier
             {
                 checkId = checkHeader.XPathSelectElement("CheckNumber").Value,
-                tableName = Convert.ToString(checkHeader.XPathSelectElement("Name") == null ? checkHeader.XPathSelectElement("TableNumber").Value : checkHeader.XPathSelectElement("Name").Value),
+                tableName = checkHeader.XPathSelectElement("Name") == null ? checkHeader.XPathSelectElement("TableNumber").Value : checkHeader.XPathSelectElement("Name").Value,
                 tableNumber = Convert.ToInt32(checkHeader.XPathSelectElement("TableNumber").Value),
                 createdTime = DateTime.SpecifyKind(DateTime.ParseExact(checkHeader.XPathSelectElement("CheckOpenDate").Value
                     + " " + checkHeader.XPathSelectElement("CheckOpenTime").Value, "MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture), DateTimeKind.Local),
@@ -1467,7 +1467,7 @@ namespace Plugins
 
                 if (item.ItemPrice.Equals(0.0M))
                 {
-                    item.ItemPrice = Convert.ToDecimal(itemPrice);
+                    item.ItemPrice = itemPrice;
                     return true;
                 }
                 return Decimal.Equals(item.ItemPrice, itemPrice);
