@@ -1061,10 +1061,10 @@ namespace Plugins
                                 // result is false, but the ticket has been partly changed.
                                 for (int i = 0; i < Quantity; i++)
                                 {
-                                    wsTicketChangeResult resultsangely = dwVC.addItemToTicket(Convert.ToInt32(userId), Convert.ToInt32(ticketId), SeatIndex - 1, posItem);
-                                    if (resultsangely != null)
+                                    wsTicketChangeResult result = dwVC.addItemToTicket(Convert.ToInt32(userId), Convert.ToInt32(ticketId), SeatIndex - 1, posItem);
+                                    if (result != null)
                                     {
-                                        if (resultsangely.Result.Equals(TicketChangeResult.Success))
+                                        if (result.Result.Equals(TicketChangeResult.Success))
                                             continue;
                                     }
                                     return false;
