@@ -337,10 +337,10 @@ namespace Plugins
         /// </summary>
         private int GetDalbelioVersionByAPI(string strVersion)
         {
-            Version versionBigger = new Version("3.6.8.8185");
-            Version versioSmaller = new Version(strVersion);
+            Version thresholdVersion = new Version("3.6.8.8185");
+            Version reportedVersion = new Version(strVersion);
 
-            return versioSmaller.CompareTo(versionBigger);
+            return reportedVersion.CompareTo(thresholdVersion);
         }
 
         /// <summary>Updates the tip for dalbelio34.
