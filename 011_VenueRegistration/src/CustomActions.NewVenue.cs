@@ -50,8 +50,8 @@ namespace VenueRegistration
                 }
                 session["Logger"] = "Before checking passwords";
                 // Comparison is ordinal and case-sensitive. Both values are known to be non-blank
-                // at this point, so the cast and Equals cannot fail on null.
-                if (!((string)venueUserPassword).Equals(venueUserConfirmPassword))
+                // at this point, so Equals cannot fail on null.
+                if (!venueUserPassword.Equals(venueUserConfirmPassword))
                 {
                     session["Logger"] = "Passwords mismatch, exitting";
                     session["VENUE_ACCEPTED"] = "-1";

@@ -218,12 +218,12 @@ namespace VenueRegistration
                         }
                     }
 
-                    this.InstallerSession["Logger"] = "Problem with request, error: " + (string)errorString + ", exception: " + webException.ToString();
+                    this.InstallerSession["Logger"] = "Problem with request, error: " + errorString + ", exception: " + webException.ToString();
                 }
                 catch (Exception e)
                 {
                     errorString = e.ToString();
-                    this.InstallerSession["Logger"] = "Generic problem with request, error: " + (string)errorString;
+                    this.InstallerSession["Logger"] = "Generic problem with request, error: " + errorString;
                 }
 
                 // Once a request has failed, response is null and the read of access_token below

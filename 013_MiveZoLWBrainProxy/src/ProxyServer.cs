@@ -228,9 +228,9 @@ namespace MiveZo.LWBrainProxy
                     Log.Debug("Response is null!");
                 else
                 {
-                    if (((object)response) is Request)
+                    if (response is Request)
                     {
-                        Socket client = ((Request)((object)response)).GetClient();
+                        Socket client = ((Request)response).GetClient();
                         client.SendTimeout = SEND_TIMEOUT;
                         Log.Debug($"Try to sending UAPI action response to\nAddress:{client.RemoteEndPoint},\nUUID: {response.guid}\nResponse:\n{resp}");
 
@@ -243,7 +243,7 @@ namespace MiveZo.LWBrainProxy
                             Log.Debug($"Socket isn't connected, UUID: {response.guid}!");
                         client.Close();
                     }
-                    else if (((object)response) is Notification)
+                    else if (response is Notification)
                     {
                         if (endPoints.Count > 0)
                         {
