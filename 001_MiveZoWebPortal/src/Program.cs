@@ -244,7 +244,7 @@ namespace MiveZo.WebPortal
                        // Rotation threshold is 10,000,000 bytes, about 9.5 MB. FileInfo.Length is
                        // only read when the file exists, because Length throws
                        // FileNotFoundException otherwise.
-                       if (File.Exists(CefLog) && fileInfo.Length >= 10000000)
+                       if (File.Exists(CefLog) && fileInfo.Length >= LogChecker.CEF_LOG_MAX_SIZE)
                        {
                           // Colons are stripped because they are not valid in Windows file names.
                           // For 2024-03-05 14:07:09 the suffix is "-2024-03-05-140709", giving

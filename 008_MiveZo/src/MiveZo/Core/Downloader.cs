@@ -93,7 +93,7 @@ namespace MiveZo.Core
                         // download leaves a partial file behind.
                         using (var content = File.Create(Filename))
                         {
-                            var buffer = new byte[8192];
+                            var buffer = new byte[Progress.DOWNLOAD_BLOCK_SIZE];
 
                             cancellationToken.ThrowIfCancellationRequested();
 
