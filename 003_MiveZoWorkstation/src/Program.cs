@@ -29,8 +29,8 @@ namespace MiveZo.Workstation
                     namedPipeClient.Connect(3000);
                     // Serializes string[] as XML, so the listener must deserialize with the same
                     // type.
-                    var xmlSrialize = new XmlSerializer(typeof(string[]));
-                    xmlSrialize.Serialize(namedPipeClient, args);
+                    var xmlSerializer = new XmlSerializer(typeof(string[]));
+                    xmlSerializer.Serialize(namedPipeClient, args);
                 }
             }
             catch (Exception) { }

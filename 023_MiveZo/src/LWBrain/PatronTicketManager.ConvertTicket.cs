@@ -19,7 +19,7 @@ namespace MiveZo.LWBrain
         {
             // Null when there is no quickpay order id, so it can only act as a fallback for
             // pos_check below.
-            string checkMaker = (p.quickpay != null && p.quickpay.order_id != null)
+            string quickpayOrderId = (p.quickpay != null && p.quickpay.order_id != null)
                 ? p.quickpay.order_id.ToString()
                 : null;
             var t = new PatronTicket
@@ -51,9 +51,9 @@ namespace MiveZo.LWBrain
             t.customer_name = JoinNames(t.firstName, t.lastName);
             // The POS plugin is called only when a check reference exists; pos_check takes
             // precedence over the quickpay order id.
-            if ((checkMaker != null) || (p.pos_check != null))
+            if ((quickpayOrderId != null) || (p.pos_check != null))
             {
-                t.posTicket = PluginManagerClass.Plugin.GetTicketIdentifier(p.pos_check ?? checkMaker);
+                t.posTicket = PluginManagerClass.Plugin.GetTicketIdentifier(p.pos_check ?? quickpayOrderId);
                 // A POS ticket with no table name (null, empty or whitespace) inherits the
                 // quickpay table name.
                 if (string.IsNullOrWhiteSpace(t.posTicket.tableName))

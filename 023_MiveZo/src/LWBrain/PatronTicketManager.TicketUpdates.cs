@@ -332,12 +332,12 @@ namespace MiveZo.LWBrain
 				{
 					// Tickets that resolve to the same key fall into one group, which lets a
 					// patron's split checks be found together.
-					string patrongGroupKey = GetTicketGroupKey(order.customer_name, order.pos_customer_id, order.PosTicket.GetDisplayCheckID());
+					string patronGroupKey = GetTicketGroupKey(order.customer_name, order.pos_customer_id, order.PosTicket.GetDisplayCheckID());
 
-					if (!patronTicketGroups.ContainsKey(patrongGroupKey))
-						patronTicketGroups[patrongGroupKey] = new HashSet<OpenTicket>();
+					if (!patronTicketGroups.ContainsKey(patronGroupKey))
+						patronTicketGroups[patronGroupKey] = new HashSet<OpenTicket>();
 
-					patronTicketGroups[patrongGroupKey].Add(order);
+					patronTicketGroups[patronGroupKey].Add(order);
 				}
 
 				Log.Debug("Result ticket list grouped by assigned patrons: {\n" +

@@ -320,20 +320,20 @@ namespace MiveZo.Core
         {
             // The time of day ts is added to midnight of ds, so with DaySpan the result is the
             // last second of that day, in milliseconds.
-            long unixald = (long)Utilities.ToUnixEpoch(Utilities.FromDayString(ds).Add(ts)).TotalMilliseconds;
-            return unixald.ToString();
+            long unixMilliseconds = (long)Utilities.ToUnixEpoch(Utilities.FromDayString(ds).Add(ts)).TotalMilliseconds;
+            return unixMilliseconds.ToString();
         }
 
         public static string ConvertToUnixDate(string ds)
         {
-            long unixald = (long)Utilities.ToUnixEpoch(Utilities.FromDayString(ds)).TotalMilliseconds;
-            return unixald.ToString();
+            long unixMilliseconds = (long)Utilities.ToUnixEpoch(Utilities.FromDayString(ds)).TotalMilliseconds;
+            return unixMilliseconds.ToString();
         }
 
         public static string ConvertToUnixDate(DateTime dt)
         {
-            long unixald = (long)Utilities.ToUnixEpoch(dt).TotalMilliseconds;
-            return unixald.ToString();
+            long unixMilliseconds = (long)Utilities.ToUnixEpoch(dt).TotalMilliseconds;
+            return unixMilliseconds.ToString();
         }
 
         public static DateTime Truncate(this DateTime date, long resolution)
