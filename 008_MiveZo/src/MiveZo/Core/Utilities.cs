@@ -141,7 +141,7 @@ namespace MiveZo.Core
             {
                 try
                 {
-                    JToken obj1 = JToken.Parse(source);
+                    JToken.Parse(source);
                     return true;
                 }
                 catch (JsonReaderException)
