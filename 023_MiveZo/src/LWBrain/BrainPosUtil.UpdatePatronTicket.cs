@@ -91,7 +91,7 @@ namespace MiveZo.LWBrain
                             }
                         }
 
-                        Log.Info(string.Format("Reorder Item: {0}, Item Price: {1}, Reordered Quantity: {2}", reorderItem.Name, reorderItem.ItemPrice, Convert.ToInt32( item.Reordered)));
+                        Log.Info(string.Format("Reorder Item: {0}, Item Price: {1}, Reordered Quantity: {2}", reorderItem.Name, reorderItem.ItemPrice, (object)Convert.ToInt32( item.Reordered)));
                         Log.Debug("".PadBoth(Core.CoreConstants.BANNER_WIDTH, '!'));
                     }
                 }
