@@ -1,4 +1,4 @@
-// Stand-in for the Squirrel POS's SQL Server database as the Squirrel plug-in (005_Plugins/src/SquirrelController.cs)
+// Stand-in for the Squirrel POS's SQL Server database as the Squirrel plug-in (plugin.pos.squirrel/src/SquirrelController.cs)
 // reaches it through System.Data.SqlClient: a TDS 7.4 server on 127.0.0.1, written from the protocol specification
 // [MS-TDS]. It answers PRELOGIN without encryption, accepts the one SQL login of sqlserver.xml, and runs each SQL batch
 // or sp_executesql call on a SQLite file, answering with the rows typed from the result columns' declared types.

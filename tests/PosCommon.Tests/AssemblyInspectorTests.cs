@@ -12,7 +12,7 @@ namespace PosCommon.Tests
     public class InterfaceProbe : IInspectedProbe { }
     public class SubclassProbe : InspectedProbeBase { }
 
-    // AssemblyInspector runs the helper AssemblyInspector.exe (009_Elmetor/AssemblyInspector), copied beside these tests.
+    // AssemblyInspector runs the helper AssemblyInspector.exe (PosCommonClasses/AssemblyInspector), copied beside these tests.
     public class AssemblyInspectorTests : IDisposable
     {
         private static readonly string TestsDir = Path.GetDirectoryName(typeof(AssemblyInspectorTests).Assembly.Location);

@@ -11,7 +11,7 @@ namespace MiveZo.Workstation.Tests
 {
     /// <summary>
     /// The tray menu's jobs, clicked on the Workstation's own menu items (the tray icon itself cannot be clicked under Xvfb),
-    /// against ECServices and the cloud stand-in; and the portal launcher (003) talking to a running Workstation (021).
+    /// against ECServices and the cloud stand-in; and the portal launcher (MiveZoWorkstation) talking to a running Workstation.
     /// </summary>
     [Collection("Workstation")]
     public class WorkstationTests

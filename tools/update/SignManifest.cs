@@ -1,4 +1,4 @@
-// Writes an update manifest (the XML that 015's Manifest class reads) and signs it, enveloped XML-DSig over the whole
+// Writes an update manifest (the XML that MiveZo.Core's Manifest class reads) and signs it, enveloped XML-DSig over the whole
 // document with the certificate embedded, as SignatureVerification.VerifyXmlFile checks it.
 // usage: mono SignManifest.exe <out.xml> <packageVersion> <updateUrl> <signer.cer> <signer.pvk>
 using System.Security.Cryptography.X509Certificates;
