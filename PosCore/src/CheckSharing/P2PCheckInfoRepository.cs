@@ -895,7 +895,7 @@ namespace Elmetor.PosCore.CheckSharing
 
 			List<CGwCheckSummary> supported = new List<CGwCheckSummary>(info.mSummaries); // Shallow copy
 
-			info.mSummaries = GetSupportedRvcChecks(info.mSummaries);
+			info.mSummaries = RemoveChecksFromUnsupportedRvcs(info.mSummaries);
 
 			IEnumerable<CGwCheckSummary> filtered = supported.Where(item => !info.mSummaries.Contains(item));
 
@@ -908,29 +908,20 @@ namespace Elmetor.PosCore.CheckSharing
 		}
 
 
-		void RemoveChecksFromUnsupportedRvcs(CGwCheckSummary[] summaries)
+		CGwCheckSummary[] RemoveChecksFromUnsupportedRvcs(CGwCheckSummary[] summaries)
 		{
 			if (summaries == null)
 			{
-				return;
+				return summaries;
 			}
 
 			if (mWsSet != null && mWsSet.MyWorkstationsRVCs != null)
 			{
 				summaries = summaries.Where(summary => SupportedRvc(summary.mRevCtrDbId)).ToArray();
 			}
+			return summaries;
 		}
 			
-		private CGwCheckSummary[] GetSupportedRvcChecks(CGwCheckSummary[] summaries)
-		{
-			if (summaries == null || mWsSet == null || mWsSet.MyWorkstationsRVCs == null)
-			{
-				return summaries;
-			}
-
-			return summaries.Where(summary => SupportedRvc(summary.mRevCtrDbId)).ToArray();
-		}
-
 		private bool SupportedRvc(int checkRvcId)
 		{
 			foreach (RevCtrID wsRvc in mWsSet.MyWorkstationsRVCs)
@@ -1935,7 +1926,7 @@ namespace Elmetor.PosCore.CheckSharing
 							// below. Only its other-summaries are taken as they stand.
 							if (MyWorkstationId != 0 && wcs.mChecks.mWorkstationDbId == MyWorkstationId)
 							{
-								wcs.mChecks.mOtherSummaries = GetSupportedRvcChecks(wcs.mChecks.mOtherSummaries);
+								wcs.mChecks.mOtherSummaries = RemoveChecksFromUnsupportedRvcs(wcs.mChecks.mOtherSummaries);
 
 								if (wcs.mChecks.mOtherSummaries != null && wcs.mChecks.mOtherSummaries.Any())
 								{
