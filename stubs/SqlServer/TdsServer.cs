@@ -166,14 +166,15 @@ namespace SqlServer
                 int b = m[at + i] ^ 0xA5;
                 pw[i] = (byte)(b << 4 | b >> 4);
             }
-            string error = !string.Equals(login, user, StringComparison.OrdinalIgnoreCase) || Encoding.Unicode.GetString(pw) != password
+            bool badLogin = !string.Equals(login, user, StringComparison.OrdinalIgnoreCase) || Encoding.Unicode.GetString(pw) != password;
+            string error = badLogin
                 ? $"Login failed for user '{login}'."
                 : db != "" && !string.Equals(db, database, StringComparison.OrdinalIgnoreCase)
                 ? $"Cannot open database \"{db}\" requested by the login. The login failed." : null;
             Log($"login {login} to {db}: {error ?? "ok"}");
             if (error != null)
             {
-                Error(w, error.StartsWith("Login") ? 18456 : 4060, error.StartsWith("Login") ? (byte)14 : (byte)11, error);
+                Error(w, badLogin ? 18456 : 4060, badLogin ? (byte)14 : (byte)11, error);
                 Done(w, 0xFD, 2, 0, 0);
                 return false;
             }

@@ -115,7 +115,7 @@ namespace MiveZo.Workstation.Tests
             try
             {
                 // The tray is built once ECServices has answered with the settings.
-                Assert.True(WorkstationState.WaitFor(() => { lock (output) return output.ToString().Contains("Creating system tray icon."); }, 20), WorkstationState.Text(output));
+                Assert.True(WorkstationState.WaitFor(() => WorkstationState.Text(output).Contains("Creating system tray icon."), 20), WorkstationState.Text(output));
                 Assert.Empty(state.ProcessesOf("MiveZo.WebPortal.exe"));
 
                 var launcher = WorkstationState.Start("mono", "MiveZoWorkstation.exe", new System.Text.StringBuilder());
