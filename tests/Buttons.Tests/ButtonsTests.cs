@@ -84,8 +84,10 @@ namespace MiveZo.Buttons.Tests
         {
             var button = new TestButton();
             var info = new ButtonInfo { Name = button.Name, ProcessName = button.PosProgram, PosButton = button };
-            ServiceNotification.ServiceNotificationInit();
+            // Registering first: it waits on the absent service's pipe, so a listener that an earlier test closed has run its
+            // callback, which disposes the current listener, before this test's listener starts.
             ServiceNotification.EnableProcessNotificationEvents(info);
+            ServiceNotification.ServiceNotificationInit();
             try
             {
                 Notify("arrival", "test.exe", "4242");
