@@ -28,7 +28,7 @@ namespace PosSquirrel
             {
                 server.Start();
                 sql.Start();
-                Console.WriteLine($"Squirrel POS stand-in (gateway {pos.Version}) on 127.0.0.1:{port}, replies to port {replyPort}, database {pos.DatabaseFile} ({pos.Checks.Count} checks from {seed}) served as SQL Server on 127.0.0.1:{sql.Port}");
+                Console.WriteLine($"Squirrel POS stand-in (gateway {pos.Version}) on 127.0.0.1:{port}, replies to port {replyPort}, database {pos.DatabaseFile} ({pos.CheckCount} checks from {seed}) served as SQL Server on 127.0.0.1:{sql.Port}");
                 var stop = new ManualResetEvent(false);
                 Console.CancelKeyPress += (s, e) => { e.Cancel = true; stop.Set(); };
                 AppDomain.CurrentDomain.ProcessExit += (s, e) => stop.Set();

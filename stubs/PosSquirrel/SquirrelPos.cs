@@ -36,7 +36,6 @@ CREATE TABLE X_CheckPayment (CheckPaymentID INTEGER PRIMARY KEY, CheckID INT, Pa
             public readonly List<Line> Items = new List<Line>();
             public readonly List<KeyValuePair<string, decimal>> Promos = new List<KeyValuePair<string, decimal>>();
             public readonly List<Payment> Payments = new List<Payment>();
-            public bool Closed;
         }
 
         public readonly string Version, DatabaseFile;
@@ -84,18 +83,18 @@ CREATE TABLE X_CheckPayment (CheckPaymentID INTEGER PRIMARY KEY, CheckID INT, Pa
             }
         }
 
-        /// <summary>Every check the tables hold, open or closed.</summary>
-        public List<Check> Checks { get { lock (sync) return Find("1 = 1"); } }
+        /// <summary>How many checks the tables hold, open or closed.</summary>
+        public long CheckCount { get { lock (sync) return Convert.ToInt64(Scalar("SELECT COUNT(*) FROM X_CheckHeader")); } }
 
         public decimal Tax(Check c) => Math.Round((c.Items.Sum(i => i.Price) - c.Promos.Sum(p => p.Value)) * taxRate, 2, MidpointRounding.AwayFromZero);
         public decimal Total(Check c) => c.Items.Sum(i => i.Price) - c.Promos.Sum(p => p.Value) + Tax(c);
 
         List<Check> Find(string where, params object[] args) =>
-            Rows("SELECT H.CheckID, H.CheckNo, H.EmpID, IFNULL(E.Badge, H.EmpID), H.DeptNo, H.TableNo, H.Active FROM X_CheckHeader H " +
+            Rows("SELECT H.CheckID, H.CheckNo, H.EmpID, IFNULL(E.Badge, H.EmpID), H.DeptNo, H.TableNo FROM X_CheckHeader H " +
                  "LEFT JOIN K_Employee E ON E.EmpID = H.EmpID WHERE " + where + " ORDER BY H.CheckID", args).Select(r =>
             {
                 var c = new Check { CheckID = Convert.ToInt64(r[0]), Num = Convert.ToString(r[1], Inv), Server = Convert.ToString(r[2], Inv), Badge = Convert.ToString(r[3], Inv),
-                    Department = Convert.ToString(r[4], Inv), Table = Convert.ToString(r[5], Inv), Closed = Convert.ToInt32(r[6]) == 0 };
+                    Department = Convert.ToString(r[4], Inv), Table = Convert.ToString(r[5], Inv) };
                 c.Items.AddRange(Rows("SELECT MenuID, GrossPrice, SeatNo FROM X_CheckItem WHERE CheckID = @p0 ORDER BY ItemID", c.CheckID)
                     .Select(i => new Line { Id = Convert.ToString(i[0], Inv), Price = Dec(i[1]), Seat = Convert.ToInt32(i[2]) }));
                 c.Promos.AddRange(Rows("SELECT Name, Amount FROM X_CheckPromo WHERE CheckID = @p0 ORDER BY PromoID", c.CheckID)
