@@ -122,11 +122,6 @@ namespace Elmetor.PosCore.Extensibility.Ops
         {
             get
             {
-                // mTillId is created in the field initializer, so the default id is returned when
-                // there is no data; otherwise the id is read from the data.
-                if (mData == null)
-                    return mTillId;
-
                 if (mData != null)
                     mTillId = new TillDetailID(mData.TillId.Value);
                 return mTillId;
@@ -137,11 +132,6 @@ namespace Elmetor.PosCore.Extensibility.Ops
         {
             get
             {
-                // mMealEmplId is created in the field initializer, so the default id is returned
-                // when there is no data, in the same way.
-                if (mData == null)
-                    return mMealEmplId;
-
                 if (mData != null)
                     mMealEmplId = new EmployeeID(mData.EmplMealId.Value);
 

@@ -103,11 +103,6 @@ namespace Elmetor.PosCore.Extensibility.Ops
         {
             get
             {
-                // These fields are created in their initializers, and the default id is returned
-                // only when there is no data to read.
-                if (mData == null)
-                    return mTillId;
-
                 if (mData != null)
                     mTillId = new TillDetailID(mData.TillId.Value);
                 return mTillId;
@@ -118,9 +113,6 @@ namespace Elmetor.PosCore.Extensibility.Ops
         {
             get
             {
-                if (mData == null)
-                    return mVoidAuthEmplId;
-
                 if (mData != null)
                     mVoidAuthEmplId = new EmployeeID(mData.VoidAuthEmplId.Value);
 
@@ -133,9 +125,6 @@ namespace Elmetor.PosCore.Extensibility.Ops
         {
             get
             {
-                if (mData == null)
-                    return mVoidReasonId;
-
                 if (mData != null)
                     mVoidReasonId = new VoidReasonID(mData.VoidReason.Value);
                 return mVoidReasonId;
