@@ -252,8 +252,6 @@ public partial class DataStoreClient
         }
         int cacheSetId = 0;
 		DbExtensionDataProperty ret = null;
-		if (ret != null)
-			return ret;
 		DataStoreResult result = AllocateResult();
 		result.DbRecordType = DbRecordType.DbExtensionDataProperty;
 		result.Function = "ReadExtensionDataProperty";
@@ -451,8 +449,6 @@ public partial class DataStoreClient
         }
         int cacheSetId = 0;
 		DbExtensionDataValue ret = null;
-		if (ret != null)
-			return ret;
 		DataStoreResult result = AllocateResult();
 		result.DbRecordType = DbRecordType.DbExtensionDataValue;
 		result.Function = "ReadExtensionDataValue";
@@ -590,8 +586,6 @@ public partial class DataStoreClient
         }
         int cacheSetId = 0;
 		DbKdsRevenueCenter ret = null;
-		if (ret != null)
-			return ret;
 		DataStoreResult result = AllocateResult();
 		result.DbRecordType = DbRecordType.DbKdsRevenueCenter;
 		result.Function = "ReadKdsRevenueCenterByRvcHierID";
