@@ -180,21 +180,7 @@ namespace Elmetor.PosCore.TransDataDistribution
                 //now invalidate the registration
                 foreach (string keyToRemove in keysToRemove)
                 {
-                    TransactionalDataType removedType = mComponentTransactionalDataTypeRegistry[keyToRemove].TransactionalDataType;
-                    mComponentTransactionalDataTypeRegistry.Remove(keyToRemove);
-                    bool isKeyStillNeeded = false;
-                    foreach (KeyValuePair<string, ComponentTransDataTypeRegistration> remaining in mComponentTransactionalDataTypeRegistry)
-                    {
-                        if (remaining.Value.TransactionalDataType == removedType)
-                        {
-                            isKeyStillNeeded = true;
-                            break;
-                        }
-                    }
-                    if (!isKeyStillNeeded)
-                    {
-                        mTransactionalDataTypeRevision.Remove(removedType);
-                    }
+                    DeRegisterForDataType(mComponentTransactionalDataTypeRegistry[keyToRemove].TransactionalDataType, component);
                 }
             }
         }
