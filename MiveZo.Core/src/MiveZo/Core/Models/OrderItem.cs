@@ -321,11 +321,8 @@ namespace MiveZo.Core.Models
                 return false;
             }
 
-            // Modifiers are combined first; quantity and tax are added only when that succeeds.
-            if (!itemModifiers.CombineItemIdentifiers(Source.itemModifiers))
-            {
-                return false;
-            }
+            // Modifiers are combined first, then quantity and tax are added.
+            itemModifiers.CombineItemIdentifiers(Source.itemModifiers);
             Quantity += Source.Quantity;
             TotalTax += Source.TotalTax;
             return true;
