@@ -262,14 +262,6 @@ namespace Elmetor.PosCore.Common.Classes
             {
                 throw e;
             }
-            finally
-            {
-                string x, y;
-                if (_result != null)
-                {
-                    GetParsedText(out x, out y);
-                }
-            }
         }
 
 
