@@ -469,8 +469,12 @@ namespace Plugins
 
             try
             {
+                var removedItem = item;
                 for (int q = 0; q < Convert.ToInt32(item.Quantity); q++)
                 {
+                    // A removal lookup inverts the amounts that it writes back, so each unit starts
+                    // from copies of the item as given.
+                    item = (OrderItem)removedItem.Clone();
                     // Removal posts negated values through the same AddToExistingCheck call. The
                     // employee is not overridden here, unlike when adding.
                     guestCheck = GetGuestCheck(((ResPosTicketIdentifier)ticket).checkId, ref payments, ref closed);
@@ -526,7 +530,7 @@ namespace Plugins
                                     else
                                     {
                                         int index2 = 0;
-                                        var modifierDiscountItem = itemDetail.itemModifiers[0];
+                                        var modifierDiscountItem = (OrderItem)itemDetail.itemModifiers[0].Clone();
                                         if (GetDiscountItem(ref modifierDiscountItem, ref index2, false))
                                         {
                                             menuItem.ItemDiscount = new ResPosAPI_Discount();
@@ -543,7 +547,7 @@ namespace Plugins
                             }
                             else if (itemDetail.Type == OrderItem.TicketItemType.DiscountItemType)
                             {
-                                var discountItem = itemDetail;
+                                var discountItem = (OrderItem)itemDetail.Clone();
                                 if (GetDiscountItem(ref discountItem, ref index, false))
                                 {
                                     menuItems[0].MenuItem.ItemDiscount = new ResPosAPI_Discount();

@@ -160,6 +160,14 @@ namespace Plugin.ResPos.Tests
 
             Assert.True(f.Plugin.RemoveItemFromTicket("1", T(num), Reward()));
             Assert.Equal(18.36m, Details(num).total_amount);
+
+            // Each unit of a quantity is taken back, every one with the same amount.
+            var twice = Reward();
+            twice.Quantity = 2;
+            Assert.True(f.Plugin.AddItemToTicket("1", T(num), Reward()));
+            Assert.True(f.Plugin.AddItemToTicket("1", T(num), Reward()));
+            Assert.True(f.Plugin.RemoveItemFromTicket("1", T(num), twice));
+            Assert.Equal(18.36m, Details(num).total_amount);
         }
 
         // A reward is a payment in the reward tender (its partial payment); the check stays open with the rest due.
