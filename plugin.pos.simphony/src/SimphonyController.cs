@@ -764,7 +764,7 @@ namespace Plugins
                                             if (discValue == 0 && percentNode != null)
                                             {
                                                 discValue = Convert.ToDecimal(percentNode.InnerText);
-                                                // Unlike GetServiceCharge, the POS percentage is
+                                                // As in GetServiceCharge, the POS percentage is
                                                 // stored in ItemPercent, which leaves ItemPrice at
                                                 // zero.
                                                 item.ItemPercent = discValue;
@@ -2345,7 +2345,7 @@ namespace Plugins
 
                 // When no price is given, the POS price is copied back. For menu items, the line
                 // total is divided by the quantity to give the unit price.
-                if (item.ItemPrice.Equals(0) && item.Quantity != 0)
+                if (item.ItemPrice.Equals(0))
                 {
                     item.ItemPrice = Convert.ToDecimal(resp.MenuItem.MiOverridePrice) / item.Quantity;
                 }
@@ -2359,11 +2359,6 @@ namespace Plugins
                 if (resp == null)
                 {
                     return false;
-                }
-
-                if (item.ItemPrice.Equals(0) && item.ItemPercent.Equals(0))
-                {
-                    item.ItemPrice = Convert.ToDecimal(resp.SvcChgAmountOrPercent);
                 }
 
                 return true;
