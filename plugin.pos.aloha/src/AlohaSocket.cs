@@ -90,7 +90,7 @@ namespace Plugins
                                     {
                                         int charCount = decoder.GetChars(stateObject.buffer, 0, bytesRead, chars, 0);
                                         stateObject.sb.Append(chars, 0, charCount);
-                                        if (IsCompleteJson(stateObject.sb.ToString()))
+                                        if (MiveZo.Core.Utilities.IsValidJson(stateObject.sb.ToString()))
                                             break;
                                         asyncResult = socket.BeginReceive(stateObject.buffer, 0, StateObject.BufferSize, SocketFlags.None, null, null);
                                         if (!asyncResult.AsyncWaitHandle.WaitOne(_PluginSettings.SendTimeoutMS(), true))
@@ -170,19 +170,6 @@ namespace Plugins
             // Null on every timeout, empty reply or caught exception, so callers cannot tell a
             // failure from no response.
             return alohaResponse;
-        }
-
-        private static bool IsCompleteJson(string text)
-        {
-            try
-            {
-                Newtonsoft.Json.Linq.JToken.Parse(text);
-                return true;
-            }
-            catch (Newtonsoft.Json.JsonException)
-            {
-                return false;
-            }
         }
     }
 }
