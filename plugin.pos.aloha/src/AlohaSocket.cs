@@ -140,7 +140,6 @@ namespace Plugins
                     else
                     {
                         Log.Warn($"SendAndReceive - Connect timed out: {_PluginSettings.SendTimeoutMS()}");
-                        socket.Close();
                     }
                 }
                 catch (ObjectDisposedException)
@@ -154,16 +153,16 @@ namespace Plugins
                 finally
                 {
                     // Shutdown throws when the socket never connected; the catch keeps that from
-                    // escaping the finally block.
+                    // escaping the finally block, and the socket is closed either way.
                     try
                     {
                         socket?.Shutdown(SocketShutdown.Both);
-                        socket?.Close();
                     }
                     catch (Exception e)
                     {
                         Log.Debug(e, "Problem with releasing Aloha socket");
                     }
+                    socket?.Close();
                 }
             }
 
