@@ -128,10 +128,9 @@ namespace Elmetor.PosCore.Checks
     /// <returns>String Containing all the SRM</returns>
     public override string ToString()
     {
-      // The output order is the header with its document attributes, then the transaction data,
-      // the footer, and the closing string that carries the references and the closing tags.
+      // The output order is the header with its document attributes, the footer, and the closing
+      // string that carries the transaction data, the references and the closing tags.
       StringBuilder srmString = new StringBuilder(GetFiscalHeader());
-      srmString.Append(GetDonneeTrans());
       srmString.Append(GetFiscalFooter());
       srmString.Append(GetQuebecSRMClosingString());
 
