@@ -105,6 +105,7 @@ namespace Elmetor.PosCore.DataStore
                 // An exception is handed to the result instead of being rethrown. The caller gets
                 // whatever rows were collected before the throw, possibly none.
                 ProcessOperationException(result, e);
+                return outRecords2;
             }
             finally
             {
@@ -112,8 +113,8 @@ namespace Elmetor.PosCore.DataStore
                 ProcessOperationComplete(result);
             }
             // This call marks the whole type as cached for this revenue center. The next call then
-            // returns through ReadAllRecords without a store read. It sits after the finally
-            // block, so it runs whatever the read's outcome.
+            // returns through ReadAllRecords without a store read. It is reached only when the
+            // read did not throw, as the catch above returns early.
             SetCacheComplete(typeof(Elmetor.PosCore.DataStore.DbRecords.DbMenuItemMenuLevelEntry), revCtrID);
             return outRecords2;
         }
