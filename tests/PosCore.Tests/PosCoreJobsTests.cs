@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Data;
 using System.IO;
 using System.Linq;
 using Elmetor.PosCore.Common;
@@ -34,6 +35,36 @@ namespace PosCore.Tests
             Assert.Equal("Ada Lovelace", emp.FirstName + " " + emp.LastName);
             var dsc = Ds.Value.ReadDiscountByNum(10);
             Assert.Equal((0.10m, 15m), (dsc.Percentage, dsc.TriggerTotal));
+        }
+
+        [Fact]
+        public void Keyed_reads_answer_for_all_their_arguments_and_revenue_center()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "poscore-tests-" + Guid.NewGuid() + ".xml");
+            Configuration.Write(file);
+            var set = new DataSet();
+            set.ReadXml(file);
+            Action<string, string, object[][]> table = (name, columns, rows) =>
+            {
+                DataTable t = set.Tables.Add(name);
+                foreach (string c in columns.Split(' ')) t.Columns.Add(c.Split(':')[0], Type.GetType("System." + c.Split(':')[1]));
+                foreach (object[] row in rows) t.Rows.Add(row);
+            };
+            table("WS_HEU_ALG_CONFIG", "ConfigID:Int32 HierStrucID:Int32 WorkstationID:Int32 ConfigName:String ConfigValue:Int32",
+                new[] { new object[] { 1, 1, 1, "A", 10 }, new object[] { 2, 1, 1, "B", 20 } });
+            table("ORDER_TYPE_PARAMETER", "OrdTypParamID:Int32 HierStrucID:Int64 OptionBits:String U3:Int32 U4:Int32 TaxMask:String OrdTypeIndex:Int32 OtIsActive:Boolean OrderDeviceMask:String KdsHighlightSchemeID:Int32 OrderMethodObjNum:Int32 OverrideQuoteTime:Int32",
+                new[] { new object[] { 1, 1L, "0", 0, 0, "", 1, true, "", 0, 0, 0 }, new object[] { 2, 1L, "0", 0, 0, "", 2, true, "", 0, 0, 0 } });
+            table("TEAM_DEF", "TeamID:Int32 HierStrucID:Int64 TeamNumber:Int32 TeamName:String ObjectNumber:Int32",
+                new[] { new object[] { 1, 2L, 7, "Patio", 70 } });
+            set.WriteXml(file, XmlWriteMode.WriteSchema);
+            DataStoreClient ds = Program.Open(file);
+
+            Assert.Equal(10, ds.ReadPropertyWSConfig(1, 1, "A").ConfigValue);
+            Assert.Equal(20, ds.ReadPropertyWSConfig(1, 1, "B").ConfigValue);
+            Assert.Equal(1, ds.ReadOrderTypeParameterByHierAndIndex(new DbKey.HierStrucID(1), 1).OrdTypeIndex);
+            Assert.Equal(2, ds.ReadOrderTypeParameterByHierAndIndex(new DbKey.HierStrucID(1), 2).OrdTypeIndex);
+            Assert.Null(ds.ReadTeamByObjectNumberFilteredPerRvc(7, 1));
+            Assert.Equal("Patio", ds.ReadTeamByObjectNumberFilteredPerRvc(7, 2).TeamName);
         }
 
         [Theory]
@@ -134,6 +165,17 @@ namespace PosCore.Tests
             Assert.Equal("101 Ada", lines[0]);
             Assert.Subset(new HashSet<string>(lines), new HashSet<string> { " 1 Burger                    12.50", " 1 Soda                       4.25", "   Service 18.00%             3.02" });
             Assert.Equal("21.40", lines.Last().Trim());
+        }
+
+        [Fact]
+        public void QuebecSRM_string_carries_the_transaction_data_once_after_the_text()
+        {
+            var check = Check.Ring(Ds.Value);
+            Check.Total(Ds.Value, check);
+            check.CheckEmployee = Ds.Value.ReadEmployeeByNum(101);
+            var srm = System.Xml.Linq.XElement.Parse(new QuebecSRM(new PrintDefinitions { DS = Ds.Value, Check = check }, false).ToString());
+            Assert.Single(srm.Descendants("donneesTrans"));
+            Assert.Equal(new[] { "doc", "alignement", "donneesTrans" }, srm.Element("trans").Elements().Select(e => e.Name.LocalName));
         }
 
         [Fact]

@@ -233,7 +233,9 @@ namespace Elmetor.PosCore.DataStore
 
             Int32 cacheProperty = 0;
 
-            DbOrderTypeParameter retVal = FindCachedObjectById( typeof(DbOrderTypeParameter), cacheProperty, (Int64) hierStrucId ) as DbOrderTypeParameter;
+            // The cache key joins the hierarchy ID and the order type index.
+            String cacheKey = (Int64) hierStrucId + "_" + ordTypeIndex;
+            DbOrderTypeParameter retVal = FindCachedObjectByKey( typeof(DbOrderTypeParameter), cacheProperty, cacheKey ) as DbOrderTypeParameter;
             if( retVal != null )
                 return retVal;
 
@@ -280,9 +282,9 @@ namespace Elmetor.PosCore.DataStore
                 if ( dataSet.Rows > 0 )
                 {
                     ORDER_TYPE_PARAMETER row = new ORDER_TYPE_PARAMETER( dataSet, 0 );
-                    // The object is created and cached under the row's own OrdTypParamID.
+                    // The object is created and cached under the key the lookup above uses.
                     retVal = DbOrderTypeParameter.Create( this, row.OrdTypParamID, row );
-                    AddCachedObjectById( typeof(DbOrderTypeParameter), cacheProperty, row.OrdTypParamID, retVal );
+                    AddCachedObjectByKey( typeof(DbOrderTypeParameter), cacheProperty, cacheKey, retVal );
                 }
 
 

@@ -145,7 +145,9 @@ namespace Elmetor.PosCore.DataStore
             // Otherwise comparing the TeamID to the pass "TeamNumber", since the pass in variable can either be the ObjNumber
             // or the Team Number, this additional logic is needed, to perform compare with the TeamNumber field as well.
             // The code grid reader logic uses the TeamNumber (name) as value not the ObjNumber column from table TEAM_DEF.
-            return ReadTeamByTeamNumber(objectNumber);
+            // A team found that way counts only in the same revenue center.
+            DbTeamDef team = ReadTeamByTeamNumber(objectNumber);
+            return team != null && team.HierStrucID.Equals(filteredHierStrucID) ? team : null;
         }
 
         public DbTeamDef ReadTeamByObjectNumber(int objectNumber)

@@ -622,9 +622,10 @@ namespace Elmetor.PosCore.DataStore
 
             int cacheIndex = 0;
 
-            // The cache lookup uses only hierStrucID as the key. workstationID and configName do
-            // not take part in the lookup.
-            dbWsHeuAlgConfig = FindCachedObjectById(typeof(DbWsHeuAlgConfig), cacheIndex, hierStrucID) as DbWsHeuAlgConfig;
+            // The cache key joins all three arguments, so each workstation and name has its own
+            // entry.
+            string cacheKey = hierStrucID + "_" + workstationID + "_" + configName;
+            dbWsHeuAlgConfig = FindCachedObjectByKey(typeof(DbWsHeuAlgConfig), cacheIndex, cacheKey) as DbWsHeuAlgConfig;
             if (dbWsHeuAlgConfig != null)
             {
                 return dbWsHeuAlgConfig;
@@ -680,9 +681,8 @@ namespace Elmetor.PosCore.DataStore
 
                     dbWsHeuAlgConfig = DbWsHeuAlgConfig.Create(this, rawWsHeuAlgConfig.ConfigID, rawWsHeuAlgConfig);
 
-                    // The record is added under its ConfigID, so a later lookup finds it only if
-                    // that value equals the hierStrucID used as the key above.
-                    AddCachedObjectById(typeof(DbWsHeuAlgConfig), cacheIndex, rawWsHeuAlgConfig.ConfigID,
+                    // The record is added under the same key the lookup above uses.
+                    AddCachedObjectByKey(typeof(DbWsHeuAlgConfig), cacheIndex, cacheKey,
                         dbWsHeuAlgConfig);
                 }
 
