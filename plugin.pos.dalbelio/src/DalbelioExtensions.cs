@@ -5,7 +5,7 @@ namespace Plugins
 {
 	public static class DalbelioExtensions
 	{
-		public static string ToString(this CalculatedTicketStatus p)
+		public static string ToNumberString(this CalculatedTicketStatus p)
 			=> Convert.ToString((Int32) p) ;
 		/// <summary>
 		/// Null gives status 0, non-numeric text throws, and unlisted numbers still cast.

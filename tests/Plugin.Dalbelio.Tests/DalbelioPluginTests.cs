@@ -312,6 +312,7 @@ namespace Plugin.Dalbelio.Tests
         public void ToStatus_ReadsTheNumber(string status, CalculatedTicketStatus expected)
         {
             Assert.Equal(expected, status.ToStatus());
+            Assert.Equal(status, expected.ToNumberString());
         }
 
         [Fact]
