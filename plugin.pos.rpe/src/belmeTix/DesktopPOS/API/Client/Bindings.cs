@@ -92,7 +92,7 @@ namespace belmeTix.DesktopPOS.API.Client
 
                 Security =
                             {
-                                Mode = SecurityMode.None,
+                                Mode = SecurityMode.Transport,
                                 Transport =
                                 {
                                     ClientCredentialType = TcpClientCredentialType.Windows,
