@@ -832,6 +832,10 @@ namespace Plugins
                             details.order_items = new MiveZo.Core.Models.OrderItems();
                         }
                     } while (details.order_items.Count > 0);
+                    // Only the last pass goes on. An earlier seat leaves details.order_items empty
+                    // for the next seat's lines, and the discount and payment lines below are
+                    // added once per ticket.
+                    if (index < trueTicket.seatIndex) continue;
                     // From here on, StartList is the nested result. It is not reset between seats,
                     // so later seats add to the same list.
                     details.order_items = StartList;
