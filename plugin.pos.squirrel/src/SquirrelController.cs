@@ -882,7 +882,8 @@ namespace Plugins
                 {
                     item.ItemId = squirrelItemID;
                 }
-                XDocument addItemToOrderResult = callSquirrelAPI(buildAddItemToOrderRequest(ticketDetails, item, itemPrice.AsCurrency()));
+                // Each unit goes as its own Item line, so the builder gets the unit price.
+                XDocument addItemToOrderResult = callSquirrelAPI(buildAddItemToOrderRequest(ticketDetails, item, (itemPrice / item.Quantity).AsCurrency()));
                 XElement addItemToOrderResponse = addItemToOrderResult != null ? addItemToOrderResult.XPathSelectElement("AddToOrderResult") : null;
                 if (addItemToOrderResponse != null && addItemToOrderResponse.Attribute("success") != null)
                 {

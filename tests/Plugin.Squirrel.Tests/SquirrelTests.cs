@@ -167,6 +167,19 @@ namespace Plugin.Squirrel.Tests
             }
         }
 
+        // Two of an item are two lines at the unit price, not two lines at the line total.
+        [Fact]
+        public void AddItemToTicket_WithQuantityTwo_ChargesTwoUnits()
+        {
+            using (var pos = new Pos())
+            {
+                Assert.True(pos.Plugin.IsRunning());
+                var t = pos.Plugin.GetTicketIdentifier("1:107:1001");
+                Assert.True(pos.Plugin.AddItemToTicket("7", t, new OrderItem { Type = OrderItem.TicketItemType.MenuItemType, Name = "Fries", Quantity = 2 }));
+                Assert.Equal(25.38m, pos.Plugin.GetTicketDetails("7", t).total_amount); // 15.50 + 2 x 4.50 - 1.00 + 8% tax
+            }
+        }
+
         [Theory]
         [InlineData(0, true)]       // 0: the POS price
         [InlineData(12.00, true)]
