@@ -759,20 +759,15 @@ namespace Plugins
                     new XElement("employee_record_number", new XAttribute("value", getEmployeeRecordNumber())),
                     new XElement("check_number", new XAttribute("value", ticketId)),
                     new XElement("seat_number", new XAttribute("value", seatnum)));
-                var quantity = item.Quantity;
                 if (doc.GetElementsByTagName("CheckRecord") != null && doc.GetElementsByTagName("CheckRecord").Count > 0)
                 {
                     List<XElement> xParams = new List<XElement>();
-                    // The item and its modifiers are added once for each unit of quantity, with
-                    // the loop counting from zero to Quantity. A negative quantity, used by
-                    // RemoveItemFromTicket, adds no lines at all.
-                    for (Int32 i = 0; i < quantity; i++)
+                    // The item and its modifiers are added once; the item's line carries the
+                    // quantity, which is negative when RemoveItemFromTicket takes it off.
+                    if (!AddItemAndModifiersToTicket(userId, ticketId, item, seatnum, ref xParams, 0))
                     {
-                        if (!AddItemAndModifiersToTicket(userId, ticketId, item, seatnum, ref xParams, 0))
-                        {
-                            Log.Debug($"{nameof(AddItemToTicket)}: Could not add item {item.Name} to itemlist");
-                            return false;
-                        }
+                        Log.Debug($"{nameof(AddItemToTicket)}: Could not add item {item.Name} to itemlist");
+                        return false;
                     }
 
                     callFocusAPI("SaveCheck",

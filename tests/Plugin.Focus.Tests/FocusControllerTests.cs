@@ -105,6 +105,19 @@ namespace Plugin.Focus.Tests
             Assert.Equal(9.18m, d.total_amount);   // (12.00 + 1.50 - 5.00) * 1.08
         }
 
+        // Three of an item are one line of Qty 3 at the unit price; removing them sends Qty -3, which takes them off again.
+        [Theory]
+        [InlineData("Fries", 4.50, 14.58)]        // price level 1: 3 x 4.50 + 8% tax
+        public void AddAndRemoveMenuItem_WithQuantityThree(string name, double price, double total)
+        {
+            var ticket = NewTicket();
+            var item = new OrderItem { Type = OrderItem.TicketItemType.MenuItemType, Name = name, ItemPrice = (decimal)price, Quantity = 3m };
+            Assert.True(plugin.AddItemToTicket("7", ticket, item));
+            Assert.Equal((decimal)total, plugin.GetTicketDetails("7", ticket, null).total_amount);
+            Assert.True(plugin.RemoveItemFromTicket("7", ticket, item));
+            Assert.Equal(0m, plugin.GetTicketDetails("7", ticket, null).total_amount);
+        }
+
         [Theory]
         [InlineData(OrderItem.TicketItemType.MenuItemType, "Burger", 10.00, true)]     // price level 2
         [InlineData(OrderItem.TicketItemType.MenuItemType, "Lobster", 0, false)]
