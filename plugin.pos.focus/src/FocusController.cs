@@ -720,7 +720,7 @@ namespace Plugins
                         new XElement("ID", new XAttribute("value", item.ItemId)),
                         new XElement("GuestCheckName", new XAttribute("value", item.Name)),
                         new XElement("Level", new XAttribute("value", level)),
-                        new XElement("Price", new XAttribute("value", item.NetPrice)),
+                        new XElement("Price", new XAttribute("value", item.ItemPrice)),
                         new XElement("Qty", new XAttribute("value", item.Quantity)),
                         new XElement("Seat_Descriptor", new XAttribute("value", seatnum)),
                     };

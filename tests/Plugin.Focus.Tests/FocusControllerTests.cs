@@ -108,6 +108,7 @@ namespace Plugin.Focus.Tests
         // Three of an item are one line of Qty 3 at the unit price; removing them sends Qty -3, which takes them off again.
         [Theory]
         [InlineData("Fries", 4.50, 14.58)]        // price level 1: 3 x 4.50 + 8% tax
+        [InlineData("MiveZo Fee", 1.50, 4.86)]    // variable price, the POS takes the price sent: 3 x 1.50 + 8% tax
         public void AddAndRemoveMenuItem_WithQuantityThree(string name, double price, double total)
         {
             var ticket = NewTicket();
