@@ -608,6 +608,13 @@ namespace MiveZo
             Response.Type = Request.Type;
             Response.Result = false;
 
+            // A bundle file named by a client (download, verify, install) must lie in the temp folder the service keeps its own bundles in
+            if (!String.IsNullOrEmpty(Request.Package) && !Path.GetFullPath(Request.Package).StartsWith(Path.GetTempPath(), StringComparison.OrdinalIgnoreCase))
+            {
+                Log.Error(SERVICE_NAME + " - Refused package outside the temp folder: " + Request.Package);
+                return Response;
+            }
+
             // Process Request and build response
             switch (Request.Type)
             {

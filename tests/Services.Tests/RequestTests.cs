@@ -85,6 +85,28 @@ namespace MiveZo.Services.Tests
         }
 
         [Fact]
+        public async Task Download_and_verify_refuse_a_file_outside_the_temp_folder_and_leave_it_alone()
+        {
+            var dir = Path.Combine(Path.GetDirectoryName(typeof(RequestTests).Assembly.Location), "outside-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            try
+            {
+                var bundle = Path.Combine(dir, "bundle.exe");
+                Assert.False(await ServiceClient.DownloadSoftwareImageAsync(CoreConstants.UPDATE_URL + "MiveZo.exe", bundle));
+                Assert.False(File.Exists(bundle));
+
+                var notes = Path.Combine(dir, "notes.txt");
+                File.WriteAllText(notes, "kept");
+                Assert.False(await ServiceClient.VerifySoftwareImageAsync(notes));
+                Assert.True(File.Exists(notes));
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
         public async Task Install_refuses_a_bundle_that_fails_its_signature_check_before_running_anything()
         {
             var file = Path.Combine(state.Dir, "unsigned.exe");
