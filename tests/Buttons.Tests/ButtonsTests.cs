@@ -112,6 +112,36 @@ namespace MiveZo.Buttons.Tests
         }
 
         [Theory]
+        [InlineData("arrival", "Test.exe")]
+        [InlineData("arrival", "Other.exe", "4243")]
+        public void ANotificationWithTooFewFieldsOrForAnUnwatchedProcessDoesNotStopTheNextOne(params string[] first)
+        {
+            var button = new TestButton();
+            var info = new ButtonInfo { Name = button.Name, ProcessName = button.PosProgram, PosButton = button };
+            ServiceNotification.EnableProcessNotificationEvents(info);
+            ServiceNotification.ServiceNotificationInit();
+            var pipe = typeof(ServiceNotification).GetField("_serviceNotificationPipe", BindingFlags.NonPublic | BindingFlags.Static);
+            object listener = pipe.GetValue(null);
+            try
+            {
+                // Under Mono a notification sent while the previous one is handled is lost: wait for the next listener.
+                Notify(first);
+                WaitFor(() => pipe.GetValue(null) != listener);
+                Notify("arrival", "Test.exe", "4242");
+                WaitFor(() => info.Interfaces.Count == 1);
+                Assert.Equal(4242, Assert.Single(info.Interfaces).PosAppPid);
+            }
+            finally
+            {
+                while (info.Interfaces.Count > 0)
+                    info.DeleteInterface(info.Interfaces[0]);
+                ButtonsState.Flush();
+                ServiceNotification.DisableProcessNotificationEvents(info);
+                ServiceNotification.ServiceNotificationClose();
+            }
+        }
+
+        [Theory]
         [InlineData(-60, 8, 100 + 800 - 60 + 1, 50 + 8)]
         [InlineData(10, -20, 100 + 10, 50 + 600 - 20 + 1)]
         public void TheButtonIsPlacedOnItsParentNegativeValuesCountFromTheRightAndBottom(int x, int y, int screenX, int screenY)

@@ -28,6 +28,7 @@ public class ServiceNotification
 		ButtonInfo buttonInfo = null;
 		HostInterface hostInterface = null;
 		int pid = 0;
+		bool closed = false;
 		try
 		{
 			_serviceNotificationPipe.EndWaitForConnection(iAsyncResult);
@@ -80,6 +81,7 @@ public class ServiceNotification
 		}
 		catch (ObjectDisposedException)
 		{
+			closed = true;
 			return;
 		}
 		catch (Exception)
@@ -88,8 +90,11 @@ public class ServiceNotification
 		finally
 		{
 			_serviceNotificationPipe.Dispose();
+			if (!closed)
+			{
+				_serviceNotificationPipe = ServiceNotificationCreateListener();
+			}
 		}
-		_serviceNotificationPipe = ServiceNotificationCreateListener();
 	}
 
 	private static NamedPipeServerStream ServiceNotificationCreateListener()
