@@ -619,7 +619,9 @@ namespace Elmetor.PosCore.DataStore
 
             Int32 cacheProperty = 0;
 
-            DbOrderDevice retVal = FindCachedObjectById( typeof(DbOrderDevice), cacheProperty, (Int64) hierStrucId ) as DbOrderDevice;
+            // The cache key joins the hierarchy ID and the device index.
+            String cacheKey = (Int64) hierStrucId + "_" + ordDvcIndex;
+            DbOrderDevice retVal = FindCachedObjectByKey( typeof(DbOrderDevice), cacheProperty, cacheKey ) as DbOrderDevice;
             if( retVal != null )
                 return retVal;
 
@@ -667,8 +669,8 @@ namespace Elmetor.PosCore.DataStore
                 {
                     ORDER_DEVICE row = new ORDER_DEVICE( dataSet, 0 );
                     retVal = DbOrderDevice.Create( this, row.OrderDeviceID, row );
-                    // The device is cached under cache property 0 and the row's OrderDeviceID.
-                    AddCachedObjectById( typeof(DbOrderDevice), cacheProperty, row.OrderDeviceID, retVal );
+                    // The device is cached under cache property 0 and the key the lookup above uses.
+                    AddCachedObjectByKey( typeof(DbOrderDevice), cacheProperty, cacheKey, retVal );
                 }
 
 
