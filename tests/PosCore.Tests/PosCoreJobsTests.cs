@@ -44,19 +44,13 @@ namespace PosCore.Tests
             Configuration.Write(file);
             var set = new DataSet();
             set.ReadXml(file);
-            Action<string, string, object[][]> table = (name, columns, rows) =>
-            {
-                DataTable t = set.Tables.Add(name);
-                foreach (string c in columns.Split(' ')) t.Columns.Add(c.Split(':')[0], Type.GetType("System." + c.Split(':')[1]));
-                foreach (object[] row in rows) t.Rows.Add(row);
-            };
-            table("WS_HEU_ALG_CONFIG", "ConfigID:Int32 HierStrucID:Int32 WorkstationID:Int32 ConfigName:String ConfigValue:Int32",
+            Configuration.Table(set, "WS_HEU_ALG_CONFIG", "ConfigID:Int32 HierStrucID:Int32 WorkstationID:Int32 ConfigName:String ConfigValue:Int32",
                 new[] { new object[] { 1, 1, 1, "A", 10 }, new object[] { 2, 1, 1, "B", 20 } });
-            table("ORDER_TYPE_PARAMETER", "OrdTypParamID:Int32 HierStrucID:Int64 OptionBits:String U3:Int32 U4:Int32 TaxMask:String OrdTypeIndex:Int32 OtIsActive:Boolean OrderDeviceMask:String KdsHighlightSchemeID:Int32 OrderMethodObjNum:Int32 OverrideQuoteTime:Int32",
+            Configuration.Table(set, "ORDER_TYPE_PARAMETER", "OrdTypParamID:Int32 HierStrucID:Int64 OptionBits:String - - TaxMask:String OrdTypeIndex:Int32 OtIsActive:Boolean OrderDeviceMask:String KdsHighlightSchemeID:Int32 OrderMethodObjNum:Int32 OverrideQuoteTime:Int32",
                 new[] { new object[] { 1, 1L, "0", 0, 0, "", 1, true, "", 0, 0, 0 }, new object[] { 2, 1L, "0", 0, 0, "", 2, true, "", 0, 0, 0 } });
-            table("ORDER_DEVICE", "OrderDeviceID:Int32 HierStrucID:Int64 OrdDvcIndex:Int16 HeaderID:Int64 OrdDvcType:Int16 SortType:Int16 MaxChitLines:Int16 OptionBits:String DeviceID:Int64 BackupDeviceID:Int64 RedirectOrderDeviceID:Int32 VduScreenConfig:Int16 VduOrderTimeout:Int32 VduOptionBits:String LangID:Int32 U15:Int32 U16:Int32 KdsOrderDeviceParamsID:Int64 PrimaryType:Int16 PrimaryID:Int64 BackupType:Int16 BackupID:Int64 U22:Int32 LineFeedsBeforeOrder:Int32 LineFeedsAfterOrder:Int32 DOMType:Int16 CustomName:String PmcRedirectOrderDeviceID:Int32 PmcOptionBits:String Lang2ID:Int32 Lang3ID:Int32 SecondaryBackupID:Int64 CondimentSortType:Int32 MenuItemPrintingType:Int32",
+            Configuration.Table(set, "ORDER_DEVICE", "OrderDeviceID:Int32 HierStrucID:Int64 OrdDvcIndex:Int16 HeaderID:Int64 OrdDvcType:Int16 SortType:Int16 MaxChitLines:Int16 OptionBits:String DeviceID:Int64 BackupDeviceID:Int64 RedirectOrderDeviceID:Int32 VduScreenConfig:Int16 VduOrderTimeout:Int32 VduOptionBits:String LangID:Int32 - - KdsOrderDeviceParamsID:Int64 PrimaryType:Int16 PrimaryID:Int64 BackupType:Int16 BackupID:Int64 - LineFeedsBeforeOrder:Int32 LineFeedsAfterOrder:Int32 DOMType:Int16 CustomName:String PmcRedirectOrderDeviceID:Int32 PmcOptionBits:String Lang2ID:Int32 Lang3ID:Int32 SecondaryBackupID:Int64 CondimentSortType:Int32 MenuItemPrintingType:Int32",
                 new[] { new object[] { 1, 1L, (short)1, 0L, (short)0, (short)0, (short)0, "0", 0L, 0L, 0, (short)0, 0, "0", 1, 0, 0, 0L, (short)0, 0L, (short)0, 0L, 0, 0, 0, (short)0, "", 0, "0", 1, 1, 0L, 0, 0 }, new object[] { 2, 1L, (short)2, 0L, (short)0, (short)0, (short)0, "0", 0L, 0L, 0, (short)0, 0, "0", 1, 0, 0, 0L, (short)0, 0L, (short)0, 0L, 0, 0, 0, (short)0, "", 0, "0", 1, 1, 0L, 0, 0 } });
-            table("TEAM_DEF", "TeamID:Int32 HierStrucID:Int64 TeamNumber:Int32 TeamName:String ObjectNumber:Int32",
+            Configuration.Table(set, "TEAM_DEF", "TeamID:Int32 HierStrucID:Int64 TeamNumber:Int32 TeamName:String ObjectNumber:Int32",
                 new[] { new object[] { 1, 2L, 7, "Patio", 70 } });
             set.WriteXml(file, XmlWriteMode.WriteSchema);
             DataStoreClient ds = Program.Open(file);
