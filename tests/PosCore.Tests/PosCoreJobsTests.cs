@@ -52,6 +52,10 @@ namespace PosCore.Tests
                 new[] { new object[] { 1, 1L, (short)1, 0L, (short)0, (short)0, (short)0, "0", 0L, 0L, 0, (short)0, 0, "0", 1, 0, 0, 0L, (short)0, 0L, (short)0, 0L, 0, 0, 0, (short)0, "", 0, "0", 1, 1, 0L, 0, 0 }, new object[] { 2, 1L, (short)2, 0L, (short)0, (short)0, (short)0, "0", 0L, 0L, 0, (short)0, 0, "0", 1, 0, 0, 0L, (short)0, 0L, (short)0, 0L, 0, 0, 0, (short)0, "", 0, "0", 1, 1, 0L, 0, 0 } });
             Configuration.Table(set, "TEAM_DEF", "TeamID:Int32 HierStrucID:Int64 TeamNumber:Int32 TeamName:String ObjectNumber:Int32",
                 new[] { new object[] { 1, 2L, 7, "Patio", 70 } });
+            Configuration.Table(set, "GROUP_EVENT_SUB_TYPE", "GroupEventSubTypeID:Int64 HierStrucID:Int64 ObjectNumber:Int32 NameID:Int64 GroupEventTypeID:Int64",
+                new object[] { 1L, 1L, 1, 0L, 2L }, new object[] { 2L, 1L, 2, 0L, 1L });
+            Configuration.Table(set, "CURRENCY_INSTANCE", "CurrInstID:Int32 CurrInstIndex:Int32 HierStrucID:Int64 OptionBits:String CurrencyID:Int32",
+                new object[] { 1, 2, 1L, "0", 2 }, new object[] { 2, 1, 1L, "0", 1 });
             set.WriteXml(file, XmlWriteMode.WriteSchema);
             DataStoreClient ds = Program.Open(file);
 
@@ -63,6 +67,13 @@ namespace PosCore.Tests
             Assert.Equal(2, ds.ReadOrderDeviceByHierAndIndex(new DbKey.HierStrucID(1), 2).OrdDvcIndex);
             Assert.Null(ds.ReadTeamByObjectNumberFilteredPerRvc(7, 1));
             Assert.Equal("Patio", ds.ReadTeamByObjectNumberFilteredPerRvc(7, 2).TeamName);
+            // Records already cached by their own ids, which equal the other key asked for.
+            ds.ReadGroupEventSubTypeByID(new DbKey.GroupEventSubTypeID(1));
+            ds.ReadCurrencyInstanceByID(new DbKey.CurrInstID(1));
+            ds.ReadCurrencyInstanceByID(new DbKey.CurrInstID(2));
+            Assert.Equal(2, ds.ReadAllGroupEventSubTypes(new DbKey.GroupEventTypeID(1)).ObjectNumber);
+            Assert.Equal(1, ds.ReadCurrencyInstanceByIndex(1).CurrInstIndex);
+            Assert.Equal(2, (int)ds.ReadCurrencyInstanceByCurrencyID(new DbKey.CurrencyID(2)).CurrencyID);
         }
 
         [Theory]

@@ -443,9 +443,10 @@ namespace Elmetor.PosCore.DataStore
       // Check the cache
       {
         int                                       cache_id =                                  0;
-        // The cache for DbGroupEventSubType is searched with a GroupEventTypeID value. A hit is an
-        // entry whose cached id equals that number.
-        object                                    it =                                        FindCachedObjectById( typeof( Elmetor.PosCore.DataStore.DbRecords.DbGroupEventSubType ), cache_id, (long) groupEventTypeID );
+        // The cache for DbGroupEventSubType is searched under a key made from the GroupEventTypeID,
+        // apart from the sub-type ids the by-id read caches under.
+        string                                    cacheKey =                                  "GroupEventTypeID_" + (long) groupEventTypeID;
+        object                                    it =                                        FindCachedObjectByKey( typeof( Elmetor.PosCore.DataStore.DbRecords.DbGroupEventSubType ), cache_id, cacheKey );
         if (                                      it is Elmetor.PosCore.DataStore.DbRecords.DbGroupEventSubType )
         {
           return ( (Elmetor.PosCore.DataStore.DbRecords.DbGroupEventSubType) it );
@@ -525,12 +526,12 @@ namespace Elmetor.PosCore.DataStore
           {
 
             // Only row 0 becomes the returned object, even if several sub-types match the type id.
-            // That object is cached under its own sub-type id.
+            // That object is cached under the type id key the lookup above uses.
             Elmetor.PosCore.DataStore.RawRecords.GROUP_EVENT_SUB_TYPE                          x =                               new Elmetor.PosCore.DataStore.RawRecords.GROUP_EVENT_SUB_TYPE( ds, 0 );
             obj =                                                                                                                 Elmetor.PosCore.DataStore.DbRecords.DbGroupEventSubType.Create( this, x.GroupEventSubTypeID, x );
 
             // Res.c : 3868
-            AddCachedObjectById( typeof( Elmetor.PosCore.DataStore.DbRecords.DbGroupEventSubType ), cache_id, x.GroupEventSubTypeID, obj );
+            AddCachedObjectByKey( typeof( Elmetor.PosCore.DataStore.DbRecords.DbGroupEventSubType ), cache_id, cacheKey, obj );
           }
 
           // No matching row is recorded as ObjectNotFound for the sub-type file.

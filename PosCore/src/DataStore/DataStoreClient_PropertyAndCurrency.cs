@@ -448,15 +448,16 @@ namespace Elmetor.PosCore.DataStore
 	    return dbCurrencyInstanceByID;
     }
     /// <summary>
-    /// Reads a currency instance by its index within the site hierarchy. The cache lookup uses the
-    /// index value as key, while the record read is stored under its CurrInstID.
+    /// Reads a currency instance by its index within the site hierarchy. The cache lookup and the
+    /// record read are keyed by the index, not by the CurrInstID the by-id read uses.
     /// </summary>
     public DbCurrencyInstance ReadCurrencyInstanceByIndex(int currInstIndex)
     {
       if (ReadCurrencyInstanceByIndexInterceptor != null)
         return ReadCurrencyInstanceByIndexInterceptor(currInstIndex);
       int cacheIndex0 = 0;
-      var dbCurrencyInstanceByIndex = FindCachedObjectById(typeof(DbCurrencyInstance), cacheIndex0, currInstIndex) as DbCurrencyInstance;
+      string cacheKey = "CurrInstIndex_" + currInstIndex;
+      var dbCurrencyInstanceByIndex = FindCachedObjectByKey(typeof(DbCurrencyInstance), cacheIndex0, cacheKey) as DbCurrencyInstance;
       if (dbCurrencyInstanceByIndex != null)
         return dbCurrencyInstanceByIndex;
 			var dsResult = AllocateResult(); 
@@ -493,7 +494,7 @@ namespace Elmetor.PosCore.DataStore
 				{
 					var rawRecCurrencyInstance = new CURRENCY_INSTANCE(bds, 0);
 					dbCurrencyInstanceByIndex = DbCurrencyInstance.Create(this, rawRecCurrencyInstance.CurrInstID, rawRecCurrencyInstance);
-					AddCachedObjectById(typeof(DbCurrencyInstance), cacheIndex0, rawRecCurrencyInstance.CurrInstID, dbCurrencyInstanceByIndex);
+					AddCachedObjectByKey(typeof(DbCurrencyInstance), cacheIndex0, cacheKey, dbCurrencyInstanceByIndex);
 				}
 
 				if (dbCurrencyInstanceByIndex == null)
@@ -513,14 +514,15 @@ namespace Elmetor.PosCore.DataStore
     }
     /// <summary>
     /// Reads the currency instance that belongs to a currency. The cache is searched with the
-    /// currency ID as key, and the record read is stored under its CurrInstID.
+    /// currency ID as key, and the record read is stored under the same key.
     /// </summary>
     public DbCurrencyInstance ReadCurrencyInstanceByCurrencyID(CurrencyID currid)
     {
       if (ReadCurrencyInstanceByCurrencyIDInterceptor != null)
         return ReadCurrencyInstanceByCurrencyIDInterceptor(currid);
       int cacheIndex0 = 0;
-      var dbCurrencyInstanceByCurrencyID = FindCachedObjectById(typeof(DbCurrencyInstance), cacheIndex0, (int)currid) as DbCurrencyInstance;
+      string cacheKey = "CurrencyID_" + (int)currid;
+      var dbCurrencyInstanceByCurrencyID = FindCachedObjectByKey(typeof(DbCurrencyInstance), cacheIndex0, cacheKey) as DbCurrencyInstance;
       if (dbCurrencyInstanceByCurrencyID != null)
         return dbCurrencyInstanceByCurrencyID;
 			var dsResult = AllocateResult(); 
@@ -558,7 +560,7 @@ namespace Elmetor.PosCore.DataStore
 				{
 					var rawRecCurrencyInstance = new CURRENCY_INSTANCE(bds, 0);
 					dbCurrencyInstanceByCurrencyID = DbCurrencyInstance.Create(this, rawRecCurrencyInstance.CurrInstID, rawRecCurrencyInstance);
-					AddCachedObjectById(typeof(DbCurrencyInstance), cacheIndex0, rawRecCurrencyInstance.CurrInstID, dbCurrencyInstanceByCurrencyID);
+					AddCachedObjectByKey(typeof(DbCurrencyInstance), cacheIndex0, cacheKey, dbCurrencyInstanceByCurrencyID);
 				}
 
 				if (dbCurrencyInstanceByCurrencyID == null)
