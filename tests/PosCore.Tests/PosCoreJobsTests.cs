@@ -76,6 +76,23 @@ namespace PosCore.Tests
             Assert.Equal(2, (int)ds.ReadCurrencyInstanceByCurrencyID(new DbKey.CurrencyID(2)).CurrencyID);
         }
 
+        [Fact]
+        public void String_number_read_carries_its_name()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "poscore-tests-" + Guid.NewGuid() + ".xml");
+            Configuration.Write(file);
+            var set = new DataSet();
+            set.ReadXml(file);
+            Configuration.Table(set, "STRING_NUMBERS", "StringNumberID:Int64 HierStrucID:Int64 FileNum:Int32 ObjectNumber:Int32 DefSequenceNum:Int32 PrSequenceNum:Int32 - PosRef:Int64",
+                new object[] { 4207L, 1L, 0, 1, 0, 0, 0, 0L });
+            Configuration.Table(set, "STRING_TABLE", "StringID:Int64 StringNumberID:Int64 LangID:Int32 - - HierStrucID:Int64 PosRef:Int64 StringText:String",
+                new object[] { 1L, 4207L, 1, 0, 0, 1L, 0L, "Terrace" });
+            set.WriteXml(file, XmlWriteMode.WriteSchema);
+            DataStoreClient ds = Program.Open(file);
+
+            Assert.Equal("Terrace", ds.ReadStringNumber(new DbKey.StringNumberID(4207)).StringNumber.GetText(1));
+        }
+
         [Theory]
         [InlineData(999)]
         public void Missing_record_read_gives_null_and_ObjectNotFound(int number)

@@ -57,7 +57,7 @@ namespace Elmetor.PosCore.DataStore
             lResult.Arguments.Add( "kdsOrderDeviceParamsID", kdsOrderDeviceParamsID );
 
             // The lookup key is the order-device parameters ID, matched as an Int64 column.
-            lFilter.Add( "KdsOrderDeviceParamsID", System.TypeCode.Int64, kdsOrderDeviceParamsID );
+            lFilter.Add( "KdsOrderDeviceParamsID", System.TypeCode.Int64, (Int64) kdsOrderDeviceParamsID );
 
             // The revenue centre is mapped to a hierarchy ID, which scopes the read along with the
             // filter.
@@ -504,7 +504,7 @@ namespace Elmetor.PosCore.DataStore
             lResult.Arguments.Add( "quotingRuleID", quotingRuleID );
 
             // The filter uses the QuotingRuleID alone, as Int64; this read passes no hierarchy ID.
-            lFilter.Add( "QuotingRuleID", System.TypeCode.Int64, quotingRuleID );
+            lFilter.Add( "QuotingRuleID", System.TypeCode.Int64, (Int64) quotingRuleID );
 
             if ( m_AccessorLoggingLevel > 0 )
             {
@@ -1088,7 +1088,7 @@ namespace Elmetor.PosCore.DataStore
             lResult.Arguments.Add( "stringNumberID", stringNumberID );
 
             // The filter is on StringNumberID as Int64.
-            lFilter.Add( "StringNumberID", System.TypeCode.Int64, stringNumberID );
+            lFilter.Add( "StringNumberID", System.TypeCode.Int64, (Int64) stringNumberID );
 
             // The read is scoped to the property hierarchy ID, not a revenue centre's, because
             // this method takes no centre.

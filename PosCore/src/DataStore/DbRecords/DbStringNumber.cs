@@ -89,6 +89,7 @@ namespace Elmetor.PosCore.DataStore.DbRecords
                 record.DefSequenceNum       = rawRecord.DefSequenceNum;
                 record.PrSequenceNum        = rawRecord.PrSequenceNum;
                 record.PosRef               = rawRecord.PosRef;
+                record.StringNumber.Initialize(ds, rawRecord.StringNumberID);
             }
             else
             {
