@@ -77,7 +77,7 @@ namespace PosCore.Tests
         }
 
         [Fact]
-        public void String_number_read_carries_its_name()
+        public void Records_carry_their_string_name_and_reservation_period_effectivity()
         {
             string file = Path.Combine(Path.GetTempPath(), "poscore-tests-" + Guid.NewGuid() + ".xml");
             Configuration.Write(file);
@@ -87,10 +87,18 @@ namespace PosCore.Tests
                 new object[] { 4207L, 1L, 0, 1, 0, 0, 0, 0L });
             Configuration.Table(set, "STRING_TABLE", "StringID:Int64 StringNumberID:Int64 LangID:Int32 - - HierStrucID:Int64 PosRef:Int64 StringText:String",
                 new object[] { 1L, 4207L, 1, 0, 0, 1L, 0L, "Terrace" });
+            Configuration.Table(set, "GMS_SEATING_LIMIT", "SeatingLimitID:Int64 ReservationPeriodID:Int64 HierStrucID:Int64 TimeBegin:Int16 TimeEnd:Int16 Capacity:Int16 Quantity:Int16",
+                new object[] { 1L, 1L, 1L, (short)0, (short)0, (short)4, (short)1 });
+            Configuration.Table(set, "GMS_RESERVATION_PERIOD", "ReservationPeriodID:Int64 HierStrucID:Int64 EffectivityID:Int64 ObjectNumber:Int32 NameID:Int64",
+                new object[] { 1L, 1L, 3L, 1, 0L });
+            Configuration.Table(set, "EFFECTIVITY", "EffectivityID:Int64 HierStrucID:Int64 StartDateTime:DateTime EndDateTime:DateTime ActiveStartTime:Int32 ActiveEndTime:Int32 RecurrenceDayOfWeek:String EffectivityComment:String",
+                new object[] { 3L, 1L, new DateTime(2000, 1, 1), new DateTime(2000, 12, 31), 0, 0, "1111111", "" });
             set.WriteXml(file, XmlWriteMode.WriteSchema);
             DataStoreClient ds = Program.Open(file);
 
             Assert.Equal("Terrace", ds.ReadStringNumber(new DbKey.StringNumberID(4207)).StringNumber.GetText(1));
+            DbEffectivity period = ds.ReadGMSSeatingLimitByID(0, new DbKey.SeatingLimitID(1)).ReservationPeriod.Effectivity;
+            Assert.Equal((true, false), (period.IsEffective(new DateTime(2000, 6, 1)), period.IsEffective(new DateTime(2001, 6, 1))));
         }
 
         [Theory]

@@ -63,6 +63,8 @@ namespace Elmetor.PosCore.DataStore.DbRecords {
                 record.ReservationPeriod.EffectivityID = new DbKey.EffectivityID(rPeriod.EffectivityID);
                 record.ReservationPeriod.ObjectNumber = rPeriod.ObjectNumber;
                 record.ReservationPeriod.Name.Initialize(ds, rPeriod.NameID);
+                var rEffectivity = ds.Find_EFFECTIVITY_By_EffectivityID(rPeriod.EffectivityID);
+                if (rEffectivity != null) record.ReservationPeriod.Effectivity = DbEffectivity.Create(ds, rEffectivity.EffectivityID, rEffectivity);
             }
 
             return record;
