@@ -824,7 +824,8 @@ namespace Elmetor.PosCore.DataStore
             {
                 ProcessOperationComplete(result);
             }
-            // The type is marked complete after every call, so repeat calls return from the cache.
+            // The type is marked complete only after a read that did not throw, as the catch above
+            // returns early, so repeat calls return from the cache.
             SetCacheComplete(typeof(DbOrderType), typeCacheIndex);
             return orderTypes;
         }
