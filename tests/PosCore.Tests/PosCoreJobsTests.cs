@@ -133,6 +133,20 @@ namespace PosCore.Tests
             Assert.True(item.TaxEnabled.CheckBit(1));
         }
 
+        /// <summary>A tax class whose TAX_CLASS_TAX rows name taxes 1 and 3 gives a mask with both bits.</summary>
+        [Fact]
+        public void TaxMask_of_a_tax_class_holds_every_listed_tax()
+        {
+            var rows = new Elmetor.EGatewayHandlerCommon.BinaryDataSet("TAX_CLASS_TAX", new[] { "TaxClassTaxID", "HierStrucID", "TaxClassID", "-", "-", "TaxIndex" },
+                new[] { typeof(int), typeof(long), typeof(int), typeof(int), typeof(int), typeof(short) });
+            rows.AddRow(new object[] { 1, 1L, 1, 0, 0, (short)1 });
+            rows.AddRow(new object[] { 2, 1L, 1, 0, 0, (short)3 });
+            var ds = new Elmetor.PosCore.Extensibility.DataStore.DataStoreClient { ReadTaxRecordsInterceptor = () => new List<Elmetor.PosCore.Extensibility.DataStore.DbRecords.DbTax>() };
+            var mask = new Elmetor.PosCore.Extensibility.DataStore.DbRecords.TaxMask();
+            mask.Initialize(ds, null, new List<Elmetor.PosCore.Extensibility.DataStore.RawRecords.TAX_CLASS_TAX> { new Elmetor.PosCore.Extensibility.DataStore.RawRecords.TAX_CLASS_TAX(rows, 0), new Elmetor.PosCore.Extensibility.DataStore.RawRecords.TAX_CLASS_TAX(rows, 1) });
+            Assert.Equal((true, false, true), (mask.CheckBit(1), mask.CheckBit(2), mask.CheckBit(3)));
+        }
+
         /// <summary>The untaxed check total 19.77 rounded half up to five cents, or to ten with round-to-nearest-0.</summary>
         [Theory]
         [InlineData(new[] { 4 }, -0.02)]

@@ -21,8 +21,6 @@ namespace Elmetor.PosCore.Extensibility.DataStore.DbRecords
                 if (index != 0)
                 {
                     this.SetBit(index);
-                    // Stops after the first nonzero index, so at most one bit is set.
-                    break;
                 }
             }
         }
