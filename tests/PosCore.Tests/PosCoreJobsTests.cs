@@ -236,6 +236,17 @@ namespace PosCore.Tests
             Assert.Equal(Elmetor.PosCore.Extensibility.SIM.SimTokenType.Invalid, types.Last());
         }
 
+        /// <summary>The posting flag is added to and taken from the caller's own data type, not written over it.</summary>
+        [Fact]
+        public void Extensibility_data_posting_flag_keeps_the_custom_data_type()
+        {
+            var info = new Elmetor.PosCore.Extensibility.Ops.ExtensibilityDataInfo(new DbExtensibilityDataDetail { Name = new DbStringEntry("App"), ExtensibilityDataType = "App.Data:1.00" });
+            info.PostToMyElmetor = true;
+            Assert.Equal((true, true), (info.PostToMyElmetor, info.ExtensibilityDataType.Contains("App.Data:1.00")));
+            info.PostToMyElmetor = false;
+            Assert.Equal("App.Data:1.00", info.ExtensibilityDataType);
+        }
+
         public class Counter : ExtensibilityAssemblyBase
         {
             public int Events;

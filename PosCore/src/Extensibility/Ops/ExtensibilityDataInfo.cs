@@ -263,9 +263,8 @@ namespace Elmetor.PosCore.Extensibility.Ops
                     }
                     else if (!ExtensibilityDataType.Contains(DataTypeValueRequiredForMyElmetorPosting))
                     {
-                        // Replaces the whole type rather than appending to it, so any custom
-                        // ExtensibilityDataType text is discarded.
-                        ExtensibilityDataType = DataTypeValueRequiredForMyElmetorPosting;
+                        // Appends the marker, so any custom ExtensibilityDataType text is kept.
+                        ExtensibilityDataType += DataTypeValueRequiredForMyElmetorPosting;
                     }
                 }
                 else
