@@ -247,6 +247,13 @@ namespace PosCore.Tests
             Assert.Equal("App.Data:1.00", info.ExtensibilityDataType);
         }
 
+        [Fact]
+        public void Menu_item_event_gives_the_item_its_sub_level()
+        {
+            var args = new Elmetor.PosCore.Extensibility.Ops.OpsMenuItemEventArgs(new MenuItemInstanceData { MainLevelIndex = 1, SubLevelIndex = 2 }, true, null);
+            Assert.Equal((1, 2), (args.MainLevelIndex, args.SubLevelIndex));
+        }
+
         public class Counter : ExtensibilityAssemblyBase
         {
             public int Events;

@@ -316,8 +316,7 @@ namespace Elmetor.PosCore.Extensibility.Ops
         {
             get
             {
-                // This returns MainLevelIndex, the same value as the MainLevelIndex property.
-                return mData.MainLevelIndex;
+                return mData.SubLevelIndex;
             }
         }
 
