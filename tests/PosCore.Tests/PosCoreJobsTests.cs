@@ -307,6 +307,24 @@ namespace PosCore.Tests
             Assert.False(KdsHelper.HaveFailedOrPendingKdsMessage("order-7", 2));
         }
 
+        private class CountSheet : CountSheetChit
+        {
+            public CountSheet(CountSheetChitData data) : base(new PrintDefinitions { DS = Ds.Value, Check = new GuestCheck(), LangId = 1 }, new ECMHeaderData(), data) { }
+            public string Body() { SetPrintAttributes(); FormatBody(); return Check.Lines(mPrintJob); }
+        }
+
+        /// <summary>A class counted 90 of an expected 100: its over/short lines give the expected 100 under the expected label and the variance -10 under the variance label.</summary>
+        [Fact]
+        public void Count_sheet_prints_the_expected_amount_under_its_own_label()
+        {
+            var data = new CountSheetChitData("1", Ds.Value.ReadEmployeeByNum(101), new DbStringEntry("Till"), new CountTotal(90m, 100m, -10m, true, new DbStringEntry("")));
+            data.ClassTotals.Add(new ClassTotal(new DbStringEntry("Cash"), 0m, 90m, 100m, -10m, new DbStringEntry("")));
+            var lines = new CountSheet(data).Body().Split('\n').Select(l => l.Trim()).ToList();
+            Func<Enum, string> label = id => Elmetor.PosCore.Text.PosCoreTransText.Text.GetString(id, 1);
+            Assert.Contains(lines, l => l.StartsWith(label(Elmetor.Ops.PosCoreText.EECMCountSheetPrintingIds.ExpectedAmountLabel)) && l.EndsWith(" 100"));
+            Assert.DoesNotContain(lines, l => l.StartsWith(label(Elmetor.Ops.PosCoreText.EECMCountSheetPrintingIds.VARIANCE)) && l.EndsWith(" 100"));
+        }
+
         /// <summary>A table without lines prints its header as it would above a line of the same texts.</summary>
         [Fact]
         public void ECMPrintGroup_prints_the_header_of_a_table_without_lines()

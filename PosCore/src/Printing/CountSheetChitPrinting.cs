@@ -276,7 +276,7 @@ namespace Elmetor.PosCore.Printing
                     string currSymbol = SkipCurrencySymbolInTotal ? string.Empty : total.CurrencySymbol;
                     AddLineLeftAndRightJustified(EECMCountSheetPrintingIds.CLASS, total.ClassName, false);
                     AddLineLeftAndRightJustified(EECMCountSheetPrintingIds.COUNTED_COLUMN, mFormatter.CurrencyFormatString(total.CountedAmount, total.CurrencyDecimalPlaces, currSymbol, total.CurrencyTrailingSymbol, total.CurrencyUseThousandsChar), false);
-                    AddLineLeftAndRightJustified(EECMCountSheetPrintingIds.VARIANCE, mFormatter.CurrencyFormatString(total.ExpectedAmount, total.CurrencyDecimalPlaces, currSymbol, total.CurrencyTrailingSymbol, total.CurrencyUseThousandsChar), false);
+                    AddLineLeftAndRightJustified(EECMCountSheetPrintingIds.ExpectedAmountLabel, mFormatter.CurrencyFormatString(total.ExpectedAmount, total.CurrencyDecimalPlaces, currSymbol, total.CurrencyTrailingSymbol, total.CurrencyUseThousandsChar), false);
                     AddLineLeftAndRightJustified(EECMCountSheetPrintingIds.VAR, mFormatter.CurrencyFormatString(total.Variance, total.CurrencyDecimalPlaces, currSymbol, total.CurrencyTrailingSymbol, total.CurrencyUseThousandsChar), false);
                     // The reason line prints only when the reason text is non-empty; a null reason
                     // would throw here.
