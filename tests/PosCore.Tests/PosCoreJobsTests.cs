@@ -286,6 +286,24 @@ namespace PosCore.Tests
             Assert.Equal(Elmetor.PosCore.Extensibility.SIM.SimTokenType.Invalid, types.Last());
         }
 
+        /// <summary>The posting flag is added to and taken from the caller's own data type, not written over it.</summary>
+        [Fact]
+        public void Extensibility_data_posting_flag_keeps_the_custom_data_type()
+        {
+            var info = new Elmetor.PosCore.Extensibility.Ops.ExtensibilityDataInfo(new DbExtensibilityDataDetail { Name = new DbStringEntry("App"), ExtensibilityDataType = "App.Data:1.00" });
+            info.PostToMyElmetor = true;
+            Assert.Equal((true, true), (info.PostToMyElmetor, info.ExtensibilityDataType.Contains("App.Data:1.00")));
+            info.PostToMyElmetor = false;
+            Assert.Equal("App.Data:1.00", info.ExtensibilityDataType);
+        }
+
+        [Fact]
+        public void Menu_item_event_gives_the_item_its_sub_level()
+        {
+            var args = new Elmetor.PosCore.Extensibility.Ops.OpsMenuItemEventArgs(new MenuItemInstanceData { MainLevelIndex = 1, SubLevelIndex = 2 }, true, null);
+            Assert.Equal((1, 2), (args.MainLevelIndex, args.SubLevelIndex));
+        }
+
         public class Counter : ExtensibilityAssemblyBase
         {
             public int Events;
@@ -337,6 +355,24 @@ namespace PosCore.Tests
             KdsHelper.AddPendingKDSMessage(new KdsMessageInfo("order-7", 2, Elmetor.LES.EGateway.EMsgTypes.EMSG_KDS_NEW_ORDER_MSG));
             KdsHelper.ClearMessageLists("order-7");
             Assert.False(KdsHelper.HaveFailedOrPendingKdsMessage("order-7", 2));
+        }
+
+        private class CountSheet : CountSheetChit
+        {
+            public CountSheet(CountSheetChitData data) : base(new PrintDefinitions { DS = Ds.Value, Check = new GuestCheck(), LangId = 1 }, new ECMHeaderData(), data) { }
+            public string Body() { SetPrintAttributes(); FormatBody(); return Check.Lines(mPrintJob); }
+        }
+
+        /// <summary>A class counted 90 of an expected 100: its over/short lines give the expected 100 under the expected label and the variance -10 under the variance label.</summary>
+        [Fact]
+        public void Count_sheet_prints_the_expected_amount_under_its_own_label()
+        {
+            var data = new CountSheetChitData("1", Ds.Value.ReadEmployeeByNum(101), new DbStringEntry("Till"), new CountTotal(90m, 100m, -10m, true, new DbStringEntry("")));
+            data.ClassTotals.Add(new ClassTotal(new DbStringEntry("Cash"), 0m, 90m, 100m, -10m, new DbStringEntry("")));
+            var lines = new CountSheet(data).Body().Split('\n').Select(l => l.Trim()).ToList();
+            Func<Enum, string> label = id => Elmetor.PosCore.Text.PosCoreTransText.Text.GetString(id, 1);
+            Assert.Contains(lines, l => l.StartsWith(label(Elmetor.Ops.PosCoreText.EECMCountSheetPrintingIds.ExpectedAmountLabel)) && l.EndsWith(" 100"));
+            Assert.DoesNotContain(lines, l => l.StartsWith(label(Elmetor.Ops.PosCoreText.EECMCountSheetPrintingIds.VARIANCE)) && l.EndsWith(" 100"));
         }
 
         /// <summary>A table without lines prints its header as it would above a line of the same texts.</summary>
