@@ -1458,9 +1458,8 @@ namespace Plugins
                 seat_number = "1";
             }
 
-            // item2 refers to the same object, so negating its quantity also changes the caller's
-            // item.
-            OrderItem item2 = item;
+            // item2 is a copy, so negating its quantity leaves the caller's item as it was.
+            OrderItem item2 = (OrderItem)item.Clone();
 
             if (item.Type == OrderItem.TicketItemType.MenuItemType)
             {

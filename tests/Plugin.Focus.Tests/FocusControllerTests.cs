@@ -106,6 +106,7 @@ namespace Plugin.Focus.Tests
         }
 
         // Three of an item are one line of Qty 3 at the unit price; removing them sends Qty -3, which takes them off again.
+        // The caller's item keeps its quantity, so the same item can be added and removed a second time.
         [Theory]
         [InlineData("Fries", 4.50, 14.58)]        // price level 1: 3 x 4.50 + 8% tax
         [InlineData("MiveZo Fee", 1.50, 4.86)]    // variable price, the POS takes the price sent: 3 x 1.50 + 8% tax
@@ -115,6 +116,9 @@ namespace Plugin.Focus.Tests
             var item = new OrderItem { Type = OrderItem.TicketItemType.MenuItemType, Name = name, ItemPrice = (decimal)price, Quantity = 3m };
             Assert.True(plugin.AddItemToTicket("7", ticket, item));
             Assert.Equal((decimal)total, plugin.GetTicketDetails("7", ticket, null).total_amount);
+            Assert.True(plugin.RemoveItemFromTicket("7", ticket, item));
+            Assert.Equal(0m, plugin.GetTicketDetails("7", ticket, null).total_amount);
+            Assert.True(plugin.AddItemToTicket("7", ticket, item));
             Assert.True(plugin.RemoveItemFromTicket("7", ticket, item));
             Assert.Equal(0m, plugin.GetTicketDetails("7", ticket, null).total_amount);
         }
