@@ -85,8 +85,12 @@ namespace MiveZo.LWBrain
                             {
                                 Log.Error("Can't add item to the ticket " + reorderItem.Name);
                                 Log.Debug("".PadBoth(Core.CoreConstants.BANNER_WIDTH, '!'));
-                                // Returning here leaves the item already reduced and only partly
-                                // re-added.
+                                // The units already added for this item are removed again, so a
+                                // failed reorder does not leave part of it on the check.
+                                for (int j = 0; j < k; j++)
+                                {
+                                    Ticket.Plugin.RemoveItemFromTicket(GetUserId(ticketDetails), ticketDetails.ticket, reorderItem);
+                                }
                                 return false;
                             }
                         }
