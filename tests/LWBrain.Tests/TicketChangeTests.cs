@@ -43,5 +43,15 @@ namespace MiveZo.LWBrain.Tests
             Assert.False(BrainPosUtil.UpdatePatronTicket(quickpay, t));
             Assert.Equal((1, 1), (pos.Added, pos.Removed));
         }
+
+        // An atomic-create plug-in whose new check never shows the gift item: the gifting order is reported as failed.
+        [Fact]
+        public void An_atomic_gifting_order_without_the_gift_item_is_not_returned()
+        {
+            PluginManagerClass.Plugin = new TicketPos { Features = new[] { PosControllerConstants.PosFeature.CanCreateOrder, PosControllerConstants.PosFeature.MustIncludeItemWithCreate } };
+            Utilities.GiftingSettings = new MiveZoGiftingSettings { GiftingItemId = "9001", GiftingItemName = "Gift" };
+
+            Assert.Null(BrainPosUtil.TryCreateGiftingOrder(new PatronTicket { patronId = "p1", venue_quickpay_id = "q1", GiftAmount = 5 }));
+        }
     }
 }

@@ -191,15 +191,21 @@ namespace MiveZo.LWBrain
                                 }) == null)
                             {
                                 Log.Warn("Unable to update patron ticket status and pos check details!");
-                                // A failed cloud patch ends the loop with success still false.
-                                // Because the non-atomic block below is skipped when
-                                // GIFTING_ATOMIC_CHECK is set, ticketDetails is still returned
-                                // even though the cloud was not updated.
+                                // A failed cloud patch ends the loop with success still false,
+                                // so the ticket is discarded below.
                                 break;
                             }
                             success = true;
                             break;
                         }
+                    }
+
+                    // The non-atomic block below is skipped on this path, so an unconfirmed gift
+                    // item or cloud status is turned into null here.
+                    if (!success)
+                    {
+                        Log.Warn("TryCreateGiftingOrder: Couldn't confirm that the gifting was added to the order!");
+                        ticketDetails = null;
                     }
                 }
                 else
