@@ -53,5 +53,15 @@ namespace MiveZo.LWBrain.Tests
 
             Assert.Null(BrainPosUtil.TryCreateGiftingOrder(new PatronTicket { patronId = "p1", venue_quickpay_id = "q1", GiftAmount = 5 }));
         }
+
+        // A search for a tax line on a check that holds only a burger finds nothing.
+        [Fact]
+        public void A_search_for_another_item_type_does_not_match_the_first_line()
+        {
+            var t = new TicketDetails { ticket = new TestTicket() };
+            t.order_items.Add(new OrderItem { Type = TicketItemType.MenuItemType, ItemId = "B", Name = "Burger", ItemPrice = 10, Quantity = 1 });
+
+            Assert.Null(BrainPosUtil.FindItemInTicket(t, new OrderItem { Type = TicketItemType.Tax, Name = "State tax" }, false));
+        }
     }
 }

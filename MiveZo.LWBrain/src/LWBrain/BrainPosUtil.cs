@@ -26,8 +26,7 @@ namespace MiveZo.LWBrain
       // Returns the first item that matches; any later duplicates are never reached.
       foreach (var ticketItem in ticket.order_items)
       {
-        // Items of other types, such as Tax, match the first ticket entry whatever its type, so
-        // the result may not be a Tax line.
+        // Items of other types, such as Tax, match no ticket entry, as in OrderItem.isMatchingItem.
         if (item.Type == OrderItem.TicketItemType.MenuItemType || item.Type == OrderItem.TicketItemType.DiscountItemType || item.Type == OrderItem.TicketItemType.ServiceChargeItemType)
         {
           // A blank name or description, or a zero number, on the searched item acts as a
@@ -53,7 +52,7 @@ namespace MiveZo.LWBrain
         }
         else
         {
-          return ticketItem;
+          continue;
         }
       }
       return null;
