@@ -90,5 +90,23 @@ namespace MiveZo.LWBrain.Tests
             Assert.True(LWBrainState.WaitFor(() => Utilities.GiftingSettings.GiftingItemId == "9001"));
             Assert.Equal("MiveZo Gift Tender", Utilities.GiftingSettings.GiftingTenderName);
         }
+
+        // With split-by-table, an assignment is checked against the open checks only when it names a table.
+        [Theory]
+        [InlineData(null, 1)]  // no table: assigned
+        [InlineData("T1", 1)]  // its table still has an open check: assigned
+        [InlineData("T9", 0)]  // no open check on its table: treated as split, not assigned
+        public void PATRON_ASSIGN_with_split_by_table_looks_up_the_named_table(string table, int assigned)
+        {
+            var pos = new TicketPos { Features = new[] { PosControllerConstants.PosFeature.SplitThroughListChecksPerTable, PosControllerConstants.PosFeature.UsesTicketAssignment } };
+            pos.Open.Add(new OpenTicket { PosTicket = new TestTicket() });
+            PluginManagerClass.Plugin = pos;
+            var patron = new PatronTicket { patronId = "p1", venue_quickpay_id = "q-" + table, posTicket = new TestTicket(), tableName = table, quickpay_status = QuickPayStatus.Status(QuickPayStatus.CHECKIN) };
+
+            new UapiEventQueue(venueId).Enqueue(new UapiSignal(SignalREventListener.EventType.PATRON_ASSIGN, patron, null));
+
+            Assert.True(LWBrainState.WaitFor(() => DataCacheManager.PatronTicketsCache.ContainsKey(patron.venue_quickpay_id)));
+            Assert.Equal(assigned, pos.Assigned);
+        }
     }
 }

@@ -309,12 +309,10 @@ namespace MiveZo.LWBrain
                                     }
 
                                     Log.Info(string.Format("PATRON_ASSIGN - patronticket: {0}", patronTicket.posTicket));
-                                    // With split-by-table, an assignment that has no table name is
-                                    // checked against the open tickets. An empty tableName never
-                                    // matches, because tickets with a blank table name are
-                                    // filtered out, so openTicket is always null here and the
-                                    // check is treated as split.
-                                    if (String.IsNullOrWhiteSpace(patronTicket.tableName) && Plugins.PluginManagerClass.Plugin.HasPosFeature(Plugins.PosControllerConstants.PosFeature.SplitThroughListChecksPerTable))
+                                    // With split-by-table, an assignment that names a table is
+                                    // checked against the open tickets. When no open ticket is on
+                                    // that table any more, the check is treated as split.
+                                    if (!String.IsNullOrWhiteSpace(patronTicket.tableName) && Plugins.PluginManagerClass.Plugin.HasPosFeature(Plugins.PosControllerConstants.PosFeature.SplitThroughListChecksPerTable))
                                     {
                                         var openTicket = Plugins.PluginManagerClass.Plugin.GetOpenTickets(false).ticketSummaryList.Where(x => !string.IsNullOrWhiteSpace(x.PosTicket.tableName) && string.Equals(x.PosTicket.tableName, patronTicket.tableName)).FirstOrDefault();
                                         if (openTicket == null)
