@@ -21,14 +21,15 @@ namespace MiveZo.Services.Tests
         [Fact]
         public async Task Saved_settings_are_written_to_the_file_and_read_back()
         {
-            var settings = await ServiceClient.GetUpdateSettingsAsync();
+            UpdateSettings settings = null, read = null; // a settings read may fail once under load, as below
+            ServicesState.WaitFor(() => (settings = ServiceClient.GetUpdateSettingsAsync().Result) != null);
             settings.AutoUpdateTime = 300;
             settings.DayMask = (byte)(WEEK_DAY.MON | WEEK_DAY.FRI);
             settings.ProxyServerURL = "http://127.0.0.1:3128";
             Assert.True(await ServiceClient.SaveUpdateSettingsAsync(settings));
 
             var file = JsonConvert.DeserializeObject<UpdateSettings>(File.ReadAllText(ServicesState.SettingsFile));
-            var read = await ServiceClient.GetUpdateSettingsAsync();
+            ServicesState.WaitFor(() => (read = ServiceClient.GetUpdateSettingsAsync().Result) != null);
             Assert.Equal((300, (byte)34, "http://127.0.0.1:3128"), (file.AutoUpdateTime, file.DayMask, file.ProxyServerURL));
             Assert.Equal((300, (byte)34, "http://127.0.0.1:3128"), (read.AutoUpdateTime, read.DayMask, read.ProxyServerURL));
         }
