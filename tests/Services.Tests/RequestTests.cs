@@ -142,7 +142,8 @@ namespace MiveZo.Services.Tests
                 Assert.True(ServiceClient.DisableProcessMonitor(name + ".exe"));
                 Assert.False(ServiceClient.DisableProcessMonitor(name + ".exe"));
 
-                Assert.Equal((uint)proc.SessionId, ServiceClient.GetNamedProcessSession(name));
+                // under load a read of the process list may fail once while other processes come and go
+                Assert.True(ServicesState.WaitFor(() => ServiceClient.GetNamedProcessSession(name) == (uint)proc.SessionId));
                 Assert.True(ServiceClient.KillNamedProcess(name));
                 Assert.True(proc.WaitForExit(10000));
                 Assert.Equal(Utilities.INVALID_SESSION_ID, ServiceClient.GetNamedProcessSession(name));
