@@ -179,43 +179,51 @@ namespace MiveZo.LWBrainProxy
             StateObject state = (StateObject)ar.AsyncState;
             Socket client_socket = state.workSocket;
 
-            // Read data from the client socket.   
-            int bytesRead = client_socket.EndReceive(ar);
-
-            if (bytesRead > 0)
+            try
             {
-                state.sb.Append(Encoding.UTF8.GetString(state.buffer, 0, bytesRead));
-                content = state.sb.ToString();
+                // Read data from the client socket.   
+                int bytesRead = client_socket.EndReceive(ar);
 
-                var endLoop = (bytesRead == state.buffer.Length);
-                if (!endLoop)
+                if (bytesRead > 0)
                 {
-                    if (!string.IsNullOrWhiteSpace(content))
+                    state.sb.Append(Encoding.UTF8.GetString(state.buffer, 0, bytesRead));
+                    content = state.sb.ToString();
+
+                    var endLoop = (bytesRead == state.buffer.Length);
+                    if (!endLoop)
                     {
-                        Log.Debug("Response received => " + content);
-
-                        if (MiveZo.Core.Utilities.IsValidJson(content))
+                        if (!string.IsNullOrWhiteSpace(content))
                         {
-                            Guid uuid = Guid.NewGuid();
-                            Log.Debug($"Received UAPI action request from the portal:\n{MiveZo.Core.Utilities.formatJSON(content)} (UUID: {uuid})");
+                            Log.Debug("Response received => " + content);
 
-                            ProxyManager.responseQueue.Enqueue(new Request(content, uuid, client_socket));
+                            if (MiveZo.Core.Utilities.IsValidJson(content))
+                            {
+                                Guid uuid = Guid.NewGuid();
+                                Log.Debug($"Received UAPI action request from the portal:\n{MiveZo.Core.Utilities.formatJSON(content)} (UUID: {uuid})");
+
+                                ProxyManager.responseQueue.Enqueue(new Request(content, uuid, client_socket));
+                            }
+                            else
+                            {
+                                Log.Debug("Unable to send request to server because recieved string isn't JSON");
+                            }
                         }
                         else
                         {
-                            Log.Debug("Unable to send request to server because recieved string isn't JSON");
+                            Log.Debug("Incorrect query!");
                         }
                     }
                     else
                     {
-                        Log.Debug("Incorrect query!");
+                        // Not all data received. Get more.  
+                        client_socket.BeginReceive(state.buffer, 0, StateObject.BufferSize, 0, new AsyncCallback(ReadCallback), state);
                     }
                 }
-                else
-                {
-                    // Not all data received. Get more.  
-                    client_socket.BeginReceive(state.buffer, 0, StateObject.BufferSize, 0, new AsyncCallback(ReadCallback), state);
-                }
+            }
+            catch (Exception e)
+            {
+                Log.Error(e, "Problem with Proxy client socket");
+                client_socket.Close();
             }
         }
 

@@ -44,11 +44,14 @@ namespace MiveZo.LWBrain.Tests
             Assert.Equal((1, 1), (pos.Added, pos.Removed));
         }
 
-        // An atomic-create plug-in whose new check never shows the gift item: the gifting order is reported as failed.
-        [Fact]
-        public void An_atomic_gifting_order_without_the_gift_item_is_not_returned()
+        // A plug-in whose new check never shows the gift item, whether it takes the item with the create (atomic) or adds
+        // it after: the gifting order is reported as failed.
+        [Theory]
+        [InlineData(PosControllerConstants.PosFeature.MustIncludeItemWithCreate)]
+        [InlineData(PosControllerConstants.PosFeature.CanAddMenuItem)]
+        public void A_gifting_order_without_the_gift_item_is_not_returned(PosControllerConstants.PosFeature addFeature)
         {
-            PluginManagerClass.Plugin = new TicketPos { Features = new[] { PosControllerConstants.PosFeature.CanCreateOrder, PosControllerConstants.PosFeature.MustIncludeItemWithCreate } };
+            PluginManagerClass.Plugin = new TicketPos { Features = new[] { PosControllerConstants.PosFeature.CanCreateOrder, addFeature } };
             Utilities.GiftingSettings = new MiveZoGiftingSettings { GiftingItemId = "9001", GiftingItemName = "Gift" };
 
             Assert.Null(BrainPosUtil.TryCreateGiftingOrder(new PatronTicket { patronId = "p1", venue_quickpay_id = "q1", GiftAmount = 5 }));

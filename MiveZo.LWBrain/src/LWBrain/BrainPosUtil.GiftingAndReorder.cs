@@ -256,8 +256,8 @@ namespace MiveZo.LWBrain
                         }
                     }
 
-                    // The item lookup runs even when every retry failed. A failed cloud patch sets
-                    // success to false, which discards ticketDetails below.
+                    // The item lookup runs even when every retry failed. A missing gift item or a
+                    // failed cloud patch sets success to false, which discards ticketDetails below.
                     OrderItem giftingItem = FindItemInTicket(ticketDetails, item, true);
                     if (giftingItem != null)
                     {
@@ -273,6 +273,10 @@ namespace MiveZo.LWBrain
                             Log.Warn("Unable to update patron ticket status and pos check details!");
                             success = false;
                         }
+                    }
+                    else
+                    {
+                        success = false;
                     }
                 }
 

@@ -264,9 +264,9 @@ namespace MiveZo.LWBrain
               Log.Error($"*** Couldn't find parent ({orderItem.ParentItemId}) of item ({orderItem.ItemId})");
             }
             // ItemPercent is a fraction here, not a whole-number percent: a parent of 10.00 at
-            // 0.15 gives 1.50, and the sign follows ItemPercent.
-            orderItem.NetPrice = parentNetPrice * orderItem.ItemPercent;
-            orderItem.TotalTax = parentTotalTax * orderItem.ItemPercent;
+            // 0.15 gives -1.50, as for a percent ticket discount.
+            orderItem.NetPrice = -(parentNetPrice * orderItem.ItemPercent);
+            orderItem.TotalTax = -(parentTotalTax * orderItem.ItemPercent);
           }
           // Add this discount to the discounts, so that the charges can factor in the discounts
           pos.discounts += orderItem.NetPrice;
