@@ -241,9 +241,6 @@ namespace Plugins
                                 if (item.ItemPrice == decimal.Zero) { item.ItemPrice = i.Price; }
                                 if (item.Name.Length == 0) { item.Name = i.ItemName; }
                                 if (string.IsNullOrEmpty(item.ItemId)) { item.ItemId = i.ItemNumber; }
-                                // Every match is typed as a service charge, whatever the caller
-                                // passed in.
-                                item.Type = OrderItem.TicketItemType.ServiceChargeItemType;
                                 return true;
                             }
                         }
@@ -490,7 +487,7 @@ namespace Plugins
                         if(!dbAddPayment(Convert.ToString(InvoiceNumber), SeatIndex, payment))
                         {
                             Log.Error("AddPaymentToTicket: Failed to add payment to ticket " + ticket.GetDisplayCheckID());
-                            result = false;
+                            return false;
                         }
                         else
                         {
@@ -500,7 +497,7 @@ namespace Plugins
                     catch (Exception)
                     {
                         Log.Error("AddPaymentToTicket: Exception adding payment to ticket " + ticket.GetDisplayCheckID());
-                        result = false;
+                        return false;
                     }
                     // The invoice is read again after the payment is written. Finding it locked is
                     // logged and counted as a failure.
