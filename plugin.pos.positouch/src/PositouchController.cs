@@ -1251,6 +1251,7 @@ namespace Plugins
                         Log.Debug("Found check finalization file with the same check number. Mark the order as closed and removed old xml CheckClosed files.");
                         ticketIdentifier.createdTime = checkClosedDate;
                         ticketDetails.closed = true;
+                        ticketDetails.x_status = TICKET_STATUS.CLOSED;
                         this.RemoveCheckClosedFiles();
                     } else
                     {

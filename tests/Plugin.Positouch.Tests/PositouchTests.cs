@@ -114,6 +114,7 @@ namespace Plugin.Positouch.Tests
                 Assert.True(pos.Plugin.AddPaymentToTicket("7", pos.Ticket("12:1001"), rest, true));
                 var closed = pos.Details("12:1001");
                 Assert.True(closed.closed);
+                Assert.Equal(TICKET_STATUS.CLOSED, closed.x_status);   // a close file exists: no patron or payment goes to it
                 Assert.DoesNotContain(pos.Plugin.GetOpenTickets(false).ticketSummaryList, t => t.PosTicket.GetDisplayCheckID() == "12:1001");
             }
         }
