@@ -2034,6 +2034,7 @@ namespace Plugins
                                                                 // when the removal from the tree fails.
                                                                 break;
                                                             }
+                                                            break;
                                                         }
                                                     }
                                                     // Correction lines are never added as items and

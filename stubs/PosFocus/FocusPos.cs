@@ -32,6 +32,9 @@ namespace PosFocus
             public List<Seat> Seats = new List<Seat>();
         }
 
+        /// <summary>Whether check lines carry Extension (the line total); without it the plug-in reads Price and Qty.</summary>
+        public bool Extension = true;
+
         readonly object sync = new object();
         readonly decimal taxRate;
         readonly XElement general;
@@ -269,7 +272,7 @@ namespace PosFocus
                 l.ItemKey > 0 ? new XElement("ItemKey", l.ItemKey) : null,
                 new XElement("RecordNumber", l.Record),
                 new XElement("GuestCheckName", l.Name),
-                new XElement("Extension", Money(Math.Round(l.Price * l.Qty, 2))),
+                Extension ? new XElement("Extension", Money(Math.Round(l.Price * l.Qty, 2))) : null,
                 new XElement("Price", Money(l.Price)),
                 new XElement("Qty", l.Qty.ToString(CultureInfo.InvariantCulture)),
                 new XElement("FlagsVoid", "N"),

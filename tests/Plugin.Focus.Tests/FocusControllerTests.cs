@@ -123,6 +123,21 @@ namespace Plugin.Focus.Tests
             Assert.Equal(0m, plugin.GetTicketDetails("7", ticket, null).total_amount);
         }
 
+        // Lines without Extension are read by Price and Qty: removing 2 of two lines of 3 takes 2 off the first line only.
+        [Fact]
+        public void RemoveTwoOfTwoLinesOfThree_ReducesTheFirstLineOnly()
+        {
+            var ticket = NewTicket();
+            var fries = new OrderItem { Type = OrderItem.TicketItemType.MenuItemType, Name = "Fries", ItemPrice = 4.50m, Quantity = 3m };
+            Assert.True(plugin.AddItemToTicket("7", ticket, fries));
+            Assert.True(plugin.AddItemToTicket("7", ticket, fries));
+            fries.Quantity = 2m;
+            Assert.True(plugin.RemoveItemFromTicket("7", ticket, fries));
+            s.Pos.Extension = false;
+            try { Assert.Equal(new[] { 1m, 3m }, plugin.GetTicketDetails("7", ticket, null).order_items.Select(i => i.Quantity)); }
+            finally { s.Pos.Extension = true; }
+        }
+
         [Theory]
         [InlineData(OrderItem.TicketItemType.MenuItemType, "Burger", 10.00, true)]     // price level 2
         [InlineData(OrderItem.TicketItemType.MenuItemType, "Lobster", 0, false)]
