@@ -1472,7 +1472,7 @@ namespace Plugins
           td.pos_reported_amount_due += other_totals;
           if (other_totals != tax)
           {
-            decimal other = tax - nestedTax;
+            decimal other = tax - other_totals;
             td.total_tax += other;
             Log.Debug($"GetTicketDetails: adding tax adjustment ({other}) for last ticket in split group");
           }

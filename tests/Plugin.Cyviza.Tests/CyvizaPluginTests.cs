@@ -81,6 +81,11 @@ namespace Plugin.Cyviza.Tests
             Assert.Equal(1.64m, td.splitNestedTickets.Sum(s => s.total_tax));
             Assert.Equal(7.56m, td.splitNestedTickets[1].total_amount);
             Assert.Equal(22.14m, td.total_amount);
+
+            // A 2.00 reward on seat 1 lowers the check tax to 1.48 but not seat 1's share (1.08);
+            // the last seat takes the rest, 0.40.
+            Assert.True(f.Plugin.AddPaymentToTicket("7", Ticket(c.Number + ":1"), new PaymentItem { TenderType = "MiveZo Reward", PaymentAmount = 2.00m }, false));
+            Assert.Equal(0.40m, f.Plugin.GetTicketDetails("7", Ticket(c.Number + ":2")).total_tax);
         }
 
         [Fact]
