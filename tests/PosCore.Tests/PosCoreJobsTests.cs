@@ -10,6 +10,7 @@ using Elmetor.PosCore.DataStore;
 using Elmetor.PosCore.DataStore.DbRecords;
 using Elmetor.PosCore.Extensibility;
 using Elmetor.PosCore.Printing;
+using Elmetor.PosCore.Text;
 using PosCoreHost;
 using Xunit;
 
@@ -107,6 +108,30 @@ namespace PosCore.Tests
         {
             Assert.Null(Ds.Value.ReadServiceChargeByNum(number));
             Assert.Equal(DataStoreStatus.ObjectNotFound, Ds.Value.LastDataStoreResult.Status);
+        }
+
+        [Fact]
+        public void Read_of_a_row_that_cannot_be_parsed_gives_null_and_Exception()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "poscore-tests-" + Guid.NewGuid() + ".xml");
+            Configuration.Write(file);
+            var set = new DataSet();
+            set.ReadXml(file);
+            set.Tables.Remove("SERVICE_CHARGE");
+            Configuration.Table(set, "SERVICE_CHARGE", "SvcChgID:Int32 HierStrucID:Int64 ObjectNumber:Int32", new object[] { 1, 1L, 5 });
+            set.WriteXml(file, XmlWriteMode.WriteSchema);
+            DataStoreClient ds = Program.Open(file);
+
+            Assert.Null(ds.ReadServiceChargeByNum(5));
+            Assert.Equal(DataStoreStatus.Exception, ds.LastDataStoreResult.Status);
+        }
+
+        [Fact]
+        public void Void_reason_unknown_to_the_revenue_center_leaves_the_reason_name()
+        {
+            ITranslatableString name = null;
+            DataStoreClient.GetReasonName(new DbKey.VoidReasonID(7), ref name, Ds.Value, 1);
+            Assert.Null(name);
         }
 
         [Fact]

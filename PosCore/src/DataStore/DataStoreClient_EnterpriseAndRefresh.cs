@@ -520,8 +520,7 @@ namespace Elmetor.PosCore.DataStore
 			}
 			else
 			{
-				// For exceptions of unknown type, the status stays at Success, set in
-				// AllocateResult. Only the message and trace are recorded.
+				result.Status = DataStoreStatus.Exception;
 				result.StackTrace = ex.StackTrace;
 				result.Description = ex.Message;
 			}

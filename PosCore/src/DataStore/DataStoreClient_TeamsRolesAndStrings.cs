@@ -383,13 +383,13 @@ namespace Elmetor.PosCore.DataStore
 
         public static void GetReasonName(DbKey.VoidReasonID id, ref ITranslatableString str, DataStoreClient ds, int revCtrID)
         {
-            // A null store or a zero ID leaves str unchanged.
+            // A null store, a zero ID or an ID that no descriptor of this revenue center has leaves str unchanged.
             if (ds != null && id != 0)
             {
                 DbVoidReason dbReason = new DbVoidReason();
-                // First throws InvalidOperationException when no descriptor of this revenue center
-                // has the given DescID. The method has no fallback for that case.
-                Descriptor revCenterReason = ds.ReadRevenueCenterDescriptors(revCtrID).VoidReturnWasteReason.Values.First(d => d.DescID == (int)id);
+                Descriptor revCenterReason = ds.ReadRevenueCenterDescriptors(revCtrID).VoidReturnWasteReason.Values.FirstOrDefault(d => d.DescID == (int)id);
+                if (revCenterReason.DescID != (int)id)
+                    return;
                 DbKey.VoidReasonID newId = new DbKey.VoidReasonID(revCenterReason.DescID);
                 
                 dbReason.Name = revCenterReason.Name;

@@ -138,8 +138,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
         /// <summary>
         /// Called for every exception in a read, including the two that signal outcome. A
         /// DataStoreSucceededException keeps the Success status set by AllocateResult and only adds
-        /// its trace. Any other exception keeps Success too, recording only the message and trace,
-        /// so Status alone does not reveal it.
+        /// its trace. Any other exception sets the Exception status and records the message and trace.
         /// </summary>
         private void ProcessOperationException(DataStoreResult result, Exception ex)
         {
@@ -158,6 +157,7 @@ namespace Elmetor.PosCore.Extensibility.DataStore
             }
             else
             {
+                result.Status = DataStoreStatus.Exception;
                 result.StackTrace = ex.StackTrace;
                 result.Description = ex.Message;
             }
