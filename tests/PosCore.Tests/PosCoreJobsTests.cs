@@ -27,6 +27,18 @@ namespace PosCore.Tests
             return Program.Open(file);
         });
 
+        /// <summary>A client over the test configuration with the tables that addTables adds or replaces.</summary>
+        static DataStoreClient Open(Action<DataSet> addTables)
+        {
+            string file = Path.Combine(Path.GetTempPath(), "poscore-tests-" + Guid.NewGuid() + ".xml");
+            Configuration.Write(file);
+            var set = new DataSet();
+            set.ReadXml(file);
+            addTables(set);
+            set.WriteXml(file, XmlWriteMode.WriteSchema);
+            return Program.Open(file);
+        }
+
         [Fact]
         public void DataStoreClient_reads_raw_rows_into_records()
         {
@@ -41,24 +53,21 @@ namespace PosCore.Tests
         [Fact]
         public void Keyed_reads_answer_for_all_their_arguments_and_revenue_center()
         {
-            string file = Path.Combine(Path.GetTempPath(), "poscore-tests-" + Guid.NewGuid() + ".xml");
-            Configuration.Write(file);
-            var set = new DataSet();
-            set.ReadXml(file);
-            Configuration.Table(set, "WS_HEU_ALG_CONFIG", "ConfigID:Int32 HierStrucID:Int32 WorkstationID:Int32 ConfigName:String ConfigValue:Int32",
-                new[] { new object[] { 1, 1, 1, "A", 10 }, new object[] { 2, 1, 1, "B", 20 } });
-            Configuration.Table(set, "ORDER_TYPE_PARAMETER", "OrdTypParamID:Int32 HierStrucID:Int64 OptionBits:String - - TaxMask:String OrdTypeIndex:Int32 OtIsActive:Boolean OrderDeviceMask:String KdsHighlightSchemeID:Int32 OrderMethodObjNum:Int32 OverrideQuoteTime:Int32",
-                new[] { new object[] { 1, 1L, "0", 0, 0, "", 1, true, "", 0, 0, 0 }, new object[] { 2, 1L, "0", 0, 0, "", 2, true, "", 0, 0, 0 } });
-            Configuration.Table(set, "ORDER_DEVICE", "OrderDeviceID:Int32 HierStrucID:Int64 OrdDvcIndex:Int16 HeaderID:Int64 OrdDvcType:Int16 SortType:Int16 MaxChitLines:Int16 OptionBits:String DeviceID:Int64 BackupDeviceID:Int64 RedirectOrderDeviceID:Int32 VduScreenConfig:Int16 VduOrderTimeout:Int32 VduOptionBits:String LangID:Int32 - - KdsOrderDeviceParamsID:Int64 PrimaryType:Int16 PrimaryID:Int64 BackupType:Int16 BackupID:Int64 - LineFeedsBeforeOrder:Int32 LineFeedsAfterOrder:Int32 DOMType:Int16 CustomName:String PmcRedirectOrderDeviceID:Int32 PmcOptionBits:String Lang2ID:Int32 Lang3ID:Int32 SecondaryBackupID:Int64 CondimentSortType:Int32 MenuItemPrintingType:Int32",
-                new[] { new object[] { 1, 1L, (short)1, 0L, (short)0, (short)0, (short)0, "0", 0L, 0L, 0, (short)0, 0, "0", 1, 0, 0, 0L, (short)0, 0L, (short)0, 0L, 0, 0, 0, (short)0, "", 0, "0", 1, 1, 0L, 0, 0 }, new object[] { 2, 1L, (short)2, 0L, (short)0, (short)0, (short)0, "0", 0L, 0L, 0, (short)0, 0, "0", 1, 0, 0, 0L, (short)0, 0L, (short)0, 0L, 0, 0, 0, (short)0, "", 0, "0", 1, 1, 0L, 0, 0 } });
-            Configuration.Table(set, "TEAM_DEF", "TeamID:Int32 HierStrucID:Int64 TeamNumber:Int32 TeamName:String ObjectNumber:Int32",
-                new[] { new object[] { 1, 2L, 7, "Patio", 70 } });
-            Configuration.Table(set, "GROUP_EVENT_SUB_TYPE", "GroupEventSubTypeID:Int64 HierStrucID:Int64 ObjectNumber:Int32 NameID:Int64 GroupEventTypeID:Int64",
-                new object[] { 1L, 1L, 1, 0L, 2L }, new object[] { 2L, 1L, 2, 0L, 1L });
-            Configuration.Table(set, "CURRENCY_INSTANCE", "CurrInstID:Int32 CurrInstIndex:Int32 HierStrucID:Int64 OptionBits:String CurrencyID:Int32",
-                new object[] { 1, 2, 1L, "0", 2 }, new object[] { 2, 1, 1L, "0", 1 });
-            set.WriteXml(file, XmlWriteMode.WriteSchema);
-            DataStoreClient ds = Program.Open(file);
+            DataStoreClient ds = Open(set =>
+            {
+                Configuration.Table(set, "WS_HEU_ALG_CONFIG", "ConfigID:Int32 HierStrucID:Int32 WorkstationID:Int32 ConfigName:String ConfigValue:Int32",
+                    new[] { new object[] { 1, 1, 1, "A", 10 }, new object[] { 2, 1, 1, "B", 20 } });
+                Configuration.Table(set, "ORDER_TYPE_PARAMETER", "OrdTypParamID:Int32 HierStrucID:Int64 OptionBits:String - - TaxMask:String OrdTypeIndex:Int32 OtIsActive:Boolean OrderDeviceMask:String KdsHighlightSchemeID:Int32 OrderMethodObjNum:Int32 OverrideQuoteTime:Int32",
+                    new[] { new object[] { 1, 1L, "0", 0, 0, "", 1, true, "", 0, 0, 0 }, new object[] { 2, 1L, "0", 0, 0, "", 2, true, "", 0, 0, 0 } });
+                Configuration.Table(set, "ORDER_DEVICE", "OrderDeviceID:Int32 HierStrucID:Int64 OrdDvcIndex:Int16 HeaderID:Int64 OrdDvcType:Int16 SortType:Int16 MaxChitLines:Int16 OptionBits:String DeviceID:Int64 BackupDeviceID:Int64 RedirectOrderDeviceID:Int32 VduScreenConfig:Int16 VduOrderTimeout:Int32 VduOptionBits:String LangID:Int32 - - KdsOrderDeviceParamsID:Int64 PrimaryType:Int16 PrimaryID:Int64 BackupType:Int16 BackupID:Int64 - LineFeedsBeforeOrder:Int32 LineFeedsAfterOrder:Int32 DOMType:Int16 CustomName:String PmcRedirectOrderDeviceID:Int32 PmcOptionBits:String Lang2ID:Int32 Lang3ID:Int32 SecondaryBackupID:Int64 CondimentSortType:Int32 MenuItemPrintingType:Int32",
+                    new[] { new object[] { 1, 1L, (short)1, 0L, (short)0, (short)0, (short)0, "0", 0L, 0L, 0, (short)0, 0, "0", 1, 0, 0, 0L, (short)0, 0L, (short)0, 0L, 0, 0, 0, (short)0, "", 0, "0", 1, 1, 0L, 0, 0 }, new object[] { 2, 1L, (short)2, 0L, (short)0, (short)0, (short)0, "0", 0L, 0L, 0, (short)0, 0, "0", 1, 0, 0, 0L, (short)0, 0L, (short)0, 0L, 0, 0, 0, (short)0, "", 0, "0", 1, 1, 0L, 0, 0 } });
+                Configuration.Table(set, "TEAM_DEF", "TeamID:Int32 HierStrucID:Int64 TeamNumber:Int32 TeamName:String ObjectNumber:Int32",
+                    new[] { new object[] { 1, 2L, 7, "Patio", 70 } });
+                Configuration.Table(set, "GROUP_EVENT_SUB_TYPE", "GroupEventSubTypeID:Int64 HierStrucID:Int64 ObjectNumber:Int32 NameID:Int64 GroupEventTypeID:Int64",
+                    new object[] { 1L, 1L, 1, 0L, 2L }, new object[] { 2L, 1L, 2, 0L, 1L });
+                Configuration.Table(set, "CURRENCY_INSTANCE", "CurrInstID:Int32 CurrInstIndex:Int32 HierStrucID:Int64 OptionBits:String CurrencyID:Int32",
+                    new object[] { 1, 2, 1L, "0", 2 }, new object[] { 2, 1, 1L, "0", 1 });
+            });
 
             Assert.Equal(10, ds.ReadPropertyWSConfig(1, 1, "A").ConfigValue);
             Assert.Equal(20, ds.ReadPropertyWSConfig(1, 1, "B").ConfigValue);
@@ -80,22 +89,19 @@ namespace PosCore.Tests
         [Fact]
         public void Records_carry_their_string_name_and_reservation_period_effectivity()
         {
-            string file = Path.Combine(Path.GetTempPath(), "poscore-tests-" + Guid.NewGuid() + ".xml");
-            Configuration.Write(file);
-            var set = new DataSet();
-            set.ReadXml(file);
-            Configuration.Table(set, "STRING_NUMBERS", "StringNumberID:Int64 HierStrucID:Int64 FileNum:Int32 ObjectNumber:Int32 DefSequenceNum:Int32 PrSequenceNum:Int32 - PosRef:Int64",
-                new object[] { 4207L, 1L, 0, 1, 0, 0, 0, 0L });
-            Configuration.Table(set, "STRING_TABLE", "StringID:Int64 StringNumberID:Int64 LangID:Int32 - - HierStrucID:Int64 PosRef:Int64 StringText:String",
-                new object[] { 1L, 4207L, 1, 0, 0, 1L, 0L, "Terrace" });
-            Configuration.Table(set, "GMS_SEATING_LIMIT", "SeatingLimitID:Int64 ReservationPeriodID:Int64 HierStrucID:Int64 TimeBegin:Int16 TimeEnd:Int16 Capacity:Int16 Quantity:Int16",
-                new object[] { 1L, 1L, 1L, (short)0, (short)0, (short)4, (short)1 });
-            Configuration.Table(set, "GMS_RESERVATION_PERIOD", "ReservationPeriodID:Int64 HierStrucID:Int64 EffectivityID:Int64 ObjectNumber:Int32 NameID:Int64",
-                new object[] { 1L, 1L, 3L, 1, 0L });
-            Configuration.Table(set, "EFFECTIVITY", "EffectivityID:Int64 HierStrucID:Int64 StartDateTime:DateTime EndDateTime:DateTime ActiveStartTime:Int32 ActiveEndTime:Int32 RecurrenceDayOfWeek:String EffectivityComment:String",
-                new object[] { 3L, 1L, new DateTime(2000, 1, 1), new DateTime(2000, 12, 31), 0, 0, "1111111", "" });
-            set.WriteXml(file, XmlWriteMode.WriteSchema);
-            DataStoreClient ds = Program.Open(file);
+            DataStoreClient ds = Open(set =>
+            {
+                Configuration.Table(set, "STRING_NUMBERS", "StringNumberID:Int64 HierStrucID:Int64 FileNum:Int32 ObjectNumber:Int32 DefSequenceNum:Int32 PrSequenceNum:Int32 - PosRef:Int64",
+                    new object[] { 4207L, 1L, 0, 1, 0, 0, 0, 0L });
+                Configuration.Table(set, "STRING_TABLE", "StringID:Int64 StringNumberID:Int64 LangID:Int32 - - HierStrucID:Int64 PosRef:Int64 StringText:String",
+                    new object[] { 1L, 4207L, 1, 0, 0, 1L, 0L, "Terrace" });
+                Configuration.Table(set, "GMS_SEATING_LIMIT", "SeatingLimitID:Int64 ReservationPeriodID:Int64 HierStrucID:Int64 TimeBegin:Int16 TimeEnd:Int16 Capacity:Int16 Quantity:Int16",
+                    new object[] { 1L, 1L, 1L, (short)0, (short)0, (short)4, (short)1 });
+                Configuration.Table(set, "GMS_RESERVATION_PERIOD", "ReservationPeriodID:Int64 HierStrucID:Int64 EffectivityID:Int64 ObjectNumber:Int32 NameID:Int64",
+                    new object[] { 1L, 1L, 3L, 1, 0L });
+                Configuration.Table(set, "EFFECTIVITY", "EffectivityID:Int64 HierStrucID:Int64 StartDateTime:DateTime EndDateTime:DateTime ActiveStartTime:Int32 ActiveEndTime:Int32 RecurrenceDayOfWeek:String EffectivityComment:String",
+                    new object[] { 3L, 1L, new DateTime(2000, 1, 1), new DateTime(2000, 12, 31), 0, 0, "1111111", "" });
+            });
 
             Assert.Equal("Terrace", ds.ReadStringNumber(new DbKey.StringNumberID(4207)).StringNumber.GetText(1));
             DbEffectivity period = ds.ReadGMSSeatingLimitByID(0, new DbKey.SeatingLimitID(1)).ReservationPeriod.Effectivity;
@@ -113,14 +119,11 @@ namespace PosCore.Tests
         [Fact]
         public void Read_of_a_row_that_cannot_be_parsed_gives_null_and_Exception()
         {
-            string file = Path.Combine(Path.GetTempPath(), "poscore-tests-" + Guid.NewGuid() + ".xml");
-            Configuration.Write(file);
-            var set = new DataSet();
-            set.ReadXml(file);
-            set.Tables.Remove("SERVICE_CHARGE");
-            Configuration.Table(set, "SERVICE_CHARGE", "SvcChgID:Int32 HierStrucID:Int64 ObjectNumber:Int32", new object[] { 1, 1L, 5 });
-            set.WriteXml(file, XmlWriteMode.WriteSchema);
-            DataStoreClient ds = Program.Open(file);
+            DataStoreClient ds = Open(set =>
+            {
+                set.Tables.Remove("SERVICE_CHARGE");
+                Configuration.Table(set, "SERVICE_CHARGE", "SvcChgID:Int32 HierStrucID:Int64 ObjectNumber:Int32", new object[] { 1, 1L, 5 });
+            });
 
             Assert.Null(ds.ReadServiceChargeByNum(5));
             Assert.Equal(DataStoreStatus.Exception, ds.LastDataStoreResult.Status);
