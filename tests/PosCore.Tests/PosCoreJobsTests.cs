@@ -67,6 +67,8 @@ namespace PosCore.Tests
                     new object[] { 1L, 1L, 1, 0L, 2L }, new object[] { 2L, 1L, 2, 0L, 1L });
                 Configuration.Table(set, "CURRENCY_INSTANCE", "CurrInstID:Int32 CurrInstIndex:Int32 HierStrucID:Int64 OptionBits:String CurrencyID:Int32",
                     new object[] { 1, 2, 1L, "0", 2 }, new object[] { 2, 1, 1L, "0", 1 });
+                Configuration.Table(set, "TIMECARD", "TimecardID:Int64 HierStrucID:Int64 EmployeeID:Int64 Status:String ActiveRate:Int32 BreakClockOut:DateTime PrintTime:DateTime PrintVersion:Int32 LineFind:Int32 Page:Int32 ClockStatus:Int32 JobCodeID:Int32",
+                    new object[] { 1L, 1L, 2L, "", 0, DateTime.MinValue, DateTime.MinValue, 0, 0, 0, 0, 0 }, new object[] { 2L, 1L, 1L, "", 0, DateTime.MinValue, DateTime.MinValue, 0, 0, 0, 0, 0 });
             });
 
             Assert.Equal(10, ds.ReadPropertyWSConfig(1, 1, "A").ConfigValue);
@@ -81,9 +83,11 @@ namespace PosCore.Tests
             ds.ReadGroupEventSubTypeByID(new DbKey.GroupEventSubTypeID(1));
             ds.ReadCurrencyInstanceByID(new DbKey.CurrInstID(1));
             ds.ReadCurrencyInstanceByID(new DbKey.CurrInstID(2));
+            ds.ReadEmployeeTimecard(new DbKey.EmployeeID(2));
             Assert.Equal(2, ds.ReadAllGroupEventSubTypes(new DbKey.GroupEventTypeID(1)).ObjectNumber);
             Assert.Equal(1, ds.ReadCurrencyInstanceByIndex(1).CurrInstIndex);
             Assert.Equal(2, (int)ds.ReadCurrencyInstanceByCurrencyID(new DbKey.CurrencyID(2)).CurrencyID);
+            Assert.Equal(1L, (long)ds.ReadEmployeeTimecard(new DbKey.EmployeeID(1)).EmployeeID);
         }
 
         [Fact]

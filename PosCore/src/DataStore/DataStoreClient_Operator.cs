@@ -355,9 +355,9 @@ public partial class DataStoreClient
         if (ReadEmployeeTimecardInterceptor != null) { return ReadEmployeeTimecardInterceptor(timecardID); }
         // Timecards are cached under revenue center 0 at property level.
         int revCtrID = 0;
-        // The cache is searched with the EmployeeID, but entries are added below under the
-        // TimecardID, so a hit needs both numbers to be equal.
-        var obj = FindCachedObjectById(typeof(DbTimecard), revCtrID, (long)timecardID) as DbTimecard;
+        // The cache is searched and added to below under a key made from the EmployeeID.
+        string cacheKey = "EmployeeID_" + (long)timecardID;
+        var obj = FindCachedObjectByKey(typeof(DbTimecard), revCtrID, cacheKey) as DbTimecard;
         if (obj != null) { return obj; }
         var result = AllocateResult();
         result.DbRecordType = DbRecordType.DbTimecard;
@@ -394,7 +394,7 @@ public partial class DataStoreClient
             {
                 var row = new TIMECARD(bds, 0);
                 obj = DbTimecard.Create(this, row.TimecardID, row);
-                AddCachedObjectById(typeof(DbTimecard), revCtrID, row.TimecardID, obj);
+                AddCachedObjectByKey(typeof(DbTimecard), revCtrID, cacheKey, obj);
             }
             
             if (obj == null)
