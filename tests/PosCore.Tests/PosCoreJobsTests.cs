@@ -427,5 +427,46 @@ namespace PosCore.Tests
             };
             Assert.Equal(header(true), header(false));
         }
+
+        /// <summary>Settings of a local database whose revision tables are made only after the distribution objects started.</summary>
+        static SimphonyUtilities.Settings.DatabaseSettings Revisions(out Action makeTables)
+        {
+            string file = Path.Combine(Path.GetTempPath(), "poscore-tdd-" + Guid.NewGuid() + ".db");
+            var settings = new SimphonyUtilities.Settings.DatabaseSettings(SimphonyUtilities.Settings.DatabaseSettings.DatabaseAlias.Local, SimphonyUtilities.Common.DatabaseSourceType.SQLiteDatabase, "Data Source=" + file, "local", file);
+            makeTables = () =>
+            {
+                using (var conn = new EMC.Data.Sql.DatabaseConnection(settings))
+                using (IDbCommand cmd = conn.Connection.CreateCommand())
+                {
+                    cmd.CommandText = "create table DATA_DIST_REVS (RevisionNumber integer primary key autoincrement, TransactionalDataType int, NotificationType int, OriginatingServiceID int, LogicalRecordID text);" +
+                        " create table DATA_DIST_LOCAL_REVS (LocalRevisionID integer primary key autoincrement, TransactionalDataType int, LocalRevisionNumber bigint)";
+                    cmd.ExecuteNonQuery();
+                }
+            };
+            return settings;
+        }
+
+        /// <summary>A service that could not load its revisions at start gives no revision as current that it cannot hand out.</summary>
+        [Fact]
+        public void Distribution_service_that_failed_to_load_keeps_its_revision()
+        {
+            Action makeTables;
+            var service = new Elmetor.PosCore.TransDataDistribution.DataDistributionService(null, Revisions(out makeTables), null);
+            makeTables();
+            service.DistributeRecordByServiceID(Elmetor.PosCore.TransDataDistribution.TransactionalDataType.GMSData, Elmetor.TotalsPosting.CGwWksNotificationType.GW_NOTIF_QUEUE_NUM_ADDED, "A", 0);
+            var request = new Elmetor.LES.EGateway.CGwTDDRequest { mTDDRequestData = new ArrayList { new Elmetor.LES.EGateway.CGwTDDRequestData { mTransactionDataType = (int)Elmetor.PosCore.TransDataDistribution.TransactionalDataType.GMSData } } };
+            Assert.Equal(0L, ((Elmetor.LES.EGateway.CGwTDDResponseData)service.GetDataForDistribution(request).mDistrubutionData[0]).mCurrentRevisionNumber);
+        }
+
+        /// <summary>A client that could not load its revisions at start lets a component register and deregister.</summary>
+        [Fact]
+        public void Distribution_client_that_failed_to_load_deregisters_a_component()
+        {
+            Action makeTables;
+            var client = new Elmetor.PosCore.TransDataDistribution.DataDistributionClient(1, Revisions(out makeTables), null, null);
+            makeTables();
+            client.RegisterForDataType(Elmetor.PosCore.TransDataDistribution.TransactionalDataType.GMSData, this);
+            client.DeRegisterForDataType(Elmetor.PosCore.TransDataDistribution.TransactionalDataType.GMSData, this);
+        }
     }
 }

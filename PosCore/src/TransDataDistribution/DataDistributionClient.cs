@@ -142,7 +142,7 @@ namespace Elmetor.PosCore.TransDataDistribution
                     // registered for the type.
                     if (!isKeyStillNeeded)
                     {
-                        mTransactionalDataTypeRevision.Remove(dataType);
+                        mTransactionalDataTypeRevision?.Remove(dataType);
                     }
                 }
                 else

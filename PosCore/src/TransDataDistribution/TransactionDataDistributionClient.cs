@@ -332,13 +332,13 @@ namespace Elmetor.PosCore.TransDataDistribution
                         {
                             newRecord = TDDDataAccess.CreateDataDistributionRevision(dataType, notificationType, logicalRecordID, originatingServiceID, connection, trans);
                             trans.Commit();
-                            // mRevision is set only after the commit, so readers never see a
-                            // revision that isn't in the database.
-                            mRevision = newRecord.RevisionNumber;
                         }
                     }
                     //Add our new record to the sorted dictionary for retrieval 
                     mSortedTransDataDistributionRecords.Add(newRecord.RevisionNumber, newRecord);
+                    // mRevision is set only after the commit and the add, so readers never see a
+                    // revision that isn't in the database and in memory.
+                    mRevision = newRecord.RevisionNumber;
 
                     LogUtils.Log(ELogLevel.LOG_DETAIL, String.Format("Record added for distribution - TransactionalDataType {0} CGwWksNotificationType {1} LogicalRecordID {2} OriginatingServiceID {3} RevisionNumber {4}", newRecord.TransactionalDataType
                         , newRecord.NotificationType, newRecord.LogicalRecordID, newRecord.OriginatingServiceID, newRecord.RevisionNumber));
