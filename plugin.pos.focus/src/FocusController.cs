@@ -51,6 +51,8 @@ namespace Plugins
         private static DateTime apiSystemTime;
         private static DateTime apiLastLogin;
         private static int apiLastError = 0;
+        [ThreadStatic]
+        private static bool apiRelogin;
         private static int apiIndex = 0;
         private static int apiPrefix = 0;
         private static string apiPath = null;
@@ -144,7 +146,7 @@ namespace Plugins
                             break;
                         }
                     }
-                    else if (!String.IsNullOrWhiteSpace(ModifierName = modifiers.Where(x => x.Key.StartsWith(nodeModifier.InnerText)).First().Value))
+                    else if (!String.IsNullOrWhiteSpace(ModifierName = modifiers.Where(x => x.Key.StartsWith(nodeModifier.InnerText)).FirstOrDefault().Value ?? ""))
                     {
                         break;
                     }
@@ -226,11 +228,13 @@ namespace Plugins
                             retval = Convert.ToInt32(doc.GetElementsByTagName("retval")[0].Attributes["value"].Value);
                             // On 161 the login date is cleared so the next record-number lookup
                             // logs in again, and the same request is sent once more. This happens
-                            // again on every reply that returns 161.
-                            if (retval == 161)
+                            // once for each request: a 161 on the calls of that login or on the
+                            // resent request is returned as it is.
+                            if (retval == 161 && !apiRelogin)
                             {
                                 // employee's last login has expired
                                 apiLastLogin = DateTime.MinValue;
+                                apiRelogin = true;
                                 try
                                 {
                                     StartWorkDay();
@@ -241,6 +245,10 @@ namespace Plugins
                                 catch (Exception ex)
                                 {
                                     Log.Warn($"An error occurred when trying to LogoutStation& EmployeeClockIn: {ex}");
+                                }
+                                finally
+                                {
+                                    apiRelogin = false;
                                 }
                             }
                         }
@@ -1771,10 +1779,11 @@ namespace Plugins
                             {
                                 foreach (XmlNode seat in doc.SelectNodes("//Seats/Seat"))
                                 {
-                                    // svcFee is reset for each seat; serviceFee and orderTypeFee
-                                    // are declared outside the seat loop, so a seat without its
-                                    // own fee value keeps the one from the seat parsed before it.
+                                    // svcFee, serviceFee and orderTypeFee are reset for each
+                                    // seat, so a seat without its own fee value has none.
                                     svcFee = 0.00m;
+                                    serviceFee = 0.00m;
+                                    orderTypeFee = 0.00m;
                                     XmlNode seatRecord = seat.SelectSingleNode("SeatRecord");
                                     if (seatRecord != null)
                                     {
@@ -2370,8 +2379,8 @@ namespace Plugins
         {
             Log.Debug($"Making payment of {Payment.PaymentAmount} on ticket {ticket}");
 
-            // retVal never changes, so a return of true means only that the call did not throw,
-            // not that the POS accepted the payment.
+            // retVal is true only when the POS replies with no positive retval, as GetTicketDetails
+            // and CreateEmptyTicket read apiLastError; no reply counts as not posted.
             var retVal = false;
 
             var empId = getEmployeeRecordNumber();
@@ -2395,7 +2404,7 @@ namespace Plugins
                     new XElement("payment_account_number", new XAttribute("value", Payment.RefNumber)),
                     new XElement("payment_amount", new XAttribute("value", Payment.PaymentAmount))
                     );
-                return true;
+                retVal = doc != null && apiLastError <= 0;
             }
             catch (Exception ex)
             {

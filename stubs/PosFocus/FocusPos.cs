@@ -16,12 +16,12 @@ namespace PosFocus
         class Employee { public string Record, AccessCode, Name; }
         class MenuItem { public string Id, Name, MenuId, GcName; public bool VariablePrice; public Dictionary<int, decimal> Prices = new Dictionary<int, decimal>(); }
         class Discount { public string Id, Name; public bool Percent, Variable, EnterSource, Approval; public decimal Value; }
-        class Line { public int Key, ItemKey, Level; public string Record, Name, Flag; public decimal Price, Qty; }
+        class Line { public int Key, ItemKey, Level; public string Record, Name, Flag, Prep; public decimal Price, Qty; }
         class DiscountLine { public int Key; public string Id, InternalId; public decimal Amount, Rate; }
         class Payment { public string Name; public decimal Amount, Tip; }
         class Seat
         {
-            public int Number; public bool Open = true;
+            public int Number; public bool Open = true; public decimal PassAlongFee;
             public List<Line> Lines = new List<Line>();
             public List<DiscountLine> Discounts = new List<DiscountLine>();
             public List<Payment> Payments = new List<Payment>();
@@ -74,7 +74,10 @@ namespace PosFocus
                         (string)l.Attribute("qty") ?? "1", (string)l.Attribute("level") ?? "0", null);
                     if (err != OK) throw new InvalidOperationException($"seed: check {check.Id} has an unknown item {(string)l.Attribute("item")}");
                     if (l.Attribute("flags") != null) check.Seats.SelectMany(s => s.Lines).Last().Flag = (string)l.Attribute("flags");
+                    if (l.Attribute("prep") != null) check.Seats.SelectMany(s => s.Lines).Last().Prep = (string)l.Attribute("prep");
                 }
+                foreach (var f in c.Elements("fee"))
+                    GetSeat(check, (string)f.Attribute("seat")).PassAlongFee = Dec((string)f.Attribute("pass_along"));
                 foreach (var p in c.Elements("payment"))
                     Pay(check, GetSeat(check, (string)p.Attribute("seat")), (string)p.Attribute("name"), Dec((string)p.Attribute("amount")), Dec((string)p.Attribute("tip") ?? "0"));
             }
@@ -240,7 +243,7 @@ namespace PosFocus
         static decimal ItemsTotal(Seat seat) => seat.Lines.Sum(l => Math.Round(l.Price * l.Qty, 2));
         static decimal Subtotal(Seat seat) => ItemsTotal(seat) + seat.Discounts.Sum(d => d.Amount);
         decimal Tax(Seat seat) => Math.Max(0m, Math.Round(Subtotal(seat) * taxRate, 2));
-        decimal Total(Seat seat) => Subtotal(seat) + Tax(seat);
+        decimal Total(Seat seat) => Subtotal(seat) + Tax(seat) + seat.PassAlongFee;
         decimal Remaining(Seat seat) => Total(seat) - seat.Payments.Sum(p => p.Amount);
 
         string EmployeeName(string record) => employees.FirstOrDefault(e => e.Record == record)?.Name ?? "";
@@ -265,6 +268,7 @@ namespace PosFocus
                 new XElement("FlagsVoid", "N"),
                 new XElement("Total", Money(Total(seat))),
                 new XElement("TaxTotal1", Money(Tax(seat))),
+                seat.PassAlongFee > 0m ? new XElement("CreditCardPassAlongFee", Money(seat.PassAlongFee)) : null,
                 new XElement("SeatPayments", seat.Payments.Select(p => new XElement("PaymentInfo",
                     new XElement("PiPaymentName", p.Name), new XElement("PiPaymentTip", Money(p.Tip)), new XElement("PiAmount", Money(p.Amount)))))),
             seat.Lines.Select(l => new XElement("CheckItemRecord",
@@ -276,7 +280,8 @@ namespace PosFocus
                 new XElement("Price", Money(l.Price)),
                 new XElement("Qty", l.Qty.ToString(CultureInfo.InvariantCulture)),
                 new XElement("FlagsVoid", "N"),
-                l.Flag != null ? new XElement("Flags" + l.Flag, "Y") : null)),
+                l.Flag != null ? new XElement("Flags" + l.Flag, "Y") : null,
+                l.Prep != null ? new XElement("Prep_Mod_Command", l.Prep) : null)),
             seat.Discounts.Select(d => new XElement("DiscountRecord", V("ID", d.Id), V("Amount", Money(d.Amount)),
                 V("DiscountRate", d.Rate.ToString(CultureInfo.InvariantCulture)), V("DiscountInternalID", d.InternalId), V("Key", d.Key))));
 

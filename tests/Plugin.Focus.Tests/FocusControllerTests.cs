@@ -1,5 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
+using MiveZo.Core;
 using MiveZo.Core.Models;
 using Plugins;
 using Xunit;
@@ -58,6 +60,15 @@ namespace Plugin.Focus.Tests
             Assert.Equal(18.90m, d.pos_reported_amount_due);
         }
 
+        // Prep modifier 1 is configured as "Light"; 2 is not, so that line keeps its own name.
+        [Fact]
+        public void GetTicketDetails_NamesPrepModifiersFromConfiguration()
+        {
+            var d = plugin.GetTicketDetails("7", plugin.GetTicketIdentifier("1005"), null);
+            Assert.Equal(TICKET_STATUS.VALID, d.x_status);
+            Assert.Equal(new[] { "Light Cheese", "Cheese" }, d.order_items.Single().itemModifiers.Select(m => m.Name));
+        }
+
         [Fact]
         public void GetTicketDetails_SplitCheckGivesOneTicketPerSeat()
         {
@@ -65,6 +76,14 @@ namespace Plugin.Focus.Tests
             Assert.True(d.splitted);
             Assert.Equal(new[] { "1002:1", "1002:2" }, d.splitNestedTickets.Select(n => n.ticket.GetDisplayCheckID()));
             Assert.Equal(new[] { 15.12m, 10.80m }, d.splitNestedTickets.Select(n => n.total_amount));
+        }
+
+        // Only seat 1 has a pass-along fee.
+        [Fact]
+        public void GetTicketDetails_SplitCheckFeeStaysOnItsSeat()
+        {
+            var d = plugin.GetTicketDetails("7", plugin.GetTicketIdentifier("1004"), null);
+            Assert.Equal(new[] { true, false }, d.splitNestedTickets.Select(n => n.applyServiceFee));
         }
 
         [Theory]
@@ -172,6 +191,8 @@ namespace Plugin.Focus.Tests
             Assert.True(plugin.AddPaymentToTicket("7", ticket, new PaymentItem { PaymentAmount = 2.86m, TenderType = "MiveZo", RefNumber = "r2" }, true));
             Assert.Equal(TICKET_STATUS.CLOSED, plugin.GetTicketDetails("7", ticket, null).x_status);
             Assert.DoesNotContain(plugin.GetOpenTickets(false).ticketSummaryList, t => t.PosTicket.GetDisplayCheckID() == CheckId(ticket));
+            // the POS refuses a payment on the closed check
+            Assert.False(plugin.AddPaymentToTicket("7", ticket, new PaymentItem { PaymentAmount = 1.00m, TenderType = "MiveZo", RefNumber = "r3" }, true));
         }
 
         [Fact]
@@ -180,6 +201,23 @@ namespace Plugin.Focus.Tests
             // another terminal takes the employee over: the next call gets 161, then login gets 108 and clock-in wins it back
             s.ClockInElsewhere();
             Assert.Equal(TICKET_STATUS.VALID, plugin.GetTicketDetails("7", plugin.GetTicketIdentifier("1003"), null).x_status);
+        }
+
+        // An access code the POS does not know: the call gets 161, the login made again fails too, and the call is given up.
+        [Fact]
+        public async Task ExpiredLogin_ThatCannotLogInAgain_Fails()
+        {
+            plugin.InitSettings(new MiveZoSettings { VenueId = "1010", PluginSettings = "{\"UDID\":\"MiveZo\",\"AccessCode\":3,\"KitchenComment\":\"ExpressName\"}" });
+            try
+            {
+                var read = Task.Run(() => plugin.GetTicketDetails("7", plugin.GetTicketIdentifier("1003"), null));
+                Assert.True(await Task.WhenAny(read, Task.Delay(30000)) == read, "no answer after 30 s");
+                Assert.Equal(TICKET_STATUS.ERROR, (await read).x_status);
+            }
+            finally
+            {
+                plugin.InitSettings(new MiveZoSettings { VenueId = "1010", PluginSettings = "{\"UDID\":\"MiveZo\",\"AccessCode\":2,\"KitchenComment\":\"ExpressName\"}" });
+            }
         }
 
         [Fact]
