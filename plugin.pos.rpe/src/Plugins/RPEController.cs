@@ -618,8 +618,8 @@ namespace Plugins
         }
 
         /// <summary>
-        /// Builds two levels: the groups under Parent, then the items of each group under it. Each
-        /// item then calls this again on its group, which adds that group's own groups.
+        /// Builds two levels: the groups under Parent, then the items of each group under it. The
+        /// first item of a group then calls this again on the group, which adds its own groups.
         /// </summary>
         public void GetModifierGroups(OrderItem Parent)
         {
@@ -649,7 +649,7 @@ namespace Plugins
                     subitem.Name = b.ItemName;
                     // Append Level 2 List Group Item to Group
                     group.itemModifiers.Add(subitem);
-                    GetModifierGroups(group);
+                    if (group.itemModifiers.Count == 1) GetModifierGroups(group);
                 }
             }
         }
@@ -764,9 +764,9 @@ namespace Plugins
                                 group.Name = m.ItemName;
                                 // Append Level 1 Group Item
                                 newItem.itemModifiers.Add(group);
-                                // This runs once for each individual modifier found, and each run
-                                // appends the item's modifier groups again.
-                                GetModifierGroups(newItem);
+                                // Only the first individual modifier found appends the item's
+                                // modifier groups, so they are appended once.
+                                if (newItem.itemModifiers.Count == 1) GetModifierGroups(newItem);
                             }
                         }
                         i++;
