@@ -484,7 +484,7 @@ namespace Plugins
                 {
                     try
                     {
-                        if(!dbAddPayment(Convert.ToString(InvoiceNumber), SeatIndex, payment))
+                        if(!dbAddPayment(Convert.ToString(InvoiceNumber), SeatIndex, payment, closeTicket))
                         {
                             Log.Error("AddPaymentToTicket: Failed to add payment to ticket " + ticket.GetDisplayCheckID());
                             return false;
@@ -1325,10 +1325,10 @@ namespace Plugins
             return true;
         }
         /// <summary>
-        /// Records one Money_Activity row and then rewrites the invoice's tender and tip fields. It
-        /// stops after the first step that changes no rows.
+        /// Records one Money_Activity row and then adds the payment to the invoice's tender and tip
+        /// fields. It stops after the first step that changes no rows.
         /// </summary>
-        public bool dbAddPayment(string TicketId, int SeatNum, PaymentItem payment)
+        public bool dbAddPayment(string TicketId, int SeatNum, PaymentItem payment, bool closeTicket)
         {
             string commandString = "";
             string columnstring = "";
@@ -1353,9 +1353,9 @@ namespace Plugins
             commandString = $"INSERT INTO Money_Activity ({columnstring}) VALUES ({valuestring});";
             if (!dbQueryUpdate(commandString)) return false;
             Log.Debug($"Updating Totals Payment {payment.PaymentAmount} Tip ${payment.TipAmount} to DB for Ticket {TicketId}");
-            // This sets the invoice's tendered figures to this one payment plus its tip; earlier
-            // values are replaced, not added to. It also sets Status to 'C'.
-            commandString = $"UPDATE Invoice_Totals SET Amt_Tendered='${payment.PaymentAmount + payment.TipAmount}', CA_Amount='${payment.PaymentAmount + payment.TipAmount}', Tip_Amount='${payment.TipAmount}', Status='C' WHERE Invoice_Number = @TicketId;";
+            // This adds this payment plus its tip to the invoice's tendered figures, so earlier
+            // payments stay counted. Only a closing payment sets Status to 'C'.
+            commandString = $"UPDATE Invoice_Totals SET Amt_Tendered = Amt_Tendered + ${payment.PaymentAmount + payment.TipAmount}, CA_Amount = CA_Amount + ${payment.PaymentAmount + payment.TipAmount}, Tip_Amount = Tip_Amount + ${payment.TipAmount}{(closeTicket ? ", Status='C'" : "")} WHERE Invoice_Number = @TicketId;";
             if (!dbQueryUpdate(commandString, dbTicketParameter(TicketId))) return false;
             return true;
         }
