@@ -484,7 +484,7 @@ namespace Plugins
                 {
                     try
                     {
-                        if(!dbAddPayment(Convert.ToString(InvoiceNumber), SeatIndex, payment))
+                        if(!dbAddPayment(Convert.ToString(InvoiceNumber), SeatIndex, payment, closeTicket))
                         {
                             Log.Error("AddPaymentToTicket: Failed to add payment to ticket " + ticket.GetDisplayCheckID());
                             return false;
@@ -618,8 +618,8 @@ namespace Plugins
         }
 
         /// <summary>
-        /// Builds two levels: the groups under Parent, then the items of each group under it. Each
-        /// item then calls this again on its group, which adds that group's own groups.
+        /// Builds two levels: the groups under Parent, then the items of each group under it. The
+        /// first item of a group then calls this again on the group, which adds its own groups.
         /// </summary>
         public void GetModifierGroups(OrderItem Parent)
         {
@@ -649,7 +649,7 @@ namespace Plugins
                     subitem.Name = b.ItemName;
                     // Append Level 2 List Group Item to Group
                     group.itemModifiers.Add(subitem);
-                    GetModifierGroups(group);
+                    if (group.itemModifiers.Count == 1) GetModifierGroups(group);
                 }
             }
         }
@@ -764,9 +764,9 @@ namespace Plugins
                                 group.Name = m.ItemName;
                                 // Append Level 1 Group Item
                                 newItem.itemModifiers.Add(group);
-                                // This runs once for each individual modifier found, and each run
-                                // appends the item's modifier groups again.
-                                GetModifierGroups(newItem);
+                                // Only the first individual modifier found appends the item's
+                                // modifier groups, so they are appended once.
+                                if (newItem.itemModifiers.Count == 1) GetModifierGroups(newItem);
                             }
                         }
                         i++;
@@ -1325,10 +1325,10 @@ namespace Plugins
             return true;
         }
         /// <summary>
-        /// Records one Money_Activity row and then rewrites the invoice's tender and tip fields. It
-        /// stops after the first step that changes no rows.
+        /// Records one Money_Activity row and then adds the payment to the invoice's tender and tip
+        /// fields. It stops after the first step that changes no rows.
         /// </summary>
-        public bool dbAddPayment(string TicketId, int SeatNum, PaymentItem payment)
+        public bool dbAddPayment(string TicketId, int SeatNum, PaymentItem payment, bool closeTicket)
         {
             string commandString = "";
             string columnstring = "";
@@ -1353,9 +1353,9 @@ namespace Plugins
             commandString = $"INSERT INTO Money_Activity ({columnstring}) VALUES ({valuestring});";
             if (!dbQueryUpdate(commandString)) return false;
             Log.Debug($"Updating Totals Payment {payment.PaymentAmount} Tip ${payment.TipAmount} to DB for Ticket {TicketId}");
-            // This sets the invoice's tendered figures to this one payment plus its tip; earlier
-            // values are replaced, not added to. It also sets Status to 'C'.
-            commandString = $"UPDATE Invoice_Totals SET Amt_Tendered='${payment.PaymentAmount + payment.TipAmount}', CA_Amount='${payment.PaymentAmount + payment.TipAmount}', Tip_Amount='${payment.TipAmount}', Status='C' WHERE Invoice_Number = @TicketId;";
+            // This adds this payment plus its tip to the invoice's tendered figures, so earlier
+            // payments stay counted. Only a closing payment sets Status to 'C'.
+            commandString = $"UPDATE Invoice_Totals SET Amt_Tendered = Amt_Tendered + ${payment.PaymentAmount + payment.TipAmount}, CA_Amount = CA_Amount + ${payment.PaymentAmount + payment.TipAmount}, Tip_Amount = Tip_Amount + ${payment.TipAmount}{(closeTicket ? ", Status='C'" : "")} WHERE Invoice_Number = @TicketId;";
             if (!dbQueryUpdate(commandString, dbTicketParameter(TicketId))) return false;
             return true;
         }
