@@ -396,7 +396,7 @@ namespace Plugins
                             else
                             {
                                 // Also reached when listChecksResponse is null.
-                                Log.Warn("Received ListChecksResult with error: " + listChecksResponse.XPathSelectElement("./ListChecksResult").Attribute("error").Value);
+                                Log.Warn("Received ListChecksResult with error: " + listChecksResponse?.XPathSelectElement("./ListChecksResult").Attribute("error").Value);
                             }
                         }
                     }

@@ -16,6 +16,8 @@ namespace PosSquirrel
         readonly TcpListener listener;
         readonly int replyPort;
         public Action<string> Log = s => { };
+        /// <summary>Requests the gateway leaves without a reply, as one that does not answer in time.</summary>
+        public Func<XDocument, bool> Unanswered = r => false;
 
         public SquirrelPosServer(SquirrelPos pos, IPAddress address, int port, int replyPort)
         {
@@ -60,6 +62,8 @@ namespace PosSquirrel
             try
             {
                 var request = XDocument.Parse(text);
+                if (Unanswered(request))
+                    return;
                 reply = pos.Handle(request);
                 Log("<= " + request.Root.Name + "  => " + reply.Root.Name + " " + (string)reply.Root.Attribute("success"));
             }

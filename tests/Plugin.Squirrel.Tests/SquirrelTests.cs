@@ -110,6 +110,9 @@ namespace Plugin.Squirrel.Tests
                 Assert.Equal(new[] { "1:107:1001 Table 7 Ana Server", "1:112:1002 Table 12:1 Ben Bartender", "1:112:1003 Table 12:2 Ben Bartender", "2:201:2001 Patio 1 Ana Server" },
                     tickets.Select(t => $"{t.PosTicket.GetDisplayCheckID()} {t.PosTicket.GetDisplayTableName()} {t.UserName}"));
                 Assert.Equal(DateTime.Today, tickets[0].PosTicket.createdTime.Date);
+                // A table whose checks the gateway does not list in time is passed over; the scan goes on.
+                pos.Stand.Unanswered = r => (string)r.Root.Attribute("table") == "107";
+                Assert.Equal(new[] { "1:112:1002", "1:112:1003", "2:201:2001" }, pos.Plugin.GetOpenTickets(false).ticketSummaryList.Select(t => t.PosTicket.GetDisplayCheckID()));
             }
         }
 
