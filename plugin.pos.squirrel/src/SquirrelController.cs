@@ -655,6 +655,11 @@ namespace Plugins
                                                     parentItemIndex = item.index;
                                                     break;
                                                 default:
+                                                    if (parentItem == null)
+                                                    {
+                                                        Log.Warn("Modifier row has no item before it in the seat. Skipping!");
+                                                        continue;
+                                                    }
                                                     item.Type = OrderItem.TicketItemType.ItemModifier;
                                                     item.ParentItemId = parentItemID;
                                                     item.ParentIndex = parentItemIndex;

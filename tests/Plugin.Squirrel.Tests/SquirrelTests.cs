@@ -152,6 +152,11 @@ namespace Plugin.Squirrel.Tests
                 Assert.Equal(1.16m, d.total_tax);
                 Assert.Equal("7", d.server_id);
                 Assert.False(d.closed);
+                // A seat whose first line is not an item (the reward, alone on seat 2) has that line passed over.
+                var add = XDocument.Parse($"<AddToOrder version=\"{pos.State.Version}\"><Order server=\"7\" department=\"1\" table=\"107\"><Department num=\"1\"><Seat num=\"2\"><Item id=\"900\" price=\"0.00\" /></Seat></Department></Order></AddToOrder>");
+                Assert.Equal("true", (string)((XDocument)pos.Call("callSquirrelAPI", add)).Root.Attribute("success"));
+                d = pos.Plugin.GetTicketDetails("7", pos.Plugin.GetTicketIdentifier("1:107:1001"));
+                Assert.Equal(new[] { "", "Burger", "Soda" }, d.order_items.Select(i => i.Name ?? ""));
             }
         }
 
