@@ -396,7 +396,7 @@ namespace Plugins
                             else
                             {
                                 // Also reached when listChecksResponse is null.
-                                Log.Warn("Received ListChecksResult with error: " + listChecksResponse.XPathSelectElement("./ListChecksResult").Attribute("error").Value);
+                                Log.Warn("Received ListChecksResult with error: " + listChecksResponse?.XPathSelectElement("./ListChecksResult").Attribute("error").Value);
                             }
                         }
                     }
@@ -655,6 +655,11 @@ namespace Plugins
                                                     parentItemIndex = item.index;
                                                     break;
                                                 default:
+                                                    if (parentItem == null)
+                                                    {
+                                                        Log.Warn("Modifier row has no item before it in the seat. Skipping!");
+                                                        continue;
+                                                    }
                                                     item.Type = OrderItem.TicketItemType.ItemModifier;
                                                     item.ParentItemId = parentItemID;
                                                     item.ParentIndex = parentItemIndex;

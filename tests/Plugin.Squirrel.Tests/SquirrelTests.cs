@@ -110,6 +110,9 @@ namespace Plugin.Squirrel.Tests
                 Assert.Equal(new[] { "1:107:1001 Table 7 Ana Server", "1:112:1002 Table 12:1 Ben Bartender", "1:112:1003 Table 12:2 Ben Bartender", "2:201:2001 Patio 1 Ana Server" },
                     tickets.Select(t => $"{t.PosTicket.GetDisplayCheckID()} {t.PosTicket.GetDisplayTableName()} {t.UserName}"));
                 Assert.Equal(DateTime.Today, tickets[0].PosTicket.createdTime.Date);
+                // A table whose checks the gateway does not list in time is passed over; the scan goes on.
+                pos.Stand.Unanswered = r => (string)r.Root.Attribute("table") == "107";
+                Assert.Equal(new[] { "1:112:1002", "1:112:1003", "2:201:2001" }, pos.Plugin.GetOpenTickets(false).ticketSummaryList.Select(t => t.PosTicket.GetDisplayCheckID()));
             }
         }
 
@@ -149,6 +152,11 @@ namespace Plugin.Squirrel.Tests
                 Assert.Equal(1.16m, d.total_tax);
                 Assert.Equal("7", d.server_id);
                 Assert.False(d.closed);
+                // A seat whose first line is not an item (the reward, alone on seat 2) has that line passed over.
+                var add = XDocument.Parse($"<AddToOrder version=\"{pos.State.Version}\"><Order server=\"7\" department=\"1\" table=\"107\"><Department num=\"1\"><Seat num=\"2\"><Item id=\"900\" price=\"0.00\" /></Seat></Department></Order></AddToOrder>");
+                Assert.Equal("true", (string)((XDocument)pos.Call("callSquirrelAPI", add)).Root.Attribute("success"));
+                d = pos.Plugin.GetTicketDetails("7", pos.Plugin.GetTicketIdentifier("1:107:1001"));
+                Assert.Equal(new[] { "", "Burger", "Soda" }, d.order_items.Select(i => i.Name ?? ""));
             }
         }
 
