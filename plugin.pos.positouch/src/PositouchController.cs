@@ -417,14 +417,15 @@ namespace Plugins
         /// Clears the name by deleting the line at the primary name item's serial number, then, if
         /// one was captured, writes the check's earlier table name back as a memo. A check that is
         /// not found, or that has no name line, counts as success so the caller does not keep
-        /// retrying.
+        /// retrying. A check the read gives NOT_READY (open at a terminal, or no longer among the
+        /// open checks and without a close file) returns false, so the caller tries again later.
         /// </summary>
         public bool RemovePatronFromTicket(string userId, IPosTicket ticket, string patronId,Dictionary<string, object> arguments)
         {
             try
             {
                 TicketDetails ticketDetails = this.GetTicketDetails(userId, ticket, patronId);
-                bool clearMemoRequestIsSent = true;
+                bool clearMemoRequestIsSent = ticketDetails.x_status != TICKET_STATUS.NOT_READY;
                 if (ticketDetails.x_status == TICKET_STATUS.VALID)
                 {
                     foreach (var oi in ticketDetails.order_items)

@@ -65,6 +65,7 @@ namespace Plugin.Positouch.Tests
                 var cleared = pos.Details("12:1001", "55");
                 Assert.Equal("", cleared.customer_name.Trim());
                 Assert.DoesNotContain(cleared.order_items, i => i.ItemId == "10016");
+                Assert.False(pos.Plugin.RemovePatronFromTicket("7", pos.Ticket("20:1003"), "55", null));   // open at a terminal: nothing sent, try later
             }
         }
 
