@@ -578,7 +578,7 @@ namespace Plugins
             checkHeader.Add(new XElement("TableNumber", ticket.tableNumber),
                             new XElement("ServerNumber", Settings.ServerNumber),
                             new XElement("DiscountNumber", Settings.RewardDiscountId),
-                            new XElement("OpenDollarDiscount", item.ItemPrice.ToString("F2")));
+                            new XElement("OpenDollarDiscount", item.ItemPrice.ToString("F2", CultureInfo.InvariantCulture)));
             check.Add(checkHeader);
 
             updateOrder.Add(check);
@@ -618,8 +618,8 @@ namespace Plugins
             // A price is sent only for the gifting item, so other items are priced by the POS.
             if (item.ItemId == GiftingSettings.GiftingItemId)
             {
-                // "N2" adds group separators, so 1234.5 becomes "1,234.50" in an en-US culture.
-                itemDetail.Add(new XElement("Price", item.ItemPrice.ToString("N2")));
+                // Sent with a point and no group separators, so 1234.5 becomes "1234.50" in any culture.
+                itemDetail.Add(new XElement("Price", item.ItemPrice.ToString("F2", CultureInfo.InvariantCulture)));
             }
 
             itemDetail.Add(new XElement("Quantity", item.Quantity));
@@ -967,9 +967,9 @@ namespace Plugins
             {
                 return 0M;
             }
-            // Uses the current culture. A value that is not numeric in that culture throws, and
+            // Reads the POS's invariant form in any culture. A value that is not numeric throws, and
             // the caller's catch then drops the rest of the parse.
-            return Convert.ToDecimal(xElement.Value);
+            return Convert.ToDecimal(xElement.Value, CultureInfo.InvariantCulture);
         }
 
         private string GetElementValueOrEmpty(XElement xElement)
@@ -1431,10 +1431,10 @@ namespace Plugins
                 paymentElement.Add(new XElement("PaymentType", paymentItem.TenderType));
                 // The tip is included in PaymentAmount and also sent separately when positive. For
                 // example, 20.00 plus a 3.00 tip sends 23.00 and 3.00.
-                paymentElement.Add(new XElement("PaymentAmount", (paymentItem.PaymentAmount + paymentItem.TipAmount).ToString("N2")));
+                paymentElement.Add(new XElement("PaymentAmount", (paymentItem.PaymentAmount + paymentItem.TipAmount).ToString("F2", CultureInfo.InvariantCulture)));
                 if (paymentItem.TipAmount > 0)
                 {
-                    paymentElement.Add(new XElement("PaymentTip", paymentItem.TipAmount.ToString("N2")));
+                    paymentElement.Add(new XElement("PaymentTip", paymentItem.TipAmount.ToString("F2", CultureInfo.InvariantCulture)));
                 }
                 payment.Add(new XElement("PaymentDetail", paymentElement.ToArray()));
             }
@@ -1507,7 +1507,7 @@ namespace Plugins
                     }
 
                     itemId = item.XPathSelectElement("ItemNumber").Value;
-                    price = Convert.ToDecimal(item.XPathSelectElement("Price1").Value);
+                    price = Convert.ToDecimal(item.XPathSelectElement("Price1").Value, CultureInfo.InvariantCulture);
                     return true;
                 }
             }

@@ -1,5 +1,7 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
+using System.Threading;
 using MiveZo.Core.Models;
 using MiveZo.LWBrain;
 using Newtonsoft.Json.Linq;
@@ -118,6 +120,34 @@ namespace Plugin.Positouch.Tests
                 Assert.Equal(TICKET_STATUS.CLOSED, closed.x_status);   // a close file exists: no patron or payment goes to it
                 Assert.DoesNotContain(pos.Plugin.GetOpenTickets(false).ticketSummaryList, t => t.PosTicket.GetDisplayCheckID() == "12:1001");
             }
+        }
+
+        [Fact]
+        public void Amounts_AreWrittenAndReadWithAPointInAGermanCulture()
+        {
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                using (var pos = new Pos())
+                {
+                    Assert.True(pos.IsRunning());
+                    var gift = Item("MiveZo Gift", price: 25m);
+                    gift.ItemId = "901";
+                    Assert.True(pos.Plugin.AddItemToTicket("7", pos.Ticket("12:1001"), gift));
+                    Assert.True(pos.Plugin.AddItemToTicket("7", pos.Ticket("12:1001"), Item("MiveZo Reward", OrderItem.TicketItemType.DiscountItemType, 5m)));
+                    var payment = new PaymentItems { new PaymentItem { TenderType = "MiveZo", PaymentAmount = 10m } };
+                    Assert.True(pos.Plugin.AddPaymentToTicket("7", pos.Ticket("12:1001"), payment, false));
+
+                    var details = pos.Details("12:1001");
+                    Assert.Equal((25m, -5m, 10m), (details.order_items.Single(i => i.ItemId == "901").ItemPrice,
+                        details.order_items.Single(i => i.Type == OrderItem.TicketItemType.DiscountItemType).ItemPrice, details.payment_items.Single().PaymentAmount));
+                    var fee = Item("MiveZo Fee", OrderItem.TicketItemType.ServiceChargeItemType);
+                    Assert.True(pos.Plugin.VerifyItem("7", ref fee));
+                    Assert.Equal(1.50m, fee.ItemPrice);
+                }
+            }
+            finally { Thread.CurrentThread.CurrentCulture = culture; }
         }
 
         [Fact]
