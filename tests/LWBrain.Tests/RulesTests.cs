@@ -37,7 +37,8 @@ namespace MiveZo.LWBrain.Tests
         [InlineData("DISCOUNTS,CHARGES,TAXES,EC_FEE", "NONE", 0, true, 0, 10.75, 1.00)]     // the fee already on the ticket is due
         [InlineData("DISCOUNTS,CHARGES,TAXES,EC_FEE", "NONE", 0, false, 4, 6.00, 1.00)]     // payments lower the amount due
         [InlineData("DISCOUNTS,CHARGES,TAXES,EC_FEE", "NONE", 0, false, 0, 9.90, 1.00, "B")] // 10 % off the burger itself lowers its price and its tax
-        public void CalculateTicketSummary_applies_the_stages_in_the_venue_order(string order, string feeType, decimal fee, bool ecFeeOnTicket, decimal paid, decimal due, decimal tax, string discountParent = null)
+        [InlineData("DISCOUNTS,CHARGES,TAXES,EC_FEE", "NONE", 0, true, 0, 10.75, 1.00, null, null)] // a charge line with no name is a plain charge
+        public void CalculateTicketSummary_applies_the_stages_in_the_venue_order(string order, string feeType, decimal fee, bool ecFeeOnTicket, decimal paid, decimal due, decimal tax, string discountParent = null, string feeLineName = "EC Fee")
         {
             var s = Utilities.GlobalSettings;
             s.PosOrder = order.Split(',').Select(x => (PosStage)Enum.Parse(typeof(PosStage), x)).ToList();
@@ -48,7 +49,7 @@ namespace MiveZo.LWBrain.Tests
             t.order_items.Add(new OrderItem { Type = TicketItemType.MenuItemType, ItemId = "B", Name = "Burger", ItemPrice = 10.00m, Quantity = 1, TotalTax = 1.00m });
             t.order_items.Add(new OrderItem { Type = TicketItemType.DiscountItemType, ItemId = "D", Name = "Happy hour", ItemPercent = 0.10m, Quantity = 1, ParentItemId = discountParent });
             if (ecFeeOnTicket)
-                t.order_items.Add(new OrderItem { Type = TicketItemType.ServiceChargeItemType, ItemId = "F", Name = "EC Fee", ItemPrice = 0.75m, Quantity = 1 });
+                t.order_items.Add(new OrderItem { Type = TicketItemType.ServiceChargeItemType, ItemId = "F", Name = feeLineName, ItemPrice = 0.75m, Quantity = 1 });
             if (paid > 0)
                 t.payment_items.Add(new PaymentItem { PaymentAmount = paid });
 

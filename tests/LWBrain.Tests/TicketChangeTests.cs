@@ -66,5 +66,17 @@ namespace MiveZo.LWBrain.Tests
 
             Assert.Null(BrainPosUtil.FindItemInTicket(t, new OrderItem { Type = TicketItemType.Tax, Name = "State tax" }, false));
         }
+
+        // A search for a payment by description passes over a payment that has none and finds the gift card after it.
+        [Fact]
+        public void A_payment_search_by_description_skips_a_payment_without_one()
+        {
+            var t = new TicketDetails { ticket = new TestTicket() };
+            t.payment_items.Add(new PaymentItem { Description = null, PaymentAmount = 4 });
+            t.payment_items.Add(new PaymentItem { Description = "Gift card", PaymentAmount = 5 });
+            var payment = new PaymentItem { Description = "Gift" };
+
+            Assert.Equal((true, 5m), (BrainPosUtil.FindPaymentInTicket(t, ref payment), payment.PaymentAmount));
+        }
     }
 }

@@ -70,7 +70,7 @@ namespace MiveZo.LWBrain
       // passes every filter wins.
       foreach (var ticketPayment in ticket.payment_items)
       {
-        if (!string.IsNullOrWhiteSpace(payment.Description) && !ticketPayment.Description.ToLower().StartsWith(payment.Description.ToLower()))
+        if (!string.IsNullOrWhiteSpace(payment.Description) && ticketPayment.Description?.ToLower().StartsWith(payment.Description.ToLower()) != true)
         {
           continue;
         }
@@ -221,7 +221,7 @@ namespace MiveZo.LWBrain
         // counted as ec_fee, so the fee is not charged twice.
         if ((orderItem.Type == OrderItem.TicketItemType.ServiceChargeItemType || orderItem.Type == OrderItem.TicketItemType.MenuItemType) &&
             string.IsNullOrWhiteSpace(orderItem.ParentItemId) &&
-            orderItem.Name.ToLower().Trim().Equals(GlobalSettings.ServiceChargeName.ToLower().Trim()))
+            orderItem.Name?.ToLower().Trim().Equals(GlobalSettings.ServiceChargeName.ToLower().Trim()) == true)
         {
           ticketDetails.ec_fee += orderItem.NetPrice;
           // ec_fee_present follows the running sum, so a later negative line can clear the flag
@@ -389,7 +389,7 @@ namespace MiveZo.LWBrain
               var orderItem = ticketDetails.order_items[i];
               // The configured service charge name is left out here because the baseline pass
               // moved it into ec_fee; counting it again would double it.
-              if (orderItem.Type == OrderItem.TicketItemType.ServiceChargeItemType && string.IsNullOrWhiteSpace(orderItem.ParentItemId) && !orderItem.Name.ToLower().Equals(GlobalSettings.ServiceChargeName.ToLower()))
+              if (orderItem.Type == OrderItem.TicketItemType.ServiceChargeItemType && string.IsNullOrWhiteSpace(orderItem.ParentItemId) && orderItem.Name?.ToLower().Equals(GlobalSettings.ServiceChargeName.ToLower()) != true)
               {
                 decimal posAmount = 0;
                 decimal ecAmount = 0;
