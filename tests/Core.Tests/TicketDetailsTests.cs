@@ -36,6 +36,8 @@ namespace MiveZo.Core.Tests
             var items = new OrderItems { discount, Burger(), Item("K", "Coke", 2.50m), Burger() };
 
             Assert.Equal("Burger x2 20.00, Cheese x2 2.00, Coke x1 2.50, Happy hour x1 -2.00", Lines(items.GetFlattenedItemList()));
+            // a line with no name stays a menu item
+            Assert.Equal(" x1 1.00", Lines(new OrderItems { Item("N", null, 1.00m) }.GetFlattenedItemList()));
         }
 
         [Fact]

@@ -85,8 +85,8 @@ namespace MiveZo.Core.Models
                 else if (curItem.Type == OrderItem.TicketItemType.MenuItemType && curItem.ParentItemId == null)
                 {
                     // A menu item named like the configured service charge is reclassified as a
-                    // service charge; a null Name throws here.
-                    if (curItem.Name.Equals(Utilities.GlobalSettings.ServiceChargeName))
+                    // service charge; one with no name is not.
+                    if (curItem.Name?.Equals(Utilities.GlobalSettings.ServiceChargeName) == true)
                     {
                         OrderItem disc = new OrderItem
                         {
