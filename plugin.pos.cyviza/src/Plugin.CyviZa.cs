@@ -193,7 +193,7 @@ namespace Plugins
       {
         Log.Debug("Stopping Config Update Thread");
         UpdateCTS.Cancel();
-        UpdateTask.Wait();
+        UpdateTask?.Wait();
         UpdateTask = null;
         UpdateCTS.Dispose();
         UpdateCTS = null;
@@ -237,9 +237,9 @@ namespace Plugins
     }
 
     /// <summary>
-    /// Returns null when there is no client or when an exception is thrown. If the menu list
-    /// request fails, it returns an empty config, which still replaces the cached one. Menus that
-    /// fail to export are skipped, so the cache can hold only some of the menus.
+    /// Returns null when there is no client, when the menu list request fails or when an exception
+    /// is thrown, so the cached config is kept. Menus that fail to export are skipped, so the cache
+    /// can hold only some of the menus.
     /// </summary>
     private CONFIGINFO ReadCurrentConfiguration()
     {
@@ -267,7 +267,7 @@ namespace Plugins
         if (!dd_menu_export_list_response_type.SUCCESS)
         {
           Log.Error("ReadCurrentConfiguration: Failed to get menu list (" + dd_menu_export_list_response_type.RESULTS[0].Value + ")");
-          return configInfo;
+          return null;
         }
 
         foreach (string sName in dd_menu_export_list_response_type.MENUEXPORTNAMES)
@@ -656,9 +656,9 @@ namespace Plugins
             return false;
           }
           // The amount from the config lookup is replaced with the item's own price, forced
-          // positive. This means a removal sends the same positive amount as an add.
+          // positive for an add and negative for a removal.
           dd_import_charge.AMOUNT = item.ItemPrice;
-          if (dd_import_charge.AMOUNT < 0)
+          if ((dd_import_charge.AMOUNT < 0) == bAddItem)
             dd_import_charge.AMOUNT = -dd_import_charge.AMOUNT;
 
           dd_import_charge.PERSON = new PERSONREFERENCE();
@@ -851,10 +851,9 @@ namespace Plugins
             Log.Error("RemovePatronFromTicket: Ticket " + checkIdentify.GetDisplayCheckID() + " does not exist, returning true");
             return true;
           }
+          return false;
         }
 
-        // Any other failure still falls through to this line, so the method returns true whenever
-        // the POS client was created.
         Log.Debug("RemovePatronFromTicket: succesfully removed patron " + patronId + " from ticket " + checkIdentify.GetDisplayCheckID() + ".");
         return true;
 

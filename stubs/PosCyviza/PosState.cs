@@ -84,10 +84,20 @@ namespace PosCyviza
 
         public SERVICESTATUSRESPONSETYPE ServiceStatus(SERVICESTATUSREQUESTTYPE rq) => Reply(new SERVICESTATUSRESPONSETYPE(), rq, CodeOk, "Service running");
 
+        /// <summary>How many menu list requests to refuse next, as a busy POS now and then does.</summary>
+        public int MenuListRefusals;
+
         public MENUEXPORTLISTRESPONSETYPE MenuExportList(MENUEXPORTLISTREQUESTTYPE rq)
         {
             lock (sync)
+            {
+                if (MenuListRefusals > 0)
+                {
+                    MenuListRefusals--;
+                    return Reply(new MENUEXPORTLISTRESPONSETYPE(), rq, CodeBadRequest, "POS busy");
+                }
                 return Reply(new MENUEXPORTLISTRESPONSETYPE { MENUEXPORTNAMES = Menus.Select(m => m.Name).ToArray() }, rq, CodeOk, "OK");
+            }
         }
 
         public MENUEXPORTRESPONSETYPE MenuExport(MENUEXPORTREQUESTTYPE rq)

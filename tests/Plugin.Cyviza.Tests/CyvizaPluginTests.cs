@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using MiveZo.Core.Models;
 using Plugins;
 using PosCyviza;
@@ -33,6 +34,15 @@ namespace Plugin.Cyviza.Tests
         public void IsRunning_AnswersFromServiceStatus()
         {
             Assert.True(f.Plugin.IsRunning());
+        }
+
+        [Fact]
+        public void Dispose_BeforeTheUpdateTaskStarted()
+        {
+            // A domain of its own has fresh statics: a plug-in whose settings never loaded, so no update task ran.
+            var domain = AppDomain.CreateDomain("cyviza-dispose", null, AppDomain.CurrentDomain.SetupInformation);
+            try { domain.DoCallBack(() => new CyviZaController().Dispose()); }
+            finally { AppDomain.Unload(domain); }
         }
 
         [Fact]
@@ -113,6 +123,10 @@ namespace Plugin.Cyviza.Tests
             Assert.True(f.Plugin.RemovePatronFromTicket("7", ticket, "p1", new Dictionary<string, dynamic>()));
             Assert.Equal("", c.Name);
             Assert.Equal("", c.Persons.Single().Name);
+
+            // The POS refuses the import on a closed check.
+            c.Closed = DateTime.Now;
+            Assert.False(f.Plugin.RemovePatronFromTicket("7", ticket, "p1", new Dictionary<string, dynamic>()));
         }
 
         [Fact]
@@ -129,6 +143,11 @@ namespace Plugin.Cyviza.Tests
 
             Assert.True(f.Plugin.RemoveItemFromTicket("7", ticket, item));
             Assert.DoesNotContain(c.Lines, l => l.Name == "Fries" || l.Name == "No Onions");
+
+            var fee = new OrderItem { Type = OrderItem.TicketItemType.ServiceChargeItemType, Name = "MiveZo Fee", ItemPrice = 0.99m, Quantity = 1 };
+            Assert.True(f.Plugin.AddItemToTicket("7", ticket, fee));
+            Assert.True(f.Plugin.RemoveItemFromTicket("7", ticket, fee));
+            Assert.Equal(0m, c.Lines.Where(l => l.Kind == "CHARGE").Sum(l => l.Price * l.Quantity));
         }
 
         [Fact]
@@ -183,6 +202,19 @@ namespace Plugin.Cyviza.Tests
         {
             var item = new OrderItem { Type = type, Name = name, ItemPrice = (decimal)price, Quantity = 1 };
             Assert.Equal(expected, f.Plugin.VerifyItem("7", ref item));
+        }
+
+        [Fact]
+        public void VerifyItem_KeepsTheMenuWhenTheMenuListIsRefused()
+        {
+            f.Pos.MenuListRefusals = 1;
+            CyviZaController.ForceConfigUpdate = true;
+            for (int i = 0; i < 100 && CyviZaController.ForceConfigUpdate; i++)
+                Thread.Sleep(100);
+
+            var item = new OrderItem { Type = OrderItem.TicketItemType.MenuItemType, Name = "Burger", Quantity = 1 };
+            Assert.Equal(0, f.Pos.MenuListRefusals);
+            Assert.True(f.Plugin.VerifyItem("7", ref item));
         }
 
         [Fact]
