@@ -73,8 +73,9 @@ namespace PosFocus
                     var err = AddLine(check, (string)l.Attribute("seat"), (string)l.Attribute("item"), null, (string)l.Attribute("price_number"), null,
                         (string)l.Attribute("qty") ?? "1", (string)l.Attribute("level") ?? "0", null);
                     if (err != OK) throw new InvalidOperationException($"seed: check {check.Id} has an unknown item {(string)l.Attribute("item")}");
-                    if (l.Attribute("flags") != null) check.Seats.SelectMany(s => s.Lines).Last().Flag = (string)l.Attribute("flags");
-                    if (l.Attribute("prep") != null) check.Seats.SelectMany(s => s.Lines).Last().Prep = (string)l.Attribute("prep");
+                    var line = check.Seats.SelectMany(s => s.Lines).Last();
+                    line.Flag = (string)l.Attribute("flags");
+                    line.Prep = (string)l.Attribute("prep");
                 }
                 foreach (var f in c.Elements("fee"))
                     GetSeat(check, (string)f.Attribute("seat")).PassAlongFee = Dec((string)f.Attribute("pass_along"));
